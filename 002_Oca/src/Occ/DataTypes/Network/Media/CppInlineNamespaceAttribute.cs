@@ -1,0 +1,19 @@
+using System;
+
+namespace Oca.Occ.DataTypes.Network.Media
+{
+}
+
+namespace vc.cppcli.attributes.ee
+{
+    /// <summary>
+    /// Marker attribute with an empty body; the name argument is not stored.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    internal class CppInlineNamespaceAttribute : Attribute
+    {
+        public CppInlineNamespaceAttribute(string name)
+        {
+        }
+    }
+}

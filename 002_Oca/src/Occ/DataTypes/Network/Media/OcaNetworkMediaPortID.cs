@@ -1,0 +1,265 @@
+using System;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Security;
+
+using Oca.Occ.DataTypes.Helpers;
+
+namespace Oca.Occ.DataTypes.Network.Media
+{
+    /// <summary>
+    /// Represents the OcaNetworkMediaPortID type
+    /// </summary>        /// <remarks>
+    /// This data type is no longer used since AES70-2018. It is retained for backwards compatibility.
+    /// </remarks>
+    [Serializable()]
+    [Obsolete("This data type is no longer used since AES70-2018. It is retained for backwards compatibility.")]
+    public partial class OcaNetworkMediaPortID
+        : ISerializable, System.IEquatable<OcaNetworkMediaPortID>
+    {
+
+        /// <summary>
+        /// Holds the native handle
+        /// </summary>
+        [SecurityCritical()]
+        private unsafe global::OcaNetworkMediaPortID* m_native;
+
+        /// <summary>
+        /// DO NOT USE
+        /// </summary>
+        protected unsafe OcaNetworkMediaPortID()
+        {
+            // The handle starts null; derived constructors set it afterwards through Native.
+            this.m_native = null;
+        }
+
+        /// <summary>
+        /// Constructs a <see cref="OcaNetworkMediaPortID"/> as a copy of another <see cref="OcaNetworkMediaPortID"/>.
+        /// </summary>
+        /// <param name="source">
+        /// A <see cref="OcaNetworkMediaPortID"/> containing the property values to create this instance from.
+        /// </param>
+        public unsafe OcaNetworkMediaPortID(OcaNetworkMediaPortID source)
+        {
+            this.m_native = null;
+            if (null == (object)source)
+                throw new ArgumentNullException("source");
+            // Allocate 32 bytes of native memory and construct in place; delete uses the same size
+            // on failure.
+            global::OcaNetworkMediaPortID* temp = (global::OcaNetworkMediaPortID*)NativeMethods.@new((ulong)32u);
+            bool flag = false;
+            global::OcaNetworkMediaPortID* ptr;
+            try
+            {
+                // A null allocation skips construction and leaves a null handle rather than
+                // throwing.
+                ptr = temp == null ? null : NativeMethods.OcaNetworkMediaPortID_OcaNetworkMediaPortID_1(temp, source.m_native);
+                flag = true;
+            }
+            finally
+            {
+                // Releases the block only when the native copy threw, so no memory is lost and
+                // none is freed twice.
+                if (!flag)
+                    NativeMethods.delete((void*)temp, (ulong)32u);
+            }
+            // Assigned only after the copy completed.
+            this.m_native = ptr;
+            GC.KeepAlive((object)source);
+            GC.KeepAlive((object)this);
+        }
+
+        /// <summary>
+        /// Constructs a <see cref="OcaNetworkMediaPortID"/> with the following parameters:
+        /// </summary>
+        /// <param name="value">
+        /// A <see cref="OcaBlob"/> to set as the Value property for the new instance
+        /// </param>
+        public unsafe OcaNetworkMediaPortID(OcaBlob value)
+        {
+            // Cleared before the null check, so the field is defined even when the constructor
+            // throws.
+            this.m_native = null;
+            if (null == (object)value)
+                throw new ArgumentNullException("value");
+            global::OcaNetworkMediaPortID* temp = (global::OcaNetworkMediaPortID*)NativeMethods.@new((ulong)32u);
+            bool flag = false;
+            global::OcaNetworkMediaPortID* ptr;
+            try
+            {
+                // The blob's native handle is read here; KeepAlive below keeps value reachable
+                // until this call has returned.
+                ptr = temp == null ? null : NativeMethods.OcaNetworkMediaPortID_OcaNetworkMediaPortID_1(temp, value.op_Implicit());
+                flag = true;
+            }
+            finally
+            {
+                if (!flag)
+                    NativeMethods.delete((void*)temp, (ulong)32u);
+            }
+            this.m_native = ptr;
+            GC.KeepAlive((object)value);
+            GC.KeepAlive((object)this);
+        }
+
+        /// <summary>
+        /// Gets the value of the Value property.
+        /// </summary>
+        /// <value>
+        /// The value of the Value property for this instance.
+        /// </value>
+        public unsafe OcaBlob Value
+        {
+            get
+            {
+                // Returns a new managed blob built from the native value; each read makes a new
+                // wrapper.
+                OcaBlob ocaBlob = (OcaBlob)NativeMethods.OcaNetworkMediaPortID_OcaNetworkMediaPortID_2(this.m_native);
+                GC.KeepAlive((object)this);
+                return ocaBlob;
+            }
+        }
+
+        /// <summary>
+        /// Determines whether the specified <see cref="T:System.Object"/> is equal to the current <see cref="T:System.Object"/>.
+        /// </summary>
+        /// <returns>
+        /// true if the specified object  is equal to the current object; otherwise, false.
+        /// </returns>
+        /// <param name="obj">The object to compare with the current object. </param><filterpriority>2</filterpriority>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Equals(object obj)
+        {
+            // Derived instances still convert here, since the cast accepts subclasses.
+            OcaNetworkMediaPortID other = obj as OcaNetworkMediaPortID;
+            return this.Equals(other);
+        }
+
+        /// <summary>
+        /// Determines if this instance is equal to another instance
+        /// </summary>
+        /// <param name="other">The instance to compare to</param>
+        /// <returns><c>true</c> if the two instances are equal; otherwise <c>false</c></returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool Equals(OcaNetworkMediaPortID other)
+        {
+            // first, check if any are null
+            bool result = null != (object)other;
+            // Null never equals an existing instance.
+            if (result)
+            {
+                // since none are null, use the equality operator to
+                // check the properties
+                result = this == other;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Serves as a hash function for a particular type. <see cref="M:System.Object.GetHashCode"/> is suitable for use in hashing algorithms and data structures like a hash table. 
+        /// </summary>
+        /// <returns>
+        /// A hash code for the current <see cref="T:System.Object"/>.
+        /// </returns>
+        /// <filterpriority>2</filterpriority>
+        public override int GetHashCode()
+        {
+            // Hash comes from Value alone, so it follows the same data the native comparison
+            // reads.
+            int hashCode = this.Value.GetHashCode();
+            GC.KeepAlive((object)this);
+            return hashCode;
+        }
+
+        /// <summary>
+        /// Performs an implicit conversion from <see cref="OcaNetworkMediaPortID"/> to the unmanaged type.
+        /// </summary>
+        /// <returns>The result of the conversion.</returns>
+        [System.Runtime.CompilerServices.SpecialName]
+        public unsafe global::OcaNetworkMediaPortID* op_Implicit()
+        {
+            // Returns the stored handle without copying; it must not be freed by the caller.
+            return this.m_native;
+        }
+
+        /// <summary>
+        /// Performs an explicit conversion from the unmanaged type to <see cref="OcaNetworkMediaPortID"/>.
+        /// </summary>
+        /// <param name="value">The unmanaged value to convert.</param>
+        /// <returns>The result of the conversion.</returns>
+        public static unsafe explicit operator OcaNetworkMediaPortID(global::OcaNetworkMediaPortID* value)
+        {
+            // Wraps the native value through the pointer constructor.
+            return new OcaNetworkMediaPortID(value);
+        }
+
+        /// <summary>
+        /// Determines whether the specified object instances are considered equal.
+        /// </summary>
+        /// <param name="lhs">The lhs.</param>
+        /// <param name="rhs">The RHS.</param>
+        /// <returns><c>true</c> if the specified objects are equal; otherwise, <c>false</c>.</returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static unsafe bool operator ==(OcaNetworkMediaPortID lhs, OcaNetworkMediaPortID rhs)
+        {
+            // Both null gives true, one null gives false, otherwise the native routine decides.
+            bool flag = false;
+            if (null != (object)lhs)
+            {
+                if (null != (object)rhs)
+                    flag = NativeMethods.operator_Equals(lhs.m_native, rhs.m_native);
+            }
+            else if (null == (object)rhs)
+                flag = true;
+            // Keeps both operands alive until the native comparison has used their handles.
+            GC.KeepAlive((object)lhs);
+            GC.KeepAlive((object)rhs);
+            return flag;
+        }
+
+        /// <summary>
+        /// Determines whether the specified object instances are considered unequal.
+        /// </summary>
+        /// <param name="lhs">The lhs.</param>
+        /// <param name="rhs">The RHS.</param>
+        /// <returns><c>true</c> if the specified objects are unequal; otherwise, <c>false</c>.</returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static bool operator !=(OcaNetworkMediaPortID lhs, OcaNetworkMediaPortID rhs)
+        {
+            // Always the inverse of ==.
+            return (byte)(!((OcaNetworkMediaPortID)lhs == rhs) ? 1 : 0) != 0;
+        }
+
+        /// <summary>
+        /// Gets or sets the unmanaged handle
+        /// </summary>
+        protected unsafe global::OcaNetworkMediaPortID* Native
+        {
+            get
+            {
+                return this.m_native;
+            }
+            // Derived constructors store their handle through this setter, since the field is
+            // private.
+            set
+            {
+                this.m_native = value;
+            }
+        }
+
+        /// <summary>
+        /// DO NOT USE
+        /// </summary>
+        /// <param name="disposing"></param>
+        [HandleProcessCorruptedStateExceptions()]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Does nothing when called with true; destruction work runs only on the false path.
+            if (disposing)
+                return;
+            this.TakenCareOfDestruction();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Framework;
+
+namespace Oca.Occ.ControlClasses.Workers.Actuators
+{
+    public abstract partial class OcaFloat64Actuator : OcaBasicActuator
+    {
+        /// <summary>
+        /// KeepAlive holds the wrapper alive until the native setter has returned its status.
+        /// </summary>
+        public unsafe OcaStatus SetSetting(OcaFloat64 setting)
+        {
+            var _local = _ocafloat64actuator_setsetting(Native,setting);
+            GC.KeepAlive(this);
+            return _local;
+        }
+        
+        
+        /// <summary>
+        /// Passes the native pointer to the base wrapper.
+        /// </summary>
+        unsafe protected OcaFloat64Actuator(global::OcaFloat64Actuator* native) : base(native)
+        {
+        }
+        protected OcaFloat64Actuator()
+        {
+        }
+    }
+} // Oca.Occ.ControlClasses.Workers.Actuators

@@ -1,0 +1,30 @@
+using System;
+using Oca.Occ.DataTypes.Worker;
+using Oca.Occ.DataTypes.Framework;
+
+namespace Oca.Occ.ControlClasses.Workers.Actuators
+{
+    public abstract partial class OcaGain : OcaActuator
+    {
+        /// <summary>
+        /// The native status is returned unchanged; KeepAlive covers the whole call.
+        /// </summary>
+        public unsafe OcaStatus SetGain(OcaDB gain)
+        {
+            var _local = _ocagain_setgain(Native,gain);
+            GC.KeepAlive(this);
+            return _local;
+        }
+        
+        
+        /// <summary>
+        /// Passes the native pointer to the base wrapper.
+        /// </summary>
+        unsafe protected OcaGain(global::OcaGain* native) : base(native)
+        {
+        }
+        protected OcaGain()
+        {
+        }
+    }
+} // Oca.Occ.ControlClasses.Workers.Actuators

@@ -1,0 +1,30 @@
+using System;
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Framework;
+
+namespace Oca.Occ.ControlClasses.Workers.Actuators
+{
+    public abstract partial class OcaInt8Actuator : OcaBasicActuator
+    {
+        /// <summary>
+        /// KeepAlive holds the wrapper alive until the native setter has returned its status.
+        /// </summary>
+        public unsafe OcaStatus SetSetting(OcaInt8 setting)
+        {
+            var _local = _ocaint8actuator_setsetting(Native,setting);
+            GC.KeepAlive(this);
+            return _local;
+        }
+        
+        
+        /// <summary>
+        /// Passes the native pointer to the base wrapper.
+        /// </summary>
+        unsafe protected OcaInt8Actuator(global::OcaInt8Actuator* native) : base(native)
+        {
+        }
+        protected OcaInt8Actuator()
+        {
+        }
+    }
+} // Oca.Occ.ControlClasses.Workers.Actuators

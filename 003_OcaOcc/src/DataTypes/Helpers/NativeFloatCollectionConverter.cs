@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Oca.Occ.DataTypes.Helpers
+{
+	/// <summary>
+	/// Converts a native list of float values into a read-only managed collection.
+	/// </summary>
+	internal static partial class NativeFloatCollectionConverter
+	{
+		/// <summary>
+		/// Copies every element, so the result stays valid after the native list is released.
+		/// </summary>
+		public static unsafe ReadOnlyCollection<OcaFloat32> ConvertNativeToManaged(NativeList* native)
+		{
+			List<OcaFloat32> values = new List<OcaFloat32>();
+
+			// The count is re-read each pass and the index is a ushort, so a list of 65536 or more
+			// entries would never end.
+			for (ushort index = 0; index < NativeList_GetCount(native); index++)
+				values.Add((OcaFloat32)(*NativeList_GetAt(native, index)));
+
+			// An empty native list yields an empty read-only collection.
+			return new ReadOnlyCollection<OcaFloat32>(values);
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using Oca.HostInterface.Interfaces;
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Ocf.Interfaces;
+
+namespace Oca.Occ.Proxies.Workers.Actuators.Events
+{
+	/// <summary>
+	/// The OCP.02 - OCA signal processor for digital inputs event handler. This is a standard component of OCA.
+	/// </summary>
+	public partial class OcaSignalInputEventHandler : OcaActuatorEventHandler
+	{
+		#region Construction
+
+		// //////////////////////////////////
+		// Construction 
+		// //////////////////////////////////
+
+		/// <summary>
+		/// Constructor used when creating the object via reflection.
+		/// </summary>
+		/// <remarks>
+		/// You should never subclass the constructors. New versions will most likely have different signatures. 
+		/// </remarks>
+		protected OcaSignalInputEventHandler()
+		{
+		}
+
+		/// <summary>
+		/// Chains to the main constructor using the process-wide host interface and director
+		/// singletons, so every handler built this way shares them.
+		/// </summary>
+		[System.Obsolete("Use the constructor version that accepts an OCF host interface and director instance.")]
+		public OcaSignalInputEventHandler(OcaONo objectNumber, OcaBoolean lockable, Oca.Occ.DataTypes.OcaString role) : this(OcfHostInterface.Instance, DirectorInstance.Director, objectNumber, lockable, role)
+		{
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,46 @@
+namespace Oca.Occ.Proxies.Workers.Actuators.Events
+{
+    #region using directives
+
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+    #endregion
+
+    /// <summary>
+    /// Event arguments for the SettingChanged event. This object
+    /// is created by the OcaUint32ActuatorEventHandler for
+    /// OcaUint32Actuator.SettingChanged.
+    /// </summary>
+    /// <threadsafety instance="false" static="false"/>
+    public sealed class OcaUint32ActuatorSettingChangedEventArgs : PropertyChangedEventArgs
+    {
+        /// <summary>
+        /// Parameter Value
+        /// </summary>
+        private OcaUint32 m_setting;
+
+        /// <summary>
+        /// Holds the 32-bit setting reported by the device; it is fixed when the object is built.
+        /// </summary>
+        public OcaUint32 Setting
+        {
+            get
+            {
+                return m_setting;
+            }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the
+        /// <see cref="OcaUint32ActuatorSettingChangedEventArgs"/> class.
+        /// </summary>
+        internal OcaUint32ActuatorSettingChangedEventArgs(OcaSessionID sessionID, OcaBlob context, OcaONo emitterONo, OcaUint32 setting, OcaPropertyChangeType changeType)
+            : base(sessionID, context, emitterONo, changeType)
+        {
+            // Only the setting is stored here; the other values are stored by the base class.
+            this.m_setting = setting;
+        }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Runtime.CompilerServices;
+using Oca.Ocf.Interfaces;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes.Worker;
+
+namespace Oca.Occ.Proxies.Workers.Sensors
+{
+	/// <summary>
+	/// Manages access to an OCA identification sensor.
+	/// </summary>
+	/// 
+	/// <remarks>
+	/// See Standards Document 0.16 for details about the worker methods
+	///  and associated events.
+	/// </remarks>
+	public class OcaIdentificationSensorProxy : OcaSensorProxy
+	{
+		/// <summary>
+		/// This constructor is used to create any derived class that wraps the
+		/// "native" portion of the binary proxy library. Because we cannot create
+		/// the native proxy for the derived classes (it would be the wrong type),
+		/// the native proxy property is not set here. Therefore, the derived class
+		/// must be sure to pass the created native proxy up to this base class,
+		/// which can then store it in the Native property.
+		/// 
+		/// This constructor may not be used by consumer code to create an instance
+		/// of this class.
+		/// </summary>
+		protected OcaIdentificationSensorProxy(IOcaCommandHandlerController controller) : base(controller)
+		{
+			// Intentionally empty.
+		}
+
+		/// <summary>
+		/// Constructs an instance of this class to access the remote identification sensor identified by
+		/// [sessionID,targetONo].
+		/// 
+		/// Would normally be obtained from calls to GetObjectIdentification on the remote
+		/// device, but could also be retrieved from an earlier SessionConnect call.
+		/// </summary>
+		/// <param name="controller">Controller to be used for all access to the remote sensor</param>
+		/// <param name="sessionID">Identifies a protocol session to a remote OCA device</param>
+		/// <param name="targetONo">Identifies a worker object in a remote OCA device</param>
+		public OcaIdentificationSensorProxy(IOcaCommandHandlerController controller, OcaSessionID sessionID, OcaONo targetONo) : base(controller)
+		{
+			// Stays false until the last step, so any exception below, from argument checks or
+			// native construction, makes the finally block dispose this half-built instance.
+			bool constructed = false;
+			try
+			{
+				if (null == controller)
+				{
+					throw new ArgumentNullException(nameof(controller));
+				}
+
+				// Checked before any native memory is allocated, so a rejected argument never
+				// leaves a native block behind.
+				if (OcaSessionID.Invalid == sessionID)
+				{
+					throw new ArgumentException("The session ID should not be invalid", nameof(sessionID));
+				}
+
+				if (OcaONo.Invalid == targetONo)
+				{
+					throw new ArgumentException("The target object number should not be invalid", nameof(targetONo));
+				}
+
+				unsafe
+				{
+					// Raw storage is taken first and the native proxy is constructed in place; 24
+					// bytes is the size used here and must match the size passed to delete below.
+					global::OcaIdentificationSensorProxy* proxyMemory = (global::OcaIdentificationSensorProxy*)Module1.@new(24ul);
+					global::OcaIdentificationSensorProxy* proxyNative = null;
+					bool nativeConstructed = false;
+					try
+					{
+						// If the allocation returned null, construction is skipped and Native ends
+						// up null.
+						if (null != proxyMemory)
+						{
+							proxyNative = Module1.ConstructOcaIdentificationSensorProxy(proxyMemory, controller.toOcaCommandHandlerController, (ushort)sessionID, (uint)targetONo);
+						}
+						// Set only after in-place construction returns, so the finally block frees
+						// the raw block only when the native constructor threw.
+						nativeConstructed = true;
+					}
+					finally
+					{
+						if (!nativeConstructed)
+						{
+							Module1.delete(proxyMemory, 24ul);
+						}
+					}
+					// Stored only after the native proxy is fully built, so the base class never
+					// holds a pointer to a partly constructed object.
+					Native = (global::OcaRootProxy*)proxyNative;
+				}
+
+				// Keeps the controller and this proxy reachable until the native call is done with
+				// them.
+				GC.KeepAlive(controller);
+				GC.KeepAlive(this);
+				constructed = true;
+			}
+			finally
+			{
+				// On failure Dispose(true) releases whatever was acquired, because the caller
+				// never receives the instance.
+				if (!constructed)
+				{
+					Dispose(true);
+				}
+			}
+		}
+
+		/// <summary>
+		/// See the other constructor version - this is provided for backward compatibility.
+		/// </summary>
+		[Obsolete("Use the constructor version that accepts a controller instance.")]
+		public OcaIdentificationSensorProxy(OcaSessionID sessionID, OcaONo targetONo)
+			: this(DirectorInstance.Director.CommandHandlerController, sessionID, targetONo)
+		{
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.Net.NetworkInformation;
+
+using Ixdalin.Dalrenex.FirmwareImageHandling;
+using Ixdalin.Dalrenex.FirmwareUploadTool.Upload;
+
+using Oca.HostInterface.Interfaces;
+
+using DALRENEX_Library;
+
+namespace Ixdalin.Dalrenex.FirmwareUploadTool
+{
+	/// <summary>
+	/// This is the starting point for the Upload Tool which houses all the core functionalities required for the 
+	/// Configuration and Parameters for uploading the firmware image
+	/// </summary>
+	internal static class Program
+	{
+		/// <summary>
+		/// The executable path is taken from the running process.
+		/// </summary>
+		private static readonly string HELPTEXT = string.Format(CultureInfo.InvariantCulture,
+																"\n\rSingle model usage:\r\n\t{0} /firmware CAPFWFILE /devices DEVICENAME1,..,DEVICENAMEn /interface INTERFACEID",
+																Process.GetCurrentProcess().MainModule.FileName);
+
+		private static readonly string HELPTEXT2 = string.Format(CultureInfo.InvariantCulture,
+																"\n\rFor multiple models use (all CAPFW files must be in the same folder):\r\n\t{0} /firmware0 CAPFWFILE /devices0 DEVICENAME1,..,DEVICENAMEn /firmware1 CAPFWFILE2 /devices1 DEVICENAME2,..,DEVICENAME2n /interface INTERFACEID",
+																Process.GetCurrentProcess().MainModule.FileName);
+		private static void PrintUsage()
+		{
+			Console.WriteLine(HELPTEXT);
+			Console.WriteLine(HELPTEXT2);
+			Console.WriteLine("\n\rAvailable interfaces:");
+			// print out the available interfaces
+			foreach (NetworkInterface netInterface in NetworkInterface.GetAllNetworkInterfaces())
+			{
+				// Only IPv4 interfaces that are up and not loopback are listed. The printed index
+				// is the value that /interface expects.
+				if (OperationalStatus.Up == netInterface.OperationalStatus 
+					&& NetworkInterfaceType.Loopback != netInterface.NetworkInterfaceType
+					&& true == netInterface.Supports(NetworkInterfaceComponent.IPv4))
+				{
+					IPInterfaceProperties prop = netInterface.GetIPProperties();
+
+					IPv4InterfaceProperties prop4 = null;
+					if (null != prop)
+					{
+						prop4 = prop.GetIPv4Properties();
+					}
+
+					if (null != prop4)
+					{
+						// When the DNS suffix is empty, the OCP.1 local registration domain is
+						// shown in its place.
+						Console.WriteLine("  {0} \"{1}\" \"{2}\"", 
+							prop4.Index, 
+							String.IsNullOrEmpty(prop.DnsSuffix) ? Ocp1HostInterface.LocalRegistrationDomain : prop.DnsSuffix, 
+							netInterface.Description);
+					}
+				}
+			}
+		}
+	}
+}

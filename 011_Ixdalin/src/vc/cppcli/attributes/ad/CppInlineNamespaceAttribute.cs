@@ -1,0 +1,13 @@
+namespace vc.cppcli.attributes.ad
+{
+	/// <summary>
+	/// Applied at assembly level and may repeat; the constructor argument is discarded.
+	/// </summary>
+	[System.AttributeUsage(System.AttributeTargets.Assembly, AllowMultiple = true)]
+	internal class CppInlineNamespaceAttribute : System.Attribute
+	{
+		public CppInlineNamespaceAttribute(string A_0)
+		{
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using Oca.Occ.Proxies.Agents.Events;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes;
+using System;
+using Oca.Ocf.Interfaces;
+
+namespace Oca.Ocp1.Events
+{
+    #region OCA 1 Network Event Handlers
+
+    /// <summary>
+    /// Event handler class for Ocp1Network object.
+    /// </summary>
+    public partial class Ocp1NetworkEventHandler
+        : OcaNetworkEventHandler
+    {
+        /// <summary>
+        /// Constructs the event handler base with the specified parameters.
+        /// </summary>
+        /// <param name="objectNumber">Object number</param>
+        /// <param name="lockable">Lockable flag (reflecting the value of the Lockable property of the object's manager)</param>
+        /// <param name="role">Role</param>
+        [Obsolete("Use the constructor version that accepts an OCF host interface and director instance.")]
+        public Ocp1NetworkEventHandler
+        (
+            OcaONo objectNumber,
+            OcaBoolean lockable,
+            OcaString role
+        ) : this(Oca.HostInterface.Interfaces.OcfHostInterface.Instance, Oca.Ocf.Interfaces.DirectorInstance.Director, objectNumber, lockable, role)
+        {
+            //
+        }
+        #region Protected Constructor(s)
+        /// <summary>
+        /// Creates a new instance of <see cref="Ocp1NetworkEventHandler"/>.
+        /// </summary>
+        protected Ocp1NetworkEventHandler()
+        {
+            //
+        }
+        #endregion
+    }
+
+    #endregion OCA 1 Network Event Handlers
+}

@@ -1,0 +1,91 @@
+using System;
+
+namespace Oca.Occ.ConstructionParameters.Workers.Actuators
+{
+ /// <summary>
+ /// OcaSummingPointConstructionParameters
+ /// 
+ /// Object that carries the construction parameters for an OcaSummingPoint
+ /// 
+ /// </summary>
+ [Serializable]
+ public class OcaSummingPointConstructionParameters
+  : OcaActuatorConstructionParameters
+ {
+  #region constructors
+  protected unsafe
+	OcaSummingPointConstructionParameters
+	 (global::OcaSummingPointConstructionParameters* native)
+  {
+   // Copies the passed native object, so the caller keeps ownership of its pointer.
+   Native = (global::OcaRootConstructionParameters*) new global::OcaSummingPointConstructionParameters (native);
+   GC.KeepAlive (this);
+  }
+
+  /// <summary>
+  /// Default Constructor 
+  /// </summary>
+  public unsafe
+	OcaSummingPointConstructionParameters ()
+  {
+   // Adds no properties; all values come from the native default construction.
+   Native = (global::OcaRootConstructionParameters*) new global::OcaSummingPointConstructionParameters ();
+   GC.KeepAlive (this);
+  }
+
+  /// <summary>
+  /// Copy constructor
+  /// </summary>
+  /// <param name="source">source object to be copied</param>
+  public unsafe
+	OcaSummingPointConstructionParameters
+	 (OcaSummingPointConstructionParameters source)
+  {
+   if (null == source) { throw new ArgumentNullException ("source"); }
+
+   Native = (global::OcaRootConstructionParameters*) new global::OcaSummingPointConstructionParameters ((global::OcaSummingPointConstructionParameters*) source.Native);
+   // Keeps the source alive until its native object has been copied.
+   GC.KeepAlive (source);
+   GC.KeepAlive (this);
+  }
+  #endregion constructors
+
+  #region properties
+  #endregion properties
+
+  /// <summary>
+  /// Return the hash code of this object, suitable for dictionary indexing purposes
+  /// </summary>
+  /// <returns>the hash code of this object</returns>
+  public override int
+	GetHashCode ()
+  {
+   int rv;
+
+   // The hash is exactly the base hash because this class has no fields of its own.
+   rv = base.GetHashCode ();
+
+   GC.KeepAlive (this);
+   return rv;
+  }
+
+  #region explicit cast operators
+  unsafe public static implicit operator
+	global::OcaSummingPointConstructionParameters*
+	 (
+	  OcaSummingPointConstructionParameters value)
+  {
+   // Returns the wrapper's owned pointer; it must not be kept past the wrapper's lifetime.
+   return ((global::OcaSummingPointConstructionParameters*) value.Native);
+  }
+
+  unsafe public static explicit operator
+	OcaSummingPointConstructionParameters
+	 (
+	  global::OcaSummingPointConstructionParameters* value)
+  {
+   return new OcaSummingPointConstructionParameters (value);
+  }
+  #endregion explicit cast operators
+ }
+}

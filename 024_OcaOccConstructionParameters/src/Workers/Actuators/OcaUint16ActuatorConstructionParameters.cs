@@ -1,0 +1,121 @@
+using System;
+using System.Runtime.InteropServices;
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Worker;
+
+namespace Oca.Occ.ConstructionParameters.Workers.Actuators
+{
+    /// <summary>
+    /// Managed wrapper over native parameters for a 16-bit unsigned setting, held in an unmanaged
+    /// block that Native points to.
+    /// </summary>
+    [Serializable]
+    public class OcaUint16ActuatorConstructionParameters : OcaBasicActuatorConstructionParameters
+    {
+        /// <summary>
+        /// Copies the native parameters, so the pointer passed in remains owned by the caller.
+        /// </summary>
+        protected unsafe OcaUint16ActuatorConstructionParameters(global::OcaUint16ActuatorConstructionParameters* native)
+        {
+            // The allocation uses the derived native size; Native keeps it as the root type, and
+            // members cast it back.
+            var __native = (global::OcaUint16ActuatorConstructionParameters*)Marshal.AllocHGlobal(sizeof(global::OcaUint16ActuatorConstructionParameters));
+            *__native = new global::OcaUint16ActuatorConstructionParameters(native);
+            Native = (global::OcaRootConstructionParameters*)__native;
+            GC.KeepAlive(this);
+        }
+        
+        /// <summary>
+        /// Copy constructor; source and copy never share a native block.
+        /// </summary>
+        public unsafe OcaUint16ActuatorConstructionParameters(OcaUint16ActuatorConstructionParameters source)
+        {
+            if (null == source)
+            {
+                // A null source fails before allocation, so nothing leaks.
+                throw new ArgumentNullException("source");
+            }
+            
+            var __native = (global::OcaUint16ActuatorConstructionParameters*)Marshal.AllocHGlobal(sizeof(global::OcaUint16ActuatorConstructionParameters));
+            *__native = new global::OcaUint16ActuatorConstructionParameters((global::OcaUint16ActuatorConstructionParameters*)source.Native);
+            Native = (global::OcaRootConstructionParameters*)__native;
+            // Keeps source alive until the native copy has finished reading it.
+            GC.KeepAlive(source);
+            GC.KeepAlive(this);
+        }
+        
+        public unsafe OcaUint16ActuatorConstructionParameters()
+        {
+            var __native = (global::OcaUint16ActuatorConstructionParameters*)Marshal.AllocHGlobal(sizeof(global::OcaUint16ActuatorConstructionParameters));
+            *__native = new global::OcaUint16ActuatorConstructionParameters();
+            Native = (global::OcaRootConstructionParameters*)__native;
+            GC.KeepAlive(this);
+        }
+        
+        /// <summary>
+        /// Lowest allowed setting, from 0 to 65535 as ushort; no ordering against MaxSetting is
+        /// enforced.
+        /// </summary>
+        public unsafe OcaUint16 MinSetting
+        {
+            get
+            {
+                var __ret = ((global::OcaUint16ActuatorConstructionParameters*)Native)->MinSetting;
+                var ____result = (OcaUint16)__ret;
+                GC.KeepAlive(this);
+                return ____result;
+            }
+            
+            set
+            {
+                var __arg0 = (ushort)value;
+                ((global::OcaUint16ActuatorConstructionParameters*)Native)->MinSetting = __arg0;
+                GC.KeepAlive(this);
+            }
+        }
+        
+        /// <summary>
+        /// Highest allowed setting; it may be set below MinSetting without error.
+        /// </summary>
+        public unsafe OcaUint16 MaxSetting
+        {
+            get
+            {
+                var __ret = ((global::OcaUint16ActuatorConstructionParameters*)Native)->MaxSetting;
+                var ____result = (OcaUint16)__ret;
+                GC.KeepAlive(this);
+                return ____result;
+            }
+            
+            set
+            {
+                var __arg0 = (ushort)value;
+                ((global::OcaUint16ActuatorConstructionParameters*)Native)->MaxSetting = __arg0;
+                GC.KeepAlive(this);
+            }
+        }
+        
+        public override int GetHashCode()
+        {
+            // XOR of equal min and max cancels out, e.g. min 5 and max 5 give only the base hash.
+            var __hash = MinSetting.GetHashCode() ^ MaxSetting.GetHashCode() ^ base.GetHashCode();
+            GC.KeepAlive(this);
+            return __hash;
+        }
+        /// <summary>
+        /// Exposes the internal pointer without a copy; it is valid only while this wrapper lives.
+        /// </summary>
+        public static unsafe implicit operator global::OcaUint16ActuatorConstructionParameters*(OcaUint16ActuatorConstructionParameters value)
+        {
+            return ((global::OcaUint16ActuatorConstructionParameters*)value.Native);
+        }
+        
+        /// <summary>
+        /// Wraps a copy of the native data rather than the pointer itself.
+        /// </summary>
+        public static unsafe explicit operator OcaUint16ActuatorConstructionParameters(global::OcaUint16ActuatorConstructionParameters* value)
+        {
+            return new OcaUint16ActuatorConstructionParameters(value);
+        }
+    }
+}
