@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Text;
 
 namespace Ixdalin.Omneo.Helpers.Bootp
 {
@@ -258,5 +260,154 @@ namespace Ixdalin.Omneo.Helpers.Bootp
             get { return base.Size + 1 + Length; }
         }
         #endregion
+    }
+
+    public sealed class BootpDHCPMessageTypeOption : BootpLengthOption
+    {
+        // DHCP message types from RFC 2132 section 9.6
+        public enum MessageType
+        {
+            DhcpDiscover = 1,
+            DhcpOffer,
+            DhcpRequest,
+            DhcpDecline,
+            DhcpAck,
+            DhcpNak,
+            DhcpRelease,
+            DhcpInform,
+        }
+
+        internal BootpDHCPMessageTypeOption() : base(OptionId.DHCPMessageType)
+        {
+        }
+
+        public BootpDHCPMessageTypeOption(MessageType type) : base(OptionId.DHCPMessageType, 1)
+        {
+            Type = type;
+        }
+
+        public MessageType Type { get; private set; }
+
+        internal override void Marshal(BinaryWriter w)
+        {
+            base.Marshal(w);
+            w.Write((byte)Type);
+        }
+        internal override void Unmarshal(BinaryReader r)
+        {
+            base.Unmarshal(r);
+            byte[] value = r.ReadBytes(Length);
+            Type = (MessageType)(value.Length > 0 ? value[0] : 0);
+        }
+    }
+
+    public sealed class BootpRequestedIPAddressOption : BootpLengthOption
+    {
+        internal BootpRequestedIPAddressOption() : base(OptionId.RequestedIPAddress)
+        {
+        }
+
+        public BootpRequestedIPAddressOption(IPAddress requestedAddress) : base(OptionId.RequestedIPAddress, 4)
+        {
+            RequestedAddress = requestedAddress;
+        }
+
+        public IPAddress RequestedAddress { get; private set; }
+
+        internal override void Marshal(BinaryWriter w)
+        {
+            base.Marshal(w);
+            w.Write(RequestedAddress.GetAddressBytes());
+        }
+        internal override void Unmarshal(BinaryReader r)
+        {
+            base.Unmarshal(r);
+            byte[] value = r.ReadBytes(Length);
+            RequestedAddress = value.Length == 4 ? new IPAddress(value) : null;
+        }
+    }
+
+    public sealed class BootpParameterRequestListOption : BootpLengthOption
+    {
+        private readonly List<OptionId> m_parameters = new List<OptionId>();
+
+        internal BootpParameterRequestListOption() : base(OptionId.ParameterRequestList)
+        {
+        }
+
+        public BootpParameterRequestListOption(params OptionId[] parameters) : base(OptionId.ParameterRequestList, (byte)parameters.Length)
+        {
+            m_parameters.AddRange(parameters);
+        }
+
+        public ReadOnlyCollection<OptionId> Parameters
+        {
+            get { return new ReadOnlyCollection<OptionId>(m_parameters); }
+        }
+
+        internal override void Marshal(BinaryWriter w)
+        {
+            base.Marshal(w);
+            m_parameters.ForEach(p => w.Write((byte)p));
+        }
+        internal override void Unmarshal(BinaryReader r)
+        {
+            base.Unmarshal(r);
+            foreach (byte p in r.ReadBytes(Length))
+            {
+                m_parameters.Add((OptionId)p);
+            }
+        }
+    }
+
+    public sealed class BootpHostNameOption : BootpLengthOption
+    {
+        internal BootpHostNameOption() : base(OptionId.HostName)
+        {
+        }
+
+        public BootpHostNameOption(string hostName) : base(OptionId.HostName, (byte)Encoding.ASCII.GetByteCount(hostName))
+        {
+            HostName = hostName;
+        }
+
+        public string HostName { get; private set; }
+
+        internal override void Marshal(BinaryWriter w)
+        {
+            base.Marshal(w);
+            w.Write(Encoding.ASCII.GetBytes(HostName), 0, Length);
+        }
+        internal override void Unmarshal(BinaryReader r)
+        {
+            base.Unmarshal(r);
+            HostName = Encoding.ASCII.GetString(r.ReadBytes(Length));
+        }
+    }
+
+    public sealed class BootpMaximumDHCPMessageSizeOption : BootpLengthOption
+    {
+        internal BootpMaximumDHCPMessageSizeOption() : base(OptionId.MaximumDHCPMessageSize)
+        {
+        }
+
+        public BootpMaximumDHCPMessageSizeOption(ushort maximumSize) : base(OptionId.MaximumDHCPMessageSize, 2)
+        {
+            MaximumSize = maximumSize;
+        }
+
+        public ushort MaximumSize { get; private set; }
+
+        internal override void Marshal(BinaryWriter w)
+        {
+            base.Marshal(w);
+            w.Write(MaximumSize);
+        }
+        internal override void Unmarshal(BinaryReader r)
+        {
+            base.Unmarshal(r);
+            byte[] value = r.ReadBytes(Length);
+            MaximumSize = value.Length == 2 ? (ushort)(value[0] << 8 | value[1]) : (ushort)0;
+        }
     }
 }

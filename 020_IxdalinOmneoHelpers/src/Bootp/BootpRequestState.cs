@@ -1,0 +1,11 @@
+namespace Ixdalin.Omneo.Helpers.Bootp
+{
+    /// <summary>
+    /// Whether the server answered a request.
+    /// </summary>
+    public enum BootpRequestState
+    {
+        ReplySent,
+        ReplyNotSent
+    }
+}
