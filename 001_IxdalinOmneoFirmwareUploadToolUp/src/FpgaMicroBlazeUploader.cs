@@ -34,7 +34,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
     /// <summary>
     /// Firmware uploader for the RmxA devices
     /// </summary>
-    public abstract class FpgaMicroBlazeUploader : BaseClass
+    public abstract class FpgaMicroBlazeUploader : BaseClass, IFirmwareImageUploader, IFirmwareUploadManagerUser
     {
         #region Private Constants
 
@@ -529,7 +529,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
                     m_timer = new Stopwatch();
                     m_timer.Start();
 
-                    NotifyUploadStatus(FirmwareUploadStatus.Upgrading);
+                    NotifyUploadStatus(FirmwareUploadStatus.Uploading);
                     // Connection-lost and discovery handlers are attached once in Idle and
                     // detached in Finished. They must stay paired, or the shared controller and
                     // manager keep a reference to this instance.
@@ -1870,7 +1870,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
             }
             else
             {
-                NotifyUploadStatus(FirmwareUploadStatus.Completed);
+                NotifyUploadStatus(FirmwareUploadStatus.Finished);
                 // 100 is reported only on success. A failed upload leaves the last reported
                 // progress as it was.
                 NotifyUploadProgress(100);

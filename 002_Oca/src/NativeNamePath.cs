@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 [NativeCppClass]
 [CLSCompliant(false)]
-public struct NativeNamePath
+internal struct NativeNamePath
 {
 	private long m_storage;
 

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 [NativeCppClass]
 [CLSCompliant(false)]
-public struct NativeONoPath
+internal struct NativeONoPath
 {
 	private long m_storage;
 

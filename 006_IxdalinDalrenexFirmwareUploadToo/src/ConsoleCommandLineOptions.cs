@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using Ixdalin.Dalrenex.FirmwareImageHandling;
+using Ixdalin.Omneo.FirmwareImageHandling;
 
 using Oca.HostInterface.Interfaces;
 

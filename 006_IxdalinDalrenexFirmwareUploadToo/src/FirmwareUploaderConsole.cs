@@ -5,9 +5,9 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 
-using Ixdalin.Dalrenex.Helpers;
-using Ixdalin.Dalrenex.Interfaces;
-using Ixdalin.Dalrenex.FirmwareUploadTool.Upload;
+using Ixdalin.Omneo.Helpers;
+using Ixdalin.Omneo.Interfaces;
+using Ixdalin.Omneo.FirmwareUploadTool.Upload;
 
 namespace Ixdalin.Dalrenex.FirmwareUploadTool
 {
@@ -229,7 +229,7 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
 						Int32 nSuccess = 0;
 						foreach (KeyValuePair<UInt64, FirmwareUploadStatus> kvp in m_devUploadStatus)
 						{
-							if (kvp.Value != FirmwareUploadStatus.eSuccess)
+							if (kvp.Value != FirmwareUploadStatus.Finished)
 							{
 								Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Device {0} upload not successfull: {1}", m_deviceList[kvp.Key], kvp.Value));
 							}
@@ -324,7 +324,7 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
 				{
 					// Populate the Available Devices List
 					m_deviceList.Add(e.DiscoveredDevice.LogicalDeviceId, devName);
-					m_devUploadStatus.Add(e.DiscoveredDevice.LogicalDeviceId, FirmwareUploadStatus.eIdle);
+					m_devUploadStatus.Add(e.DiscoveredDevice.LogicalDeviceId, FirmwareUploadStatus.Idle);
 
 
 					// Equal counts means every distinct requested name was found, because each

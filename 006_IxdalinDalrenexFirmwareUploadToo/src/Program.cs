@@ -3,8 +3,8 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Net.NetworkInformation;
 
-using Ixdalin.Dalrenex.FirmwareImageHandling;
-using Ixdalin.Dalrenex.FirmwareUploadTool.Upload;
+using Ixdalin.Omneo.FirmwareImageHandling;
+using Ixdalin.Omneo.FirmwareUploadTool.Upload;
 
 using Oca.HostInterface.Interfaces;
 

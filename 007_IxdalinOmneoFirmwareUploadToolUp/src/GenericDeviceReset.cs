@@ -617,11 +617,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.DeviceReset
         {
             if (m_bFailed)
             {
-                NotifyUploadStatus(FirmwareUploadStatus.UploadFailed);
+                NotifyUploadStatus(FirmwareUploadStatus.Failed);
             }
             else
             {
-                NotifyUploadStatus(FirmwareUploadStatus.UploadCompleted);
+                NotifyUploadStatus(FirmwareUploadStatus.Finished);
                 NotifyUploadProgress(100.0);
             }
         }

@@ -419,7 +419,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
 
             if (bParametersValid)
             {
-                NotifyUploadStatus(FirmwareUploadStatus.InProgress);
+                NotifyUploadStatus(FirmwareUploadStatus.Uploading);
                 m_uploadState = UploadState.Connecting;
             }
             else
@@ -501,7 +501,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                         OcaStatus resultStatus = m_omneoFirmwareManagerProxy.GetOperatingSystemComponentVersion(new Oca.Occ.DataTypes.OcaString(packageName), out var installedVersion);
                         // A failed query, or a missing name or version, fails the upload rather
                         // than forcing an update.
-                        if ((OcaStatus.Ok == resultStatus) &&
+                        if ((OcaStatus.OK == resultStatus) &&
                             (packageName != null) && (newVersion != null))
                         {
                             bool bUpdateRequired = UpdateRequired(packageType, packageName, installedVersion.Value, newVersion);
@@ -513,7 +513,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                                 m_maxBytesToSend = 0;
                                 //query image component version and determine MaxBytesToSend
                                 resultStatus = m_omneoFirmwareManagerProxy.GetComponentVersions(out var versions);
-                                if (OcaStatus.Ok == resultStatus)
+                                if (OcaStatus.OK == resultStatus)
                                 {
                                     foreach (var v in versions)
                                     {
@@ -605,7 +605,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                     // The component value is passed through OmneoComponent to the OCA component
                     // type of the same value.
                     OcaStatus beginImageUpdateResult = m_omneoFirmwareManagerProxy.BeginActiveImageUpdate((Oca.Occ.DataTypes.Management.OcaComponent)(OmneoComponent)ComponentType);
-                    if (OcaStatus.Ok == beginImageUpdateResult)
+                    if (OcaStatus.OK == beginImageUpdateResult)
                     {
                         m_uploadState = UploadState.WaitingForStateUpdating;
                     }
@@ -656,7 +656,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                     (timeSpan - m_startWaitUpdatingTime <= WAIT_UPDATING_TIME_OUT))
                 {
                     //check device state
-                    if ((OcaStatus.Ok == m_ocaDeviceManagerProxy.GetState(out var state)) &&
+                    if ((OcaStatus.OK == m_ocaDeviceManagerProxy.GetState(out var state)) &&
                             state.HasFlag(Oca.Occ.DataTypes.Management.OcaDeviceState.Updating) &&
                             !state.HasFlag(Oca.Occ.DataTypes.Management.OcaDeviceState.DFURunning))
                     {
@@ -751,7 +751,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                         if (bResponseReceived)
                         {
                             OcaStatus addImageDataResult = m_omneoFirmwareManagerProxy.EndAddImageData(m_ocaCommandHandle);
-                            if (OcaStatus.Ok == addImageDataResult)
+                            if (OcaStatus.OK == addImageDataResult)
                             {
                                 m_bytesSent += (int)m_bytesToSend;
 
@@ -811,7 +811,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                 OcfHostInterface.LogInfo("Verifying {0} image on {1}:{2}", (OmneoComponent)ComponentType, HostOrIpAddress, Port);
                 OmneoCrc crc = new OmneoCrc(m_crc);
                 OcaStatus verifyImageResult = m_omneoFirmwareManagerProxy.VerifyImage(crc);
-                if (OcaStatus.Ok != verifyImageResult)
+                if (OcaStatus.OK != verifyImageResult)
                 {
                     m_bFailed = true;
                     OcfHostInterface.LogError("Verification of {0} on {1}:{2} failed. Result = {3}", (OmneoComponent)ComponentType, HostOrIpAddress, Port, verifyImageResult);
@@ -876,7 +876,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                             bEnded = true;
 
                             OcaStatus endImageUploadResult = m_omneoFirmwareManagerProxy.EndEndActiveImageUpdate(m_ocaCommandHandle);
-                            if (OcaStatus.Ok != endImageUploadResult)
+                            if (OcaStatus.OK != endImageUploadResult)
                             {
                                 m_bFailed = true;
                                 OcfHostInterface.LogError("Ending upload of {0} to {1}:{2} failed. Result = {3}", (OmneoComponent)ComponentType, HostOrIpAddress, Port, endImageUploadResult);
@@ -947,7 +947,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
         {
             if (m_bFailed)
             {
-                NotifyUploadStatus(FirmwareUploadStatus.FailedWithError);
+                NotifyUploadStatus(FirmwareUploadStatus.Failed);
             }
             else
             {

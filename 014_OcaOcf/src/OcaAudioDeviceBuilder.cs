@@ -9,7 +9,7 @@ namespace Oca.Ocf
 	public abstract class OcaAudioDeviceBuilder : OcaDeviceBuilder
 	{
 	    
-        protected unsafe OcaAudioDeviceBuilder(global::OcaAudioDeviceBuilder* native)
+        private protected unsafe OcaAudioDeviceBuilder(global::OcaAudioDeviceBuilder* native)
 		    : base((global::OcaDeviceBuilder*)native)
 		{  
 		}

@@ -7,13 +7,13 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Permissions;
 
-using Oca.Occ.DataTypes;
-using Oca.Ocf.Interfaces;
-
 #endregion
 
 namespace Oca.Ocf
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Ocf.Interfaces;
+
 	public abstract partial class OcaBuilder : IOcaBuilder
 	{
         #region Constructors and destructors
@@ -26,7 +26,7 @@ namespace Oca.Ocf
 		{
             m_bDisposed = true;  
 		}
-        protected unsafe OcaBuilder(global::OcaBuilder* native)
+        private protected unsafe OcaBuilder(global::OcaBuilder* native)
 		{
             m_bDisposed = false;
 			m_native = native;

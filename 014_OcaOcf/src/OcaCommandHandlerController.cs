@@ -18,7 +18,7 @@ namespace Oca.Ocf
 	/// Controller flavour of the command handler; it wraps the same native object as its base,
 	/// viewed as the controller type.
 	/// </summary>
-	public sealed class OcaCommandHandlerController : OcaCommandHandler, IOcaCommandHandlerController
+	public sealed partial class OcaCommandHandlerController : OcaCommandHandler, IOcaCommandHandlerController
 	{
 		[Obsolete("Use the OcaDirector to retrieve the command handler controller instance")]
 		public static OcaCommandHandlerController Instance 

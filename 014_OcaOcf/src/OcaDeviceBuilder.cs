@@ -18,7 +18,7 @@ namespace Oca.Ocf
 		/// <summary>
 		/// Passes the native pointer on upcast; the pointer is stored only in OcaBuilder.
 		/// </summary>
-		protected unsafe OcaDeviceBuilder(global::OcaDeviceBuilder* native)
+		private protected unsafe OcaDeviceBuilder(global::OcaDeviceBuilder* native)
 		    : base((global::OcaBuilder*)native)
 		{
 		}

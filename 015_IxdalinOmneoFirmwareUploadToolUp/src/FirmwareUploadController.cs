@@ -14,23 +14,26 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
     public enum FirmwareUploadStatus
     {
         Idle,
-        Waiting,
-        Active,
+        Wait,
+        Uploading,
         Finished,
         Failed,
     }
 
     /// <summary>
-    /// Reasons a device connection is not in a normal state; None means no problem.
+    /// Reasons a device connection is not in a normal state; Connected means no problem.
+    /// Ordered from good to bad: a logical device takes the worst state of its physical devices.
     /// </summary>
     public enum FirmwareUploadConnectionStatus
     {
-        None,
-        Lost,
-        PartiallyDiscovered,
-        FailedToConnect,
-        FailedToRetrieveInformation,
+        Connected,
         Failsafe,
+        FirstUpdate,
+        PartiallyConnected,
+        FailedToRetrieveInfo,
+        Failed,
+        MarkedForDeletion,
+        Lost,
     }
 
     public interface IFirmwareUploadController

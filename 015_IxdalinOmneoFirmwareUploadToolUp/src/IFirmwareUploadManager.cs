@@ -12,7 +12,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
     ///<summary>
     /// This interface defines the methods that are implemented by the concrete implementation the class that implements IFirmwareUploadManager.
     ///</summary>
-    public interface IFirmwareUploadManager
+    public interface IFirmwareUploadManager : IDisposable
     {
         #region Events
         /// <summary>

@@ -313,7 +313,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                 {
                     RegistryKey subKey;
                     string[] values;
-                    switch (subkeyname)
+                    // Key names are case-insensitive; Mono's registry hands them back in lower case.
+                    switch (new[] { FAILSAFE_PATHS, FIRMWARE_PATHS, PLUGIN_PATHS }.FirstOrDefault(name => name.Equals(subkeyname, StringComparison.OrdinalIgnoreCase)))
                     {
                         case FAILSAFE_PATHS:
                             // OpenSubKey opens the subkey read-only. The key is never disposed

@@ -467,7 +467,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
 
             if (bSucces)
             {
-                NotifyUploadStatus(FirmwareUploadStatus.Initializing);
+                NotifyUploadStatus(FirmwareUploadStatus.Uploading);
                 m_uploadState = UploadState.Connecting;
             }
             else
@@ -527,7 +527,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                                 result = deviceManager.GetState(out OcaDeviceState globalDependency);
                             }
 
-                            if (OcaStatus.Ok == result)
+                            if (OcaStatus.OK == result)
                             {
                                 OcfHostInterface.LogInfo(string.Format("Connected to {0}:{1} secure {2} (session = {3}) and successfully sent a first command", HostOrIpAddress, Port, Secure, m_ocaSessionID));
                                 m_uploadState = UploadState.Starting;
@@ -634,7 +634,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                         // A Timeout or ProcessingFailed result is treated as a start, because the
                         // capsule can restart before it answers. A real failure then shows up as
                         // the device never appearing in the bootloader.
-                        if ((result == OcaStatus.Ok) || (result == OcaStatus.Timeout) || (result == OcaStatus.ProcessingFailed))  // Timeout is a valid response when restarting the Capsule
+                        if ((result == OcaStatus.OK) || (result == OcaStatus.Timeout) || (result == OcaStatus.ProcessingFailed))  // Timeout is a valid response when restarting the Capsule
                         {
                             m_uploadState = UploadState.WaitingForDisconnect;
                         }
@@ -1291,7 +1291,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                                 // Initializing, Operational or Disabled each count as a successful
                                 // restart. ProcessingFailed is retried on the next step, and any
                                 // other result fails.
-                                if ((OcaStatus.Ok == result)
+                                if ((OcaStatus.OK == result)
                                     && (deviceState.HasFlag(OcaDeviceState.Initializing) || deviceState.HasFlag(OcaDeviceState.Operational) || deviceState.HasFlag(OcaDeviceState.Disabled)))
                                 {
                                     m_uploadState = UploadState.Finished;

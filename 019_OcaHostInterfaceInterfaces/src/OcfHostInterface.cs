@@ -14,7 +14,7 @@ namespace Oca.HostInterface.Interfaces
         private Thread m_runThread;
         private bool m_bRunning;
         [SecurityCritical]
-        private unsafe global::OcfHostInterface* m_native;
+        private unsafe global::NativeOcfHostInterface* m_native;
         [SecurityCritical]
         private unsafe OcfLogger* m_logger;
 
@@ -34,8 +34,8 @@ namespace Oca.HostInterface.Interfaces
 
             // Allocates 168 bytes of raw native memory before construction, so the same size must
             // be passed to Delete.
-            global::OcfHostInterface* nativeMemory = (global::OcfHostInterface*)NativeModule.New(168ul);
-            global::OcfHostInterface* native;
+            global::NativeOcfHostInterface* nativeMemory = (global::NativeOcfHostInterface*)NativeModule.New(168ul);
+            global::NativeOcfHostInterface* native;
             bool nativeConstructed = false;
             try
             {
@@ -131,7 +131,7 @@ namespace Oca.HostInterface.Interfaces
             NativeModule.TerminateHostInterface(m_native);
         }
 
-        public unsafe global::OcfHostInterface* op_Implicit()
+        internal unsafe global::NativeOcfHostInterface* op_Implicit()
         {
             return m_native;
         }

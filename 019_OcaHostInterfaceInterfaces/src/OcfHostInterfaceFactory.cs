@@ -10,7 +10,7 @@ namespace Oca.HostInterface.Interfaces
         protected OcfHostInterfaceFactory()
         {}
 
-        protected abstract global::OcfHostInterfaceFactory* Native { get; }
+        private protected abstract global::OcfHostInterfaceFactory* Native { get; }
 
         internal global::OcfHostInterfaceFactory* op_Implicit()
         {

@@ -253,7 +253,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                         if (useSecureConnection == true)
                         {
                             // if with bonjour port, change to cap port from port discovered.
-                            if (UploadHelpers.s_clearCapPort == port || UploadHelpers.s_secureCapPort != port)
+                            if (OcpConstants.INSECURE_CONNECTION_PORT == port || OcpConstants.SECURE_CONNECTION_PORT != port)
                             {
                                 port++; // e.g. RMX-240 with 9470 to 9471
                             }
@@ -267,17 +267,17 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                 else if ("_ixlato-safe._udp.".Equals(registrationType, StringComparison.OrdinalIgnoreCase))
                 {
                     // Ixlato devices are not contacted. The record is built from discovery data
-                    // alone and is marked as ConnectionFailed.
-                    pd = GetPhysicalDeviceInformation(deviceSpecific, deviceName, hostName, ipAddress, modelId, port, registrationType, domainName, serialNumber, FirmwareUploadConnectionStatus.ConnectionFailed);
+                    // alone and is marked as Failed.
+                    pd = GetPhysicalDeviceInformation(deviceSpecific, deviceName, hostName, ipAddress, modelId, port, registrationType, domainName, serialNumber, FirmwareUploadConnectionStatus.Failed);
                 }
                 // OMNEO proprietary update stack, no secure connection
                 else if (FirmwareUploadManagerHelpers.REG_TYPE_OMNEO_UPDT.Equals(registrationType, StringComparison.OrdinalIgnoreCase))
                 {
                     OcfHostInterface.LogInfo("[{0}] Get CAP7 OMNEO device information for {1} {2} on {3} {4}", deviceSpecific, hostName, registrationType, ipAddress, port);
                     // This path also builds the record from discovery data without a session, but
-                    // marks it as Success. The helper then labels the firmware "Bootloader" for
+                    // marks it as Connected. The helper then labels the firmware "Bootloader" for
                     // this registration type.
-                    pd = GetPhysicalDeviceInformation(deviceSpecific, deviceName, hostName, ipAddress, modelId, port, registrationType, domainName, serialNumber, FirmwareUploadConnectionStatus.Success);
+                    pd = GetPhysicalDeviceInformation(deviceSpecific, deviceName, hostName, ipAddress, modelId, port, registrationType, domainName, serialNumber, FirmwareUploadConnectionStatus.Connected);
                 }
                 else
                 {
@@ -330,9 +330,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                     ushort usePort;
                     // The two known CAP ports are treated as one pair. Whichever of them was
                     // discovered, the secure flag alone picks the port to dial.
-                    if ((UploadHelpers.s_secureCapPort == port) || (UploadHelpers.s_clearCapPort == port))
+                    if ((OcpConstants.SECURE_CONNECTION_PORT == port) || (OcpConstants.INSECURE_CONNECTION_PORT == port))
                     {
-                        usePort = bSecure ? UploadHelpers.s_secureCapPort : UploadHelpers.s_clearCapPort;
+                        usePort = bSecure ? OcpConstants.SECURE_CONNECTION_PORT : OcpConstants.INSECURE_CONNECTION_PORT;
                     }
                     else
                     {
@@ -500,7 +500,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                                 OcfHostInterface.LogInfo("Successfully retrieved info for {0}{1}{2}:{3}", hostName, deviceName, registrationType, port);
                                 pd = new PhysicalDevice(macAddress, deviceSpecific, hostName, port, deviceName, deviceModelID, serialNumber,
                                     string.Empty, ocpSerialNo, userInventoryCode, roleName, ipAddress, macAddress, registrationType,
-                                    domainName, new ReadOnlyCollection<OcaVersion>(items), string.Empty, FirmwareUploadConnectionStatus.Success);
+                                    domainName, new ReadOnlyCollection<OcaVersion>(items), string.Empty, FirmwareUploadConnectionStatus.Connected);
                             }
                             else
                             {
@@ -924,7 +924,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 
                                     pd = new PhysicalDevice(macAddress, deviceSpecific, hostName, port, retDeviceName.ToString(), deviceModelID, retSerialNumber.Value,
                                                             soundplaneSerialNumber.Value, serialNumber, retUserInventoryCode.ToString(),
-                                                            retUserRoleName.ToString(), ipAddress, macAddress, registrationType, domainName, versions, firmwareLabel, FirmwareUploadConnectionStatus.Success);
+                                                            retUserRoleName.ToString(), ipAddress, macAddress, registrationType, domainName, versions, firmwareLabel, FirmwareUploadConnectionStatus.Connected);
                                 }
                                 else
                                 {

@@ -553,8 +553,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                 m_componentProgress = new Dictionary<ulong, Dictionary<OmneoComponent, double>>();
 
                 // A partially discovered device starts as PartiallyConnected. Each disconnected
-                // physical device then forces PartiallyDisconnected. MarkedForDeletion applies
-                // only when PartiallyDisconnected is not already set.
+                // physical device then forces Lost. MarkedForDeletion applies
+                // only when Lost is not already set.
                 m_logicalDeviceConnectionStatus = logicalDevice.IsPartiallyDiscovered ? FirmwareUploadConnectionStatus.PartiallyConnected : FirmwareUploadConnectionStatus.Connected;
 
                 foreach (var physicalDevice in logicalDevice.PhysicalDevices.Values)
@@ -598,12 +598,12 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                         m_componentProgress.Add(physicalDevice.PhysicalDeviceId, statusesProgress);
                     }
 
-                    if (FirmwareUploadConnectionStatus.Disconnected == physicalDevice.DeviceConnectionStatus)
+                    if (FirmwareUploadConnectionStatus.Lost == physicalDevice.DeviceConnectionStatus)
                     {
-                        m_logicalDeviceConnectionStatus = FirmwareUploadConnectionStatus.PartiallyDisconnected;
+                        m_logicalDeviceConnectionStatus = FirmwareUploadConnectionStatus.Lost;
                     }
                     else if (FirmwareUploadConnectionStatus.MarkedForDeletion == physicalDevice.DeviceConnectionStatus &&
-                        FirmwareUploadConnectionStatus.PartiallyDisconnected != m_logicalDeviceConnectionStatus)
+                        FirmwareUploadConnectionStatus.Lost != m_logicalDeviceConnectionStatus)
                     {
                         m_logicalDeviceConnectionStatus = FirmwareUploadConnectionStatus.MarkedForDeletion;
                     }

@@ -44,7 +44,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
       private readonly List<String> m_activeHosts;
       /// <summary>
       /// Count of running device uploads per component type. CanStart raises it and
-      /// UpdateUploadStatus lowers it on Finished or Faulted.
+      /// UpdateUploadStatus lowers it on Finished or Failed.
       /// </summary>
       private readonly Dictionary<OmneoComponent, UInt32> m_activeComponentTypes;
       private readonly Object m_activeUploadsLocker;
@@ -358,7 +358,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 
             if (bAllOk)
             {
-               UpdateUploadStatus(uploader, unit.PhysicalDeviceId, FirmwareUploadStatus.Scheduled);
+               UpdateUploadStatus(uploader, unit.PhysicalDeviceId, FirmwareUploadStatus.Wait);
                UpdateUploadProgress(uploader, unit.PhysicalDeviceId, 0.0);
             }
             // The loop stops at the first failure. The uploader that failed is not in any list
@@ -440,7 +440,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
          OcfHostInterface.LogInfo("Uploader for {0} on {1}:{2} is now {3}", (OmneoComponent)uploader.ComponentType, uploader.HostOrIpAddress, uploader.Port, status);
          // Only final states free the host and the component-type slot taken in CanStart. The
          // count is not lowered below what CanStart added.
-         if (FirmwareUploadStatus.Faulted == status || FirmwareUploadStatus.Finished == status)
+         if (FirmwareUploadStatus.Failed == status || FirmwareUploadStatus.Finished == status)
          {
             lock (m_activeUploadsLocker)
             {

@@ -234,9 +234,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                     }
 
                     // m_latestUploaderStatus is the last status reported by any uploader. Once one
-                    // upload reports Aborted, every later uploader is marked Aborted without
+                    // upload reports Failed, every later uploader is marked Failed without
                     // running.
-                    if (m_latestUploaderStatus != FirmwareUploadStatus.Aborted)
+                    if (m_latestUploaderStatus != FirmwareUploadStatus.Failed)
                     {
                         // Handlers are attached only for the duration of this upload and detached
                         // below, so events from a finished uploader no longer reach the
@@ -258,16 +258,16 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                         {
                             OcfHostInterface.LogError("Unable to call method: {0}\n{1}",
                                                       mme.Message, mme.StackTrace);
-                            // A failed upload is reported as Aborted through the same handler,
+                            // A failed upload is reported as Failed through the same handler,
                             // which also sets m_latestUploaderStatus and so stops the remaining
                             // uploads.
-                            OnUploadStatus(uploader, new UploadEventArgs(uploader.ComponentType, uploader.HostOrIpAddress, uploader.Port, FirmwareUploadStatus.Aborted));
+                            OnUploadStatus(uploader, new UploadEventArgs(uploader.ComponentType, uploader.HostOrIpAddress, uploader.Port, FirmwareUploadStatus.Failed));
                         }
                         catch (Exception ex)
                         {
                             OcfHostInterface.LogError("Unexpected exception {0}: {1}\n{2}",
                                                       ex.GetType(), ex.Message, ex.StackTrace);
-                            OnUploadStatus(uploader, new UploadEventArgs(uploader.ComponentType, uploader.HostOrIpAddress, uploader.Port, FirmwareUploadStatus.Aborted));
+                            OnUploadStatus(uploader, new UploadEventArgs(uploader.ComponentType, uploader.HostOrIpAddress, uploader.Port, FirmwareUploadStatus.Failed));
                         }
 
                         uploader.UploadStatus -= OnUploadStatus;
@@ -275,7 +275,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                     }
                     else
                     {
-                        OnUploadStatus(uploader, new UploadEventArgs(uploader.ComponentType, uploader.HostOrIpAddress, uploader.Port, FirmwareUploadStatus.Aborted));
+                        OnUploadStatus(uploader, new UploadEventArgs(uploader.ComponentType, uploader.HostOrIpAddress, uploader.Port, FirmwareUploadStatus.Failed));
                     }
                     // Uploaders are moved here whether they ran or were skipped, so Dispose still
                     // reaches them after they leave the pending lists.

@@ -21,7 +21,7 @@ namespace Oca.Ocf
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		// This machinery is used internally by class. Do not modify any names.
-		public unsafe global::OcaConnectParameters* op_Implicit()
+		internal unsafe global::OcaConnectParameters* op_Implicit()
 		{
 			return m_native;
 		}
@@ -36,7 +36,7 @@ namespace Oca.Ocf
 		}
 
 		// This machinery is used internally by class. Do not modify any names.
-		protected unsafe global::OcaConnectParameters* Native
+		private protected unsafe global::OcaConnectParameters* Native
 		{
 			// ReSharper disable once ConvertPropertyToExpressionBody
 			get { return m_native; }

@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Library;
 
 namespace Oca.Ocf.Interfaces
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Library;
+
     /// <summary>
     /// Contract for a block that owns member objects, the signal paths between them and their
     /// parameter sets; each protocol-facing call reports its outcome as an OcaStatus and hands back

@@ -1,10 +1,11 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.MediaCoding;
 using System.Collections.Generic;
 
 namespace Oca.Ocf.Interfaces
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.MediaCoding;
+
     /// <summary>
     /// Each dictionary maps a coding scheme ID to its name as OcaString, for encoding and decoding
     /// separately.

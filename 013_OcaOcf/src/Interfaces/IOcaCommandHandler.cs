@@ -1,9 +1,10 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 using System;
 
 namespace Oca.Ocf.Interfaces
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+
     public interface IOcaCommandHandler
     {
         event EventHandler<KeepAliveReceivedEventArgs> KeepAliveReceived;

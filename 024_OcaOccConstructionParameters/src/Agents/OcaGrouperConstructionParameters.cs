@@ -9,7 +9,12 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaGrouperConstructionParameters : Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
-		protected unsafe OcaGrouperConstructionParameters (global::OcaGrouperConstructionParameters* native)
+		protected OcaGrouperConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		private protected unsafe OcaGrouperConstructionParameters (global::OcaGrouperConstructionParameters* native)
 		{
 			// Raw memory is allocated first and the native constructor runs in place on it, so a
 			// failed construction leaves memory that only the finally block can release.
@@ -123,13 +128,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// Produces a new wrapper holding a copy of the given native structure; the pointer stays
 		/// owned by the caller.
 		/// </summary>
-		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaGrouperConstructionParameters (global::OcaGrouperConstructionParameters* value)
+		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaGrouperConstructionParameters (void* value)
 		{
-			return new Oca.Occ.ConstructionParameters.Agents.OcaGrouperConstructionParameters(value);
+			return new Oca.Occ.ConstructionParameters.Agents.OcaGrouperConstructionParameters((global::OcaGrouperConstructionParameters*)value);
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaGrouperConstructionParameters* op_Implicit() {
+		internal unsafe global::OcaGrouperConstructionParameters* op_Implicit() {
 			return (global::OcaGrouperConstructionParameters*)Native;
 		}
 

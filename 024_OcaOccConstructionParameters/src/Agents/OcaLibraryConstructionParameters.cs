@@ -5,7 +5,12 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public partial class OcaLibraryConstructionParameters : Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
-		protected unsafe OcaLibraryConstructionParameters (global::OcaLibraryConstructionParameters* native)
+		protected OcaLibraryConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		private protected unsafe OcaLibraryConstructionParameters (global::OcaLibraryConstructionParameters* native)
 		{
 			var memory = (global::OcaLibraryConstructionParameters*)global::NativeMethods.@new(unchecked((ulong)sizeof(global::OcaLibraryConstructionParameters)));
 			bool constructed = false;
@@ -65,6 +70,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// storage, not a copy made here.
 		/// </summary>
 		public unsafe Oca.Occ.DataTypes.Library.OcaLibVolType DataType {
+			get
+			{
+				var result = (Oca.Occ.DataTypes.Library.OcaLibVolType)(void*)global::NativeMethods.GetLibraryDataType((global::OcaLibraryConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set {
 				global::NativeMethods.SetLibraryDataType((global::OcaLibraryConstructionParameters*)this.Native, (global::OcaLibVolType*)value.op_Implicit());
 				// The value must stay alive until the native setter has finished reading through
@@ -95,13 +107,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return __ret;
 		}
 
-		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaLibraryConstructionParameters (global::OcaLibraryConstructionParameters* value)
+		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaLibraryConstructionParameters (void* value)
 		{
-			return new Oca.Occ.ConstructionParameters.Agents.OcaLibraryConstructionParameters(value);
+			return new Oca.Occ.ConstructionParameters.Agents.OcaLibraryConstructionParameters((global::OcaLibraryConstructionParameters*)value);
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaLibraryConstructionParameters* op_Implicit() {
+		internal unsafe global::OcaLibraryConstructionParameters* op_Implicit() {
 			return (global::OcaLibraryConstructionParameters*)Native;
 		}
 

@@ -6,11 +6,16 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public partial class OcaMediaClock3ConstructionParameters : Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
+		protected OcaMediaClock3ConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Each constructor allocates and owns a separate native copy, so changing one wrapper
 		/// never affects the structure it was built from.
 		/// </summary>
-		protected unsafe OcaMediaClock3ConstructionParameters (global::OcaMediaClock3ConstructionParameters* native)
+		private protected unsafe OcaMediaClock3ConstructionParameters (global::OcaMediaClock3ConstructionParameters* native)
 		{
 			var memory = (global::OcaMediaClock3ConstructionParameters*)global::NativeMethods.@new(unchecked((ulong)sizeof(global::OcaMediaClock3ConstructionParameters)));
 			bool constructed = false;
@@ -105,6 +110,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		}
 
 		public unsafe Oca.Occ.DataTypes.Clocking.OcaMediaClockRate CurrentRate {
+			get
+			{
+				var result = (Oca.Occ.DataTypes.Clocking.OcaMediaClockRate)(void*)global::NativeMethods.GetMediaClock3CurrentRate((global::OcaMediaClock3ConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set {
 				// CurrentRate has only a setter here; the native side reads through a pointer into
 				// the value's storage during the call.
@@ -135,13 +147,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return __ret;
 		}
 
-		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaMediaClock3ConstructionParameters (global::OcaMediaClock3ConstructionParameters* value)
+		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaMediaClock3ConstructionParameters (void* value)
 		{
-			return new Oca.Occ.ConstructionParameters.Agents.OcaMediaClock3ConstructionParameters(value);
+			return new Oca.Occ.ConstructionParameters.Agents.OcaMediaClock3ConstructionParameters((global::OcaMediaClock3ConstructionParameters*)value);
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaMediaClock3ConstructionParameters* op_Implicit() {
+		internal unsafe global::OcaMediaClock3ConstructionParameters* op_Implicit() {
 			return (global::OcaMediaClock3ConstructionParameters*)Native;
 		}
 

@@ -8,7 +8,12 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaMediaClockConstructionParameters : Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
-		protected unsafe OcaMediaClockConstructionParameters (global::OcaMediaClockConstructionParameters* native)
+		protected OcaMediaClockConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		private protected unsafe OcaMediaClockConstructionParameters (global::OcaMediaClockConstructionParameters* native)
 		{
 			var memory = (global::OcaMediaClockConstructionParameters*)global::NativeMethods.@new(unchecked((ulong)sizeof(global::OcaMediaClockConstructionParameters)));
 			bool constructed = false;
@@ -105,13 +110,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return __ret;
 		}
 
-		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaMediaClockConstructionParameters (global::OcaMediaClockConstructionParameters* value)
+		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaMediaClockConstructionParameters (void* value)
 		{
-			return new Oca.Occ.ConstructionParameters.Agents.OcaMediaClockConstructionParameters(value);
+			return new Oca.Occ.ConstructionParameters.Agents.OcaMediaClockConstructionParameters((global::OcaMediaClockConstructionParameters*)value);
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaMediaClockConstructionParameters* op_Implicit() {
+		internal unsafe global::OcaMediaClockConstructionParameters* op_Implicit() {
 			return (global::OcaMediaClockConstructionParameters*)Native;
 		}
 

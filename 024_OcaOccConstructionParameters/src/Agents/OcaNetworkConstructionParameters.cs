@@ -22,6 +22,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		}
 
 		public unsafe Oca.Occ.DataTypes.Network.OcaNetworkNodeID IDAdvertised {
+			get
+			{
+				var result = (Oca.Occ.DataTypes.Network.OcaNetworkNodeID)(void*)global::NativeMethods.GetNetworkIDAdvertised((global::OcaNetworkConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set {
 				// Passes a pointer into the node identifier's storage; the native setter reads it
 				// while the value is kept alive below.
@@ -74,7 +81,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaNetworkConstructionParameters* op_Implicit() {
+		internal unsafe global::OcaNetworkConstructionParameters* op_Implicit() {
 			return (global::OcaNetworkConstructionParameters*)Native;
 		}
 

@@ -9,7 +9,12 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaNetworkIxlatoConstructionParameters : Oca.Occ.ConstructionParameters.Agents.OcaNetworkConstructionParameters
 	{
-		protected unsafe OcaNetworkIxlatoConstructionParameters (global::OcaNetworkIxlatoConstructionParameters* native)
+		protected OcaNetworkIxlatoConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		private protected unsafe OcaNetworkIxlatoConstructionParameters (global::OcaNetworkIxlatoConstructionParameters* native)
 		{
 			var memory = (global::OcaNetworkIxlatoConstructionParameters*)global::NativeMethods.@new(unchecked((ulong)sizeof(global::OcaNetworkIxlatoConstructionParameters)));
 			bool constructed = false;
@@ -72,15 +77,15 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return base.GetHashCode();
 		}
 
-		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaNetworkIxlatoConstructionParameters (global::OcaNetworkIxlatoConstructionParameters* value)
+		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaNetworkIxlatoConstructionParameters (void* value)
 		{
 			// Wraps a fresh copy; the caller keeps ownership of the passed pointer and must free
 			// it separately.
-			return new Oca.Occ.ConstructionParameters.Agents.OcaNetworkIxlatoConstructionParameters(value);
+			return new Oca.Occ.ConstructionParameters.Agents.OcaNetworkIxlatoConstructionParameters((global::OcaNetworkIxlatoConstructionParameters*)value);
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaNetworkIxlatoConstructionParameters* op_Implicit() {
+		internal unsafe global::OcaNetworkIxlatoConstructionParameters* op_Implicit() {
 			return (global::OcaNetworkIxlatoConstructionParameters*)Native;
 		}
 

@@ -5,10 +5,15 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public partial class OcaNumericObserverConstructionParameters : Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
+		protected OcaNumericObserverConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Each constructor allocates a native numeric observer structure that this wrapper owns.
 		/// </summary>
-		protected unsafe OcaNumericObserverConstructionParameters (global::OcaNumericObserverConstructionParameters* native)
+		private protected unsafe OcaNumericObserverConstructionParameters (global::OcaNumericObserverConstructionParameters* native)
 		{
 			var memory = (global::OcaNumericObserverConstructionParameters*)global::NativeMethods.@new(unchecked((ulong)sizeof(global::OcaNumericObserverConstructionParameters)));
 			bool constructed = false;
@@ -65,6 +70,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		}
 
 		public unsafe Oca.Occ.DataTypes.Framework.OcaProperty ObservedProperty {
+			get
+			{
+				var result = (Oca.Occ.DataTypes.Framework.OcaProperty)(void*)global::NativeMethods.GetNumericObserverObservedProperty((global::OcaNumericObserverConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set {
 				// ObservedProperty has only a setter; the native call reads through a pointer into
 				// the property's storage during the call.
@@ -96,13 +108,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return __ret;
 		}
 
-		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaNumericObserverConstructionParameters (global::OcaNumericObserverConstructionParameters* value)
+		public static unsafe explicit operator Oca.Occ.ConstructionParameters.Agents.OcaNumericObserverConstructionParameters (void* value)
 		{
-			return new Oca.Occ.ConstructionParameters.Agents.OcaNumericObserverConstructionParameters(value);
+			return new Oca.Occ.ConstructionParameters.Agents.OcaNumericObserverConstructionParameters((global::OcaNumericObserverConstructionParameters*)value);
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaNumericObserverConstructionParameters* op_Implicit() {
+		internal unsafe global::OcaNumericObserverConstructionParameters* op_Implicit() {
 			return (global::OcaNumericObserverConstructionParameters*)Native;
 		}
 

@@ -13,11 +13,16 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaNumericObserverListConstructionParameters : global::Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
+		protected OcaNumericObserverListConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Builds a new native object from the given native pointer in freshly allocated memory.
 		/// The wrapper never keeps the pointer it was given.
 		/// </summary>
-		protected unsafe OcaNumericObserverListConstructionParameters(global::OcaNumericObserverListConstructionParameters* native)
+		private protected unsafe OcaNumericObserverListConstructionParameters(global::OcaNumericObserverListConstructionParameters* native)
 		{
 			// The 72 passed to @new and to delete must stay equal, or the free would not match the
 			// allocation.
@@ -149,7 +154,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// <summary>
 		/// Returns the wrapper's own native pointer, which stays owned by this object.
 		/// </summary>
-		public unsafe global::OcaNumericObserverListConstructionParameters* op_Implicit()
+		internal unsafe global::OcaNumericObserverListConstructionParameters* op_Implicit()
 		{
 			return (global::OcaNumericObserverListConstructionParameters*)Native;
 		}
@@ -158,9 +163,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// Explicit conversion that always creates a new wrapper around a new native object built
 		/// from value.
 		/// </summary>
-		public static unsafe explicit operator OcaNumericObserverListConstructionParameters(global::OcaNumericObserverListConstructionParameters* value)
+		public static unsafe explicit operator OcaNumericObserverListConstructionParameters(void* value)
 		{
-			return new OcaNumericObserverListConstructionParameters(value);
+			return new OcaNumericObserverListConstructionParameters((global::OcaNumericObserverListConstructionParameters*)value);
 		}
 	}
 }

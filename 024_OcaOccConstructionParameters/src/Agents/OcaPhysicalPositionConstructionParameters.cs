@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaPhysicalPositionConstructionParameters : global::Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
+		protected OcaPhysicalPositionConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Builds a separate native object from native and does not adopt the pointer itself.
 		/// </summary>
-		protected unsafe OcaPhysicalPositionConstructionParameters(global::OcaPhysicalPositionConstructionParameters* native)
+		private protected unsafe OcaPhysicalPositionConstructionParameters(global::OcaPhysicalPositionConstructionParameters* native)
 		{
 			// The 168 here must match the size used by every delete in this class.
 			global::OcaPhysicalPositionConstructionParameters* memory = (global::OcaPhysicalPositionConstructionParameters*)NativeModule.@new(168ul);
@@ -102,6 +107,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public unsafe global::Oca.Occ.DataTypes.Framework.OcaPositionDescriptor PositionDescriptor
 		{
+			get
+			{
+				var result = (global::Oca.Occ.DataTypes.Framework.OcaPositionDescriptor)(void*)NativeModule.GetPhysicalPositionPositionDescriptor((global::OcaPhysicalPositionConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set
 			{
 				((global::OcaPhysicalPositionConstructionParameters*)Native)->PositionDescriptor = *(global::OcaPositionDescriptor*)value.op_Implicit();
@@ -113,6 +125,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public unsafe global::Oca.Occ.DataTypes.Framework.OcaPositionDescriptor MinPositionDescriptor
 		{
+			get
+			{
+				var result = (global::Oca.Occ.DataTypes.Framework.OcaPositionDescriptor)(void*)NativeModule.GetPhysicalPositionMinPositionDescriptor((global::OcaPhysicalPositionConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set
 			{
 				((global::OcaPhysicalPositionConstructionParameters*)Native)->MinPositionDescriptor = *(global::OcaPositionDescriptor*)value.op_Implicit();
@@ -123,6 +142,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public unsafe global::Oca.Occ.DataTypes.Framework.OcaPositionDescriptor MaxPositionDescriptor
 		{
+			get
+			{
+				var result = (global::Oca.Occ.DataTypes.Framework.OcaPositionDescriptor)(void*)NativeModule.GetPhysicalPositionMaxPositionDescriptor((global::OcaPhysicalPositionConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set
 			{
 				((global::OcaPhysicalPositionConstructionParameters*)Native)->MaxPositionDescriptor = *(global::OcaPositionDescriptor*)value.op_Implicit();
@@ -142,7 +168,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return result;
 		}
 
-		public unsafe global::OcaPhysicalPositionConstructionParameters* op_Implicit()
+		internal unsafe global::OcaPhysicalPositionConstructionParameters* op_Implicit()
 		{
 			return (global::OcaPhysicalPositionConstructionParameters*)Native;
 		}
@@ -150,9 +176,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// <summary>
 		/// Always returns a new wrapper with its own native copy of value.
 		/// </summary>
-		public static unsafe explicit operator OcaPhysicalPositionConstructionParameters(global::OcaPhysicalPositionConstructionParameters* value)
+		public static unsafe explicit operator OcaPhysicalPositionConstructionParameters(void* value)
 		{
-			return new OcaPhysicalPositionConstructionParameters(value);
+			return new OcaPhysicalPositionConstructionParameters((global::OcaPhysicalPositionConstructionParameters*)value);
 		}
 	}
 }

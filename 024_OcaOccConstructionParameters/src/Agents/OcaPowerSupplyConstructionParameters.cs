@@ -11,10 +11,15 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaPowerSupplyConstructionParameters : global::Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
+		protected OcaPowerSupplyConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Builds a new native object from native in freshly allocated memory.
 		/// </summary>
-		protected unsafe OcaPowerSupplyConstructionParameters(global::OcaPowerSupplyConstructionParameters* native)
+		private protected unsafe OcaPowerSupplyConstructionParameters(global::OcaPowerSupplyConstructionParameters* native)
 		{
 			// Allocation and delete must keep using the same size, 88.
 			global::OcaPowerSupplyConstructionParameters* memory = (global::OcaPowerSupplyConstructionParameters*)NativeModule.@new(88ul);
@@ -117,6 +122,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public unsafe global::Oca.Occ.DataTypes.OcaString ModelInfo
 		{
+			get
+			{
+				var result = (global::Oca.Occ.DataTypes.OcaString)(void*)NativeModule.GetPowerSupplyModelInfo((global::OcaPowerSupplyConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set
 			{
 				((global::OcaPowerSupplyConstructionParameters*)Native)->ModelInfo = *(global::OcaString*)value.op_Implicit();
@@ -134,7 +146,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return result;
 		}
 
-		public unsafe global::OcaPowerSupplyConstructionParameters* op_Implicit()
+		internal unsafe global::OcaPowerSupplyConstructionParameters* op_Implicit()
 		{
 			return (global::OcaPowerSupplyConstructionParameters*)Native;
 		}
@@ -142,9 +154,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// <summary>
 		/// Always allocates a new wrapper and native object.
 		/// </summary>
-		public static unsafe explicit operator OcaPowerSupplyConstructionParameters(global::OcaPowerSupplyConstructionParameters* value)
+		public static unsafe explicit operator OcaPowerSupplyConstructionParameters(void* value)
 		{
-			return new OcaPowerSupplyConstructionParameters(value);
+			return new OcaPowerSupplyConstructionParameters((global::OcaPowerSupplyConstructionParameters*)value);
 		}
 	}
 }

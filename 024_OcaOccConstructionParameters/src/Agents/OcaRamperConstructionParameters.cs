@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaRamperConstructionParameters : global::Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
+		protected OcaRamperConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Builds a separate native object from native and does not keep the pointer.
 		/// </summary>
-		protected unsafe OcaRamperConstructionParameters(global::OcaRamperConstructionParameters* native)
+		private protected unsafe OcaRamperConstructionParameters(global::OcaRamperConstructionParameters* native)
 		{
 			// 136 must match every delete in this class.
 			global::OcaRamperConstructionParameters* memory = (global::OcaRamperConstructionParameters*)NativeModule.@new(136ul);
@@ -135,6 +140,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public unsafe global::Oca.Occ.DataTypes.Framework.OcaProperty RampedProperty
 		{
+			get
+			{
+				var result = (global::Oca.Occ.DataTypes.Framework.OcaProperty)(void*)NativeModule.GetRamperRampedProperty((global::OcaRamperConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set
 			{
 				((global::OcaRamperConstructionParameters*)Native)->RampedProperty = *(global::OcaProperty*)value.op_Implicit();
@@ -153,7 +165,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return result;
 		}
 
-		public unsafe global::OcaRamperConstructionParameters* op_Implicit()
+		internal unsafe global::OcaRamperConstructionParameters* op_Implicit()
 		{
 			return (global::OcaRamperConstructionParameters*)Native;
 		}
@@ -161,9 +173,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// <summary>
 		/// Always returns a new wrapper holding its own native copy.
 		/// </summary>
-		public static unsafe explicit operator OcaRamperConstructionParameters(global::OcaRamperConstructionParameters* value)
+		public static unsafe explicit operator OcaRamperConstructionParameters(void* value)
 		{
-			return new OcaRamperConstructionParameters(value);
+			return new OcaRamperConstructionParameters((global::OcaRamperConstructionParameters*)value);
 		}
 	}
 }

@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaStreamConnectorConstructionParameters : global::Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
 	{
+		protected OcaStreamConnectorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Creates a new native object from native rather than wrapping it.
 		/// </summary>
-		protected unsafe OcaStreamConnectorConstructionParameters(global::OcaStreamConnectorConstructionParameters* native)
+		private protected unsafe OcaStreamConnectorConstructionParameters(global::OcaStreamConnectorConstructionParameters* native)
 		{
 			// This size and the one given to delete must stay equal at 96.
 			global::OcaStreamConnectorConstructionParameters* memory = (global::OcaStreamConnectorConstructionParameters*)NativeModule.@new(96ul);
@@ -117,9 +122,16 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public unsafe global::Oca.Occ.DataTypes.Network.Media.OcaStreamConnectorID IDAdvertised
 		{
+			get
+			{
+				var result = (global::Oca.Occ.DataTypes.Network.Media.OcaStreamConnectorID)NativeModule.GetStreamConnectorIDAdvertised((global::OcaStreamConnectorConstructionParameters*)Native);
+				GC.KeepAlive(this);
+				return result;
+			}
+
 			set
 			{
-				((global::OcaStreamConnectorConstructionParameters*)Native)->IDAdvertised = *(global::OcaStreamConnectorID*)value.op_Implicit();
+				((global::OcaStreamConnectorConstructionParameters*)Native)->IDAdvertised = *(global::Oca.Occ.DataTypes.Network.Media.OcaStreamConnectorID.__Internal*)value;
 				// Keeps value reachable until its native object has been read.
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
@@ -167,7 +179,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return result;
 		}
 
-		public unsafe global::OcaStreamConnectorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaStreamConnectorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaStreamConnectorConstructionParameters*)Native;
 		}
@@ -175,9 +187,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// <summary>
 		/// Always creates a new wrapper and a new native object.
 		/// </summary>
-		public static unsafe explicit operator OcaStreamConnectorConstructionParameters(global::OcaStreamConnectorConstructionParameters* value)
+		public static unsafe explicit operator OcaStreamConnectorConstructionParameters(void* value)
 		{
-			return new OcaStreamConnectorConstructionParameters(value);
+			return new OcaStreamConnectorConstructionParameters((global::OcaStreamConnectorConstructionParameters*)value);
 		}
 	}
 }

@@ -16,6 +16,13 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// </summary>
 		public unsafe global::Oca.Occ.DataTypes.Network.OcaNetworkNodeID IDAdvertised
 		{
+			get
+			{
+				var result = (global::Oca.Occ.DataTypes.Network.OcaNetworkNodeID)(void*)NativeModule.GetStreamNetworkIDAdvertised((global::OcaStreamNetworkConstructionParameters*)Native);
+				global::System.GC.KeepAlive(this);
+				return result;
+			}
+
 			set
 			{
 				((global::OcaStreamNetworkConstructionParameters*)Native)->IDAdvertised = *(global::OcaNetworkNodeID*)value.op_Implicit();
@@ -83,7 +90,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// <summary>
 		/// Returns the wrapper's native pointer viewed as the stream network type.
 		/// </summary>
-		public unsafe global::OcaStreamNetworkConstructionParameters* op_Implicit()
+		internal unsafe global::OcaStreamNetworkConstructionParameters* op_Implicit()
 		{
 			return (global::OcaStreamNetworkConstructionParameters*)Native;
 		}

@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Agents
 	[global::System.Serializable]
 	public class OcaStreamNetworkIxlatoConstructionParameters : global::Oca.Occ.ConstructionParameters.Agents.OcaStreamNetworkConstructionParameters
 	{
+		protected OcaStreamNetworkIxlatoConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Builds a new native object from native in memory this wrapper allocates.
 		/// </summary>
-		protected unsafe OcaStreamNetworkIxlatoConstructionParameters(global::OcaStreamNetworkIxlatoConstructionParameters* native)
+		private protected unsafe OcaStreamNetworkIxlatoConstructionParameters(global::OcaStreamNetworkIxlatoConstructionParameters* native)
 		{
 			// The 112 used here and in delete must stay equal.
 			global::OcaStreamNetworkIxlatoConstructionParameters* memory = (global::OcaStreamNetworkIxlatoConstructionParameters*)NativeModule.@new(112ul);
@@ -109,7 +114,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			return result;
 		}
 
-		public unsafe global::OcaStreamNetworkIxlatoConstructionParameters* op_Implicit()
+		internal unsafe global::OcaStreamNetworkIxlatoConstructionParameters* op_Implicit()
 		{
 			return (global::OcaStreamNetworkIxlatoConstructionParameters*)Native;
 		}
@@ -117,9 +122,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// <summary>
 		/// Always returns a new wrapper with its own native copy of value.
 		/// </summary>
-		public static unsafe explicit operator OcaStreamNetworkIxlatoConstructionParameters(global::OcaStreamNetworkIxlatoConstructionParameters* value)
+		public static unsafe explicit operator OcaStreamNetworkIxlatoConstructionParameters(void* value)
 		{
-			return new OcaStreamNetworkIxlatoConstructionParameters(value);
+			return new OcaStreamNetworkIxlatoConstructionParameters((global::OcaStreamNetworkIxlatoConstructionParameters*)value);
 		}
 	}
 }

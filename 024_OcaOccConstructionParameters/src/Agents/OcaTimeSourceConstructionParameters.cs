@@ -6,6 +6,11 @@ namespace Oca.Occ.ConstructionParameters.Agents
     [global::System.Serializable]
     public partial class OcaTimeSourceConstructionParameters : global::Oca.Occ.ConstructionParameters.Agents.OcaAgentConstructionParameters
     {
+        protected OcaTimeSourceConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region Constructors and Destructors
 
         /// <summary>
@@ -13,7 +18,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
         /// filled by dpv from native, so the caller keeps ownership of native and this object owns
         /// only its own copy.
         /// </summary>
-        protected unsafe OcaTimeSourceConstructionParameters(global::OcaTimeSourceConstructionParameters* native)
+        private protected unsafe OcaTimeSourceConstructionParameters(global::OcaTimeSourceConstructionParameters* native)
         {
 			// The size passed to @new must match the size passed to delete below; keep both at 152
 			// if either changes.
@@ -123,6 +128,13 @@ global::System.GC.KeepAlive(this);
         /// </summary>
         public unsafe global::Oca.Occ.DataTypes.Network.MediaCoding.OcaSDPString Parameters
         {
+            get
+            {
+                var result = (global::Oca.Occ.DataTypes.Network.MediaCoding.OcaSDPString)(void*)global::Module1.dqb((global::OcaTimeSourceConstructionParameters*)Native);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+
             set
             {
                 // Parameters has only a setter; the native string pointer from value is passed in,
@@ -157,6 +169,13 @@ global::System.GC.KeepAlive(this);
         /// </summary>
         public unsafe global::Oca.Occ.DataTypes.OcaString ReferenceID
         {
+            get
+            {
+                var result = (global::Oca.Occ.DataTypes.OcaString)(void*)global::Module1.dqf((global::OcaTimeSourceConstructionParameters*)Native);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+
             set
             {
                 // ReferenceID is write-only, like Parameters; value must stay alive through the
@@ -202,7 +221,7 @@ global::System.GC.KeepAlive(this);
             return __h;
         }
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaTimeSourceConstructionParameters* op_Implicit()
+        internal unsafe global::OcaTimeSourceConstructionParameters* op_Implicit()
         {
             return (global::OcaTimeSourceConstructionParameters*)Native;
         }
@@ -210,9 +229,9 @@ global::System.GC.KeepAlive(this);
         /// <summary>
         /// Makes a managed copy of the native structure; the pointer stays owned by the caller.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Agents.OcaTimeSourceConstructionParameters(global::OcaTimeSourceConstructionParameters* value)
+        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Agents.OcaTimeSourceConstructionParameters(void* value)
         {
-            return new global::Oca.Occ.ConstructionParameters.Agents.OcaTimeSourceConstructionParameters(value);
+            return new global::Oca.Occ.ConstructionParameters.Agents.OcaTimeSourceConstructionParameters((global::OcaTimeSourceConstructionParameters*)value);
         }
 
         #endregion

@@ -48,7 +48,7 @@ namespace Oca.Occ.ConstructionParameters.Networks
         /// alive.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaApplicationNetworkConstructionParameters* op_Implicit()
+        internal unsafe global::OcaApplicationNetworkConstructionParameters* op_Implicit()
         {
             return (global::OcaApplicationNetworkConstructionParameters*)Native;
         }

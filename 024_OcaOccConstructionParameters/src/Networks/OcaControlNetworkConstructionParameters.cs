@@ -21,7 +21,7 @@ namespace Oca.Occ.ConstructionParameters.Networks
         /// Same pointer as Native, typed as the control network structure; it is not a copy.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaControlNetworkConstructionParameters* op_Implicit()
+        internal unsafe global::OcaControlNetworkConstructionParameters* op_Implicit()
         {
             return (global::OcaControlNetworkConstructionParameters*)Native;
         }

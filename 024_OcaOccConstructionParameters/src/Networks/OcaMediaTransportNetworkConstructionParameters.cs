@@ -147,7 +147,7 @@ namespace Oca.Occ.ConstructionParameters.Networks
             return __h;
         }
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaMediaTransportNetworkConstructionParameters* op_Implicit()
+        internal unsafe global::OcaMediaTransportNetworkConstructionParameters* op_Implicit()
         {
             // Exposes the internal pointer; callers must not free it or keep it beyond this
             // object's lifetime.
@@ -174,7 +174,3 @@ namespace Oca.Occ.ConstructionParameters.Networks
         #endregion
     }
 }
-
-namespace vc.cppcli.attributes.n { [global::System.AttributeUsage(global::System.AttributeTargets.Assembly, AllowMultiple=true)] internal class CppInlineNamespaceAttribute : global::System.Attribute { public CppInlineNamespaceAttribute(string _0) {} } }
-
-namespace vc.cppcli.attributes.ao { [global::System.AttributeUsage(global::System.AttributeTargets.Assembly, AllowMultiple=true)] internal class CppInlineNamespaceAttribute : global::System.Attribute { public CppInlineNamespaceAttribute(string _0) {} } }

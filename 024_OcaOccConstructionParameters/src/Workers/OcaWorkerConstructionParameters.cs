@@ -38,7 +38,7 @@ namespace Oca.Occ.ConstructionParameters.Workers
             return __h;
         }
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaWorkerConstructionParameters* op_Implicit()
+        internal unsafe global::OcaWorkerConstructionParameters* op_Implicit()
         {
             return (global::OcaWorkerConstructionParameters*)Native;
         }

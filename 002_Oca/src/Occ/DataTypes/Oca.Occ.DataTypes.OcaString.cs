@@ -148,14 +148,14 @@ public sealed partial class OcaString : ISerializable, IComparable<OcaString>, I
 	}
 
 	[SpecialName]
-	public unsafe global::OcaString* op_Implicit()
+	internal unsafe global::OcaString* op_Implicit()
 	{
 		return m_native;
 	}
 
-	public static unsafe explicit operator OcaString(global::OcaString* value)
+	public static unsafe explicit operator OcaString(void* value)
 	{
-		return new OcaString(value);
+		return new OcaString((global::OcaString*)value);
 	}
 
 	public static unsafe bool operator ==(OcaString lhs, OcaString rhs)

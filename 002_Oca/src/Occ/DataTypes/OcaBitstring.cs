@@ -17,7 +17,7 @@ public sealed partial class OcaBitstring : ISerializable, IEquatable<OcaBitstrin
     /// Converts the bytes to OcaUint8 and delegates to the array constructor.
     /// </summary>
     public OcaBitstring(OcaUint16 nrBits, Byte[] bitstring) :
-        this(nrBits, ArrayHelper.CastArray(bitstring))
+        this(nrBits, ByteArrayCasts.CastArray(bitstring))
     {
         GC.KeepAlive(this);
     }
@@ -116,7 +116,7 @@ public sealed partial class OcaBitstring : ISerializable, IEquatable<OcaBitstrin
         // Copies into a managed array so the result does not point into native memory.
         byte* t__ = NativeMethods.GetBitstringBytes(m_native);
         OcaUint16 nrBytes = (NrBytes);
-        OcaUint8[] retval = BufferHelper.Copy(t__, ((ushort)nrBytes));
+        OcaUint8[] retval = ByteArrayCasts.Copy(t__, ((ushort)nrBytes));
         GC.KeepAlive(this);
         return retval;
     }
@@ -184,14 +184,14 @@ public sealed partial class OcaBitstring : ISerializable, IEquatable<OcaBitstrin
         GC.KeepAlive(this);
     }
 
-    unsafe public /*conversion*/ global::OcaBitstring* op_Implicit()
+    unsafe internal /*conversion*/ global::OcaBitstring* op_Implicit()
     {
         return m_native;
     }
 
-    unsafe public static explicit operator OcaBitstring(global::OcaBitstring* value)
+    unsafe public static explicit operator OcaBitstring(void* value)
     {
-        return new OcaBitstring(value);
+        return new OcaBitstring((global::OcaBitstring*)value);
     }
 
     [return:MarshalAs(UnmanagedType.U1)]

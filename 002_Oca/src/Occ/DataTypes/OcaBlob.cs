@@ -25,7 +25,7 @@ namespace Oca.Occ.DataTypes
 		/// object.
 		/// </summary>
 		public OcaBlob(Byte[] data)
-			: this(ArrayCaster.CastArray(data))
+			: this(ByteArrayCasts.CastArray(data))
 		{
 			// This GC method solves scoping issues.
 			GC.KeepAlive(this);
@@ -93,7 +93,7 @@ namespace Oca.Occ.DataTypes
 			// kept alive below.
 			UInt16 length = (UInt16)DataSize;
 			// Returns a managed copy, so later changes to the array do not reach the native blob.
-			OcaUint8[] arr_OcaUint8 = ArrayProcessor.Copy(from, length);
+			OcaUint8[] arr_OcaUint8 = ByteArrayCasts.Copy(from, length);
 
 			GC.KeepAlive(this);
 
@@ -163,15 +163,15 @@ namespace Oca.Occ.DataTypes
 
 		[System.Runtime.CompilerServices.SpecialName]
 		// This machinery is used internally by class. Do not modify any names.
-		public unsafe global::OcaBlob* op_Implicit()
+		internal unsafe global::OcaBlob* op_Implicit()
 		{
 			return m_native;
 		}
 
-		public static unsafe explicit operator OcaBlob(global::OcaBlob* value)
+		public static unsafe explicit operator OcaBlob(void* value)
 		{
 			// This machinery is used internally by class. Do not modify any names.
-			return new OcaBlob(value);
+			return new OcaBlob((global::OcaBlob*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

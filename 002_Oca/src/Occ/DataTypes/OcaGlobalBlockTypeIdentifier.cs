@@ -149,14 +149,14 @@ namespace Oca.Occ.DataTypes
             /// wrapper for as long as they use the pointer.
             /// </summary>
             [System.Runtime.CompilerServices.SpecialName]
-            public global::OcaGlobalBlockTypeIdentifier* op_Implicit()
+            internal global::OcaGlobalBlockTypeIdentifier* op_Implicit()
             {
                 return m_native;
             }
 
-            public static explicit operator OcaGlobalBlockTypeIdentifier(global::OcaGlobalBlockTypeIdentifier* value)
+            public static explicit operator OcaGlobalBlockTypeIdentifier(void* value)
             {
-                return new OcaGlobalBlockTypeIdentifier(value);
+                return new OcaGlobalBlockTypeIdentifier((global::OcaGlobalBlockTypeIdentifier*)value);
             }
 
             [return: MarshalAs(UnmanagedType.U1)]

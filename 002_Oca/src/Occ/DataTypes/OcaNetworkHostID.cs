@@ -126,7 +126,7 @@ namespace Oca.Occ.DataTypes
             }
 
             [System.Runtime.CompilerServices.SpecialName]
-            public global::OcaNetworkHostID* op_Implicit()
+            internal global::OcaNetworkHostID* op_Implicit()
             {
                 return m_native;
             }
@@ -135,9 +135,9 @@ namespace Oca.Occ.DataTypes
             /// Each conversion builds a new wrapper, so two conversions of one pointer are equal by
             /// == but are distinct references.
             /// </summary>
-            public static explicit operator OcaNetworkHostID(global::OcaNetworkHostID* value)
+            public static explicit operator OcaNetworkHostID(void* value)
             {
-                return new OcaNetworkHostID(value);
+                return new OcaNetworkHostID((global::OcaNetworkHostID*)value);
             }
 
             [return: MarshalAs(UnmanagedType.U1)]
@@ -167,7 +167,7 @@ namespace Oca.Occ.DataTypes
             /// <summary>
             /// Gives subclasses the raw pointer without keeping this wrapper alive.
             /// </summary>
-            protected global::OcaNetworkHostID* Native
+            private protected global::OcaNetworkHostID* Native
             {
                 get
                 {

@@ -146,14 +146,14 @@ namespace Oca.Occ.DataTypes
             /// wrapper while they use it.
             /// </summary>
             [System.Runtime.CompilerServices.SpecialName]
-            public global::OcaOPath* op_Implicit()
+            internal global::OcaOPath* op_Implicit()
             {
                 return m_native;
             }
 
-            public static explicit operator OcaOPath(global::OcaOPath* value)
+            public static explicit operator OcaOPath(void* value)
             {
-                return new OcaOPath(value);
+                return new OcaOPath((global::OcaOPath*)value);
             }
 
             [return: MarshalAs(UnmanagedType.U1)]

@@ -135,7 +135,7 @@ public sealed class OcaReader
         return retval;
     }
 
-    unsafe public /*conversion*/ IOcaReader* op_Implicit()
+    unsafe internal /*conversion*/ IOcaReader* op_Implicit()
     {
         return m_reader;
     }
@@ -143,9 +143,9 @@ public sealed class OcaReader
     /// <summary>
     /// The only way to build an OcaReader, since the constructor is private.
     /// </summary>
-    unsafe public static explicit operator OcaReader(IOcaReader* value)
+    unsafe public static explicit operator OcaReader(void* value)
     {
-        return new OcaReader(value);
+        return new OcaReader((IOcaReader*)value);
     }
 
     unsafe private OcaReader(IOcaReader* reader)

@@ -102,7 +102,7 @@ public sealed class OcaWriter
         return retval;
     }
 
-    unsafe public /*conversion*/ IOcaWriter* op_Implicit()
+    unsafe internal /*conversion*/ IOcaWriter* op_Implicit()
     {
         return m_writer;
     }
@@ -110,9 +110,9 @@ public sealed class OcaWriter
     /// <summary>
     /// Only way to make an OcaWriter; the pointer stays owned by its creator.
     /// </summary>
-    unsafe public static explicit operator OcaWriter(IOcaWriter* value)
+    unsafe public static explicit operator OcaWriter(void* value)
     {
-        return new OcaWriter(value);
+        return new OcaWriter((IOcaWriter*)value);
     }
 
     unsafe private OcaWriter(IOcaWriter* writer)

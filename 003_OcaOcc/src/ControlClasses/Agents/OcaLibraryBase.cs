@@ -39,7 +39,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 				}
 				// CreateNativeObject throws ArgumentException for an unsupported TLibVolClass, and
 				// that path also triggers base.Dispose.
-				this.Native = (global::OcaRoot *) OcaLibrary<TLibVolClass>.CreateNativeObject((global::OcfHostInterface *) ocfHostInterface, (global::IOcaDirector *) director, (uint) objectNumber, (bool) lockable, (global::OcaString *) role, (global::OcaLibVolType *) dataType, access);
+				this.Native = (global::OcaRoot *) OcaLibrary<TLibVolClass>.CreateNativeObject((global::NativeOcfHostInterface *) ocfHostInterface, (global::IOcaDirector *) director, (uint) objectNumber, (bool) lockable, (global::OcaString *) role, (global::OcaLibVolType *) dataType, access);
 				GC.KeepAlive(ocfHostInterface);
 				GC.KeepAlive(director);
 				GC.KeepAlive(role);
@@ -60,7 +60,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 		/// Chooses the native data class by exact type identity. Derived types of the three
 		/// supported volume data types are not matched.
 		/// </summary>
-		unsafe static private global::OcaLibraryBase * CreateNativeObject(global::OcfHostInterface * ocfHostInterface, global::IOcaDirector * director, uint objectNumber, [MarshalAs(UnmanagedType.U1)] bool lockable, global::OcaString * role, global::OcaLibVolType * dataType, Oca.Occ.DataTypes.Library.OcaLibAccess access) {
+		unsafe static private global::OcaLibraryBase * CreateNativeObject(global::NativeOcfHostInterface * ocfHostInterface, global::IOcaDirector * director, uint objectNumber, [MarshalAs(UnmanagedType.U1)] bool lockable, global::OcaString * role, global::OcaLibVolType * dataType, Oca.Occ.DataTypes.Library.OcaLibAccess access) {
 			if (typeof(Oca.Occ.DataTypes.Library.OcaLibVolData_ParamSet) == typeof(TLibVolClass)) {
 				// The 216-byte block is released again if the native constructor throws, and only
 				// then. On success the returned pointer owns the block.

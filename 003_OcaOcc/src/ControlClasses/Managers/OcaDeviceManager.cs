@@ -39,7 +39,7 @@ namespace Oca.Occ.ControlClasses.Managers
                 }
                 // The arguments are kept alive after this call because the native constructor
                 // receives raw pointers to them.
-                Native = (global::OcaRoot*) Module1.ocaDeviceManager_NewPascal_Cli((global::OcfHostInterface*) ocfHostInterface.op_Implicit(), (global::IOcaDirector*) director.op_Implicit());
+                Native = (global::OcaRoot*) Module1.ocaDeviceManager_NewPascal_Cli((global::NativeOcfHostInterface*) ocfHostInterface.op_Implicit(), (global::IOcaDirector*) director.op_Implicit());
                 GC.KeepAlive(ocfHostInterface);
                 GC.KeepAlive(director);
                 GC.KeepAlive(this);

@@ -20,7 +20,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// Same native pointer reinterpreted as the actuator structure, with no allocation.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaActuatorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaActuatorConstructionParameters* op_Implicit()
         {
             return (global::OcaActuatorConstructionParameters*)Native;
         }

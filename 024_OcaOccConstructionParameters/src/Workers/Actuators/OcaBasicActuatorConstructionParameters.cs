@@ -20,7 +20,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// Returns Native typed as the basic actuator structure; ownership stays with this object.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaBasicActuatorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaBasicActuatorConstructionParameters* op_Implicit()
         {
             return (global::OcaBasicActuatorConstructionParameters*)Native;
         }

@@ -6,13 +6,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [global::System.Serializable]
     public partial class OcaBitstringActuatorConstructionParameters : global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBasicActuatorConstructionParameters
     {
+        protected OcaBitstringActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region Constructors and Destructors
 
         /// <summary>
         /// Allocates its own 72-byte native copy of native; the caller keeps ownership of the
         /// pointer it passed.
         /// </summary>
-        protected unsafe OcaBitstringActuatorConstructionParameters(global::OcaBitstringActuatorConstructionParameters* native)
+        private protected unsafe OcaBitstringActuatorConstructionParameters(global::OcaBitstringActuatorConstructionParameters* native)
         {
 			var ptr = (global::OcaBitstringActuatorConstructionParameters*)global::Module1.@new(72ul);
 			try {
@@ -100,7 +105,7 @@ global::System.GC.KeepAlive(this);
             return __h;
         }
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaBitstringActuatorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaBitstringActuatorConstructionParameters* op_Implicit()
         {
             return (global::OcaBitstringActuatorConstructionParameters*)Native;
         }
@@ -108,9 +113,9 @@ global::System.GC.KeepAlive(this);
         /// <summary>
         /// Builds a managed copy from a native pointer; the pointer is not adopted.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBitstringActuatorConstructionParameters(global::OcaBitstringActuatorConstructionParameters* value)
+        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBitstringActuatorConstructionParameters(void* value)
         {
-            return new global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBitstringActuatorConstructionParameters(value);
+            return new global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBitstringActuatorConstructionParameters((global::OcaBitstringActuatorConstructionParameters*)value);
         }
 
         #endregion

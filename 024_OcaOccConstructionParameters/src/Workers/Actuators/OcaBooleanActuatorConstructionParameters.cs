@@ -6,13 +6,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [global::System.Serializable]
     public partial class OcaBooleanActuatorConstructionParameters : global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBasicActuatorConstructionParameters
     {
+        protected OcaBooleanActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region Constructors and Destructors
 
         /// <summary>
         /// Copies native into a new 64-byte block; the Boolean actuator needs less native space
         /// than the bitstring one.
         /// </summary>
-        protected unsafe OcaBooleanActuatorConstructionParameters(global::OcaBooleanActuatorConstructionParameters* native)
+        private protected unsafe OcaBooleanActuatorConstructionParameters(global::OcaBooleanActuatorConstructionParameters* native)
         {
 			var ptr = (global::OcaBooleanActuatorConstructionParameters*)global::Module1.@new(64ul);
 			try {
@@ -76,7 +81,7 @@ global::System.GC.KeepAlive(this);
             return __h;
         }
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaBooleanActuatorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaBooleanActuatorConstructionParameters* op_Implicit()
         {
             return (global::OcaBooleanActuatorConstructionParameters*)Native;
         }
@@ -84,9 +89,9 @@ global::System.GC.KeepAlive(this);
         /// <summary>
         /// Creates a new managed copy; the native pointer stays with the caller.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBooleanActuatorConstructionParameters(global::OcaBooleanActuatorConstructionParameters* value)
+        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBooleanActuatorConstructionParameters(void* value)
         {
-            return new global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBooleanActuatorConstructionParameters(value);
+            return new global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaBooleanActuatorConstructionParameters((global::OcaBooleanActuatorConstructionParameters*)value);
         }
 
         #endregion

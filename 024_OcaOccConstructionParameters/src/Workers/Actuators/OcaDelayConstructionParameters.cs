@@ -6,12 +6,17 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [global::System.Serializable]
     public partial class OcaDelayConstructionParameters : global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaActuatorConstructionParameters
     {
+        protected OcaDelayConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region Constructors and Destructors
 
         /// <summary>
         /// Copies native into a fresh 72-byte block owned by this wrapper.
         /// </summary>
-        protected unsafe OcaDelayConstructionParameters(global::OcaDelayConstructionParameters* native)
+        private protected unsafe OcaDelayConstructionParameters(global::OcaDelayConstructionParameters* native)
         {
 			var ptr = (global::OcaDelayConstructionParameters*)global::Module1.@new(72ul);
 			try {
@@ -125,7 +130,7 @@ global::System.GC.KeepAlive(this);
             return __h;
         }
         [global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaDelayConstructionParameters* op_Implicit()
+        internal unsafe global::OcaDelayConstructionParameters* op_Implicit()
         {
             return (global::OcaDelayConstructionParameters*)Native;
         }
@@ -133,13 +138,11 @@ global::System.GC.KeepAlive(this);
         /// <summary>
         /// Wraps a copy of the native delay structure rather than taking ownership of value.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaDelayConstructionParameters(global::OcaDelayConstructionParameters* value)
+        public static unsafe explicit operator global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaDelayConstructionParameters(void* value)
         {
-            return new global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaDelayConstructionParameters(value);
+            return new global::Oca.Occ.ConstructionParameters.Workers.Actuators.OcaDelayConstructionParameters((global::OcaDelayConstructionParameters*)value);
         }
 
         #endregion
     }
 }
-
-namespace vc.cppcli.attributes.k { [global::System.AttributeUsage(global::System.AttributeTargets.Assembly, AllowMultiple=true)] internal class CppInlineNamespaceAttribute : global::System.Attribute { public CppInlineNamespaceAttribute(string _0) {} } }

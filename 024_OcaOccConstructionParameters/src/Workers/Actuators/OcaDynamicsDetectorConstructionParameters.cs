@@ -11,6 +11,11 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
     /// </remarks>
     [Serializable()]
     public class OcaDynamicsDetectorConstructionParameters : OcaActuatorConstructionParameters {
+        protected OcaDynamicsDetectorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count of the native block. The same constant is passed to both the allocation and
         /// the release, so it must stay equal to the native type's real size or the release will
@@ -22,7 +27,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         ///     Instantiates the managed instance as a copy of an existing unmanaged instance that is passed in.
         /// </summary>
         /// <param name="native">The unmanaged instance</param>
-        protected unsafe OcaDynamicsDetectorConstructionParameters(global::OcaDynamicsDetectorConstructionParameters* native) {
+        private protected unsafe OcaDynamicsDetectorConstructionParameters(global::OcaDynamicsDetectorConstructionParameters* native) {
             // Allocates a fresh native block for this object. Native is set from this block, never
             // from the pointer passed in, so the caller keeps its own object.
             global::OcaDynamicsDetectorConstructionParameters* memory =
@@ -234,7 +239,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// <returns>
         /// An implicit unmanaged instance
         /// </returns>
-        public unsafe global::OcaDynamicsDetectorConstructionParameters* op_Implicit() {
+        internal unsafe global::OcaDynamicsDetectorConstructionParameters* op_Implicit() {
             // Returns the pointer held in Native, not a copy. It stays valid only as long as this
             // object keeps that block, and it is null if allocation failed.
             return (global::OcaDynamicsDetectorConstructionParameters*) Native;
@@ -248,10 +253,10 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// A managed instance
         /// </returns>
         public static unsafe explicit operator OcaDynamicsDetectorConstructionParameters(
-            global::OcaDynamicsDetectorConstructionParameters* value) {
+            void* value) {
             // Goes through the protected constructor, so the result holds its own newly allocated
             // block instead of the pointer passed in.
-            return new OcaDynamicsDetectorConstructionParameters(value);
+            return new OcaDynamicsDetectorConstructionParameters((global::OcaDynamicsDetectorConstructionParameters*)value);
         }
     }
 }

@@ -13,6 +13,11 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
     /// </remarks>
     [Serializable()]
     public class OcaFilterArbitraryCurveConstructionParameters : OcaActuatorConstructionParameters {
+        protected OcaFilterArbitraryCurveConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count of the native block. It is used for both allocation and release, so it must
         /// match the native type's size.
@@ -23,7 +28,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         ///     Instantiates the managed instance as a copy of an existing unmanaged instance that is passed in.
         /// </summary>
         /// <param name="native">The unmanaged instance</param>
-        protected unsafe OcaFilterArbitraryCurveConstructionParameters(global::OcaFilterArbitraryCurveConstructionParameters* native) {
+        private protected unsafe OcaFilterArbitraryCurveConstructionParameters(global::OcaFilterArbitraryCurveConstructionParameters* native) {
             // Allocates a separate native block for the new object. The pointer passed in is only
             // used as the second argument below and is never stored.
             global::OcaFilterArbitraryCurveConstructionParameters* memory =
@@ -314,7 +319,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// <returns>
         /// An implicit unmanaged instance
         /// </returns>
-        public unsafe global::OcaFilterArbitraryCurveConstructionParameters* op_Implicit() {
+        internal unsafe global::OcaFilterArbitraryCurveConstructionParameters* op_Implicit() {
             // Hands out the pointer held in Native without copying. It is tied to this object's
             // lifetime.
             return (global::OcaFilterArbitraryCurveConstructionParameters*) Native;
@@ -328,10 +333,10 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// A managed instance
         /// </returns>
         public static unsafe explicit operator OcaFilterArbitraryCurveConstructionParameters(
-            global::OcaFilterArbitraryCurveConstructionParameters* value) {
+            void* value) {
             // Builds through the protected constructor, so the new object gets its own block of
             // NativeSize bytes.
-            return new OcaFilterArbitraryCurveConstructionParameters(value);
+            return new OcaFilterArbitraryCurveConstructionParameters((global::OcaFilterArbitraryCurveConstructionParameters*)value);
         }
     }
 }

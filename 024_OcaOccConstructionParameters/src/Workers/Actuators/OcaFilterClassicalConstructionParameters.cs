@@ -14,6 +14,11 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
     /// </remarks>
     [Serializable()]
     public class OcaFilterClassicalConstructionParameters : OcaActuatorConstructionParameters {
+        protected OcaFilterClassicalConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count of the native block, shared by allocation and release.
         /// </summary>
@@ -23,7 +28,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         ///     Instantiates the managed instance as a copy of an existing unmanaged instance that is passed in.
         /// </summary>
         /// <param name="native">The unmanaged instance</param>
-        protected unsafe OcaFilterClassicalConstructionParameters(global::OcaFilterClassicalConstructionParameters* native) {
+        private protected unsafe OcaFilterClassicalConstructionParameters(global::OcaFilterClassicalConstructionParameters* native) {
             // Allocates a fresh block. Native is later set from it, not from the pointer passed
             // in.
             global::OcaFilterClassicalConstructionParameters* memory =
@@ -178,7 +183,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// <returns>
         /// An implicit unmanaged instance
         /// </returns>
-        public unsafe global::OcaFilterClassicalConstructionParameters* op_Implicit() {
+        internal unsafe global::OcaFilterClassicalConstructionParameters* op_Implicit() {
             // Returns the held pointer itself. The caller must not use it after this object
             // releases its block.
             return (global::OcaFilterClassicalConstructionParameters*) Native;
@@ -192,10 +197,10 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// A managed instance
         /// </returns>
         public static unsafe explicit operator OcaFilterClassicalConstructionParameters(
-            global::OcaFilterClassicalConstructionParameters* value) {
+            void* value) {
             // Creates a new managed object with its own native block through the protected
             // constructor.
-            return new OcaFilterClassicalConstructionParameters(value);
+            return new OcaFilterClassicalConstructionParameters((global::OcaFilterClassicalConstructionParameters*)value);
         }
     }
 }

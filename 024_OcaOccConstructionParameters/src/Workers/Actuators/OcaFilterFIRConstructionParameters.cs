@@ -13,6 +13,11 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
     /// </remarks>
     [Serializable()]
     public class OcaFilterFIRConstructionParameters : OcaActuatorConstructionParameters {
+        protected OcaFilterFIRConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count of the native block, used for both allocation and release.
         /// </summary>
@@ -22,7 +27,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         ///     Instantiates the managed instance as a copy of an existing unmanaged instance that is passed in.
         /// </summary>
         /// <param name="native">The unmanaged instance</param>
-        protected unsafe OcaFilterFIRConstructionParameters(global::OcaFilterFIRConstructionParameters* native) {
+        private protected unsafe OcaFilterFIRConstructionParameters(global::OcaFilterFIRConstructionParameters* native) {
             // Allocates a separate block. The pointer passed in is not stored.
             global::OcaFilterFIRConstructionParameters* memory =
                 (global::OcaFilterFIRConstructionParameters*) Module1.@new(NativeSize);
@@ -167,7 +172,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// <returns>
         /// An implicit unmanaged instance
         /// </returns>
-        public unsafe global::OcaFilterFIRConstructionParameters* op_Implicit() {
+        internal unsafe global::OcaFilterFIRConstructionParameters* op_Implicit() {
             // Returns the held pointer, not a copy. It is valid only while this object keeps its
             // block.
             return (global::OcaFilterFIRConstructionParameters*) Native;
@@ -181,10 +186,10 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators {
         /// A managed instance
         /// </returns>
         public static unsafe explicit operator OcaFilterFIRConstructionParameters(
-            global::OcaFilterFIRConstructionParameters* value) {
+            void* value) {
             // Goes through the protected constructor, so the new object gets its own newly
             // allocated block.
-            return new OcaFilterFIRConstructionParameters(value);
+            return new OcaFilterFIRConstructionParameters((global::OcaFilterFIRConstructionParameters*)value);
         }
     }
 }

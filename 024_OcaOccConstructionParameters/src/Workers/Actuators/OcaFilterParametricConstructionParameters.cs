@@ -13,13 +13,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaFilterParametricConstructionParameters : OcaActuatorConstructionParameters
     {
+        protected OcaFilterParametricConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region constructors
         /// <summary>
         /// Copies the given native object into new memory, so the wrapper owns its copy and the
         /// caller keeps ownership of the pointer it passed. The explicit cast below goes through
         /// this constructor, so a cast also makes a copy.
         /// </summary>
-        protected unsafe OcaFilterParametricConstructionParameters(global::OcaFilterParametricConstructionParameters* native)
+        private protected unsafe OcaFilterParametricConstructionParameters(global::OcaFilterParametricConstructionParameters* native)
         {
             // The raw memory and the native constructor are two separate steps. The same
             // NativeSize is passed to both OperatorNew and OperatorDelete, so the two calls agree
@@ -276,13 +281,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// wrapper is alive.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaFilterParametricConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFilterParametricConstructionParameters* op_Implicit()
         {
             return (global::OcaFilterParametricConstructionParameters*)Native;
         }
-        public static unsafe explicit operator OcaFilterParametricConstructionParameters(global::OcaFilterParametricConstructionParameters* value)
+        public static unsafe explicit operator OcaFilterParametricConstructionParameters(void* value)
         {
-            return new OcaFilterParametricConstructionParameters(value);
+            return new OcaFilterParametricConstructionParameters((global::OcaFilterParametricConstructionParameters*)value);
         }
         #endregion
     }

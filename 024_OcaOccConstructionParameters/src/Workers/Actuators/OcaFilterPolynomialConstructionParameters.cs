@@ -11,12 +11,17 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaFilterPolynomialConstructionParameters : OcaActuatorConstructionParameters
     {
+        protected OcaFilterPolynomialConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region constructors
         /// <summary>
         /// Copies the native object behind the pointer, so the caller keeps ownership of the
         /// pointer it passed. The explicit cast uses this constructor, so a cast also makes a copy.
         /// </summary>
-        protected unsafe OcaFilterPolynomialConstructionParameters(global::OcaFilterPolynomialConstructionParameters* native)
+        private protected unsafe OcaFilterPolynomialConstructionParameters(global::OcaFilterPolynomialConstructionParameters* native)
         {
             var memory = (global::OcaFilterPolynomialConstructionParameters*)NativeMethods.OperatorNew(NativeSize);
             global::OcaFilterPolynomialConstructionParameters* created = null;
@@ -175,13 +180,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// alive.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaFilterPolynomialConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFilterPolynomialConstructionParameters* op_Implicit()
         {
             return (global::OcaFilterPolynomialConstructionParameters*)Native;
         }
-        public static unsafe explicit operator OcaFilterPolynomialConstructionParameters(global::OcaFilterPolynomialConstructionParameters* value)
+        public static unsafe explicit operator OcaFilterPolynomialConstructionParameters(void* value)
         {
-            return new OcaFilterPolynomialConstructionParameters(value);
+            return new OcaFilterPolynomialConstructionParameters((global::OcaFilterPolynomialConstructionParameters*)value);
         }
         #endregion
     }

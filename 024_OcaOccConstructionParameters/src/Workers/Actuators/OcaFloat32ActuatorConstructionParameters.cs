@@ -10,12 +10,17 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaFloat32ActuatorConstructionParameters : OcaBasicActuatorConstructionParameters
     {
+        protected OcaFloat32ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region constructors
         /// <summary>
         /// Copies the native object behind the pointer. The explicit cast uses this constructor, so
         /// it copies too, and the caller keeps its own object.
         /// </summary>
-        protected unsafe OcaFloat32ActuatorConstructionParameters(global::OcaFloat32ActuatorConstructionParameters* native)
+        private protected unsafe OcaFloat32ActuatorConstructionParameters(global::OcaFloat32ActuatorConstructionParameters* native)
         {
             var memory = (global::OcaFloat32ActuatorConstructionParameters*)NativeMethods.OperatorNew(NativeSize);
             global::OcaFloat32ActuatorConstructionParameters* created = null;
@@ -159,13 +164,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// alive.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaFloat32ActuatorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFloat32ActuatorConstructionParameters* op_Implicit()
         {
             return (global::OcaFloat32ActuatorConstructionParameters*)Native;
         }
-        public static unsafe explicit operator OcaFloat32ActuatorConstructionParameters(global::OcaFloat32ActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaFloat32ActuatorConstructionParameters(void* value)
         {
-            return new OcaFloat32ActuatorConstructionParameters(value);
+            return new OcaFloat32ActuatorConstructionParameters((global::OcaFloat32ActuatorConstructionParameters*)value);
         }
         #endregion
     }

@@ -10,12 +10,17 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaFloat64ActuatorConstructionParameters : OcaBasicActuatorConstructionParameters
     {
+        protected OcaFloat64ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region constructors
         /// <summary>
         /// Copies the native object behind the pointer. The explicit cast uses this constructor, so
         /// the caller keeps ownership of its pointer.
         /// </summary>
-        protected unsafe OcaFloat64ActuatorConstructionParameters(global::OcaFloat64ActuatorConstructionParameters* native)
+        private protected unsafe OcaFloat64ActuatorConstructionParameters(global::OcaFloat64ActuatorConstructionParameters* native)
         {
             var memory = (global::OcaFloat64ActuatorConstructionParameters*)NativeMethods.OperatorNew(NativeSize);
             global::OcaFloat64ActuatorConstructionParameters* created = null;
@@ -159,13 +164,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// alive.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaFloat64ActuatorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFloat64ActuatorConstructionParameters* op_Implicit()
         {
             return (global::OcaFloat64ActuatorConstructionParameters*)Native;
         }
-        public static unsafe explicit operator OcaFloat64ActuatorConstructionParameters(global::OcaFloat64ActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaFloat64ActuatorConstructionParameters(void* value)
         {
-            return new OcaFloat64ActuatorConstructionParameters(value);
+            return new OcaFloat64ActuatorConstructionParameters((global::OcaFloat64ActuatorConstructionParameters*)value);
         }
         #endregion
     }

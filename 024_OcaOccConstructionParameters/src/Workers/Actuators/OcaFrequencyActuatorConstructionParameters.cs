@@ -11,12 +11,17 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaFrequencyActuatorConstructionParameters : OcaActuatorConstructionParameters
     {
+        protected OcaFrequencyActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region constructors
         /// <summary>
         /// Copies the native object behind the pointer rather than taking it over. The explicit
         /// cast uses this constructor, so a cast makes a copy as well.
         /// </summary>
-        protected unsafe OcaFrequencyActuatorConstructionParameters(global::OcaFrequencyActuatorConstructionParameters* native)
+        private protected unsafe OcaFrequencyActuatorConstructionParameters(global::OcaFrequencyActuatorConstructionParameters* native)
         {
             var memory = (global::OcaFrequencyActuatorConstructionParameters*)NativeMethods.OperatorNew(NativeSize);
             global::OcaFrequencyActuatorConstructionParameters* created = null;
@@ -160,13 +165,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// alive.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaFrequencyActuatorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFrequencyActuatorConstructionParameters* op_Implicit()
         {
             return (global::OcaFrequencyActuatorConstructionParameters*)Native;
         }
-        public static unsafe explicit operator OcaFrequencyActuatorConstructionParameters(global::OcaFrequencyActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaFrequencyActuatorConstructionParameters(void* value)
         {
-            return new OcaFrequencyActuatorConstructionParameters(value);
+            return new OcaFrequencyActuatorConstructionParameters((global::OcaFrequencyActuatorConstructionParameters*)value);
         }
         #endregion
     }

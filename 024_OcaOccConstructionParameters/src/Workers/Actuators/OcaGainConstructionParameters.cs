@@ -12,18 +12,23 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaGainConstructionParameters : OccWActuators.OcaActuatorConstructionParameters
     {
+        protected OcaGainConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Wraps an existing native object by copying it into a fresh native allocation, so the
         /// wrapper owns its own copy and never aliases the pointer passed in.
         /// </summary>
-        protected unsafe OcaGainConstructionParameters(Cpp.OcaGainConstructionParameters* native)
+        private protected unsafe OcaGainConstructionParameters(global::OcaGainConstructionParameters* native)
         {
             // The 72 bytes must match the native size of the gain parameters; a smaller block
             // would let the native constructor write past its end.
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaGainConstructionParameters.ctor_49((Cpp.OcaGainConstructionParameters*)ptr, native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaGainConstructionParameters.ctor_49((global::OcaGainConstructionParameters*)ptr, native);
             }
             catch (Exception _exceptionObject)
             {
@@ -51,7 +56,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaGainConstructionParameters.ctor_49((Cpp.OcaGainConstructionParameters*)ptr, (Cpp.OcaGainConstructionParameters*)source.Native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaGainConstructionParameters.ctor_49((global::OcaGainConstructionParameters*)ptr, (global::OcaGainConstructionParameters*)source.Native);
             }
             catch (Exception _exceptionObject)
             {
@@ -71,7 +76,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaGainConstructionParameters.ctor((Cpp.OcaGainConstructionParameters*)ptr);
+                Native = (global::OcaRootConstructionParameters*)global::OcaGainConstructionParameters.ctor((global::OcaGainConstructionParameters*)ptr);
             }
             catch (Exception _exceptionObject)
             {
@@ -87,8 +92,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.Worker.OcaDB MinGain
         {
-            get { var _result = (Dt.Worker.OcaDB)(Cpp.OcaGainConstructionParameters.GetMinGain((Cpp.OcaGainConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaGainConstructionParameters.SetMinGain((Cpp.OcaGainConstructionParameters*)Native, (float)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.Worker.OcaDB)(global::OcaGainConstructionParameters.GetMinGain((global::OcaGainConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaGainConstructionParameters.SetMinGain((global::OcaGainConstructionParameters*)Native, (float)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -97,8 +102,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.Worker.OcaDB MaxGain
         {
-            get { var _result = (Dt.Worker.OcaDB)(Cpp.OcaGainConstructionParameters.GetMaxGain((Cpp.OcaGainConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaGainConstructionParameters.SetMaxGain((Cpp.OcaGainConstructionParameters*)Native, (float)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.Worker.OcaDB)(global::OcaGainConstructionParameters.GetMaxGain((global::OcaGainConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaGainConstructionParameters.SetMaxGain((global::OcaGainConstructionParameters*)Native, (float)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -112,28 +117,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             return (Int32)_result;
         }
         
-        /// <summary>Performs an implicit conversion from <see cref="OcaGainConstructionParameters" /> to <see cref="Cpp.OcaGainConstructionParameters *" />.</summary>
+        /// <summary>Performs an implicit conversion from <see cref="OcaGainConstructionParameters" /> to <see cref="global::OcaGainConstructionParameters *" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe implicit operator Cpp.OcaGainConstructionParameters*(OcaGainConstructionParameters value) => (Cpp.OcaGainConstructionParameters*)value.Native;
+        public static unsafe implicit operator void*(OcaGainConstructionParameters value) => (global::OcaGainConstructionParameters*)value.Native;
         
-        /// <summary>Performs an explicit conversion from <see cref="Cpp.OcaGainConstructionParameters *" /> to <see cref="OcaGainConstructionParameters" />.</summary>
+        /// <summary>Performs an explicit conversion from <see cref="global::OcaGainConstructionParameters *" /> to <see cref="OcaGainConstructionParameters" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaGainConstructionParameters(Cpp.OcaGainConstructionParameters* value) => new OcaGainConstructionParameters(value);
-    }
-}
-namespace vc.cppcli.attributes.bn
-{
-    /// <summary>
-    /// Marker used only at assembly level; it may appear more than once and its constructor stores
-    /// nothing.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
-    internal class CppInlineNamespaceAttribute : Attribute
-    {
-        public CppInlineNamespaceAttribute(string A_0)
-        {
-        }
+        public static unsafe explicit operator OcaGainConstructionParameters(void* value) => new OcaGainConstructionParameters((global::OcaGainConstructionParameters*)value);
     }
 }

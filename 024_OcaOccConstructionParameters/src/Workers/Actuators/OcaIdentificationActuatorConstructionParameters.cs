@@ -11,17 +11,22 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaIdentificationActuatorConstructionParameters : OcaActuatorConstructionParameters
     {
+        protected OcaIdentificationActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Copies the native object into a new 64-byte block owned by this wrapper; the caller
         /// keeps ownership of the pointer passed in.
         /// </summary>
-        protected unsafe OcaIdentificationActuatorConstructionParameters(Cpp.OcaIdentificationActuatorConstructionParameters* native)
+        private protected unsafe OcaIdentificationActuatorConstructionParameters(global::OcaIdentificationActuatorConstructionParameters* native)
         {
             // The 64 bytes must equal the native size of the identification parameters.
             var ptr = CXX_new.operator_new_(64);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaIdentificationActuatorConstructionParameters.ctor_47((Cpp.OcaIdentificationActuatorConstructionParameters*)ptr, native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaIdentificationActuatorConstructionParameters.ctor_47((global::OcaIdentificationActuatorConstructionParameters*)ptr, native);
             }
             catch (Exception _exceptionObject)
             {
@@ -46,7 +51,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(64);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaIdentificationActuatorConstructionParameters.ctor_47((Cpp.OcaIdentificationActuatorConstructionParameters*)ptr, (Cpp.OcaIdentificationActuatorConstructionParameters*)source.Native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaIdentificationActuatorConstructionParameters.ctor_47((global::OcaIdentificationActuatorConstructionParameters*)ptr, (global::OcaIdentificationActuatorConstructionParameters*)source.Native);
             }
             catch (Exception _exceptionObject)
             {
@@ -63,7 +68,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(64);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaIdentificationActuatorConstructionParameters.ctor((Cpp.OcaIdentificationActuatorConstructionParameters*)ptr);
+                Native = (global::OcaRootConstructionParameters*)global::OcaIdentificationActuatorConstructionParameters.ctor((global::OcaIdentificationActuatorConstructionParameters*)ptr);
             }
             catch (Exception _exceptionObject)
             {
@@ -83,27 +88,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             return (Int32)_result;
         }
         
-        /// <summary>Performs an implicit conversion from <see cref="OcaIdentificationActuatorConstructionParameters" /> to <see cref="Cpp.OcaIdentificationActuatorConstructionParameters *" />.</summary>
+        /// <summary>Performs an implicit conversion from <see cref="OcaIdentificationActuatorConstructionParameters" /> to <see cref="global::OcaIdentificationActuatorConstructionParameters *" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe implicit operator Cpp.OcaIdentificationActuatorConstructionParameters*(OcaIdentificationActuatorConstructionParameters value) => (Cpp.OcaIdentificationActuatorConstructionParameters*)value.Native;
+        public static unsafe implicit operator void*(OcaIdentificationActuatorConstructionParameters value) => (global::OcaIdentificationActuatorConstructionParameters*)value.Native;
         
-        /// <summary>Performs an explicit conversion from <see cref="Cpp.OcaIdentificationActuatorConstructionParameters *" /> to <see cref="OcaIdentificationActuatorConstructionParameters" />.</summary>
+        /// <summary>Performs an explicit conversion from <see cref="global::OcaIdentificationActuatorConstructionParameters *" /> to <see cref="OcaIdentificationActuatorConstructionParameters" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaIdentificationActuatorConstructionParameters(Cpp.OcaIdentificationActuatorConstructionParameters* value) => new OcaIdentificationActuatorConstructionParameters(value);
-    }
-}
-namespace vc.cppcli.attributes.ar
-{
-    /// <summary>
-    /// Assembly-level marker with no stored state.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
-    internal class CppInlineNamespaceAttribute : Attribute
-    {
-        public CppInlineNamespaceAttribute(string A_0)
-        {
-        }
+        public static unsafe explicit operator OcaIdentificationActuatorConstructionParameters(void* value) => new OcaIdentificationActuatorConstructionParameters((global::OcaIdentificationActuatorConstructionParameters*)value);
     }
 }

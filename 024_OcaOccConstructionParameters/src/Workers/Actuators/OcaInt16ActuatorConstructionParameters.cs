@@ -12,18 +12,23 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaInt16ActuatorConstructionParameters : OccWActuators.OcaBasicActuatorConstructionParameters
     {
+        protected OcaInt16ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Makes an owned native copy of the given 16-bit parameters, so later changes to either
         /// object do not affect the other.
         /// </summary>
-        protected unsafe OcaInt16ActuatorConstructionParameters(Cpp.OcaInt16ActuatorConstructionParameters* native)
+        private protected unsafe OcaInt16ActuatorConstructionParameters(global::OcaInt16ActuatorConstructionParameters* native)
         {
             // The 72-byte size must match the native layout, and the same size has to be passed
             // when the block is freed.
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt16ActuatorConstructionParameters.ctor_53((Cpp.OcaInt16ActuatorConstructionParameters*)ptr, native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt16ActuatorConstructionParameters.ctor_53((global::OcaInt16ActuatorConstructionParameters*)ptr, native);
             }
             catch (Exception _exceptionObject)
             {
@@ -48,7 +53,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt16ActuatorConstructionParameters.ctor_53((Cpp.OcaInt16ActuatorConstructionParameters*)ptr, (Cpp.OcaInt16ActuatorConstructionParameters*)source.Native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt16ActuatorConstructionParameters.ctor_53((global::OcaInt16ActuatorConstructionParameters*)ptr, (global::OcaInt16ActuatorConstructionParameters*)source.Native);
             }
             catch (Exception _exceptionObject)
             {
@@ -64,7 +69,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt16ActuatorConstructionParameters.ctor((Cpp.OcaInt16ActuatorConstructionParameters*)ptr);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt16ActuatorConstructionParameters.ctor((global::OcaInt16ActuatorConstructionParameters*)ptr);
             }
             catch (Exception _exceptionObject)
             {
@@ -80,8 +85,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt16 MinSetting
         {
-            get { var _result = (Dt.OcaInt16)(Cpp.OcaInt16ActuatorConstructionParameters.GetMinSetting((Cpp.OcaInt16ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt16ActuatorConstructionParameters.SetMinSetting((Cpp.OcaInt16ActuatorConstructionParameters*)Native, (short)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt16)(global::OcaInt16ActuatorConstructionParameters.GetMinSetting((global::OcaInt16ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt16ActuatorConstructionParameters.SetMinSetting((global::OcaInt16ActuatorConstructionParameters*)Native, (short)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -90,8 +95,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt16 MaxSetting
         {
-            get { var _result = (Dt.OcaInt16)(Cpp.OcaInt16ActuatorConstructionParameters.GetMaxSetting((Cpp.OcaInt16ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt16ActuatorConstructionParameters.SetMaxSetting((Cpp.OcaInt16ActuatorConstructionParameters*)Native, (short)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt16)(global::OcaInt16ActuatorConstructionParameters.GetMaxSetting((global::OcaInt16ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt16ActuatorConstructionParameters.SetMaxSetting((global::OcaInt16ActuatorConstructionParameters*)Native, (short)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -105,27 +110,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             return (Int32)_result;
         }
         
-        /// <summary>Performs an implicit conversion from <see cref="OcaInt16ActuatorConstructionParameters" /> to <see cref="Cpp.OcaInt16ActuatorConstructionParameters *" />.</summary>
+        /// <summary>Performs an implicit conversion from <see cref="OcaInt16ActuatorConstructionParameters" /> to <see cref="global::OcaInt16ActuatorConstructionParameters *" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe implicit operator Cpp.OcaInt16ActuatorConstructionParameters*(OcaInt16ActuatorConstructionParameters value) => (Cpp.OcaInt16ActuatorConstructionParameters*)value.Native;
+        public static unsafe implicit operator void*(OcaInt16ActuatorConstructionParameters value) => (global::OcaInt16ActuatorConstructionParameters*)value.Native;
         
-        /// <summary>Performs an explicit conversion from <see cref="Cpp.OcaInt16ActuatorConstructionParameters *" /> to <see cref="OcaInt16ActuatorConstructionParameters" />.</summary>
+        /// <summary>Performs an explicit conversion from <see cref="global::OcaInt16ActuatorConstructionParameters *" /> to <see cref="OcaInt16ActuatorConstructionParameters" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaInt16ActuatorConstructionParameters(Cpp.OcaInt16ActuatorConstructionParameters* value) => new OcaInt16ActuatorConstructionParameters(value);
-    }
-}
-namespace vc.cppcli.attributes.bp
-{
-    /// <summary>
-    /// Assembly-level marker with no stored state.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
-    internal class CppInlineNamespaceAttribute : Attribute
-    {
-        public CppInlineNamespaceAttribute(string A_0)
-        {
-        }
+        public static unsafe explicit operator OcaInt16ActuatorConstructionParameters(void* value) => new OcaInt16ActuatorConstructionParameters((global::OcaInt16ActuatorConstructionParameters*)value);
     }
 }

@@ -12,17 +12,22 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaInt32ActuatorConstructionParameters : OccWActuators.OcaBasicActuatorConstructionParameters
     {
+        protected OcaInt32ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Makes an owned native copy of the given 32-bit parameters, so this wrapper never aliases
         /// the caller's pointer.
         /// </summary>
-        protected unsafe OcaInt32ActuatorConstructionParameters(Cpp.OcaInt32ActuatorConstructionParameters* native)
+        private protected unsafe OcaInt32ActuatorConstructionParameters(global::OcaInt32ActuatorConstructionParameters* native)
         {
             // The 72-byte size must match the native layout, and freeing must pass the same size.
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt32ActuatorConstructionParameters.ctor_55((Cpp.OcaInt32ActuatorConstructionParameters*)ptr, native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt32ActuatorConstructionParameters.ctor_55((global::OcaInt32ActuatorConstructionParameters*)ptr, native);
             }
             catch (Exception _exceptionObject)
             {
@@ -47,7 +52,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt32ActuatorConstructionParameters.ctor_55((Cpp.OcaInt32ActuatorConstructionParameters*)ptr, (Cpp.OcaInt32ActuatorConstructionParameters*)source.Native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt32ActuatorConstructionParameters.ctor_55((global::OcaInt32ActuatorConstructionParameters*)ptr, (global::OcaInt32ActuatorConstructionParameters*)source.Native);
             }
             catch (Exception _exceptionObject)
             {
@@ -63,7 +68,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt32ActuatorConstructionParameters.ctor((Cpp.OcaInt32ActuatorConstructionParameters*)ptr);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt32ActuatorConstructionParameters.ctor((global::OcaInt32ActuatorConstructionParameters*)ptr);
             }
             catch (Exception _exceptionObject)
             {
@@ -78,8 +83,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt32 MinSetting
         {
-            get { var _result = (Dt.OcaInt32)(Cpp.OcaInt32ActuatorConstructionParameters.GetMinSetting((Cpp.OcaInt32ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt32ActuatorConstructionParameters.SetMinSetting((Cpp.OcaInt32ActuatorConstructionParameters*)Native, (int)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt32)(global::OcaInt32ActuatorConstructionParameters.GetMinSetting((global::OcaInt32ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt32ActuatorConstructionParameters.SetMinSetting((global::OcaInt32ActuatorConstructionParameters*)Native, (int)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -88,8 +93,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt32 MaxSetting
         {
-            get { var _result = (Dt.OcaInt32)(Cpp.OcaInt32ActuatorConstructionParameters.GetMaxSetting((Cpp.OcaInt32ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt32ActuatorConstructionParameters.SetMaxSetting((Cpp.OcaInt32ActuatorConstructionParameters*)Native, (int)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt32)(global::OcaInt32ActuatorConstructionParameters.GetMaxSetting((global::OcaInt32ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt32ActuatorConstructionParameters.SetMaxSetting((global::OcaInt32ActuatorConstructionParameters*)Native, (int)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -103,27 +108,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             return (Int32)_result;
         }
         
-        /// <summary>Performs an implicit conversion from <see cref="OcaInt32ActuatorConstructionParameters" /> to <see cref="Cpp.OcaInt32ActuatorConstructionParameters *" />.</summary>
+        /// <summary>Performs an implicit conversion from <see cref="OcaInt32ActuatorConstructionParameters" /> to <see cref="global::OcaInt32ActuatorConstructionParameters *" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe implicit operator Cpp.OcaInt32ActuatorConstructionParameters*(OcaInt32ActuatorConstructionParameters value) => (Cpp.OcaInt32ActuatorConstructionParameters*)value.Native;
+        public static unsafe implicit operator void*(OcaInt32ActuatorConstructionParameters value) => (global::OcaInt32ActuatorConstructionParameters*)value.Native;
         
-        /// <summary>Performs an explicit conversion from <see cref="Cpp.OcaInt32ActuatorConstructionParameters *" /> to <see cref="OcaInt32ActuatorConstructionParameters" />.</summary>
+        /// <summary>Performs an explicit conversion from <see cref="global::OcaInt32ActuatorConstructionParameters *" /> to <see cref="OcaInt32ActuatorConstructionParameters" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaInt32ActuatorConstructionParameters(Cpp.OcaInt32ActuatorConstructionParameters* value) => new OcaInt32ActuatorConstructionParameters(value);
-    }
-}
-namespace vc.cppcli.attributes.l
-{
-    /// <summary>
-    /// Assembly-level marker with no stored state.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
-    internal class CppInlineNamespaceAttribute : Attribute
-    {
-        public CppInlineNamespaceAttribute(string A_0)
-        {
-        }
+        public static unsafe explicit operator OcaInt32ActuatorConstructionParameters(void* value) => new OcaInt32ActuatorConstructionParameters((global::OcaInt32ActuatorConstructionParameters*)value);
     }
 }

@@ -12,18 +12,23 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaInt64ActuatorConstructionParameters : OccWActuators.OcaBasicActuatorConstructionParameters
     {
+        protected OcaInt64ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Makes an owned native copy; the 64-bit layout needs 80 bytes, unlike the 72 used by the
         /// 8-, 16- and 32-bit types.
         /// </summary>
-        protected unsafe OcaInt64ActuatorConstructionParameters(Cpp.OcaInt64ActuatorConstructionParameters* native)
+        private protected unsafe OcaInt64ActuatorConstructionParameters(global::OcaInt64ActuatorConstructionParameters* native)
         {
             // Allocation and deallocation must both use 80; any size mismatch corrupts the native
             // heap.
             var ptr = CXX_new.operator_new_(80);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt64ActuatorConstructionParameters.ctor_57((Cpp.OcaInt64ActuatorConstructionParameters*)ptr, native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt64ActuatorConstructionParameters.ctor_57((global::OcaInt64ActuatorConstructionParameters*)ptr, native);
             }
             catch (Exception _exceptionObject)
             {
@@ -47,7 +52,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(80);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt64ActuatorConstructionParameters.ctor_57((Cpp.OcaInt64ActuatorConstructionParameters*)ptr, (Cpp.OcaInt64ActuatorConstructionParameters*)source.Native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt64ActuatorConstructionParameters.ctor_57((global::OcaInt64ActuatorConstructionParameters*)ptr, (global::OcaInt64ActuatorConstructionParameters*)source.Native);
             }
             catch (Exception _exceptionObject)
             {
@@ -63,7 +68,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(80);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt64ActuatorConstructionParameters.ctor((Cpp.OcaInt64ActuatorConstructionParameters*)ptr);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt64ActuatorConstructionParameters.ctor((global::OcaInt64ActuatorConstructionParameters*)ptr);
             }
             catch (Exception _exceptionObject)
             {
@@ -78,8 +83,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt64 MinSetting
         {
-            get { var _result = (Dt.OcaInt64)(Cpp.OcaInt64ActuatorConstructionParameters.GetMinSetting((Cpp.OcaInt64ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt64ActuatorConstructionParameters.SetMinSetting((Cpp.OcaInt64ActuatorConstructionParameters*)Native, (Int64)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt64)(global::OcaInt64ActuatorConstructionParameters.GetMinSetting((global::OcaInt64ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt64ActuatorConstructionParameters.SetMinSetting((global::OcaInt64ActuatorConstructionParameters*)Native, (Int64)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -87,8 +92,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt64 MaxSetting
         {
-            get { var _result = (Dt.OcaInt64)(Cpp.OcaInt64ActuatorConstructionParameters.GetMaxSetting((Cpp.OcaInt64ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt64ActuatorConstructionParameters.SetMaxSetting((Cpp.OcaInt64ActuatorConstructionParameters*)Native, (Int64)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt64)(global::OcaInt64ActuatorConstructionParameters.GetMaxSetting((global::OcaInt64ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt64ActuatorConstructionParameters.SetMaxSetting((global::OcaInt64ActuatorConstructionParameters*)Native, (Int64)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -102,15 +107,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             return (Int32)_result;
         }
         
-        /// <summary>Performs an implicit conversion from <see cref="OcaInt64ActuatorConstructionParameters" /> to <see cref="Cpp.OcaInt64ActuatorConstructionParameters *" />.</summary>
+        /// <summary>Performs an implicit conversion from <see cref="OcaInt64ActuatorConstructionParameters" /> to <see cref="global::OcaInt64ActuatorConstructionParameters *" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe implicit operator Cpp.OcaInt64ActuatorConstructionParameters*(OcaInt64ActuatorConstructionParameters value) => (Cpp.OcaInt64ActuatorConstructionParameters*)value.Native;
+        public static unsafe implicit operator void*(OcaInt64ActuatorConstructionParameters value) => (global::OcaInt64ActuatorConstructionParameters*)value.Native;
         
-        /// <summary>Performs an explicit conversion from <see cref="Cpp.OcaInt64ActuatorConstructionParameters *" /> to <see cref="OcaInt64ActuatorConstructionParameters" />.</summary>
+        /// <summary>Performs an explicit conversion from <see cref="global::OcaInt64ActuatorConstructionParameters *" /> to <see cref="OcaInt64ActuatorConstructionParameters" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaInt64ActuatorConstructionParameters(Cpp.OcaInt64ActuatorConstructionParameters* value) => new OcaInt64ActuatorConstructionParameters(value);
+        public static unsafe explicit operator OcaInt64ActuatorConstructionParameters(void* value) => new OcaInt64ActuatorConstructionParameters((global::OcaInt64ActuatorConstructionParameters*)value);
     }
 }
 namespace vc.cppcli.attributes.q

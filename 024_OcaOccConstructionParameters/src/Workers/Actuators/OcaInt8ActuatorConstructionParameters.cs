@@ -12,17 +12,22 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaInt8ActuatorConstructionParameters : OccWActuators.OcaBasicActuatorConstructionParameters
     {
+        protected OcaInt8ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Makes an owned 72-byte native copy of the given 8-bit parameters, never aliasing the
         /// caller's pointer.
         /// </summary>
-        protected unsafe OcaInt8ActuatorConstructionParameters(Cpp.OcaInt8ActuatorConstructionParameters* native)
+        private protected unsafe OcaInt8ActuatorConstructionParameters(global::OcaInt8ActuatorConstructionParameters* native)
         {
             // The 72-byte size must match the native layout, and freeing must pass the same size.
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt8ActuatorConstructionParameters.ctor_51((Cpp.OcaInt8ActuatorConstructionParameters*)ptr, native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt8ActuatorConstructionParameters.ctor_51((global::OcaInt8ActuatorConstructionParameters*)ptr, native);
             }
             catch (Exception _exceptionObject)
             {
@@ -46,7 +51,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt8ActuatorConstructionParameters.ctor_51((Cpp.OcaInt8ActuatorConstructionParameters*)ptr, (Cpp.OcaInt8ActuatorConstructionParameters*)source.Native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt8ActuatorConstructionParameters.ctor_51((global::OcaInt8ActuatorConstructionParameters*)ptr, (global::OcaInt8ActuatorConstructionParameters*)source.Native);
             }
             catch (Exception _exceptionObject)
             {
@@ -62,7 +67,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(72);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaInt8ActuatorConstructionParameters.ctor((Cpp.OcaInt8ActuatorConstructionParameters*)ptr);
+                Native = (global::OcaRootConstructionParameters*)global::OcaInt8ActuatorConstructionParameters.ctor((global::OcaInt8ActuatorConstructionParameters*)ptr);
             }
             catch (Exception _exceptionObject)
             {
@@ -77,8 +82,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt8 MinSetting
         {
-            get { var _result = (Dt.OcaInt8)(Cpp.OcaInt8ActuatorConstructionParameters.GetMinSetting((Cpp.OcaInt8ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt8ActuatorConstructionParameters.SetMinSetting((Cpp.OcaInt8ActuatorConstructionParameters*)Native, (SByte)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt8)(global::OcaInt8ActuatorConstructionParameters.GetMinSetting((global::OcaInt8ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt8ActuatorConstructionParameters.SetMinSetting((global::OcaInt8ActuatorConstructionParameters*)Native, (SByte)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -87,8 +92,8 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// </summary>
         public unsafe Dt.OcaInt8 MaxSetting
         {
-            get { var _result = (Dt.OcaInt8)(Cpp.OcaInt8ActuatorConstructionParameters.GetMaxSetting((Cpp.OcaInt8ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
-            set { Cpp.OcaInt8ActuatorConstructionParameters.SetMaxSetting((Cpp.OcaInt8ActuatorConstructionParameters*)Native, (SByte)value); GC.KeepAlive(this); }
+            get { var _result = (Dt.OcaInt8)(global::OcaInt8ActuatorConstructionParameters.GetMaxSetting((global::OcaInt8ActuatorConstructionParameters*)Native)); GC.KeepAlive(this); return _result; }
+            set { global::OcaInt8ActuatorConstructionParameters.SetMaxSetting((global::OcaInt8ActuatorConstructionParameters*)Native, (SByte)value); GC.KeepAlive(this); }
         }
         
         /// <summary>
@@ -101,27 +106,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             return (Int32)_result;
         }
         
-        /// <summary>Performs an implicit conversion from <see cref="OcaInt8ActuatorConstructionParameters" /> to <see cref="Cpp.OcaInt8ActuatorConstructionParameters *" />.</summary>
+        /// <summary>Performs an implicit conversion from <see cref="OcaInt8ActuatorConstructionParameters" /> to <see cref="global::OcaInt8ActuatorConstructionParameters *" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe implicit operator Cpp.OcaInt8ActuatorConstructionParameters*(OcaInt8ActuatorConstructionParameters value) => (Cpp.OcaInt8ActuatorConstructionParameters*)value.Native;
+        public static unsafe implicit operator void*(OcaInt8ActuatorConstructionParameters value) => (global::OcaInt8ActuatorConstructionParameters*)value.Native;
         
-        /// <summary>Performs an explicit conversion from <see cref="Cpp.OcaInt8ActuatorConstructionParameters *" /> to <see cref="OcaInt8ActuatorConstructionParameters" />.</summary>
+        /// <summary>Performs an explicit conversion from <see cref="global::OcaInt8ActuatorConstructionParameters *" /> to <see cref="OcaInt8ActuatorConstructionParameters" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaInt8ActuatorConstructionParameters(Cpp.OcaInt8ActuatorConstructionParameters* value) => new OcaInt8ActuatorConstructionParameters(value);
-    }
-}
-namespace vc.cppcli.attributes.z
-{
-    /// <summary>
-    /// Assembly-level marker with no stored state.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
-    internal class CppInlineNamespaceAttribute : Attribute
-    {
-        public CppInlineNamespaceAttribute(string A_0)
-        {
-        }
+        public static unsafe explicit operator OcaInt8ActuatorConstructionParameters(void* value) => new OcaInt8ActuatorConstructionParameters((global::OcaInt8ActuatorConstructionParameters*)value);
     }
 }

@@ -10,17 +10,22 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaMuteConstructionParameters : OcaActuatorConstructionParameters
     {
+        protected OcaMuteConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Makes an owned 64-byte native copy of the given mute parameters, the same size used for
         /// identification parameters.
         /// </summary>
-        protected unsafe OcaMuteConstructionParameters(Cpp.OcaMuteConstructionParameters* native)
+        private protected unsafe OcaMuteConstructionParameters(global::OcaMuteConstructionParameters* native)
         {
             // The 64-byte size must match the native layout, and freeing must pass the same size.
             var ptr = CXX_new.operator_new_(64);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaMuteConstructionParameters.ctor_46((Cpp.OcaMuteConstructionParameters*)ptr, native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaMuteConstructionParameters.ctor_46((global::OcaMuteConstructionParameters*)ptr, native);
             }
             catch (Exception _exceptionObject)
             {
@@ -44,7 +49,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(64);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaMuteConstructionParameters.ctor_46((Cpp.OcaMuteConstructionParameters*)ptr, (Cpp.OcaMuteConstructionParameters*)source.Native);
+                Native = (global::OcaRootConstructionParameters*)global::OcaMuteConstructionParameters.ctor_46((global::OcaMuteConstructionParameters*)ptr, (global::OcaMuteConstructionParameters*)source.Native);
             }
             catch (Exception _exceptionObject)
             {
@@ -60,7 +65,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             var ptr = CXX_new.operator_new_(64);
             try
             {
-                Native = (Cpp.OcaRootConstructionParameters*)Cpp.OcaMuteConstructionParameters.ctor((Cpp.OcaMuteConstructionParameters*)ptr);
+                Native = (global::OcaRootConstructionParameters*)global::OcaMuteConstructionParameters.ctor((global::OcaMuteConstructionParameters*)ptr);
             }
             catch (Exception _exceptionObject)
             {
@@ -80,27 +85,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             return (Int32)_result;
         }
         
-        /// <summary>Performs an implicit conversion from <see cref="OcaMuteConstructionParameters" /> to <see cref="Cpp.OcaMuteConstructionParameters *" />.</summary>
+        /// <summary>Performs an implicit conversion from <see cref="OcaMuteConstructionParameters" /> to <see cref="global::OcaMuteConstructionParameters *" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe implicit operator Cpp.OcaMuteConstructionParameters*(OcaMuteConstructionParameters value) => (Cpp.OcaMuteConstructionParameters*)value.Native;
+        public static unsafe implicit operator void*(OcaMuteConstructionParameters value) => (global::OcaMuteConstructionParameters*)value.Native;
         
-        /// <summary>Performs an explicit conversion from <see cref="Cpp.OcaMuteConstructionParameters *" /> to <see cref="OcaMuteConstructionParameters" />.</summary>
+        /// <summary>Performs an explicit conversion from <see cref="global::OcaMuteConstructionParameters *" /> to <see cref="OcaMuteConstructionParameters" />.</summary>
         /// <param name="value">The value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaMuteConstructionParameters(Cpp.OcaMuteConstructionParameters* value) => new OcaMuteConstructionParameters(value);
-    }
-}
-namespace vc.cppcli.attributes.ad
-{
-    /// <summary>
-    /// Assembly-level marker with no stored state.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
-    internal class CppInlineNamespaceAttribute : Attribute
-    {
-        public CppInlineNamespaceAttribute(string A_0)
-        {
-        }
+        public static unsafe explicit operator OcaMuteConstructionParameters(void* value) => new OcaMuteConstructionParameters((global::OcaMuteConstructionParameters*)value);
     }
 }

@@ -16,13 +16,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   : OcaActuatorConstructionParameters
 
  {
+  protected OcaPanBalanceConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+  {
+  }
+
   #region constructors
   /// <summary>
   /// Wraps a pointer that the caller keeps owning: the native constructor is given it and a fresh
   /// native object is stored, so later changes through this wrapper do not reach the caller's
   /// object.
   /// </summary>
-  protected unsafe
+  private protected unsafe
 	OcaPanBalanceConstructionParameters
 	 (global::OcaPanBalanceConstructionParameters* native)
   {
@@ -181,7 +186,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
 
   #region explicit cast operators
   unsafe public static implicit operator
-	global::OcaPanBalanceConstructionParameters*
+	void*
 	 (
 	  OcaPanBalanceConstructionParameters value)
   {
@@ -193,11 +198,11 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   unsafe public static explicit operator
 	OcaPanBalanceConstructionParameters
 	 (
-	  global::OcaPanBalanceConstructionParameters* value)
+	  void* value)
   {
    // Goes through the protected constructor, so the result holds its own copy and the given
    // pointer stays owned by the caller.
-   return new OcaPanBalanceConstructionParameters (value);
+   return new OcaPanBalanceConstructionParameters ((global::OcaPanBalanceConstructionParameters*)value);
   }
   #endregion explicit cast operators
  }

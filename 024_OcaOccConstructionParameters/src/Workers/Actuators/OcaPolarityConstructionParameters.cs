@@ -12,8 +12,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
  public class OcaPolarityConstructionParameters
   : OcaActuatorConstructionParameters
  {
+  protected OcaPolarityConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+  {
+  }
+
   #region constructors
-  protected unsafe
+  private protected unsafe
 	OcaPolarityConstructionParameters
 	 (global::OcaPolarityConstructionParameters* native)
   {
@@ -73,7 +78,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
 
   #region explicit cast operators
   unsafe public static implicit operator
-	global::OcaPolarityConstructionParameters*
+	void*
 	 (
 	  OcaPolarityConstructionParameters value)
   {
@@ -84,10 +89,10 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   unsafe public static explicit operator
 	OcaPolarityConstructionParameters
 	 (
-	  global::OcaPolarityConstructionParameters* value)
+	  void* value)
   {
    // Wraps a copy, so freeing the given pointer afterwards does not affect the result.
-   return new OcaPolarityConstructionParameters (value);
+   return new OcaPolarityConstructionParameters ((global::OcaPolarityConstructionParameters*)value);
   }
   #endregion explicit cast operators
  }

@@ -14,8 +14,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
  public class OcaSignalGeneratorConstructionParameters
   : OcaActuatorConstructionParameters
  {
+  protected OcaSignalGeneratorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+  {
+  }
+
   #region constructors
-  protected unsafe
+  private protected unsafe
 	OcaSignalGeneratorConstructionParameters
 	 (global::OcaSignalGeneratorConstructionParameters* native)
   {
@@ -244,7 +249,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
 
   #region explicit cast operators
   unsafe public static implicit operator
-	global::OcaSignalGeneratorConstructionParameters*
+	void*
 	 (
 	  OcaSignalGeneratorConstructionParameters value)
   {
@@ -255,9 +260,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   unsafe public static explicit operator
 	OcaSignalGeneratorConstructionParameters
 	 (
-	  global::OcaSignalGeneratorConstructionParameters* value)
+	  void* value)
   {
-   return new OcaSignalGeneratorConstructionParameters (value);
+   return new OcaSignalGeneratorConstructionParameters ((global::OcaSignalGeneratorConstructionParameters*)value);
   }
   #endregion explicit cast operators
  }

@@ -12,8 +12,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
  public class OcaSignalInputConstructionParameters
   : OcaActuatorConstructionParameters
  {
+  protected OcaSignalInputConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+  {
+  }
+
   #region constructors
-  protected unsafe
+  private protected unsafe
 	OcaSignalInputConstructionParameters
 	 (global::OcaSignalInputConstructionParameters* native)
   {
@@ -71,7 +76,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
 
   #region explicit cast operators
   unsafe public static implicit operator
-	global::OcaSignalInputConstructionParameters*
+	void*
 	 (
 	  OcaSignalInputConstructionParameters value)
   {
@@ -82,9 +87,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   unsafe public static explicit operator
 	OcaSignalInputConstructionParameters
 	 (
-	  global::OcaSignalInputConstructionParameters* value)
+	  void* value)
   {
-   return new OcaSignalInputConstructionParameters (value);
+   return new OcaSignalInputConstructionParameters ((global::OcaSignalInputConstructionParameters*)value);
   }
   #endregion explicit cast operators
  }

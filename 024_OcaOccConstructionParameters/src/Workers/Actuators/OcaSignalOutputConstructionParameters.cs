@@ -12,8 +12,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
  public class OcaSignalOutputConstructionParameters
   : OcaActuatorConstructionParameters
  {
+  protected OcaSignalOutputConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+  {
+  }
+
   #region constructors
-  protected unsafe
+  private protected unsafe
 	OcaSignalOutputConstructionParameters
 	 (global::OcaSignalOutputConstructionParameters* native)
   {
@@ -71,7 +76,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
 
   #region explicit cast operators
   unsafe public static implicit operator
-	global::OcaSignalOutputConstructionParameters*
+	void*
 	 (
 	  OcaSignalOutputConstructionParameters value)
   {
@@ -82,9 +87,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   unsafe public static explicit operator
 	OcaSignalOutputConstructionParameters
 	 (
-	  global::OcaSignalOutputConstructionParameters* value)
+	  void* value)
   {
-   return new OcaSignalOutputConstructionParameters (value);
+   return new OcaSignalOutputConstructionParameters ((global::OcaSignalOutputConstructionParameters*)value);
   }
   #endregion explicit cast operators
  }

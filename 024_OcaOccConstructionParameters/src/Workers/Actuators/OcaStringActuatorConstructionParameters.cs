@@ -12,12 +12,17 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
  public class OcaStringActuatorConstructionParameters
   : OcaBasicActuatorConstructionParameters
  {
+  protected OcaStringActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+  {
+  }
+
   #region constructors
   /// <summary>
   /// Derives from OcaBasicActuatorConstructionParameters, unlike the other classes here. Copies the
   /// given native object and leaves its ownership with the caller.
   /// </summary>
-  protected unsafe
+  private protected unsafe
 	OcaStringActuatorConstructionParameters
 	 (global::OcaStringActuatorConstructionParameters* native)
   {
@@ -96,7 +101,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
 
   #region explicit cast operators
   unsafe public static implicit operator
-	global::OcaStringActuatorConstructionParameters*
+	void*
 	 (
 	  OcaStringActuatorConstructionParameters value)
   {
@@ -107,9 +112,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   unsafe public static explicit operator
 	OcaStringActuatorConstructionParameters
 	 (
-	  global::OcaStringActuatorConstructionParameters* value)
+	  void* value)
   {
-   return new OcaStringActuatorConstructionParameters (value);
+   return new OcaStringActuatorConstructionParameters ((global::OcaStringActuatorConstructionParameters*)value);
   }
   #endregion explicit cast operators
  }

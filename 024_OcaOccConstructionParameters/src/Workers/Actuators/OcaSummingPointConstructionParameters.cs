@@ -12,8 +12,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
  public class OcaSummingPointConstructionParameters
   : OcaActuatorConstructionParameters
  {
+  protected OcaSummingPointConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+  {
+  }
+
   #region constructors
-  protected unsafe
+  private protected unsafe
 	OcaSummingPointConstructionParameters
 	 (global::OcaSummingPointConstructionParameters* native)
   {
@@ -71,7 +76,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
 
   #region explicit cast operators
   unsafe public static implicit operator
-	global::OcaSummingPointConstructionParameters*
+	void*
 	 (
 	  OcaSummingPointConstructionParameters value)
   {
@@ -82,9 +87,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
   unsafe public static explicit operator
 	OcaSummingPointConstructionParameters
 	 (
-	  global::OcaSummingPointConstructionParameters* value)
+	  void* value)
   {
-   return new OcaSummingPointConstructionParameters (value);
+   return new OcaSummingPointConstructionParameters ((global::OcaSummingPointConstructionParameters*)value);
   }
   #endregion explicit cast operators
  }

@@ -13,11 +13,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaSwitchConstructionParameters : OcaActuatorConstructionParameters
     {
+        protected OcaSwitchConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Makes a native copy of the given parameters, so the caller keeps ownership of the
         /// pointer passed in and later changes to it are not seen here.
         /// </summary>
-        protected unsafe OcaSwitchConstructionParameters(global::OcaSwitchConstructionParameters* native)
+        private protected unsafe OcaSwitchConstructionParameters(global::OcaSwitchConstructionParameters* native)
         {
             // The block is sized for the native switch type, not the root type, so the copy and
             // the casts back to the switch type read fields inside it.
@@ -110,7 +115,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// Read-only snapshot of the native name list; it is rebuilt on every call, and there is no
         /// setter.
         /// </summary>
-        public unsafe ReadOnlyCollection<OcaString> PositionNames
+        public unsafe ReadOnlyCollection<Oca.Occ.DataTypes.OcaString> PositionNames
         {
             get
             {
@@ -148,7 +153,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// Gives out the internal pointer without copying; it is valid only while this wrapper is
         /// alive.
         /// </summary>
-        public static unsafe implicit operator global::OcaSwitchConstructionParameters*(OcaSwitchConstructionParameters value)
+        public static unsafe implicit operator void*(OcaSwitchConstructionParameters value)
         {
             return ((global::OcaSwitchConstructionParameters*)value.Native);
         }
@@ -156,9 +161,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Copies the native data, so the pointer passed in stays owned by the caller.
         /// </summary>
-        public static unsafe explicit operator OcaSwitchConstructionParameters(global::OcaSwitchConstructionParameters* value)
+        public static unsafe explicit operator OcaSwitchConstructionParameters(void* value)
         {
-            return new OcaSwitchConstructionParameters(value);
+            return new OcaSwitchConstructionParameters((global::OcaSwitchConstructionParameters*)value);
         }
     }
 }

@@ -11,11 +11,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaTemperatureActuatorConstructionParameters : OcaActuatorConstructionParameters
     {
+        protected OcaTemperatureActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Copies the native parameters into a new block, so the caller's pointer stays under the
         /// caller's ownership.
         /// </summary>
-        protected unsafe OcaTemperatureActuatorConstructionParameters(global::OcaTemperatureActuatorConstructionParameters* native)
+        private protected unsafe OcaTemperatureActuatorConstructionParameters(global::OcaTemperatureActuatorConstructionParameters* native)
         {
             // The block is sized for the temperature type so the native copy fits; Native only
             // stores it as the root type.
@@ -106,7 +111,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Returns the internal pointer as is, so it must not be used after this wrapper is gone.
         /// </summary>
-        public static unsafe implicit operator global::OcaTemperatureActuatorConstructionParameters*(OcaTemperatureActuatorConstructionParameters value)
+        public static unsafe implicit operator void*(OcaTemperatureActuatorConstructionParameters value)
         {
             return ((global::OcaTemperatureActuatorConstructionParameters*)value.Native);
         }
@@ -114,9 +119,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Creates a new wrapper that holds its own copy of the native data.
         /// </summary>
-        public static unsafe explicit operator OcaTemperatureActuatorConstructionParameters(global::OcaTemperatureActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaTemperatureActuatorConstructionParameters(void* value)
         {
-            return new OcaTemperatureActuatorConstructionParameters(value);
+            return new OcaTemperatureActuatorConstructionParameters((global::OcaTemperatureActuatorConstructionParameters*)value);
         }
     }
 }

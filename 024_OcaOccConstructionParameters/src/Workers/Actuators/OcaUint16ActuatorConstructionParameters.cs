@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaUint16ActuatorConstructionParameters : OcaBasicActuatorConstructionParameters
     {
+        protected OcaUint16ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Copies the native parameters, so the pointer passed in remains owned by the caller.
         /// </summary>
-        protected unsafe OcaUint16ActuatorConstructionParameters(global::OcaUint16ActuatorConstructionParameters* native)
+        private protected unsafe OcaUint16ActuatorConstructionParameters(global::OcaUint16ActuatorConstructionParameters* native)
         {
             // The allocation uses the derived native size; Native keeps it as the root type, and
             // members cast it back.
@@ -105,7 +110,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Exposes the internal pointer without a copy; it is valid only while this wrapper lives.
         /// </summary>
-        public static unsafe implicit operator global::OcaUint16ActuatorConstructionParameters*(OcaUint16ActuatorConstructionParameters value)
+        public static unsafe implicit operator void*(OcaUint16ActuatorConstructionParameters value)
         {
             return ((global::OcaUint16ActuatorConstructionParameters*)value.Native);
         }
@@ -113,9 +118,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Wraps a copy of the native data rather than the pointer itself.
         /// </summary>
-        public static unsafe explicit operator OcaUint16ActuatorConstructionParameters(global::OcaUint16ActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaUint16ActuatorConstructionParameters(void* value)
         {
-            return new OcaUint16ActuatorConstructionParameters(value);
+            return new OcaUint16ActuatorConstructionParameters((global::OcaUint16ActuatorConstructionParameters*)value);
         }
     }
 }

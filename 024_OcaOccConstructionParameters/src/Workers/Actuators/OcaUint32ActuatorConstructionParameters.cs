@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaUint32ActuatorConstructionParameters : OcaBasicActuatorConstructionParameters
     {
+        protected OcaUint32ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Copies the native parameters, so the caller keeps ownership of the pointer it passes.
         /// </summary>
-        protected unsafe OcaUint32ActuatorConstructionParameters(global::OcaUint32ActuatorConstructionParameters* native)
+        private protected unsafe OcaUint32ActuatorConstructionParameters(global::OcaUint32ActuatorConstructionParameters* native)
         {
             // The allocation uses the derived native size; Native keeps it as the root type, and
             // members cast it back.
@@ -104,7 +109,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Exposes the internal pointer without a copy; it is valid only while this wrapper lives.
         /// </summary>
-        public static unsafe implicit operator global::OcaUint32ActuatorConstructionParameters*(OcaUint32ActuatorConstructionParameters value)
+        public static unsafe implicit operator void*(OcaUint32ActuatorConstructionParameters value)
         {
             return ((global::OcaUint32ActuatorConstructionParameters*)value.Native);
         }
@@ -112,9 +117,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Wraps a copy of the native data rather than the pointer itself.
         /// </summary>
-        public static unsafe explicit operator OcaUint32ActuatorConstructionParameters(global::OcaUint32ActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaUint32ActuatorConstructionParameters(void* value)
         {
-            return new OcaUint32ActuatorConstructionParameters(value);
+            return new OcaUint32ActuatorConstructionParameters((global::OcaUint32ActuatorConstructionParameters*)value);
         }
     }
 }

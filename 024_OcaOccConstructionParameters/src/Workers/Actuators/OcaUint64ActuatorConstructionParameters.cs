@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaUint64ActuatorConstructionParameters : OcaBasicActuatorConstructionParameters
     {
+        protected OcaUint64ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Copies the native parameters, so the caller keeps ownership of the pointer it passes.
         /// </summary>
-        protected unsafe OcaUint64ActuatorConstructionParameters(global::OcaUint64ActuatorConstructionParameters* native)
+        private protected unsafe OcaUint64ActuatorConstructionParameters(global::OcaUint64ActuatorConstructionParameters* native)
         {
             // The allocation uses the derived native size; Native keeps it as the root type, and
             // members cast it back.
@@ -104,7 +109,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Exposes the internal pointer without a copy; it is valid only while this wrapper lives.
         /// </summary>
-        public static unsafe implicit operator global::OcaUint64ActuatorConstructionParameters*(OcaUint64ActuatorConstructionParameters value)
+        public static unsafe implicit operator void*(OcaUint64ActuatorConstructionParameters value)
         {
             return ((global::OcaUint64ActuatorConstructionParameters*)value.Native);
         }
@@ -112,9 +117,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Wraps a copy of the native data rather than the pointer itself.
         /// </summary>
-        public static unsafe explicit operator OcaUint64ActuatorConstructionParameters(global::OcaUint64ActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaUint64ActuatorConstructionParameters(void* value)
         {
-            return new OcaUint64ActuatorConstructionParameters(value);
+            return new OcaUint64ActuatorConstructionParameters((global::OcaUint64ActuatorConstructionParameters*)value);
         }
     }
 }

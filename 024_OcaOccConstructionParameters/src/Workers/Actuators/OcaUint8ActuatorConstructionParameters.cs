@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
     [Serializable]
     public class OcaUint8ActuatorConstructionParameters : OcaBasicActuatorConstructionParameters
     {
+        protected OcaUint8ActuatorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Copies the native parameters, so the caller keeps ownership of the pointer it passes.
         /// </summary>
-        protected unsafe OcaUint8ActuatorConstructionParameters(global::OcaUint8ActuatorConstructionParameters* native)
+        private protected unsafe OcaUint8ActuatorConstructionParameters(global::OcaUint8ActuatorConstructionParameters* native)
         {
             // The allocation uses the derived native size; Native keeps it as the root type, and
             // members cast it back.
@@ -105,7 +110,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Exposes the internal pointer without a copy; it is valid only while this wrapper lives.
         /// </summary>
-        public static unsafe implicit operator global::OcaUint8ActuatorConstructionParameters*(OcaUint8ActuatorConstructionParameters value)
+        public static unsafe implicit operator void*(OcaUint8ActuatorConstructionParameters value)
         {
             return ((global::OcaUint8ActuatorConstructionParameters*)value.Native);
         }
@@ -113,9 +118,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         /// <summary>
         /// Wraps a copy of the native data rather than the pointer itself.
         /// </summary>
-        public static unsafe explicit operator OcaUint8ActuatorConstructionParameters(global::OcaUint8ActuatorConstructionParameters* value)
+        public static unsafe explicit operator OcaUint8ActuatorConstructionParameters(void* value)
         {
-            return new OcaUint8ActuatorConstructionParameters(value);
+            return new OcaUint8ActuatorConstructionParameters((global::OcaUint8ActuatorConstructionParameters*)value);
         }
     }
 }

@@ -16,7 +16,12 @@ using RootClass = global::OcaRootConstructionParameters;
 [Serializable()]
 public class OcaDelayExtendedConstructionParameters : OcaDelayConstructionParameters
 {
-    protected unsafe OcaDelayExtendedConstructionParameters(DelayExtendedClass* native)
+    protected OcaDelayExtendedConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+        : base(info, context)
+    {
+    }
+
+    private protected unsafe OcaDelayExtendedConstructionParameters(DelayExtendedClass* native)
     {
         // Create receives the caller's pointer and its result is stored, so the caller keeps
         // ownership of the block it passed in.
@@ -53,13 +58,13 @@ public class OcaDelayExtendedConstructionParameters : OcaDelayConstructionParame
     /// Returns the pointer this object holds, with no copy; it stays usable only while this object
     /// is alive.
     /// </summary>
-    public unsafe DelayExtendedClass* op_Implicit()
+    internal unsafe DelayExtendedClass* op_Implicit()
     {
         return (DelayExtendedClass*)Native;
     }
 
-    public static unsafe explicit operator OcaDelayExtendedConstructionParameters(DelayExtendedClass* value)
+    public static unsafe explicit operator OcaDelayExtendedConstructionParameters(void* value)
     {
-        return new OcaDelayExtendedConstructionParameters(value);
+        return new OcaDelayExtendedConstructionParameters((DelayExtendedClass*)value);
     }
 }

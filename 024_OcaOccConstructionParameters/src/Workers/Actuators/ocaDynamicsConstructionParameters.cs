@@ -17,7 +17,12 @@ using RootClass = global::OcaRootConstructionParameters;
 [Serializable()]
 public class OcaDynamicsConstructionParameters : OcaActuatorConstructionParameters
 {
-    protected unsafe OcaDynamicsConstructionParameters(DynamicsClass* native)
+    protected OcaDynamicsConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+        : base(info, context)
+    {
+    }
+
+    private protected unsafe OcaDynamicsConstructionParameters(DynamicsClass* native)
     {
         // Create receives the native pointer and its result is stored here, so later edits to the
         // caller's block are not seen by this object.
@@ -338,7 +343,7 @@ public class OcaDynamicsConstructionParameters : OcaActuatorConstructionParamete
     /// Returns the pointer this object holds, with no copy; it is valid only while this object is
     /// reachable.
     /// </summary>
-    public unsafe DynamicsClass* op_Implicit()
+    internal unsafe DynamicsClass* op_Implicit()
     {
         return (DynamicsClass*)Native;
     }
@@ -347,8 +352,8 @@ public class OcaDynamicsConstructionParameters : OcaActuatorConstructionParamete
     /// Does not take over value; the constructor goes through Create, so the caller still owns
     /// value and must release it.
     /// </summary>
-    public static unsafe explicit operator OcaDynamicsConstructionParameters(DynamicsClass* value)
+    public static unsafe explicit operator OcaDynamicsConstructionParameters(void* value)
     {
-        return new OcaDynamicsConstructionParameters(value);
+        return new OcaDynamicsConstructionParameters((DynamicsClass*)value);
     }
 }

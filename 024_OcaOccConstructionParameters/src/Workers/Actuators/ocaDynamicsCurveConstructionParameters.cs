@@ -19,7 +19,12 @@ using RootClass = global::OcaRootConstructionParameters;
 [Serializable()]
 public class OcaDynamicsCurveConstructionParameters : OcaActuatorConstructionParameters
 {
-    protected unsafe OcaDynamicsCurveConstructionParameters(DynamicsCurveClass* native)
+    protected OcaDynamicsCurveConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+        : base(info, context)
+    {
+    }
+
+    private protected unsafe OcaDynamicsCurveConstructionParameters(DynamicsCurveClass* native)
     {
         Native = (RootClass*)DynamicsCurveClass.Create(native);
         GC.KeepAlive(this);
@@ -223,13 +228,13 @@ public class OcaDynamicsCurveConstructionParameters : OcaActuatorConstructionPar
     /// Returns the pointer this object holds, with no copy; it stays valid only while this object
     /// is alive.
     /// </summary>
-    public unsafe DynamicsCurveClass* op_Implicit()
+    internal unsafe DynamicsCurveClass* op_Implicit()
     {
         return (DynamicsCurveClass*)Native;
     }
 
-    public static unsafe explicit operator OcaDynamicsCurveConstructionParameters(DynamicsCurveClass* value)
+    public static unsafe explicit operator OcaDynamicsCurveConstructionParameters(void* value)
     {
-        return new OcaDynamicsCurveConstructionParameters(value);
+        return new OcaDynamicsCurveConstructionParameters((DynamicsCurveClass*)value);
     }
 }

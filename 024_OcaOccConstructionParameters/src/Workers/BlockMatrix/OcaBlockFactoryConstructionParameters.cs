@@ -11,6 +11,11 @@ namespace Oca.Occ.ConstructionParameters.Workers.BlockMatrix
     [Serializable]
     public class OcaBlockFactoryConstructionParameters : OcaWorkerConstructionParameters
     {
+        protected OcaBlockFactoryConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count passed to both NativeMethods.New and NativeMethods.Delete for this record, so
         /// the two must stay equal or the release will not match the allocation.
@@ -21,7 +26,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.BlockMatrix
         /// Deep-copies the given native record into memory this wrapper allocates, so the caller
         /// keeps ownership of its own pointer.
         /// </summary>
-        protected unsafe OcaBlockFactoryConstructionParameters(global::OcaBlockFactoryConstructionParameters* native)
+        private protected unsafe OcaBlockFactoryConstructionParameters(global::OcaBlockFactoryConstructionParameters* native)
         {
             Native = CopyNative(native);
             // Keeps the wrapper reachable until Native is assigned, so it cannot be finalized
@@ -57,14 +62,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.BlockMatrix
             return base.GetHashCode();
         }
 
-        public unsafe global::OcaBlockFactoryConstructionParameters* op_Implicit()
+        internal unsafe global::OcaBlockFactoryConstructionParameters* op_Implicit()
         {
             return (global::OcaBlockFactoryConstructionParameters*)Native;
         }
 
-        public static unsafe explicit operator OcaBlockFactoryConstructionParameters(global::OcaBlockFactoryConstructionParameters* value)
+        public static unsafe explicit operator OcaBlockFactoryConstructionParameters(void* value)
         {
-            return new OcaBlockFactoryConstructionParameters(value);
+            return new OcaBlockFactoryConstructionParameters((global::OcaBlockFactoryConstructionParameters*)value);
         }
 
         /// <summary>

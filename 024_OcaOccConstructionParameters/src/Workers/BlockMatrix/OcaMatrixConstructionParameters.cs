@@ -11,13 +11,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.BlockMatrix
     [Serializable]
     public class OcaMatrixConstructionParameters : OcaWorkerConstructionParameters
     {
+        protected OcaMatrixConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count that must match the native matrix record; the same value is used for
         /// allocation and for the failure-path Delete.
         /// </summary>
         private const ulong NativeSize = 80;
 
-        protected unsafe OcaMatrixConstructionParameters(global::OcaMatrixConstructionParameters* native)
+        private protected unsafe OcaMatrixConstructionParameters(global::OcaMatrixConstructionParameters* native)
         {
             Native = CopyNative(native);
             GC.KeepAlive(this);
@@ -167,7 +172,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.BlockMatrix
         /// Exposes the wrapper's own native pointer without copying, so the pointer is only valid
         /// while this wrapper is alive.
         /// </summary>
-        public unsafe global::OcaMatrixConstructionParameters* op_Implicit()
+        internal unsafe global::OcaMatrixConstructionParameters* op_Implicit()
         {
             return (global::OcaMatrixConstructionParameters*)Native;
         }
@@ -176,9 +181,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.BlockMatrix
         /// Wraps a copy of the given record; the caller still owns and must release the original
         /// pointer.
         /// </summary>
-        public static unsafe explicit operator OcaMatrixConstructionParameters(global::OcaMatrixConstructionParameters* value)
+        public static unsafe explicit operator OcaMatrixConstructionParameters(void* value)
         {
-            return new OcaMatrixConstructionParameters(value);
+            return new OcaMatrixConstructionParameters((global::OcaMatrixConstructionParameters*)value);
         }
 
         /// <summary>

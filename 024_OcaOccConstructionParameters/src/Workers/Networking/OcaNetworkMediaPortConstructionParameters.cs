@@ -12,12 +12,17 @@ namespace Oca.Occ.ConstructionParameters.Workers.Networking
     [Serializable]
     public partial class OcaNetworkMediaPortConstructionParameters : OcaWorkerConstructionParameters
     {
+        protected OcaNetworkMediaPortConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count shared by New and the failure-path Delete for the native media port record.
         /// </summary>
         private const ulong NativeSize = 128;
 
-        protected unsafe OcaNetworkMediaPortConstructionParameters(global::OcaNetworkMediaPortConstructionParameters* native)
+        private protected unsafe OcaNetworkMediaPortConstructionParameters(global::OcaNetworkMediaPortConstructionParameters* native)
         {
             Native = CopyNative(native);
             GC.KeepAlive(this);
@@ -123,14 +128,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Networking
             return hash;
         }
 
-        public unsafe global::OcaNetworkMediaPortConstructionParameters* op_Implicit()
+        internal unsafe global::OcaNetworkMediaPortConstructionParameters* op_Implicit()
         {
             return (global::OcaNetworkMediaPortConstructionParameters*)Native;
         }
 
-        public static unsafe explicit operator OcaNetworkMediaPortConstructionParameters(global::OcaNetworkMediaPortConstructionParameters* value)
+        public static unsafe explicit operator OcaNetworkMediaPortConstructionParameters(void* value)
         {
-            return new OcaNetworkMediaPortConstructionParameters(value);
+            return new OcaNetworkMediaPortConstructionParameters((global::OcaNetworkMediaPortConstructionParameters*)value);
         }
 
         /// <summary>

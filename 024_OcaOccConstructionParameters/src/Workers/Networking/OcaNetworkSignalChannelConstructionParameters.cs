@@ -11,13 +11,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.Networking
     [Serializable]
     public partial class OcaNetworkSignalChannelConstructionParameters : OcaWorkerConstructionParameters
     {
+        protected OcaNetworkSignalChannelConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count shared by New and the failure-path Delete for the native signal channel
         /// record.
         /// </summary>
         private const ulong NativeSize = 104;
 
-        protected unsafe OcaNetworkSignalChannelConstructionParameters(global::OcaNetworkSignalChannelConstructionParameters* native)
+        private protected unsafe OcaNetworkSignalChannelConstructionParameters(global::OcaNetworkSignalChannelConstructionParameters* native)
         {
             Native = CopyNative(native);
             GC.KeepAlive(this);
@@ -107,14 +112,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Networking
             return hash;
         }
 
-        public unsafe global::OcaNetworkSignalChannelConstructionParameters* op_Implicit()
+        internal unsafe global::OcaNetworkSignalChannelConstructionParameters* op_Implicit()
         {
             return (global::OcaNetworkSignalChannelConstructionParameters*)Native;
         }
 
-        public static unsafe explicit operator OcaNetworkSignalChannelConstructionParameters(global::OcaNetworkSignalChannelConstructionParameters* value)
+        public static unsafe explicit operator OcaNetworkSignalChannelConstructionParameters(void* value)
         {
-            return new OcaNetworkSignalChannelConstructionParameters(value);
+            return new OcaNetworkSignalChannelConstructionParameters((global::OcaNetworkSignalChannelConstructionParameters*)value);
         }
 
         /// <summary>

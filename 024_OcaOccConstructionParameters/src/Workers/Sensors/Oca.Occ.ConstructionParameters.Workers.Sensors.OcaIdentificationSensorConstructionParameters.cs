@@ -13,11 +13,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public unsafe class OcaIdentificationSensorConstructionParameters : OcaSensorConstructionParameters
 	{
+		protected OcaIdentificationSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Wraps a pointer by copying it into fresh native memory, so the wrapper never holds the
 		/// caller's object itself.
 		/// </summary>
-		protected OcaIdentificationSensorConstructionParameters(global::OcaIdentificationSensorConstructionParameters* native)
+		private protected OcaIdentificationSensorConstructionParameters(global::OcaIdentificationSensorConstructionParameters* native)
 		{
 			global::OcaIdentificationSensorConstructionParameters* memory = (global::OcaIdentificationSensorConstructionParameters*)NativeModule.@new(64uL);
 			global::OcaIdentificationSensorConstructionParameters* constructed;
@@ -107,7 +112,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		[SpecialName]
-		public global::OcaIdentificationSensorConstructionParameters* op_Implicit()
+		internal global::OcaIdentificationSensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaIdentificationSensorConstructionParameters*)Native;
 		}
@@ -116,9 +121,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// Every cast creates a new wrapper holding its own copy, so two casts of one pointer give
 		/// two separate native objects.
 		/// </summary>
-		public static explicit operator OcaIdentificationSensorConstructionParameters(global::OcaIdentificationSensorConstructionParameters* value)
+		public static explicit operator OcaIdentificationSensorConstructionParameters(void* value)
 		{
-			return new OcaIdentificationSensorConstructionParameters(value);
+			return new OcaIdentificationSensorConstructionParameters((global::OcaIdentificationSensorConstructionParameters*)value);
 		}
 	}
 }

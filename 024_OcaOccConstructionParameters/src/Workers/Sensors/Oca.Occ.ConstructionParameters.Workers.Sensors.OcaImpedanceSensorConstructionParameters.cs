@@ -13,10 +13,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public unsafe class OcaImpedanceSensorConstructionParameters : OcaSensorConstructionParameters
 	{
+		protected OcaImpedanceSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the given native object instead of taking ownership of the pointer.
 		/// </summary>
-		protected OcaImpedanceSensorConstructionParameters(global::OcaImpedanceSensorConstructionParameters* native)
+		private protected OcaImpedanceSensorConstructionParameters(global::OcaImpedanceSensorConstructionParameters* native)
 		{
 			global::OcaImpedanceSensorConstructionParameters* memory = (global::OcaImpedanceSensorConstructionParameters*)NativeModule.@new(96uL);
 			global::OcaImpedanceSensorConstructionParameters* constructed;
@@ -91,11 +96,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		/// <summary>
-		/// Write-only here: the setter hands the native impedance behind value to the native
-		/// object.
+		/// The setter hands the native impedance behind value to the native object.
 		/// </summary>
 		public Oca.Occ.DataTypes.Worker.OcaImpedance MinReading
 		{
+			get
+			{
+				var result = (Oca.Occ.DataTypes.Worker.OcaImpedance)(void*)NativeModule.GetImpedanceSensorMinReading((global::OcaImpedanceSensorConstructionParameters*)Native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				NativeModule.SetImpedanceSensorMinReading((global::OcaImpedanceSensorConstructionParameters*)Native, (OcaImpedance*)value.op_Implicit());
@@ -108,6 +118,12 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 
 		public Oca.Occ.DataTypes.Worker.OcaImpedance MaxReading
 		{
+			get
+			{
+				var result = (Oca.Occ.DataTypes.Worker.OcaImpedance)(void*)NativeModule.GetImpedanceSensorMaxReading((global::OcaImpedanceSensorConstructionParameters*)Native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				NativeModule.SetImpedanceSensorMaxReading((global::OcaImpedanceSensorConstructionParameters*)Native, (OcaImpedance*)value.op_Implicit());
@@ -118,8 +134,6 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 
 		public override int GetHashCode()
 		{
-			// Reads MinReading and MaxReading, which have no getter in this class, so they must be
-			// declared on a base type.
 			int readingsHash = MinReading.GetHashCode() ^ MaxReading.GetHashCode();
 			int result = base.GetHashCode() ^ readingsHash;
 			GC.KeepAlive(this);
@@ -127,14 +141,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		[SpecialName]
-		public global::OcaImpedanceSensorConstructionParameters* op_Implicit()
+		internal global::OcaImpedanceSensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaImpedanceSensorConstructionParameters*)Native;
 		}
 
-		public static explicit operator OcaImpedanceSensorConstructionParameters(global::OcaImpedanceSensorConstructionParameters* value)
+		public static explicit operator OcaImpedanceSensorConstructionParameters(void* value)
 		{
-			return new OcaImpedanceSensorConstructionParameters(value);
+			return new OcaImpedanceSensorConstructionParameters((global::OcaImpedanceSensorConstructionParameters*)value);
 		}
 	}
 }

@@ -13,11 +13,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public unsafe class OcaInt16SensorConstructionParameters : OcaBasicSensorConstructionParameters
 	{
+		protected OcaInt16SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the pointed-to native object into freshly allocated memory; the caller keeps
 		/// ownership of its own pointer.
 		/// </summary>
-		protected OcaInt16SensorConstructionParameters(global::OcaInt16SensorConstructionParameters* native)
+		private protected OcaInt16SensorConstructionParameters(global::OcaInt16SensorConstructionParameters* native)
 		{
 			global::OcaInt16SensorConstructionParameters* memory = (global::OcaInt16SensorConstructionParameters*)NativeModule.@new(72uL);
 			global::OcaInt16SensorConstructionParameters* constructed;
@@ -141,7 +146,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		[SpecialName]
-		public global::OcaInt16SensorConstructionParameters* op_Implicit()
+		internal global::OcaInt16SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaInt16SensorConstructionParameters*)Native;
 		}
@@ -149,9 +154,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Each cast copies the native object into a new wrapper; it does not alias the pointer.
 		/// </summary>
-		public static explicit operator OcaInt16SensorConstructionParameters(global::OcaInt16SensorConstructionParameters* value)
+		public static explicit operator OcaInt16SensorConstructionParameters(void* value)
 		{
-			return new OcaInt16SensorConstructionParameters(value);
+			return new OcaInt16SensorConstructionParameters((global::OcaInt16SensorConstructionParameters*)value);
 		}
 	}
 }

@@ -13,11 +13,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public unsafe class OcaInt32SensorConstructionParameters : OcaBasicSensorConstructionParameters
 	{
+		protected OcaInt32SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the given native object into a freshly allocated block instead of adopting the
 		/// pointer.
 		/// </summary>
-		protected OcaInt32SensorConstructionParameters(global::OcaInt32SensorConstructionParameters* native)
+		private protected OcaInt32SensorConstructionParameters(global::OcaInt32SensorConstructionParameters* native)
 		{
 			global::OcaInt32SensorConstructionParameters* memory = (global::OcaInt32SensorConstructionParameters*)NativeModule.@new(72uL);
 			global::OcaInt32SensorConstructionParameters* constructed;
@@ -139,7 +144,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		[SpecialName]
-		public global::OcaInt32SensorConstructionParameters* op_Implicit()
+		internal global::OcaInt32SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaInt32SensorConstructionParameters*)Native;
 		}
@@ -147,9 +152,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Returns a new wrapper that owns its own copy of the pointed-to native object.
 		/// </summary>
-		public static explicit operator OcaInt32SensorConstructionParameters(global::OcaInt32SensorConstructionParameters* value)
+		public static explicit operator OcaInt32SensorConstructionParameters(void* value)
 		{
-			return new OcaInt32SensorConstructionParameters(value);
+			return new OcaInt32SensorConstructionParameters((global::OcaInt32SensorConstructionParameters*)value);
 		}
 	}
 }

@@ -13,10 +13,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public unsafe class OcaInt64SensorConstructionParameters : OcaBasicSensorConstructionParameters
 	{
+		protected OcaInt64SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the given native object; the caller still owns and frees its own pointer.
 		/// </summary>
-		protected OcaInt64SensorConstructionParameters(global::OcaInt64SensorConstructionParameters* native)
+		private protected OcaInt64SensorConstructionParameters(global::OcaInt64SensorConstructionParameters* native)
 		{
 			global::OcaInt64SensorConstructionParameters* memory = (global::OcaInt64SensorConstructionParameters*)NativeModule.@new(80uL);
 			global::OcaInt64SensorConstructionParameters* constructed;
@@ -136,7 +141,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		[SpecialName]
-		public global::OcaInt64SensorConstructionParameters* op_Implicit()
+		internal global::OcaInt64SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaInt64SensorConstructionParameters*)Native;
 		}
@@ -144,9 +149,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Each cast copies the native object into a new wrapper.
 		/// </summary>
-		public static explicit operator OcaInt64SensorConstructionParameters(global::OcaInt64SensorConstructionParameters* value)
+		public static explicit operator OcaInt64SensorConstructionParameters(void* value)
 		{
-			return new OcaInt64SensorConstructionParameters(value);
+			return new OcaInt64SensorConstructionParameters((global::OcaInt64SensorConstructionParameters*)value);
 		}
 	}
 }

@@ -13,10 +13,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public unsafe class OcaInt8SensorConstructionParameters : OcaBasicSensorConstructionParameters
 	{
+		protected OcaInt8SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the pointed-to native object rather than taking ownership of it.
 		/// </summary>
-		protected OcaInt8SensorConstructionParameters(global::OcaInt8SensorConstructionParameters* native)
+		private protected OcaInt8SensorConstructionParameters(global::OcaInt8SensorConstructionParameters* native)
 		{
 			global::OcaInt8SensorConstructionParameters* memory = (global::OcaInt8SensorConstructionParameters*)NativeModule.@new(72uL);
 			global::OcaInt8SensorConstructionParameters* constructed;
@@ -139,7 +144,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		[SpecialName]
-		public global::OcaInt8SensorConstructionParameters* op_Implicit()
+		internal global::OcaInt8SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaInt8SensorConstructionParameters*)Native;
 		}
@@ -147,9 +152,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Returns a new wrapper owning its own copy of the native object.
 		/// </summary>
-		public static explicit operator OcaInt8SensorConstructionParameters(global::OcaInt8SensorConstructionParameters* value)
+		public static explicit operator OcaInt8SensorConstructionParameters(void* value)
 		{
-			return new OcaInt8SensorConstructionParameters(value);
+			return new OcaInt8SensorConstructionParameters((global::OcaInt8SensorConstructionParameters*)value);
 		}
 	}
 }

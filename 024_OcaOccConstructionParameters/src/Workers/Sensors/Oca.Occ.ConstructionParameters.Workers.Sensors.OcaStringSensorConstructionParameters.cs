@@ -12,10 +12,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public unsafe class OcaStringSensorConstructionParameters : OcaBasicSensorConstructionParameters
 	{
+		protected OcaStringSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the given native object into new memory instead of adopting the pointer.
 		/// </summary>
-		protected OcaStringSensorConstructionParameters(global::OcaStringSensorConstructionParameters* native)
+		private protected OcaStringSensorConstructionParameters(global::OcaStringSensorConstructionParameters* native)
 		{
 			global::OcaStringSensorConstructionParameters* memory = (global::OcaStringSensorConstructionParameters*)NativeModule.@new(64uL);
 			global::OcaStringSensorConstructionParameters* constructed;
@@ -98,7 +103,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		}
 
 		[SpecialName]
-		public global::OcaStringSensorConstructionParameters* op_Implicit()
+		internal global::OcaStringSensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaStringSensorConstructionParameters*)Native;
 		}
@@ -106,9 +111,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Each cast produces an independent copy of the native object.
 		/// </summary>
-		public static explicit operator OcaStringSensorConstructionParameters(global::OcaStringSensorConstructionParameters* value)
+		public static explicit operator OcaStringSensorConstructionParameters(void* value)
 		{
-			return new OcaStringSensorConstructionParameters(value);
+			return new OcaStringSensorConstructionParameters((global::OcaStringSensorConstructionParameters*)value);
 		}
 	}
 }

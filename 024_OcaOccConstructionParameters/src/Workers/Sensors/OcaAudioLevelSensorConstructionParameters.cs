@@ -10,13 +10,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable]
     public class OcaAudioLevelSensorConstructionParameters : OcaLevelSensorConstructionParameters
     {
+        protected OcaAudioLevelSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count of the native audio level sensor record; it must be at least the 72 bytes of
         /// the level sensor record this record derives from.
         /// </summary>
         private const ulong NativeSize = 80;
 
-        protected unsafe OcaAudioLevelSensorConstructionParameters(global::OcaAudioLevelSensorConstructionParameters* native)
+        private protected unsafe OcaAudioLevelSensorConstructionParameters(global::OcaAudioLevelSensorConstructionParameters* native)
         {
             // Assigns Native from this class's own CopyNative after the base constructor has
             // already run.
@@ -70,14 +75,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// Hides the base conversion so callers get the audio level sensor native type from the
         /// same Native pointer.
         /// </summary>
-        public new unsafe global::OcaAudioLevelSensorConstructionParameters* op_Implicit()
+        internal new unsafe global::OcaAudioLevelSensorConstructionParameters* op_Implicit()
         {
             return (global::OcaAudioLevelSensorConstructionParameters*)Native;
         }
 
-        public static unsafe explicit operator OcaAudioLevelSensorConstructionParameters(global::OcaAudioLevelSensorConstructionParameters* value)
+        public static unsafe explicit operator OcaAudioLevelSensorConstructionParameters(void* value)
         {
-            return new OcaAudioLevelSensorConstructionParameters(value);
+            return new OcaAudioLevelSensorConstructionParameters((global::OcaAudioLevelSensorConstructionParameters*)value);
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// <summary>
         /// Reinterprets the inherited Native pointer as the basic sensor record without copying it.
         /// </summary>
-        public new unsafe global::OcaBasicSensorConstructionParameters* op_Implicit()
+        internal new unsafe global::OcaBasicSensorConstructionParameters* op_Implicit()
         {
             return (global::OcaBasicSensorConstructionParameters*)Native;
         }

@@ -10,11 +10,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable()]
     public class OcaBitstringSensorConstructionParameters : OcaBasicSensorConstructionParameters
     {
+        protected OcaBitstringSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// <para>Constructs an instance of OcaBitstringSensorConstructionParameters using its native implementation as a model.</para>
         /// <para>Can be called only from derived classes.</para>
         /// </summary>
-        protected unsafe OcaBitstringSensorConstructionParameters(global::OcaBitstringSensorConstructionParameters* native)
+        private protected unsafe OcaBitstringSensorConstructionParameters(global::OcaBitstringSensorConstructionParameters* native)
         {
             // The wrapper always owns a fresh native copy of 72 bytes, never the pointer passed
             // in, so the caller keeps ownership of native and must free it itself.
@@ -143,13 +148,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// Builds a new wrapper around a copy of the native object; later changes to one of the two
         /// do not reach the other.
         /// </summary>
-        public unsafe static explicit operator OcaBitstringSensorConstructionParameters(global::OcaBitstringSensorConstructionParameters* value)
+        public unsafe static explicit operator OcaBitstringSensorConstructionParameters(void* value)
         {
-            return new OcaBitstringSensorConstructionParameters(value);
+            return new OcaBitstringSensorConstructionParameters((global::OcaBitstringSensorConstructionParameters*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaBitstringSensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaBitstringSensorConstructionParameters* op_Implicit()
         {
             // Returns the owned native pointer, not a copy, so it stays valid only while this
             // wrapper is alive.

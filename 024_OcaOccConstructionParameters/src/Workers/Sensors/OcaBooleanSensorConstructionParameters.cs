@@ -10,11 +10,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable()]
     public class OcaBooleanSensorConstructionParameters : OcaBasicSensorConstructionParameters
     {
+        protected OcaBooleanSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// <para>Constructs an instance of OcaBooleanSensorConstructionParameters using its native implementation as a model.</para>
         /// <para>Can be called only from derived classes.</para>
         /// </summary>
-        protected unsafe OcaBooleanSensorConstructionParameters(global::OcaBooleanSensorConstructionParameters* native)
+        private protected unsafe OcaBooleanSensorConstructionParameters(global::OcaBooleanSensorConstructionParameters* native)
         {
             // The native object takes 64 bytes, less than the other sensor kinds, because it adds
             // no reading fields.
@@ -111,13 +116,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// <summary>
         /// The result wraps a private copy; the caller still owns value.
         /// </summary>
-        public unsafe static explicit operator OcaBooleanSensorConstructionParameters(global::OcaBooleanSensorConstructionParameters* value)
+        public unsafe static explicit operator OcaBooleanSensorConstructionParameters(void* value)
         {
-            return new OcaBooleanSensorConstructionParameters(value);
+            return new OcaBooleanSensorConstructionParameters((global::OcaBooleanSensorConstructionParameters*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaBooleanSensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaBooleanSensorConstructionParameters* op_Implicit()
         {
             // The pointer stays owned by this wrapper and must not be kept after the wrapper is
             // collected.

@@ -10,11 +10,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable()]
     public class OcaCurrentSensorConstructionParameters : OcaSensorConstructionParameters
     {
+        protected OcaCurrentSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// <para>Constructs an instance of OcaCurrentSensorConstructionParameters using its native implementation as a model.</para>
         /// <para>Can be called only from derived classes.</para>
         /// </summary>
-        protected unsafe OcaCurrentSensorConstructionParameters(global::OcaCurrentSensorConstructionParameters* native)
+        private protected unsafe OcaCurrentSensorConstructionParameters(global::OcaCurrentSensorConstructionParameters* native)
         {
             // Always allocates a private 72-byte native copy; the native argument stays owned by
             // the caller.
@@ -153,13 +158,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// <summary>
         /// Copies the native object, so the wrapper and value do not share state.
         /// </summary>
-        public unsafe static explicit operator OcaCurrentSensorConstructionParameters(global::OcaCurrentSensorConstructionParameters* value)
+        public unsafe static explicit operator OcaCurrentSensorConstructionParameters(void* value)
         {
-            return new OcaCurrentSensorConstructionParameters(value);
+            return new OcaCurrentSensorConstructionParameters((global::OcaCurrentSensorConstructionParameters*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaCurrentSensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaCurrentSensorConstructionParameters* op_Implicit()
         {
             // The returned pointer is owned by this wrapper.
             return ((global::OcaCurrentSensorConstructionParameters*)(Native));

@@ -10,11 +10,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable()]
     public class OcaFloat32SensorConstructionParameters : OcaBasicSensorConstructionParameters
     {
+        protected OcaFloat32SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// <para>Constructs an instance of OcaFloat32SensorConstructionParameters using its native implementation as a model.</para>
         /// <para>Can be called only from derived classes.</para>
         /// </summary>
-        protected unsafe OcaFloat32SensorConstructionParameters(global::OcaFloat32SensorConstructionParameters* native)
+        private protected unsafe OcaFloat32SensorConstructionParameters(global::OcaFloat32SensorConstructionParameters* native)
         {
             // Allocates a private 72-byte native copy; native stays owned by the caller.
             global::OcaFloat32SensorConstructionParameters* memory = ((global::OcaFloat32SensorConstructionParameters*)(Module1.@new(72UL)));
@@ -147,13 +152,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// <summary>
         /// Returns a wrapper over a copy; value stays owned by the caller.
         /// </summary>
-        public unsafe static explicit operator OcaFloat32SensorConstructionParameters(global::OcaFloat32SensorConstructionParameters* value)
+        public unsafe static explicit operator OcaFloat32SensorConstructionParameters(void* value)
         {
-            return new OcaFloat32SensorConstructionParameters(value);
+            return new OcaFloat32SensorConstructionParameters((global::OcaFloat32SensorConstructionParameters*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaFloat32SensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFloat32SensorConstructionParameters* op_Implicit()
         {
             // Owned pointer, valid only while this wrapper is alive.
             return ((global::OcaFloat32SensorConstructionParameters*)(Native));

@@ -10,11 +10,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable()]
     public class OcaFloat64SensorConstructionParameters : OcaBasicSensorConstructionParameters
     {
+        protected OcaFloat64SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// <para>Constructs an instance of OcaFloat64SensorConstructionParameters using its native implementation as a model.</para>
         /// <para>Can be called only from derived classes.</para>
         /// </summary>
-        protected unsafe OcaFloat64SensorConstructionParameters(global::OcaFloat64SensorConstructionParameters* native)
+        private protected unsafe OcaFloat64SensorConstructionParameters(global::OcaFloat64SensorConstructionParameters* native)
         {
             // 80 bytes, larger than the 32-bit variants because both bounds are stored as 64-bit
             // doubles.
@@ -148,13 +153,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// <summary>
         /// Wraps a copy; value stays owned by the caller.
         /// </summary>
-        public unsafe static explicit operator OcaFloat64SensorConstructionParameters(global::OcaFloat64SensorConstructionParameters* value)
+        public unsafe static explicit operator OcaFloat64SensorConstructionParameters(void* value)
         {
-            return new OcaFloat64SensorConstructionParameters(value);
+            return new OcaFloat64SensorConstructionParameters((global::OcaFloat64SensorConstructionParameters*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaFloat64SensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFloat64SensorConstructionParameters* op_Implicit()
         {
             // Owned pointer, valid only while this wrapper is alive.
             return ((global::OcaFloat64SensorConstructionParameters*)(Native));

@@ -10,11 +10,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable()]
     public class OcaFrequencySensorConstructionParameters : OcaSensorConstructionParameters
     {
+        protected OcaFrequencySensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// <para>Constructs an instance of OcaFrequencySensorConstructionParameters using its native implementation as a model.</para>
         /// <para>Can be called only from derived classes.</para>
         /// </summary>
-        protected unsafe OcaFrequencySensorConstructionParameters(global::OcaFrequencySensorConstructionParameters* native)
+        private protected unsafe OcaFrequencySensorConstructionParameters(global::OcaFrequencySensorConstructionParameters* native)
         {
             // Always copies into a fresh 72-byte block and never adopts native.
             global::OcaFrequencySensorConstructionParameters* memory = ((global::OcaFrequencySensorConstructionParameters*)(Module1.@new(72UL)));
@@ -147,13 +152,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// <summary>
         /// Wraps a copy; value stays owned by the caller.
         /// </summary>
-        public unsafe static explicit operator OcaFrequencySensorConstructionParameters(global::OcaFrequencySensorConstructionParameters* value)
+        public unsafe static explicit operator OcaFrequencySensorConstructionParameters(void* value)
         {
-            return new OcaFrequencySensorConstructionParameters(value);
+            return new OcaFrequencySensorConstructionParameters((global::OcaFrequencySensorConstructionParameters*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaFrequencySensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaFrequencySensorConstructionParameters* op_Implicit()
         {
             // Owned pointer, valid only while this wrapper is alive.
             return ((global::OcaFrequencySensorConstructionParameters*)(Native));

@@ -10,11 +10,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable()]
     public class OcaGainSensorConstructionParameters : OcaSensorConstructionParameters
     {
+        protected OcaGainSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// <para>Constructs an instance of OcaGainSensorConstructionParameters using its native implementation as a model.</para>
         /// <para>Can be called only from derived classes.</para>
         /// </summary>
-        protected unsafe OcaGainSensorConstructionParameters(global::OcaGainSensorConstructionParameters* native)
+        private protected unsafe OcaGainSensorConstructionParameters(global::OcaGainSensorConstructionParameters* native)
         {
             // Always copies into a fresh 72-byte block; native stays owned by the caller.
             global::OcaGainSensorConstructionParameters* memory = ((global::OcaGainSensorConstructionParameters*)(Module1.@new(72UL)));
@@ -147,13 +152,13 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// <summary>
         /// Wraps a copy; value stays owned by the caller.
         /// </summary>
-        public unsafe static explicit operator OcaGainSensorConstructionParameters(global::OcaGainSensorConstructionParameters* value)
+        public unsafe static explicit operator OcaGainSensorConstructionParameters(void* value)
         {
-            return new OcaGainSensorConstructionParameters(value);
+            return new OcaGainSensorConstructionParameters((global::OcaGainSensorConstructionParameters*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaGainSensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaGainSensorConstructionParameters* op_Implicit()
         {
             // Owned pointer, valid only while this wrapper is alive.
             return ((global::OcaGainSensorConstructionParameters*)(Native));

@@ -10,13 +10,18 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
     [Serializable]
     public class OcaLevelSensorConstructionParameters : OcaSensorConstructionParameters
     {
+        protected OcaLevelSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Byte count of the native level sensor record; it is used for both allocation and the
         /// failure-path Delete.
         /// </summary>
         private const ulong NativeSize = 72;
 
-        protected unsafe OcaLevelSensorConstructionParameters(global::OcaLevelSensorConstructionParameters* native)
+        private protected unsafe OcaLevelSensorConstructionParameters(global::OcaLevelSensorConstructionParameters* native)
         {
             Native = CopyNative(native);
             GC.KeepAlive(this);
@@ -84,14 +89,14 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// Hides the base conversion and returns the same Native pointer typed as the level sensor
         /// record.
         /// </summary>
-        public new unsafe global::OcaLevelSensorConstructionParameters* op_Implicit()
+        internal new unsafe global::OcaLevelSensorConstructionParameters* op_Implicit()
         {
             return (global::OcaLevelSensorConstructionParameters*)Native;
         }
 
-        public static unsafe explicit operator OcaLevelSensorConstructionParameters(global::OcaLevelSensorConstructionParameters* value)
+        public static unsafe explicit operator OcaLevelSensorConstructionParameters(void* value)
         {
-            return new OcaLevelSensorConstructionParameters(value);
+            return new OcaLevelSensorConstructionParameters((global::OcaLevelSensorConstructionParameters*)value);
         }
 
         /// <summary>

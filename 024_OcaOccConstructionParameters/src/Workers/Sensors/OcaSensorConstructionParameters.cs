@@ -35,7 +35,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
         /// Returns the inherited Native pointer typed as the sensor record; it does not copy and is
         /// only valid while this object is alive.
         /// </summary>
-        public unsafe global::OcaSensorConstructionParameters* op_Implicit()
+        internal unsafe global::OcaSensorConstructionParameters* op_Implicit()
         {
             return (global::OcaSensorConstructionParameters*)Native;
         }

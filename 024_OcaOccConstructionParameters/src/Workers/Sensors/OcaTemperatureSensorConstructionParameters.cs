@@ -9,11 +9,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public class OcaTemperatureSensorConstructionParameters : Oca.Occ.ConstructionParameters.Workers.Sensors.OcaSensorConstructionParameters
 	{
+		protected OcaTemperatureSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the pointed-to native settings into a fresh block. The wrapper never takes
 		/// ownership of the caller's pointer.
 		/// </summary>
-		protected unsafe OcaTemperatureSensorConstructionParameters(global::OcaTemperatureSensorConstructionParameters* native)
+		private protected unsafe OcaTemperatureSensorConstructionParameters(global::OcaTemperatureSensorConstructionParameters* native)
 		{
 			global::OcaTemperatureSensorConstructionParameters* native2 = (global::OcaTemperatureSensorConstructionParameters*)NativeMethods.Allocate(72ul);
 			bool flag = false;
@@ -156,7 +161,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Returns the owned pointer itself, not a copy. It is valid only while this wrapper lives.
 		/// </summary>
-		public unsafe global::OcaTemperatureSensorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaTemperatureSensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaTemperatureSensorConstructionParameters*)base.Native;
 		}
@@ -164,9 +169,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Makes a copy, so the caller still owns value.
 		/// </summary>
-		public unsafe static explicit operator OcaTemperatureSensorConstructionParameters(global::OcaTemperatureSensorConstructionParameters* value)
+		public unsafe static explicit operator OcaTemperatureSensorConstructionParameters(void* value)
 		{
-			return new OcaTemperatureSensorConstructionParameters(value);
+			return new OcaTemperatureSensorConstructionParameters((global::OcaTemperatureSensorConstructionParameters*)value);
 		}
 	}
 }

@@ -9,11 +9,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public class OcaTimeIntervalSensorConstructionParameters : Oca.Occ.ConstructionParameters.Workers.Sensors.OcaSensorConstructionParameters
 	{
+		protected OcaTimeIntervalSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Deep-copies the native object. The argument stays owned by the caller and is never freed
 		/// here.
 		/// </summary>
-		protected unsafe OcaTimeIntervalSensorConstructionParameters(global::OcaTimeIntervalSensorConstructionParameters* native)
+		private protected unsafe OcaTimeIntervalSensorConstructionParameters(global::OcaTimeIntervalSensorConstructionParameters* native)
 		{
 			global::OcaTimeIntervalSensorConstructionParameters* native2 = (global::OcaTimeIntervalSensorConstructionParameters*)NativeMethods.Allocate(72ul);
 			bool flag = false;
@@ -156,7 +161,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// Exposes the owned native pointer without copying. Do not use it after this wrapper is
 		/// gone.
 		/// </summary>
-		public unsafe global::OcaTimeIntervalSensorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaTimeIntervalSensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaTimeIntervalSensorConstructionParameters*)base.Native;
 		}
@@ -164,9 +169,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Builds a new wrapper over a copy of value. Ownership of value does not change.
 		/// </summary>
-		public unsafe static explicit operator OcaTimeIntervalSensorConstructionParameters(global::OcaTimeIntervalSensorConstructionParameters* value)
+		public unsafe static explicit operator OcaTimeIntervalSensorConstructionParameters(void* value)
 		{
-			return new OcaTimeIntervalSensorConstructionParameters(value);
+			return new OcaTimeIntervalSensorConstructionParameters((global::OcaTimeIntervalSensorConstructionParameters*)value);
 		}
 	}
 }

@@ -9,10 +9,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public class OcaUint16SensorConstructionParameters : Oca.Occ.ConstructionParameters.Workers.Sensors.OcaBasicSensorConstructionParameters
 	{
+		protected OcaUint16SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the native object into a new allocation instead of adopting the caller's pointer.
 		/// </summary>
-		protected unsafe OcaUint16SensorConstructionParameters(global::OcaUint16SensorConstructionParameters* native)
+		private protected unsafe OcaUint16SensorConstructionParameters(global::OcaUint16SensorConstructionParameters* native)
 		{
 			global::OcaUint16SensorConstructionParameters* native2 = (global::OcaUint16SensorConstructionParameters*)NativeMethods.Allocate(72ul);
 			bool flag = false;
@@ -153,7 +158,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Returns the wrapped pointer itself. Its lifetime ends with this object.
 		/// </summary>
-		public unsafe global::OcaUint16SensorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaUint16SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaUint16SensorConstructionParameters*)base.Native;
 		}
@@ -161,9 +166,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Copies value. The caller keeps ownership of the native object.
 		/// </summary>
-		public unsafe static explicit operator OcaUint16SensorConstructionParameters(global::OcaUint16SensorConstructionParameters* value)
+		public unsafe static explicit operator OcaUint16SensorConstructionParameters(void* value)
 		{
-			return new OcaUint16SensorConstructionParameters(value);
+			return new OcaUint16SensorConstructionParameters((global::OcaUint16SensorConstructionParameters*)value);
 		}
 	}
 }

@@ -9,10 +9,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public class OcaUint32SensorConstructionParameters : Oca.Occ.ConstructionParameters.Workers.Sensors.OcaBasicSensorConstructionParameters
 	{
+		protected OcaUint32SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Deep copy of an existing native object. The passed pointer is neither adopted nor freed.
 		/// </summary>
-		protected unsafe OcaUint32SensorConstructionParameters(global::OcaUint32SensorConstructionParameters* native)
+		private protected unsafe OcaUint32SensorConstructionParameters(global::OcaUint32SensorConstructionParameters* native)
 		{
 			global::OcaUint32SensorConstructionParameters* native2 = (global::OcaUint32SensorConstructionParameters*)NativeMethods.Allocate(72ul);
 			bool flag = false;
@@ -150,7 +155,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Hands out the internal pointer with no copy. It is valid only while this wrapper lives.
 		/// </summary>
-		public unsafe global::OcaUint32SensorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaUint32SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaUint32SensorConstructionParameters*)base.Native;
 		}
@@ -158,9 +163,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Wraps a copy. The caller still owns value.
 		/// </summary>
-		public unsafe static explicit operator OcaUint32SensorConstructionParameters(global::OcaUint32SensorConstructionParameters* value)
+		public unsafe static explicit operator OcaUint32SensorConstructionParameters(void* value)
 		{
-			return new OcaUint32SensorConstructionParameters(value);
+			return new OcaUint32SensorConstructionParameters((global::OcaUint32SensorConstructionParameters*)value);
 		}
 	}
 }

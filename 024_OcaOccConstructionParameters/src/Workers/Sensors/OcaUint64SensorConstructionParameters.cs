@@ -9,10 +9,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public class OcaUint64SensorConstructionParameters : Oca.Occ.ConstructionParameters.Workers.Sensors.OcaBasicSensorConstructionParameters
 	{
+		protected OcaUint64SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the native object into a new 80-byte block. The argument is never owned here.
 		/// </summary>
-		protected unsafe OcaUint64SensorConstructionParameters(global::OcaUint64SensorConstructionParameters* native)
+		private protected unsafe OcaUint64SensorConstructionParameters(global::OcaUint64SensorConstructionParameters* native)
 		{
 			global::OcaUint64SensorConstructionParameters* native2 = (global::OcaUint64SensorConstructionParameters*)NativeMethods.Allocate(80ul);
 			bool flag = false;
@@ -152,7 +157,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// Returns the owned pointer without copying. Do not keep it beyond this wrapper's
 		/// lifetime.
 		/// </summary>
-		public unsafe global::OcaUint64SensorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaUint64SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaUint64SensorConstructionParameters*)base.Native;
 		}
@@ -160,9 +165,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Copies value. Ownership stays with the caller.
 		/// </summary>
-		public unsafe static explicit operator OcaUint64SensorConstructionParameters(global::OcaUint64SensorConstructionParameters* value)
+		public unsafe static explicit operator OcaUint64SensorConstructionParameters(void* value)
 		{
-			return new OcaUint64SensorConstructionParameters(value);
+			return new OcaUint64SensorConstructionParameters((global::OcaUint64SensorConstructionParameters*)value);
 		}
 	}
 }

@@ -9,11 +9,16 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public class OcaUint8SensorConstructionParameters : Oca.Occ.ConstructionParameters.Workers.Sensors.OcaBasicSensorConstructionParameters
 	{
+		protected OcaUint8SensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Duplicates the native object into a fresh allocation. The caller's pointer is left
 		/// untouched.
 		/// </summary>
-		protected unsafe OcaUint8SensorConstructionParameters(global::OcaUint8SensorConstructionParameters* native)
+		private protected unsafe OcaUint8SensorConstructionParameters(global::OcaUint8SensorConstructionParameters* native)
 		{
 			global::OcaUint8SensorConstructionParameters* native2 = (global::OcaUint8SensorConstructionParameters*)NativeMethods.Allocate(72ul);
 			bool flag = false;
@@ -154,7 +159,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Exposes the internal pointer directly. It is valid only while this object lives.
 		/// </summary>
-		public unsafe global::OcaUint8SensorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaUint8SensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaUint8SensorConstructionParameters*)base.Native;
 		}
@@ -162,9 +167,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Creates a wrapper over a copy. The caller retains value.
 		/// </summary>
-		public unsafe static explicit operator OcaUint8SensorConstructionParameters(global::OcaUint8SensorConstructionParameters* value)
+		public unsafe static explicit operator OcaUint8SensorConstructionParameters(void* value)
 		{
-			return new OcaUint8SensorConstructionParameters(value);
+			return new OcaUint8SensorConstructionParameters((global::OcaUint8SensorConstructionParameters*)value);
 		}
 	}
 }

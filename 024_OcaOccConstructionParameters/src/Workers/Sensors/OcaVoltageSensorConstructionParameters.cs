@@ -9,10 +9,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 	[Serializable]
 	public class OcaVoltageSensorConstructionParameters : Oca.Occ.ConstructionParameters.Workers.Sensors.OcaSensorConstructionParameters
 	{
+		protected OcaVoltageSensorConstructionParameters(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		/// <summary>
 		/// Copies the pointed-to native settings. The argument is not adopted or freed.
 		/// </summary>
-		protected unsafe OcaVoltageSensorConstructionParameters(global::OcaVoltageSensorConstructionParameters* native)
+		private protected unsafe OcaVoltageSensorConstructionParameters(global::OcaVoltageSensorConstructionParameters* native)
 		{
 			global::OcaVoltageSensorConstructionParameters* native2 = (global::OcaVoltageSensorConstructionParameters*)NativeMethods.Allocate(72ul);
 			bool flag = false;
@@ -152,7 +157,7 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Returns the owned pointer, not a copy. It becomes invalid once this wrapper is gone.
 		/// </summary>
-		public unsafe global::OcaVoltageSensorConstructionParameters* op_Implicit()
+		internal unsafe global::OcaVoltageSensorConstructionParameters* op_Implicit()
 		{
 			return (global::OcaVoltageSensorConstructionParameters*)base.Native;
 		}
@@ -160,9 +165,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Sensors
 		/// <summary>
 		/// Copies value. The caller keeps ownership.
 		/// </summary>
-		public unsafe static explicit operator OcaVoltageSensorConstructionParameters(global::OcaVoltageSensorConstructionParameters* value)
+		public unsafe static explicit operator OcaVoltageSensorConstructionParameters(void* value)
 		{
-			return new OcaVoltageSensorConstructionParameters(value);
+			return new OcaVoltageSensorConstructionParameters((global::OcaVoltageSensorConstructionParameters*)value);
 		}
 	}
 }

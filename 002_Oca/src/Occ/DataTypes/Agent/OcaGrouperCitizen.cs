@@ -166,16 +166,16 @@ namespace Oca.Occ.DataTypes.Agent
 		}
 		
 		[SpecialName]
-		public global::OcaGrouperCitizen* op_Implicit() 
+		internal global::OcaGrouperCitizen* op_Implicit() 
 		{
 			// Hands out the owned pointer without copying. The caller must not free it or use it
 			// past this wrapper's lifetime.
 			return this.m_native;
 		}
 		
-		public static explicit operator OcaGrouperCitizen (global::OcaGrouperCitizen* value)
+		public static explicit operator OcaGrouperCitizen (void* value)
 		{
-			return new OcaGrouperCitizen(value);
+			return new OcaGrouperCitizen((global::OcaGrouperCitizen*)value);
 		}
 		
 		[return: MarshalAsAttribute (UnmanagedType.U1)]

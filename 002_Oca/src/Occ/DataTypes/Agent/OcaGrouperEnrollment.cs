@@ -152,15 +152,15 @@ namespace Oca.Occ.DataTypes.Agent
 		}
 		
 		[SpecialName]
-		public global::OcaGrouperEnrollment* op_Implicit() 
+		internal global::OcaGrouperEnrollment* op_Implicit() 
 		{
 			// Returns the owned pointer itself, so its lifetime is tied to this wrapper.
 			return this.m_native;
 		}
 		
-		public static explicit operator OcaGrouperEnrollment (global::OcaGrouperEnrollment* value)
+		public static explicit operator OcaGrouperEnrollment (void* value)
 		{
-			return new OcaGrouperEnrollment(value);
+			return new OcaGrouperEnrollment((global::OcaGrouperEnrollment*)value);
 		}
 		
 		[return: MarshalAsAttribute (UnmanagedType.U1)]

@@ -180,14 +180,14 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         /// instance lives.
         /// </summary>
         [SpecialName]
-        public NativeBlockMember* op_Implicit()
+        internal NativeBlockMember* op_Implicit()
         {
             return m_native;
         }
 
-        public static explicit operator OcaBlockMember(NativeBlockMember* value)
+        public static explicit operator OcaBlockMember(void* value)
         {
-            return new OcaBlockMember(value);
+            return new OcaBlockMember((NativeBlockMember*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

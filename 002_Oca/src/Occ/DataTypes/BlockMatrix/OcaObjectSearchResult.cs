@@ -184,7 +184,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix
 
         #region Public Operators
 				[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaObjectSearchResult* op_Implicit()
+		internal unsafe global::OcaObjectSearchResult* op_Implicit()
 		{
 			// Returns the owned pointer itself. It is not valid after ReleaseNative runs.
 			return m_native;
@@ -199,10 +199,10 @@ namespace Oca.Occ.DataTypes.BlockMatrix
 		/// <returns>
 		/// The type <see cref="OcaObjectSearchResult" /> equivalent value <paramref name="value"/> of the native type global::OcaObjectSearchResult*.
 		/// </returns>
-		public static explicit operator OcaObjectSearchResult(global::OcaObjectSearchResult* value)
+		public static explicit operator OcaObjectSearchResult(void* value)
 		{
 			// Each cast creates a new wrapper from the given native pointer.
-			return new OcaObjectSearchResult(value);
+			return new OcaObjectSearchResult((global::OcaObjectSearchResult*)value);
 		}
 		        /// <summary>
         /// Indicates whether two <see cref="OcaObjectSearchResult" /> instances are equal.

@@ -133,12 +133,12 @@ namespace Oca.Occ.DataTypes.BlockMatrix {
 		}
 
 		[SpecialName]
-		unsafe public global::OcaPort* op_Implicit() {
+		unsafe internal global::OcaPort* op_Implicit() {
 			return m_native;
 		}
 
-		unsafe public static explicit operator OcaPort(global::OcaPort* value) {
-			return new OcaPort(value);
+		unsafe public static explicit operator OcaPort(void* value) {
+			return new OcaPort((global::OcaPort*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

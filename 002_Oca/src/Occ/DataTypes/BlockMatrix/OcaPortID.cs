@@ -121,12 +121,12 @@ namespace Oca.Occ.DataTypes.BlockMatrix {
             System.GC.KeepAlive((object)(this));
         }
         [System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaPortID* op_Implicit() {
+        unsafe internal global::OcaPortID* op_Implicit() {
             // Hands out the owned pointer, not a copy; the caller must not delete it.
             return m_native;
         }
-        unsafe public static explicit operator OcaPortID(global::OcaPortID* value) {
-            return new OcaPortID(value);
+        unsafe public static explicit operator OcaPortID(void* value) {
+            return new OcaPortID((global::OcaPortID*)value);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         unsafe public static bool operator ==(OcaPortID lhs, OcaPortID rhs) {

@@ -146,14 +146,14 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        public global::OcaProtoObjectIdentification* op_Implicit ()
+        internal global::OcaProtoObjectIdentification* op_Implicit ()
         {
             return m_native;
         }
 
-        public static unsafe explicit operator OcaProtoObjectIdentification (global::OcaProtoObjectIdentification* value)
+        public static unsafe explicit operator OcaProtoObjectIdentification (void* value)
         {
-            return new OcaProtoObjectIdentification(value);
+            return new OcaProtoObjectIdentification((global::OcaProtoObjectIdentification*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -143,14 +143,14 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        public global::OcaProtoPortID* op_Implicit ()
+        internal global::OcaProtoPortID* op_Implicit ()
         {
             return m_native;
         }
 
-        public static unsafe explicit operator OcaProtoPortID (global::OcaProtoPortID* value)
+        public static unsafe explicit operator OcaProtoPortID (void* value)
         {
-            return new OcaProtoPortID(value);
+            return new OcaProtoPortID((global::OcaProtoPortID*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -364,14 +364,14 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        public global::OcaProtoPort* op_Implicit ()
+        internal global::OcaProtoPort* op_Implicit ()
         {
             return m_native;
         }
 
-        public static unsafe explicit operator OcaProtoPort (global::OcaProtoPort* value)
+        public static unsafe explicit operator OcaProtoPort (void* value)
         {
-            return new OcaProtoPort(value);
+            return new OcaProtoPort((global::OcaProtoPort*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -282,7 +282,7 @@ namespace Oca.Occ.DataTypes.Clocking
 		/// Exposes the owned native pointer without copying it; the pointer is valid only while
 		/// this instance is alive.
 		/// </summary>
-		public unsafe static implicit operator global::OcaPTPSeconds*(OcaPTPSeconds value)
+		public unsafe static implicit operator void*(OcaPTPSeconds value)
 		{
 			return value.m_native;
 		}
@@ -294,9 +294,9 @@ namespace Oca.Occ.DataTypes.Clocking
 			return result;
 		}
 
-		public unsafe static explicit operator OcaPTPSeconds(global::OcaPTPSeconds* value)
+		public unsafe static explicit operator OcaPTPSeconds(void* value)
 		{
-			return new OcaPTPSeconds(value);
+			return new OcaPTPSeconds((global::OcaPTPSeconds*)value);
 		}
 
 		/// <summary>

@@ -18,7 +18,7 @@ namespace Oca.Occ.DataTypes.Clocking
         /// <summary>
         /// Adopts the pointer as is. Dispose will delete it.
         /// </summary>
-        unsafe public OcaMediaClockRate(global::OcaMediaClockRate* value)
+        unsafe internal OcaMediaClockRate(global::OcaMediaClockRate* value)
         {
             m_native = value;
         }
@@ -134,14 +134,14 @@ namespace Oca.Occ.DataTypes.Clocking
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaMediaClockRate* op_Implicit()
+        unsafe internal global::OcaMediaClockRate* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaMediaClockRate(global::OcaMediaClockRate* value)
+        unsafe public static explicit operator OcaMediaClockRate(void* value)
         {
-            return new OcaMediaClockRate(value);
+            return new OcaMediaClockRate((global::OcaMediaClockRate*)value);
         }
 
         [return:MarshalAs(UnmanagedType.U1)]

@@ -271,14 +271,14 @@ namespace Oca.Occ.DataTypes.Clocking
 			GC.KeepAlive(this);
 		}
 
-		public unsafe static implicit operator global::OcaTimePTP*(OcaTimePTP value)
+		public unsafe static implicit operator void*(OcaTimePTP value)
 		{
 			return value.m_native;
 		}
 
-		public unsafe static explicit operator OcaTimePTP(global::OcaTimePTP* value)
+		public unsafe static explicit operator OcaTimePTP(void* value)
 		{
-			return new OcaTimePTP(value);
+			return new OcaTimePTP((global::OcaTimePTP*)value);
 		}
 
 		/// <summary>

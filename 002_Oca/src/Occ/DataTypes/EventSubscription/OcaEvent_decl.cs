@@ -9,6 +9,7 @@ using System.Security;
 using Oca.Occ.DataTypes.Framework;
 namespace Oca.Occ.DataTypes.EventSubscription
 {
+	using OcaEventID = Oca.Occ.DataTypes.Framework.OcaEventID;
 	[Serializable]
 	public sealed partial class OcaEvent : ISerializable, IEquatable<OcaEvent>
 	{
@@ -150,13 +151,13 @@ namespace Oca.Occ.DataTypes.EventSubscription
 			GC.KeepAlive(this);
 		}
 		[SpecialName]
-		public unsafe global::OcaEvent* op_Implicit()
+		internal unsafe global::OcaEvent* op_Implicit()
 		{
 			return m_native;
 		}
-		public static unsafe explicit operator OcaEvent(global::OcaEvent* value)
+		public static unsafe explicit operator OcaEvent(void* value)
 		{
-			return new OcaEvent(value);
+			return new OcaEvent((global::OcaEvent*)value);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator ==(OcaEvent lhs, OcaEvent rhs)

@@ -80,7 +80,7 @@ public sealed partial class OcaClassID : ISerializable, IComparable<OcaClassID>,
 		ushort* fields = NativeMethods.GetClassIDFields(m_native);
 		OcaUint16 fieldCount = FieldCount;
 		// Copies the fields into a managed array, so callers never hold the native buffer.
-		OcaUint16[] result = NativeArrayHelper.Copy(fields, (ushort)fieldCount);
+		OcaUint16[] result = ArrayCasting.Copy(fields, (ushort)fieldCount);
 		GC.KeepAlive(this);
 		return result;
 	}
@@ -236,14 +236,14 @@ public sealed partial class OcaClassID : ISerializable, IComparable<OcaClassID>,
 	}
 
 	[SpecialName]
-	public unsafe global::OcaClassID* op_Implicit()
+	internal unsafe global::OcaClassID* op_Implicit()
 	{
 		return m_native;
 	}
 
-	public static unsafe explicit operator OcaClassID(global::OcaClassID* value)
+	public static unsafe explicit operator OcaClassID(void* value)
 	{
-		return new OcaClassID(value);
+		return new OcaClassID((global::OcaClassID*)value);
 	}
 
 	public static unsafe bool operator ==(OcaClassID lhs, OcaClassID rhs)

@@ -27,7 +27,7 @@ public sealed partial class OcaNamePath : List<OcaString>, ISerializable
 	/// Treats the extended native pointer as a NativeNamePath and copies its elements into a new
 	/// managed list.
 	/// </summary>
-	public static unsafe explicit operator OcaNamePath(OcaNamePathEx* value)
+	public static unsafe explicit operator OcaNamePath(void* value)
 	{
 		return new OcaNamePath(NamePathConverter.ConvertNativeToManaged((NativeNamePath*)value));
 	}

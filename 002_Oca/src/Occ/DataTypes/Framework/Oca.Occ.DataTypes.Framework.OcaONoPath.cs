@@ -24,7 +24,7 @@ public sealed partial class OcaONoPath : List<OcaONo>, ISerializable
 	/// Treats the extended native pointer as a NativeONoPath and copies the object numbers into a
 	/// managed list.
 	/// </summary>
-	public static unsafe explicit operator OcaONoPath(OcaONoPathEx* value)
+	public static unsafe explicit operator OcaONoPath(void* value)
 	{
 		return new OcaONoPath(ONoPathConverter.ConvertNativeToManaged((NativeONoPath*)value));
 	}

@@ -129,7 +129,7 @@ unsafe public void
     GC.KeepAlive(this);
 }
 
-unsafe public /*conversion*/ global::OcaClassIdentification* op_Implicit()
+unsafe internal /*conversion*/ global::OcaClassIdentification* op_Implicit()
 {
     return m_native;
 }
@@ -137,9 +137,9 @@ unsafe public /*conversion*/ global::OcaClassIdentification* op_Implicit()
 /// <summary>
 /// Wraps a caller-supplied native pointer without copying it.
 /// </summary>
-unsafe public static explicit operator OcaClassIdentification(global::OcaClassIdentification* value)
+unsafe public static explicit operator OcaClassIdentification(void* value)
 {
-    return new OcaClassIdentification(value);
+    return new OcaClassIdentification((global::OcaClassIdentification*)value);
 }
 
 [return:MarshalAs(UnmanagedType.U1)]

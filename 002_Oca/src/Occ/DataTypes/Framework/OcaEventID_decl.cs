@@ -150,13 +150,13 @@ namespace Oca.Occ.DataTypes.Framework
 			GC.KeepAlive(this);
 		}
 		[SpecialName]
-		public unsafe global::OcaEventID* op_Implicit()
+		internal unsafe global::OcaEventID* op_Implicit()
 		{
 			return m_native;
 		}
-		public static unsafe explicit operator OcaEventID(global::OcaEventID* value)
+		public static unsafe explicit operator OcaEventID(void* value)
 		{
-			return new OcaEventID(value);
+			return new OcaEventID((global::OcaEventID*)value);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator ==(OcaEventID lhs, OcaEventID rhs)

@@ -129,14 +129,14 @@ namespace Oca.Occ.DataTypes.Framework
         }
 
         [global::System.Runtime.CompilerServices.SpecialName()]
-        unsafe public global::OcaMethodID* op_Implicit()
+        unsafe internal global::OcaMethodID* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaMethodID(global::OcaMethodID* value)
+        unsafe public static explicit operator OcaMethodID(void* value)
         {
-            return (new OcaMethodID(value));
+            return (new OcaMethodID((global::OcaMethodID*)value));
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -321,14 +321,14 @@ namespace Oca.Occ.DataTypes.EventSubscription
         }
 
         [global::System.Runtime.CompilerServices.SpecialName()]
-        unsafe public global::OcaMethod* op_Implicit()
+        unsafe internal global::OcaMethod* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaMethod(global::OcaMethod* value)
+        unsafe public static explicit operator OcaMethod(void* value)
         {
-            return (new OcaMethod(value));
+            return (new OcaMethod((global::OcaMethod*)value));
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -186,14 +186,14 @@ namespace Oca.Occ.DataTypes.Framework
         /// alive and not released.
         /// </summary>
         [SpecialName]
-        public NativeObjectIdentification* op_Implicit()
+        internal NativeObjectIdentification* op_Implicit()
         {
             return m_native;
         }
 
-        public static explicit operator OcaObjectIdentification(NativeObjectIdentification* value)
+        public static explicit operator OcaObjectIdentification(void* value)
         {
-            return new OcaObjectIdentification(value);
+            return new OcaObjectIdentification((NativeObjectIdentification*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -108,13 +108,13 @@ namespace Oca.Occ.DataTypes.Framework {
 			return base.GetHashCode();}
 
 		[SpecialName]
-		public unsafe global::OcaOrganizationID* op_Implicit() {
+		internal unsafe global::OcaOrganizationID* op_Implicit() {
 
 			return m_native;}
 
-		public static unsafe explicit operator OcaOrganizationID(global::OcaOrganizationID* value) {
+		public static unsafe explicit operator OcaOrganizationID(void* value) {
 
-			return new OcaOrganizationID(value);}
+			return new OcaOrganizationID((global::OcaOrganizationID*)value);}
 
 		/// <summary>
 		/// Null handling matches the other types: two nulls are equal and null never equals an

@@ -102,7 +102,7 @@ namespace Oca.Occ.DataTypes.Framework {
 
 		OcaFloat32[] retVal;
 
-			retVal = NativeArrayCopier.Copy(Module1.gbd(m_native), 6);
+			retVal = FloatArrayCasts.Copy(Module1.gbd(m_native), 6);
 
 			GC.KeepAlive(this);
 
@@ -226,13 +226,13 @@ namespace Oca.Occ.DataTypes.Framework {
 			GC.KeepAlive(this);}
 
 		[SpecialName]
-		public unsafe global::OcaPositionDescriptor* op_Implicit() {
+		internal unsafe global::OcaPositionDescriptor* op_Implicit() {
 
 			return m_native;}
 
-		public static unsafe explicit operator OcaPositionDescriptor(global::OcaPositionDescriptor* value) {
+		public static unsafe explicit operator OcaPositionDescriptor(void* value) {
 
-			return new OcaPositionDescriptor(value);}
+			return new OcaPositionDescriptor((global::OcaPositionDescriptor*)value);}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator ==(OcaPositionDescriptor lhs, OcaPositionDescriptor rhs) {

@@ -54,12 +54,12 @@ namespace Oca.Occ.DataTypes.Framework {
 		}
 
 		[SpecialName]
-		unsafe public global::OcaPropertyID* op_Implicit() {
+		unsafe internal global::OcaPropertyID* op_Implicit() {
 			return m_native;
 		}
 
-		unsafe public static explicit operator OcaPropertyID(global::OcaPropertyID* value) {
-			return new OcaPropertyID(value);
+		unsafe public static explicit operator OcaPropertyID(void* value) {
+			return new OcaPropertyID((global::OcaPropertyID*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -254,15 +254,15 @@ namespace Oca.Occ.DataTypes.Framework
 		#region Conversions
 		
 
-		public global::OcaVersion* op_Implicit()
+		internal global::OcaVersion* op_Implicit()
 		{
 			return m_native;
 		}
 		
 
-		public static explicit operator OcaVersion(global::OcaVersion* value)
+		public static explicit operator OcaVersion(void* value)
 		{
-			return new OcaVersion(value);
+			return new OcaVersion((global::OcaVersion*)value);
 		}
 		
 

@@ -210,7 +210,7 @@ namespace Oca.Occ.DataTypes.Framework
         /// this wrapper is alive and not finalized.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
-        public global::OcaPropertyDescriptor* op_Implicit ()
+        internal global::OcaPropertyDescriptor* op_Implicit ()
         {
             return m_native;
         }
@@ -219,9 +219,9 @@ namespace Oca.Occ.DataTypes.Framework
         /// Wraps a native pointer received from native code, for example from the Descriptor getter
         /// of OcaProperty.
         /// </summary>
-        public static unsafe explicit operator OcaPropertyDescriptor (global::OcaPropertyDescriptor* value)
+        public static unsafe explicit operator OcaPropertyDescriptor (void* value)
         {
-            return new OcaPropertyDescriptor(value);
+            return new OcaPropertyDescriptor((global::OcaPropertyDescriptor*)value);
         }
 
         /// <summary>
@@ -422,14 +422,14 @@ namespace Oca.Occ.DataTypes.Framework
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        public global::OcaProperty* op_Implicit ()
+        internal global::OcaProperty* op_Implicit ()
         {
             return m_native;
         }
 
-        public static unsafe explicit operator OcaProperty (global::OcaProperty* value)
+        public static unsafe explicit operator OcaProperty (void* value)
         {
-            return new OcaProperty(value);
+            return new OcaProperty((global::OcaProperty*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]

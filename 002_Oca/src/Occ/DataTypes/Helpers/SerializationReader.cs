@@ -30,7 +30,7 @@ public partial class SerializationReader : IDisposable
     /// <summary>
     /// Get a pointer to the IOcaReader.
     /// </summary>
-    unsafe public IOcaReader* Reader
+    unsafe internal IOcaReader* Reader
     {
         get
         {

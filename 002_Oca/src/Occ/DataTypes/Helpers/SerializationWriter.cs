@@ -31,7 +31,7 @@ public partial class SerializationWriter : IDisposable
     /// <summary>
     /// Get a pointer to the IOcaWriter type.
     /// </summary>
-    unsafe public IOcaWriter* Writer
+    unsafe internal IOcaWriter* Writer
     {
         get
         {

@@ -164,12 +164,12 @@ namespace Oca.Occ.DataTypes.Library {
             GC.KeepAlive(this);
         }
         
-        public static unsafe explicit operator OcaLibraryIdentifier(global::OcaLibraryIdentifier* value) {
-            return new OcaLibraryIdentifier(value);
+        public static unsafe explicit operator OcaLibraryIdentifier(void* value) {
+            return new OcaLibraryIdentifier((global::OcaLibraryIdentifier*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaLibraryIdentifier* op_Implicit() {
+        internal unsafe global::OcaLibraryIdentifier* op_Implicit() {
             return this.m_native;
         }
         
@@ -282,7 +282,7 @@ namespace Oca.Occ.DataTypes.Library {
                 bool isCompleted = false;
                 try {
                     if ((alloc != null)) {
-                        this.m_native = global::OcaLibVolMetadata_Module.OcaLibVolMetadata(alloc, name.op_Implicit(), volType.op_Implicit(), ((global::OcaLibAccess)(access)), ((uint)(version)), creator.op_Implicit(), update.op_Implicit());
+                        this.m_native = global::OcaLibVolMetadata_Module.OcaLibVolMetadata(alloc, name.op_Implicit(), volType.op_Implicit(), ((global::OcaLibAccess)(access)), ((uint)(version)), creator.op_Implicit(), (global::OcaTimePTP*)update);
                         isCompleted = true;
                     }
                     else {
@@ -405,12 +405,12 @@ namespace Oca.Occ.DataTypes.Library {
             GC.KeepAlive(this);
         }
         
-        public static unsafe explicit operator OcaLibVolMetadata(global::OcaLibVolMetadata* value) {
-            return new OcaLibVolMetadata(value);
+        public static unsafe explicit operator OcaLibVolMetadata(void* value) {
+            return new OcaLibVolMetadata((global::OcaLibVolMetadata*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaLibVolMetadata* op_Implicit() {
+        internal unsafe global::OcaLibVolMetadata* op_Implicit() {
             return this.m_native;
         }
         
@@ -726,12 +726,12 @@ namespace Oca.Occ.DataTypes.Library {
             GC.KeepAlive(this);
         }
         
-        public static unsafe explicit operator OcaLibVolData_ParamSet(global::OcaLibVolData_ParamSet* value) {
-            return new OcaLibVolData_ParamSet(value);
+        public static unsafe explicit operator OcaLibVolData_ParamSet(void* value) {
+            return new OcaLibVolData_ParamSet((global::OcaLibVolData_ParamSet*)value);
         }
         
         [SpecialName()]
-        public unsafe global::OcaLibVolData_ParamSet* op_Implicit() {
+        internal unsafe global::OcaLibVolData_ParamSet* op_Implicit() {
             return this.m_native;
         }
         

@@ -23,7 +23,7 @@ namespace Oca.Occ.DataTypes.Library
         /// Stores the pointer without copying it. Dispose later deletes it, so ownership of the
         /// native object passes to this wrapper.
         /// </summary>
-        unsafe public OcaLibVolData_Patch(global::OcaLibVolData_Patch* value)
+        unsafe internal OcaLibVolData_Patch(global::OcaLibVolData_Patch* value)
         {
             m_native = value;
         }
@@ -107,7 +107,7 @@ namespace Oca.Occ.DataTypes.Library
         /// has run.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaLibVolData_Patch* op_Implicit()
+        unsafe internal global::OcaLibVolData_Patch* op_Implicit()
         {
             return m_native;
         }
@@ -115,9 +115,9 @@ namespace Oca.Occ.DataTypes.Library
         /// <summary>
         /// Takes ownership of the pointer, just as the pointer constructor does.
         /// </summary>
-        unsafe public static explicit operator OcaLibVolData_Patch(global::OcaLibVolData_Patch* value)
+        unsafe public static explicit operator OcaLibVolData_Patch(void* value)
         {
-            return new OcaLibVolData_Patch(value);
+            return new OcaLibVolData_Patch((global::OcaLibVolData_Patch*)value);
         }
 
         [return:MarshalAs(UnmanagedType.U1)]
@@ -186,7 +186,7 @@ namespace Oca.Occ.DataTypes.Library
         [SecurityCritical()]
         unsafe global::OcaLibVolData_Program* m_native;
 
-        unsafe public OcaLibVolData_Program(global::OcaLibVolData_Program* value)
+        unsafe internal OcaLibVolData_Program(global::OcaLibVolData_Program* value)
         {
             m_native = value;
         }
@@ -265,14 +265,14 @@ namespace Oca.Occ.DataTypes.Library
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaLibVolData_Program* op_Implicit()
+        unsafe internal global::OcaLibVolData_Program* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaLibVolData_Program(global::OcaLibVolData_Program* value)
+        unsafe public static explicit operator OcaLibVolData_Program(void* value)
         {
-            return new OcaLibVolData_Program(value);
+            return new OcaLibVolData_Program((global::OcaLibVolData_Program*)value);
         }
 
         [return:MarshalAs(UnmanagedType.U1)]

@@ -11,7 +11,7 @@ namespace Oca.Occ.DataTypes.Library
     /// block object number.
     /// </summary>
     [global::System.Serializable()]
-    unsafe public sealed class OcaLibParamSetAssignment : System.Runtime.Serialization.ISerializable, System.IEquatable<OcaLibParamSetAssignment>
+    unsafe public sealed partial class OcaLibParamSetAssignment : System.Runtime.Serialization.ISerializable, System.IEquatable<OcaLibParamSetAssignment>
     {
         public OcaLibParamSetAssignment(OcaLibParamSetAssignment source)
         {
@@ -132,7 +132,7 @@ namespace Oca.Occ.DataTypes.Library
             global::System.GC.KeepAlive(this);
         }
 
-        public unsafe global::OcaLibParamSetAssignment* op_Implicit()
+        internal unsafe global::OcaLibParamSetAssignment* op_Implicit()
         {
             return m_native;
         }
@@ -140,9 +140,9 @@ namespace Oca.Occ.DataTypes.Library
         /// <summary>
         /// Takes ownership of the pointer without copying it.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.DataTypes.Library.OcaLibParamSetAssignment(global::OcaLibParamSetAssignment* value)
+        public static unsafe explicit operator global::Oca.Occ.DataTypes.Library.OcaLibParamSetAssignment(void* value)
         {
-            return new global::Oca.Occ.DataTypes.Library.OcaLibParamSetAssignment(value);
+            return new global::Oca.Occ.DataTypes.Library.OcaLibParamSetAssignment((global::OcaLibParamSetAssignment*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]

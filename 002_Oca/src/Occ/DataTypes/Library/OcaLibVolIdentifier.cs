@@ -10,7 +10,7 @@ namespace Oca.Occ.DataTypes.Library
     /// Managed wrapper that owns a native pairing of a library object number with a volume ID.
     /// </summary>
     [global::System.Serializable()]
-    unsafe public sealed class OcaLibVolIdentifier : System.Runtime.Serialization.ISerializable, System.IEquatable<OcaLibVolIdentifier>
+    unsafe public sealed partial class OcaLibVolIdentifier : System.Runtime.Serialization.ISerializable, System.IEquatable<OcaLibVolIdentifier>
     {
         public OcaLibVolIdentifier(OcaLibVolIdentifier source)
         {
@@ -131,7 +131,7 @@ namespace Oca.Occ.DataTypes.Library
             global::System.GC.KeepAlive(this);
         }
 
-        public unsafe global::OcaLibVolIdentifier* op_Implicit()
+        internal unsafe global::OcaLibVolIdentifier* op_Implicit()
         {
             return m_native;
         }
@@ -139,9 +139,9 @@ namespace Oca.Occ.DataTypes.Library
         /// <summary>
         /// Adopts the pointer without copying it, so the caller gives up ownership of that block.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.DataTypes.Library.OcaLibVolIdentifier(global::OcaLibVolIdentifier* value)
+        public static unsafe explicit operator global::Oca.Occ.DataTypes.Library.OcaLibVolIdentifier(void* value)
         {
-            return new global::Oca.Occ.DataTypes.Library.OcaLibVolIdentifier(value);
+            return new global::Oca.Occ.DataTypes.Library.OcaLibVolIdentifier((global::OcaLibVolIdentifier*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -5,6 +5,7 @@ using Oca.Occ.DataTypes.Helpers;
 
 namespace Oca.Occ.DataTypes.Library
 {
+using OcaOrganizationID = Oca.Occ.DataTypes.Framework.OcaOrganizationID;
 
 [Serializable()]
 public sealed partial class OcaLibVolType : System.Runtime.Serialization.ISerializable, IEquatable<OcaLibVolType>
@@ -184,14 +185,14 @@ public sealed partial class OcaLibVolType : System.Runtime.Serialization.ISerial
 	/// Returns the owned pointer without copying; it becomes invalid once this wrapper is
 	/// finalized.
 	/// </summary>
-	public unsafe global::OcaLibVolType* op_Implicit()
+	internal unsafe global::OcaLibVolType* op_Implicit()
 	{
 		return m_native;
 	}
 
-	public static unsafe explicit operator OcaLibVolType(global::OcaLibVolType* value)
+	public static unsafe explicit operator OcaLibVolType(void* value)
 	{
-		return new OcaLibVolType(value);
+		return new OcaLibVolType((global::OcaLibVolType*)value);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]

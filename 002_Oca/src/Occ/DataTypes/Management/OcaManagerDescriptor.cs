@@ -19,7 +19,7 @@ namespace Oca.Occ.DataTypes.Management
         /// Stores the pointer without copying it. Dispose deletes it, so ownership passes to this
         /// wrapper.
         /// </summary>
-        unsafe public OcaManagerDescriptor(global::OcaManagerDescriptor* value)
+        unsafe internal OcaManagerDescriptor(global::OcaManagerDescriptor* value)
         {
             m_native = value;
         }
@@ -142,14 +142,14 @@ namespace Oca.Occ.DataTypes.Management
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaManagerDescriptor* op_Implicit()
+        unsafe internal global::OcaManagerDescriptor* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaManagerDescriptor(global::OcaManagerDescriptor* value)
+        unsafe public static explicit operator OcaManagerDescriptor(void* value)
         {
-            return new OcaManagerDescriptor(value);
+            return new OcaManagerDescriptor((global::OcaManagerDescriptor*)value);
         }
 
         [return:MarshalAs(UnmanagedType.U1)]

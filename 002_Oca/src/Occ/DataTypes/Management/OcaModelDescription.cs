@@ -141,14 +141,14 @@ namespace Oca.Occ.DataTypes.Management
         }
 
         [global::System.Runtime.CompilerServices.SpecialName()]
-        unsafe public global::OcaModelDescription* op_Implicit()
+        unsafe internal global::OcaModelDescription* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaModelDescription(global::OcaModelDescription* value)
+        unsafe public static explicit operator OcaModelDescription(void* value)
         {
-            return (new OcaModelDescription(value));
+            return (new OcaModelDescription((global::OcaModelDescription*)value));
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -272,13 +272,13 @@ namespace Oca.Occ.DataTypes.Management {
 			GC.KeepAlive(this);}
 
 		[SpecialName]
-		public unsafe global::OcaModelGUID* op_Implicit() {
+		internal unsafe global::OcaModelGUID* op_Implicit() {
 
 			return m_native;}
 
-		public static unsafe explicit operator OcaModelGUID(global::OcaModelGUID* value) {
+		public static unsafe explicit operator OcaModelGUID(void* value) {
 
-			return new OcaModelGUID(value);}
+			return new OcaModelGUID((global::OcaModelGUID*)value);}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator ==(OcaModelGUID lhs, OcaModelGUID rhs) {

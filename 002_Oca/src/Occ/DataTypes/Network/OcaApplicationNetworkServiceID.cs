@@ -113,7 +113,7 @@ public partial class OcaApplicationNetworkServiceID : ISerializable, IEquatable<
         return retval;
     }
 
-    unsafe public /*conversion*/ global::OcaApplicationNetworkServiceID* op_Implicit()
+    unsafe internal /*conversion*/ global::OcaApplicationNetworkServiceID* op_Implicit()
     {
         return m_native;
     }
@@ -121,9 +121,9 @@ public partial class OcaApplicationNetworkServiceID : ISerializable, IEquatable<
     /// <summary>
     /// Wraps an existing native pointer; the new wrapper takes no copy.
     /// </summary>
-    unsafe public static explicit operator OcaApplicationNetworkServiceID(global::OcaApplicationNetworkServiceID* value)
+    unsafe public static explicit operator OcaApplicationNetworkServiceID(void* value)
     {
-        return new OcaApplicationNetworkServiceID(value);
+        return new OcaApplicationNetworkServiceID((global::OcaApplicationNetworkServiceID*)value);
     }
 
     [return:MarshalAs(UnmanagedType.U1)]
@@ -154,7 +154,7 @@ public partial class OcaApplicationNetworkServiceID : ISerializable, IEquatable<
         return (!(lhs == rhs));
     }
     
-    unsafe protected global::OcaApplicationNetworkServiceID* Native
+    unsafe private protected global::OcaApplicationNetworkServiceID* Native
     {
         get
         {

@@ -102,14 +102,14 @@ namespace Oca.Occ.DataTypes.Network
         }
 
         [global::System.Runtime.CompilerServices.SpecialName()]
-        unsafe public global::OcaNetworkAddress* op_Implicit()
+        unsafe internal global::OcaNetworkAddress* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaNetworkAddress(global::OcaNetworkAddress* value)
+        unsafe public static explicit operator OcaNetworkAddress(void* value)
         {
-            return (new OcaNetworkAddress(value));
+            return (new OcaNetworkAddress((global::OcaNetworkAddress*)value));
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -145,7 +145,7 @@ namespace Oca.Occ.DataTypes.Network
         /// <summary>
         /// Gives subclasses read access to the owned pointer; they must not free it.
         /// </summary>
-        unsafe protected global::OcaNetworkAddress* Native {
+        unsafe private protected global::OcaNetworkAddress* Native {
             get {
                 return m_native;
             }

@@ -174,7 +174,7 @@ namespace Oca.Occ.DataTypes.Network
         /// </summary>
         /// <returns>The result of the conversion.</returns>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaNetworkIxlatoFlow* op_Implicit()
+        internal unsafe global::OcaNetworkIxlatoFlow* op_Implicit()
         {
             // Returns the stored handle itself, not a copy; the caller must not outlive this
             // instance or free the pointer.
@@ -186,10 +186,10 @@ namespace Oca.Occ.DataTypes.Network
         /// </summary>
         /// <param name="value">The unmanaged value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaNetworkIxlatoFlow(global::OcaNetworkIxlatoFlow* value)
+        public static unsafe explicit operator OcaNetworkIxlatoFlow(void* value)
         {
-            // Wraps the native value through the pointer constructor.
-            return new OcaNetworkIxlatoFlow(value);
+            // Wraps the native ((global::OcaNetworkIxlatoFlow*)value) through the pointer constructor.
+            return new OcaNetworkIxlatoFlow((global::OcaNetworkIxlatoFlow*)value);
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace Oca.Occ.DataTypes.Network
         /// <summary>
         /// Gets the unmanaged handle
         /// </summary>
-        protected unsafe global::OcaNetworkIxlatoFlow* Native
+        private protected unsafe global::OcaNetworkIxlatoFlow* Native
         {
             get
             {

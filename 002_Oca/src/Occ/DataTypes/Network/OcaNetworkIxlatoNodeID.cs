@@ -181,7 +181,7 @@ namespace Oca.Occ.DataTypes.Network
         /// </summary>
         /// <returns>The result of the conversion.</returns>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaNetworkIxlatoNodeID* op_Implicit()
+        internal unsafe global::OcaNetworkIxlatoNodeID* op_Implicit()
         {
             // Returns the stored handle cast to the derived type, without copying.
             return (global::OcaNetworkIxlatoNodeID*)this.Native;
@@ -192,10 +192,10 @@ namespace Oca.Occ.DataTypes.Network
         /// </summary>
         /// <param name="value">The unmanaged value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaNetworkIxlatoNodeID(global::OcaNetworkIxlatoNodeID* value)
+        public static unsafe explicit operator OcaNetworkIxlatoNodeID(void* value)
         {
-            // Creates a wrapper that holds its own copy of the native value.
-            return new OcaNetworkIxlatoNodeID(value);
+            // Creates a wrapper that holds its own copy of the native ((global::OcaNetworkIxlatoNodeID*)value).
+            return new OcaNetworkIxlatoNodeID((global::OcaNetworkIxlatoNodeID*)value);
         }
 
         /// <summary>

@@ -173,7 +173,7 @@ namespace Oca.Occ.DataTypes.Network
         /// </summary>
         /// <returns>The result of the conversion.</returns>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaNetworkNodeID* op_Implicit()
+        internal unsafe global::OcaNetworkNodeID* op_Implicit()
         {
             // Returns the stored handle itself; the caller must not free it or use it after this
             // instance is gone.
@@ -185,10 +185,10 @@ namespace Oca.Occ.DataTypes.Network
         /// </summary>
         /// <param name="value">The unmanaged value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaNetworkNodeID(global::OcaNetworkNodeID* value)
+        public static unsafe explicit operator OcaNetworkNodeID(void* value)
         {
-            // Wraps the native value through the pointer constructor.
-            return new OcaNetworkNodeID(value);
+            // Wraps the native ((global::OcaNetworkNodeID*)value) through the pointer constructor.
+            return new OcaNetworkNodeID((global::OcaNetworkNodeID*)value);
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace Oca.Occ.DataTypes.Network
         /// <summary>
         /// Gets or sets the unmanaged handle
         /// </summary>
-        protected unsafe global::OcaNetworkNodeID* Native
+        private protected unsafe global::OcaNetworkNodeID* Native
         {
             get
             {

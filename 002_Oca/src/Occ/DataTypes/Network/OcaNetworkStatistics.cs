@@ -196,7 +196,7 @@ namespace Oca.Occ.DataTypes.Network
 
         #region Public Operators
 				[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaNetworkStatistics* op_Implicit()
+		internal unsafe global::OcaNetworkStatistics* op_Implicit()
 		{
 			// Returns the owned pointer. It is invalid once ReleaseNative has run.
 			return m_native;
@@ -211,10 +211,10 @@ namespace Oca.Occ.DataTypes.Network
 		/// <returns>
 		/// The type <see cref="OcaNetworkStatistics" /> equivalent value <paramref name="value"/> of the native type global::OcaNetworkStatistics*.
 		/// </returns>
-		public static explicit operator OcaNetworkStatistics(global::OcaNetworkStatistics* value)
+		public static explicit operator OcaNetworkStatistics(void* value)
 		{
 			// Creates a new wrapper from the given native pointer.
-			return new OcaNetworkStatistics(value);
+			return new OcaNetworkStatistics((global::OcaNetworkStatistics*)value);
 		}
 		        /// <summary>
         /// Indicates whether two <see cref="OcaNetworkStatistics" /> instances are equal.

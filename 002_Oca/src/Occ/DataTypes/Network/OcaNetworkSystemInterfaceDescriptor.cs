@@ -203,7 +203,7 @@ protected OcaNetworkSystemInterfaceDescriptor()
 		/// Exposes the internal pointer without copying it.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public global::OcaNetworkSystemInterfaceDescriptor* op_Implicit()
+		internal global::OcaNetworkSystemInterfaceDescriptor* op_Implicit()
 		{
 			return m_native;
 		}
@@ -217,9 +217,9 @@ protected OcaNetworkSystemInterfaceDescriptor()
 		/// <returns>
 		/// The type <see cref="OcaNetworkSystemInterfaceDescriptor" /> equivalent value <paramref name="value"/> of the native type global::OcaNetworkSystemInterfaceDescriptor*.
 		/// </returns>
-		public static explicit operator OcaNetworkSystemInterfaceDescriptor(global::OcaNetworkSystemInterfaceDescriptor* value)
+		public static explicit operator OcaNetworkSystemInterfaceDescriptor(void* value)
 		{
-			return new OcaNetworkSystemInterfaceDescriptor(value);
+			return new OcaNetworkSystemInterfaceDescriptor((global::OcaNetworkSystemInterfaceDescriptor*)value);
 		}
 		        /// <summary>
         /// Indicates whether two <see cref="OcaNetworkSystemInterfaceDescriptor" /> instances are equal.
@@ -270,7 +270,7 @@ protected OcaNetworkSystemInterfaceDescriptor()
 		/// Read-only access to the pointer for derived classes. There is no setter, so only this
 		/// class assigns m_native.
 		/// </summary>
-		protected global::OcaNetworkSystemInterfaceDescriptor* Native
+		private protected global::OcaNetworkSystemInterfaceDescriptor* Native
 		{
 			get
 			{

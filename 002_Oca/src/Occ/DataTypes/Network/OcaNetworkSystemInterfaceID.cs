@@ -112,12 +112,12 @@ namespace Oca.Occ.DataTypes.Network {
 		}
 
 		[SpecialName]
-		unsafe public global::OcaNetworkSystemInterfaceID* op_Implicit() {
+		unsafe internal global::OcaNetworkSystemInterfaceID* op_Implicit() {
 			return m_native;
 		}
 
-		unsafe public static explicit operator OcaNetworkSystemInterfaceID(global::OcaNetworkSystemInterfaceID* value) {
-			return new OcaNetworkSystemInterfaceID(value);
+		unsafe public static explicit operator OcaNetworkSystemInterfaceID(void* value) {
+			return new OcaNetworkSystemInterfaceID((global::OcaNetworkSystemInterfaceID*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -138,7 +138,7 @@ namespace Oca.Occ.DataTypes.Network {
 			return !(lhs == rhs);
 		}
 
-		unsafe protected global::OcaNetworkSystemInterfaceID* Native {
+		unsafe private protected global::OcaNetworkSystemInterfaceID* Native {
 			get  {
 				return m_native;
 			}

@@ -234,15 +234,15 @@ namespace Oca.Occ.DataTypes.Task
 		/// Returns the owned pointer without copying it; it stays valid only while this object is
 		/// alive.
 		/// </summary>
-		public global::OcaTaskStatus* op_Implicit()
+		internal global::OcaTaskStatus* op_Implicit()
 		{
 			return m_native;
 		}
 		
 
-		public static explicit operator OcaTaskStatus(global::OcaTaskStatus* value)
+		public static explicit operator OcaTaskStatus(void* value)
 		{
-			return new OcaTaskStatus(value);
+			return new OcaTaskStatus((global::OcaTaskStatus*)value);
 		}
 		#endregion
 		

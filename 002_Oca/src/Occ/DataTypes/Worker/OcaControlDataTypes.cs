@@ -94,7 +94,7 @@ namespace Oca.Occ.DataTypes.Worker
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TryParse(string s, IFormatProvider formatProvider, out OcaTemperature result)
         {
-            OcaFloat32 value = 0;
+            OcaFloat32 value = (OcaFloat32)0;
 
             // success is taken from OcaFloat32.TryParse and returned unchanged. result is assigned
             // on every path, as an out parameter requires.
@@ -243,7 +243,7 @@ namespace Oca.Occ.DataTypes.Worker
         /// <exception cref="ArgumentOutOfRangeException">Thrown if <paramref name="value"/> is less than minimum allowed.</exception>
         private OcaTemperature(float value)
         {
-            OcaFloat32 v = value;
+            OcaFloat32 v = (OcaFloat32)value;
 
             m_value = v;
 
@@ -319,7 +319,7 @@ namespace Oca.Occ.DataTypes.Worker
         /// <param name="value">The unsigned 64-bit integer value.</param>
         private OcaTimeNTP(ulong value)
         {
-            OcaUint64 v = value;
+            OcaUint64 v = (OcaUint64)value;
 
             m_value = v;
         }
@@ -345,7 +345,7 @@ namespace Oca.Occ.DataTypes.Worker
         public OcaTimeNTP(DateTime dateTime)
         {
             // The field gets a value before the range check can throw.
-            m_value = 0;
+            m_value = (OcaUint64)0UL;
 
             // ToLocalTime treats a Kind of Unspecified as UTC and leaves Local unchanged. The
             // calendar fields passed below are therefore local wall-clock values, not UTC ones.
@@ -423,7 +423,7 @@ namespace Oca.Occ.DataTypes.Worker
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TryParse(string s, IFormatProvider formatProvider, out OcaTimeNTP result)
         {
-            OcaUint64 value = 0;
+            OcaUint64 value = (OcaUint64)0UL;
 
             // Callers must check the returned flag. result is set whatever the outcome, from the
             // value OcaUint64.TryParse left in value.

@@ -183,13 +183,13 @@ namespace Oca.Occ.DataTypes.Worker
 			GC.KeepAlive(this);
 		}
 		[SpecialName]
-		public unsafe global::OcaDBr* op_Implicit()
+		internal unsafe global::OcaDBr* op_Implicit()
 		{
 			return m_native;
 		}
-		public static unsafe explicit operator OcaDBr(global::OcaDBr* value)
+		public static unsafe explicit operator OcaDBr(void* value)
 		{
-			return new OcaDBr(value);
+			return new OcaDBr((global::OcaDBr*)value);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator ==(OcaDBr lhs, OcaDBr rhs)

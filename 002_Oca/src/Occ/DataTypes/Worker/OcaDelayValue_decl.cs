@@ -150,13 +150,13 @@ namespace Oca.Occ.DataTypes.Worker
 			GC.KeepAlive(this);
 		}
 		[SpecialName]
-		public unsafe global::OcaDelayValue* op_Implicit()
+		internal unsafe global::OcaDelayValue* op_Implicit()
 		{
 			return m_native;
 		}
-		public static unsafe explicit operator OcaDelayValue(global::OcaDelayValue* value)
+		public static unsafe explicit operator OcaDelayValue(void* value)
 		{
-			return new OcaDelayValue(value);
+			return new OcaDelayValue((global::OcaDelayValue*)value);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator ==(OcaDelayValue lhs, OcaDelayValue rhs)

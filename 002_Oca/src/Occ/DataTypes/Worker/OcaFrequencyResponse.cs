@@ -27,11 +27,11 @@ namespace Oca.Occ.DataTypes.Worker
 
         }
 
-        public static unsafe explicit operator OcaFrequencyResponse(OcaFrequencyResponseEx* value)
+        public static unsafe explicit operator OcaFrequencyResponse(void* value)
         {
 			// Builds a managed copy from native data through the helper, then copies its entries
 			// into a new map.
-			return new OcaFrequencyResponse(Oca.Occ.DataTypes.Helpers.SrUtilities.ConvertNativeToManaged(value));
+			return new OcaFrequencyResponse(Oca.Occ.DataTypes.Helpers.SrUtilities.ConvertNativeToManaged((OcaFrequencyResponseEx*)value));
         }
 
         public sealed override bool Equals(object obj)

@@ -13,7 +13,7 @@ namespace Oca.Occ.DataTypes.Worker
     /// wrappers it can also be ordered.
     /// </summary>
     [global::System.Serializable()]
-    unsafe public sealed class OcaImpedance : System.Runtime.Serialization.ISerializable, System.IComparable<OcaImpedance>, System.IEquatable<OcaImpedance>
+    unsafe public sealed partial class OcaImpedance : System.Runtime.Serialization.ISerializable, System.IComparable<OcaImpedance>, System.IEquatable<OcaImpedance>
     {
         public OcaImpedance(OcaImpedance source)
         {
@@ -153,7 +153,7 @@ namespace Oca.Occ.DataTypes.Worker
             global::System.GC.KeepAlive(this);
         }
 
-        public unsafe global::OcaImpedance* op_Implicit()
+        internal unsafe global::OcaImpedance* op_Implicit()
         {
             return m_native;
         }
@@ -161,9 +161,9 @@ namespace Oca.Occ.DataTypes.Worker
         /// <summary>
         /// Wraps the given pointer without copying it and takes ownership of it.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.DataTypes.Worker.OcaImpedance(global::OcaImpedance* value)
+        public static unsafe explicit operator global::Oca.Occ.DataTypes.Worker.OcaImpedance(void* value)
         {
-            return new global::Oca.Occ.DataTypes.Worker.OcaImpedance(value);
+            return new global::Oca.Occ.DataTypes.Worker.OcaImpedance((global::OcaImpedance*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -118,12 +118,12 @@ namespace Oca.Occ.DataTypes.Worker {
 		}
 
 		[SpecialName]
-		unsafe public global::OcaPilotToneDetectorSpec* op_Implicit() {
+		unsafe internal global::OcaPilotToneDetectorSpec* op_Implicit() {
 			return m_native;
 		}
 
-		unsafe public static explicit operator OcaPilotToneDetectorSpec(global::OcaPilotToneDetectorSpec* value) {
-			return new OcaPilotToneDetectorSpec(value);
+		unsafe public static explicit operator OcaPilotToneDetectorSpec(void* value) {
+			return new OcaPilotToneDetectorSpec((global::OcaPilotToneDetectorSpec*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

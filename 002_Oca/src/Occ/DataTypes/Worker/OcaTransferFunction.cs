@@ -203,15 +203,15 @@ namespace Oca.Occ.DataTypes.Worker
 		#region Conversions
 		
 
-		public global::OcaTransferFunction* op_Implicit()
+		internal global::OcaTransferFunction* op_Implicit()
 		{
 			return m_native;
 		}
 		
 
-		public static explicit operator OcaTransferFunction(global::OcaTransferFunction* value)
+		public static explicit operator OcaTransferFunction(void* value)
 		{
-			return new OcaTransferFunction(value);
+			return new OcaTransferFunction((global::OcaTransferFunction*)value);
 		}
 		
 

@@ -78,7 +78,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
                     native = (null != allocated)
                         ? Module1.OcaMatrixConstruct(
                             allocated,
-                            (global::OcfHostInterface*)ocfHostInterface,
+                            (global::NativeOcfHostInterface*)ocfHostInterface,
                             (global::IOcaDirector*)director,
                             (uint)objectNumber,
                             (global::OcaString*)role,

@@ -54,7 +54,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             /// <summary>
             /// Upload status of this component
             /// </summary>
-            private FirmwareUploadStatus m_uploadStatus = FirmwareUploadStatus.None;
+            private FirmwareUploadStatus m_uploadStatus = FirmwareUploadStatus.Idle;
 
 
             private readonly bool m_bAdvancedMode;
@@ -128,7 +128,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                         // the value is still None.
                         switch (m_uploadStatus)
                         {
-                            case FirmwareUploadStatus.Requested:
+                            case FirmwareUploadStatus.Wait:
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].Text = Resources.StatusWaiting;
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].BackColor = Constants.StatusOKBackColor;
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].ForeColor = Constants.SupportedColor;
@@ -138,7 +138,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                                 m_progressBar.Value = 0;
                                 m_progress = 0;
                                 break;
-                            case FirmwareUploadStatus.Running:
+                            case FirmwareUploadStatus.Uploading:
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].Text = Resources.StatusActive;
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].BackColor = Constants.StatusOKBackColor;
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].ForeColor = Constants.SupportedColor;
@@ -156,7 +156,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].ForeColor = Constants.SupportedColor;
                                 m_progressBar.Visible = false;
                                 break;
-                            case FirmwareUploadStatus.None:
+                            case FirmwareUploadStatus.Idle:
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].Text = Resources.StatusIdle;
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].BackColor = Constants.StatusOKBackColor;
                                 m_listViewItem.SubItems[COMPONENTVALUESINDEX_STATUS].ForeColor = Constants.SupportedColor;
@@ -642,7 +642,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                 // The logical device starts as Discovered when partially discovered and
                 // Undiscovered otherwise. Failed from any physical device then overrides, and
                 // FailedToRetrieveInfo overrides only while nothing has failed.
-                FirmwareUploadConnectionStatus deviceConnectionStatus = e.DiscoveredDevice.IsPartiallyDiscovered ? FirmwareUploadConnectionStatus.Discovered : FirmwareUploadConnectionStatus.Undiscovered;
+                FirmwareUploadConnectionStatus deviceConnectionStatus = e.DiscoveredDevice.IsPartiallyDiscovered ? FirmwareUploadConnectionStatus.PartiallyConnected : FirmwareUploadConnectionStatus.Connected;
                 foreach(PhysicalDevice physicalDevice in e.DiscoveredDevice.PhysicalDevices.Values)
                 {
                     // This ends up holding the last physical device enumerated, which is the
@@ -785,7 +785,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                         m_hostListViewItem.SubItems.Add(new EXListViewSubItem(strRevision));             
 
                         m_hostListViewItem.SubItems.Add(new EXListViewSubItem(
-                            CreateDeviceStatusString(String.Empty,FirmwareUploadStatus.None, deviceConnectionStatus)));
+                            CreateDeviceStatusString(String.Empty,FirmwareUploadStatus.Idle, deviceConnectionStatus)));
                         var progressListItem = new EXControlListViewSubItem();
                         m_hostListViewItem.SubItems.Add(progressListItem);
 
@@ -939,7 +939,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                         m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].Text = 
                             CreateDeviceStatusString(
                             m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].Text, 
-                            FirmwareUploadStatus.None, 
+                            FirmwareUploadStatus.Idle, 
                             deviceConnectionStatus);
                     }
 
@@ -1212,7 +1212,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             // DeviceConnectionStatus before then fails on the null row.
             switch (m_totalStatus)
             {
-                case FirmwareUploadStatus.Requested:
+                case FirmwareUploadStatus.Wait:
                     m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].Text = Resources.StatusWaiting;
                     m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].BackColor = Constants.StatusOKBackColor;
                     m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].ForeColor = Constants.SupportedColor;
@@ -1223,7 +1223,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                     m_progress = 0;
                     break;
 
-                case FirmwareUploadStatus.Running:
+                case FirmwareUploadStatus.Uploading:
                     m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].Text = Resources.StatusActive;
                     m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].BackColor = Constants.StatusOKBackColor;
                     m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].ForeColor = Constants.SupportedColor;
@@ -1246,7 +1246,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
 
                 // The connection status is shown only while no upload is in progress. Any upload
                 // status hides it.
-                case FirmwareUploadStatus.None:
+                case FirmwareUploadStatus.Idle:
                     {
                         switch(m_physicalDeviceStatus)
                         {
@@ -1271,7 +1271,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                         m_progressBar.Visible = false;
                         m_progressBar.Value = 0;
                         break;
-                            case FirmwareUploadConnectionStatus.Discovered:
+                            case FirmwareUploadConnectionStatus.PartiallyConnected:
                         m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].Text = Resources.StatusPartiallyDiscovered;
                         m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].BackColor = Constants.StatusOKBackColor;
                         m_hostListViewItem.SubItems[HOSTVALUESINDEX_STATUS].ForeColor = Constants.SupportedColor;
@@ -1380,7 +1380,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             // None when they only want the connection status.
             string strRetVal = String.Empty;
 
-            if (FirmwareUploadStatus.None == status)
+            if (FirmwareUploadStatus.Idle == status)
             {
                 // An empty or earlier connection-error status falls back to Idle only when the
                 // device is now Undiscovered. Any other case maps the connection status, and
@@ -1389,7 +1389,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                     String.Equals(current, Resources.StatusFailedToConnect, StringComparison.OrdinalIgnoreCase) ||
                     String.Equals(current, Resources.StatusFailedToRetrieveInformation, StringComparison.OrdinalIgnoreCase) ||
                     String.Equals(current, Resources.StatusPartiallyDiscovered, StringComparison.OrdinalIgnoreCase)) &&
-                    FirmwareUploadConnectionStatus.Undiscovered == connectionStatus)
+                    FirmwareUploadConnectionStatus.Connected == connectionStatus)
                 {
                    // Current looks like an error status
                     strRetVal = Resources.StatusIdle;
@@ -1404,7 +1404,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                         case FirmwareUploadConnectionStatus.FailedToRetrieveInfo:
                             strRetVal = Resources.StatusFailedToRetrieveInformation;
                             break;
-                        case FirmwareUploadConnectionStatus.Discovered:
+                        case FirmwareUploadConnectionStatus.PartiallyConnected:
                             strRetVal = Resources.StatusPartiallyDiscovered;
                             break;
                         default:

@@ -184,7 +184,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         /// </summary>
         /// <returns>The result of the conversion.</returns>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaNetworkIxlatoMediaPortID* op_Implicit()
+        internal unsafe global::OcaNetworkIxlatoMediaPortID* op_Implicit()
         {
             // Returns the stored handle cast to the derived type, without copying; valid only
             // while this instance lives.
@@ -196,10 +196,10 @@ namespace Oca.Occ.DataTypes.Network.Media
         /// </summary>
         /// <param name="value">The unmanaged value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaNetworkIxlatoMediaPortID(global::OcaNetworkIxlatoMediaPortID* value)
+        public static unsafe explicit operator OcaNetworkIxlatoMediaPortID(void* value)
         {
-            // Builds a new wrapper around its own copy of the native value.
-            return new OcaNetworkIxlatoMediaPortID(value);
+            // Builds a new wrapper around its own copy of the native ((global::OcaNetworkIxlatoMediaPortID*)value).
+            return new OcaNetworkIxlatoMediaPortID((global::OcaNetworkIxlatoMediaPortID*)value);
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace Oca.Occ.DataTypes.Network.Media
 	      // id, errorNumber and priority go to native code as 16-bit values, mediaPortONo as a
 	      // 32-bit value and status as the native enum, so those representations must stay
 	      // aligned.
-	      native = (memory != null) ? NativeMethods.ConstructNetworkMediaConnection(memory, (ushort)id, label.op_Implicit(), (uint)mediaPortONo, externalEndPoint.op_Implicit(), streamParameters.op_Implicit(), OcaBoolean.op_Implicit(secure), (global::OcaNetworkConnectionStatus)status, (ushort)errorNumber, (ushort)priority) : null;
+	      native = (memory != null) ? NativeMethods.ConstructNetworkMediaConnection(memory, (ushort)id, label.op_Implicit(), (uint)mediaPortONo, externalEndPoint.op_Implicit(), streamParameters.op_Implicit(), (bool)secure, (global::OcaNetworkConnectionStatus)status, (ushort)errorNumber, (ushort)priority) : null;
 	      constructed = true;
 	    }
 	    finally
@@ -254,14 +254,14 @@ namespace Oca.Occ.DataTypes.Network.Media
 	  /// Returns the owned pointer without copying; it becomes invalid once this wrapper releases
 	  /// it.
 	  /// </summary>
-	  public global::OcaNetworkMediaConnection* op_Implicit()
+	  internal global::OcaNetworkMediaConnection* op_Implicit()
 	  {
 	    return m_native;
 	  }
 
-	  public static explicit operator OcaNetworkMediaConnection(global::OcaNetworkMediaConnection* value)
+	  public static explicit operator OcaNetworkMediaConnection(void* value)
 	  {
-	    return new OcaNetworkMediaConnection(value);
+	    return new OcaNetworkMediaConnection((global::OcaNetworkMediaConnection*)value);
 	  }
 
 	  [return: MarshalAs(UnmanagedType.U1)]

@@ -220,14 +220,14 @@ namespace Oca.Occ.DataTypes.Network.Media
 	  /// Exposes the owned pointer without copying; the caller must not free it or use it after
 	  /// this wrapper is released.
 	  /// </summary>
-	  public global::OcaNetworkMediaEndPoint* op_Implicit()
+	  internal global::OcaNetworkMediaEndPoint* op_Implicit()
 	  {
 	    return m_native;
 	  }
 
-	  public static explicit operator OcaNetworkMediaEndPoint(global::OcaNetworkMediaEndPoint* value)
+	  public static explicit operator OcaNetworkMediaEndPoint(void* value)
 	  {
-	    return new OcaNetworkMediaEndPoint(value);
+	    return new OcaNetworkMediaEndPoint((global::OcaNetworkMediaEndPoint*)value);
 	  }
 
 	  [return: MarshalAs(UnmanagedType.U1)]

@@ -178,7 +178,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         /// </summary>
         /// <returns>The result of the conversion.</returns>
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaNetworkMediaPortID* op_Implicit()
+        internal unsafe global::OcaNetworkMediaPortID* op_Implicit()
         {
             // Returns the stored handle without copying; it must not be freed by the caller.
             return this.m_native;
@@ -189,10 +189,10 @@ namespace Oca.Occ.DataTypes.Network.Media
         /// </summary>
         /// <param name="value">The unmanaged value to convert.</param>
         /// <returns>The result of the conversion.</returns>
-        public static unsafe explicit operator OcaNetworkMediaPortID(global::OcaNetworkMediaPortID* value)
+        public static unsafe explicit operator OcaNetworkMediaPortID(void* value)
         {
-            // Wraps the native value through the pointer constructor.
-            return new OcaNetworkMediaPortID(value);
+            // Wraps the native ((global::OcaNetworkMediaPortID*)value) through the pointer constructor.
+            return new OcaNetworkMediaPortID((global::OcaNetworkMediaPortID*)value);
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         /// <summary>
         /// Gets or sets the unmanaged handle
         /// </summary>
-        protected unsafe global::OcaNetworkMediaPortID* Native
+        private protected unsafe global::OcaNetworkMediaPortID* Native
         {
             get
             {

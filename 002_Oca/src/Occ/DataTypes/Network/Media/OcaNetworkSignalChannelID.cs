@@ -124,14 +124,14 @@ namespace Oca.Occ.DataTypes.Network.Media
 	    return result;
 	  }
 
-	  public global::OcaNetworkSignalChannelID* op_Implicit()
+	  internal global::OcaNetworkSignalChannelID* op_Implicit()
 	  {
 	    return m_native;
 	  }
 
-	  public static explicit operator OcaNetworkSignalChannelID(global::OcaNetworkSignalChannelID* value)
+	  public static explicit operator OcaNetworkSignalChannelID(void* value)
 	  {
-	    return new OcaNetworkSignalChannelID(value);
+	    return new OcaNetworkSignalChannelID((global::OcaNetworkSignalChannelID*)value);
 	  }
 
 	  [return: MarshalAs(UnmanagedType.U1)]
@@ -164,11 +164,15 @@ namespace Oca.Occ.DataTypes.Network.Media
 	  /// <summary>
 	  /// Gives derived types the owned pointer, which is null after the protected constructor.
 	  /// </summary>
-	  protected unsafe global::OcaNetworkSignalChannelID* Native
+	  private protected unsafe global::OcaNetworkSignalChannelID* Native
 	  {
 	    get
 	    {
 	      return m_native;
+	    }
+	    set
+	    {
+	      m_native = value;
 	    }
 
 	  }

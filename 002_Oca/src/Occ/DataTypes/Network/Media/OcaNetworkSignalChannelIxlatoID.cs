@@ -199,7 +199,7 @@ private OcaNetworkSignalChannelIxlatoID(global::OcaNetworkSignalChannelIxlatoID*
 		/// wrapper keeps its native object.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public global::OcaNetworkSignalChannelIxlatoID* op_Implicit()
+		internal global::OcaNetworkSignalChannelIxlatoID* op_Implicit()
 		{
 			return (global::OcaNetworkSignalChannelIxlatoID*)Native;
 		}
@@ -213,10 +213,10 @@ private OcaNetworkSignalChannelIxlatoID(global::OcaNetworkSignalChannelIxlatoID*
 		/// <returns>
 		/// The type <see cref="OcaNetworkSignalChannelIxlatoID" /> equivalent value <paramref name="value"/> of the native type global::OcaNetworkSignalChannelIxlatoID*.
 		/// </returns>
-		public static explicit operator OcaNetworkSignalChannelIxlatoID(global::OcaNetworkSignalChannelIxlatoID* value)
+		public static explicit operator OcaNetworkSignalChannelIxlatoID(void* value)
 		{
-			// Each cast creates a new wrapper around a native object constructed from value.
-			return new OcaNetworkSignalChannelIxlatoID(value);
+			// Each cast creates a new wrapper around a native object constructed from ((global::OcaNetworkSignalChannelIxlatoID*)value).
+			return new OcaNetworkSignalChannelIxlatoID((global::OcaNetworkSignalChannelIxlatoID*)value);
 		}
         /// <summary>
         /// Indicates whether two <see cref="OcaNetworkSignalChannelIxlatoID" /> instances are equal.

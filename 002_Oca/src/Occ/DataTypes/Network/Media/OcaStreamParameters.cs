@@ -127,14 +127,14 @@ namespace Oca.Occ.DataTypes.Network.Media
 	    return result;
 	  }
 
-	  public global::OcaStreamParameters* op_Implicit()
+	  internal global::OcaStreamParameters* op_Implicit()
 	  {
 	    return m_native;
 	  }
 
-	  public static explicit operator OcaStreamParameters(global::OcaStreamParameters* value)
+	  public static explicit operator OcaStreamParameters(void* value)
 	  {
-	    return new OcaStreamParameters(value);
+	    return new OcaStreamParameters((global::OcaStreamParameters*)value);
 	  }
 
 	  [return: MarshalAs(UnmanagedType.U1)]
@@ -168,7 +168,7 @@ namespace Oca.Occ.DataTypes.Network.Media
 	  /// Lets derived types reach the owned pointer; it is null when the protected constructor was
 	  /// used.
 	  /// </summary>
-	  protected unsafe global::OcaStreamParameters* Native
+	  private protected unsafe global::OcaStreamParameters* Native
 	  {
 	    get
 	    {

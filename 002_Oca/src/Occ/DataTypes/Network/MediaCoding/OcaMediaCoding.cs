@@ -270,17 +270,17 @@ namespace Oca.Occ.DataTypes.Network.MediaCoding
 
 		[System.Runtime.CompilerServices.SpecialName]
 		// This machinery is used internally by class. Do not modify any names.
-		public unsafe global::OcaMediaCoding* op_Implicit()
+		internal unsafe global::OcaMediaCoding* op_Implicit()
 		{
 			// Hands out the raw pointer without transferring ownership; it stays valid only while
 			// this instance is alive.
 			return m_native;
 		}
 
-		public static unsafe explicit operator OcaMediaCoding(global::OcaMediaCoding* value)
+		public static unsafe explicit operator OcaMediaCoding(void* value)
 		{
 			// This machinery is used internally by class. Do not modify any names.
-			return new OcaMediaCoding(value);
+			return new OcaMediaCoding((global::OcaMediaCoding*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -202,7 +202,7 @@ namespace Oca.Occ.DataTypes.Network.MediaCoding
 
         #region Public Operators
 				[global::System.Runtime.CompilerServices.SpecialName]
-		public unsafe global::OcaSDPString* op_Implicit()
+		internal unsafe global::OcaSDPString* op_Implicit()
 		{
 			// Returns the owned pointer without copying. It becomes invalid after ReleaseNative.
 			return m_native;
@@ -217,10 +217,10 @@ namespace Oca.Occ.DataTypes.Network.MediaCoding
 		/// <returns>
 		/// The type <see cref="OcaSDPString" /> equivalent value <paramref name="value"/> of the native type global::OcaSDPString*.
 		/// </returns>
-		public static explicit operator OcaSDPString(global::OcaSDPString* value)
+		public static explicit operator OcaSDPString(void* value)
 		{
 			// Creates a new wrapper from the given native pointer.
-			return new OcaSDPString(value);
+			return new OcaSDPString((global::OcaSDPString*)value);
 		}
 		        /// <summary>
         /// Indicates whether two <see cref="OcaSDPString" /> instances are equal.

@@ -61,7 +61,7 @@ namespace Oca.Occ.DataTypes.Network.MediaConnection {
                 {
                     // Value arguments are narrowed to native types here; the channel count is
                     // passed as a 16-bit unsigned value, so it ranges from 0 to 65535.
-                    m_native = Module1.fus(memory, OcaBoolean.op_Implicit(secure), streamParameters.op_Implicit(), (global::OcaMediaStreamCastMode)(streamCastMode), (ushort)(streamChannelCount));
+                    m_native = Module1.fus(memory, (bool)secure, streamParameters.op_Implicit(), (global::OcaMediaStreamCastMode)(streamCastMode), (ushort)(streamChannelCount));
                 }
                 constructed = true;
             }
@@ -145,13 +145,13 @@ namespace Oca.Occ.DataTypes.Network.MediaConnection {
             System.GC.KeepAlive((object)(this));
         }
         [System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaMediaConnection* op_Implicit() {
+        unsafe internal global::OcaMediaConnection* op_Implicit() {
             // Returns the owned pointer itself, not a copy; the caller must not free it, and it
             // stops being valid once ReleaseNative has run.
             return m_native;
         }
-        unsafe public static explicit operator OcaMediaConnection(global::OcaMediaConnection* value) {
-            return new OcaMediaConnection(value);
+        unsafe public static explicit operator OcaMediaConnection(void* value) {
+            return new OcaMediaConnection((global::OcaMediaConnection*)value);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         unsafe public static bool operator ==(OcaMediaConnection lhs, OcaMediaConnection rhs) {

@@ -118,12 +118,12 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector {
             System.GC.KeepAlive((object)(this));
         }
         [System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaMediaConnectorStatus* op_Implicit() {
+        unsafe internal global::OcaMediaConnectorStatus* op_Implicit() {
             // Exposes the owned pointer without copying; it becomes invalid after ReleaseNative.
             return m_native;
         }
-        unsafe public static explicit operator OcaMediaConnectorStatus(global::OcaMediaConnectorStatus* value) {
-            return new OcaMediaConnectorStatus(value);
+        unsafe public static explicit operator OcaMediaConnectorStatus(void* value) {
+            return new OcaMediaConnectorStatus((global::OcaMediaConnectorStatus*)value);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         unsafe public static bool operator ==(OcaMediaConnectorStatus lhs, OcaMediaConnectorStatus rhs) {

@@ -183,12 +183,12 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector {
             global::System.GC.KeepAlive((global::System.Object)(this));
         }
         [global::System.Runtime.CompilerServices.SpecialName]
-        unsafe public global::OcaMediaSinkConnector* op_Implicit() {
+        unsafe internal global::OcaMediaSinkConnector* op_Implicit() {
             // Returns the owned pointer itself; it is invalid once ReleaseNative has run.
             return m_native;
         }
-        unsafe public static explicit operator OcaMediaSinkConnector(global::OcaMediaSinkConnector* value) {
-            return new OcaMediaSinkConnector(value);
+        unsafe public static explicit operator OcaMediaSinkConnector(void* value) {
+            return new OcaMediaSinkConnector((global::OcaMediaSinkConnector*)value);
         }
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         unsafe public static global::System.Boolean operator ==(OcaMediaSinkConnector lhs, OcaMediaSinkConnector rhs) {

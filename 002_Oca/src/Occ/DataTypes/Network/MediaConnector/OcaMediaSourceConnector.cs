@@ -188,14 +188,14 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector
         }
 
         [global::System.Runtime.CompilerServices.SpecialName()]
-        unsafe public global::OcaMediaSourceConnector* op_Implicit()
+        unsafe internal global::OcaMediaSourceConnector* op_Implicit()
         {
             return m_native;
         }
 
-        unsafe public static explicit operator OcaMediaSourceConnector(global::OcaMediaSourceConnector* value)
+        unsafe public static explicit operator OcaMediaSourceConnector(void* value)
         {
-            return (new OcaMediaSourceConnector(value));
+            return (new OcaMediaSourceConnector((global::OcaMediaSourceConnector*)value));
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]

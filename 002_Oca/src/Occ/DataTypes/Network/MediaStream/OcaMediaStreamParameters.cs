@@ -152,7 +152,7 @@ namespace Oca.Occ.DataTypes.Network.MediaStream
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OcaMediaStreamParameters* op_Implicit()
+        internal unsafe global::OcaMediaStreamParameters* op_Implicit()
         {
             return this.m_native;
         }
@@ -161,9 +161,9 @@ namespace Oca.Occ.DataTypes.Network.MediaStream
         /// Wraps the given pointer without copying it, so the native object must outlive the
         /// returned wrapper.
         /// </summary>
-        public static unsafe explicit operator OcaMediaStreamParameters(global::OcaMediaStreamParameters* value)
+        public static unsafe explicit operator OcaMediaStreamParameters(void* value)
         {
-            return new OcaMediaStreamParameters(value);
+            return new OcaMediaStreamParameters((global::OcaMediaStreamParameters*)value);
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -184,7 +184,7 @@ namespace Oca.Occ.DataTypes.Network.MediaStream
             return (byte)(lhs == rhs ? 0 : 1) != 0;
         }
 
-        protected unsafe global::OcaMediaStreamParameters* Native
+        private protected unsafe global::OcaMediaStreamParameters* Native
         {
             get
             {

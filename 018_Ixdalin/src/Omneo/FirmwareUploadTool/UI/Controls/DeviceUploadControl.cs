@@ -242,7 +242,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                 // list is empty.
                 foreach (HostStatus status in m_physicalDevices.Values)
                 {
-                    if (FirmwareUploadStatus.Verifying == status.Status || FirmwareUploadStatus.Uploading == status.Status)
+                    if (FirmwareUploadStatus.Uploading == status.Status)
                     {
                         uploading = true;
 
@@ -413,8 +413,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                 // hung connection or a timeout. The loop stops at the first such device.
                 foreach (PhysicalDevice pd in e.DiscoveredDevice.PhysicalDevices.Values)
                 {
-                    if (FirmwareUploadConnectionStatus.ConnectionHung == pd.DeviceConnectionStatus ||
-                        FirmwareUploadConnectionStatus.ConnectionTimeout == pd.DeviceConnectionStatus)
+                    if (FirmwareUploadConnectionStatus.FailedToRetrieveInfo == pd.DeviceConnectionStatus ||
+                        FirmwareUploadConnectionStatus.Failed == pd.DeviceConnectionStatus)
                     {
                         if (!m_failedDiscoveredLogicalDevices.Contains(e.DiscoveredDevice.LogicalDeviceId))
                         {
@@ -736,7 +736,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
             // status reports false.
             bool state = true;
 
-            if (m_physicalDevices[macAddress].Status != FirmwareUploadStatus.Successful && m_physicalDevices[macAddress].Status != FirmwareUploadStatus.Failed)
+            if (m_physicalDevices[macAddress].Status != FirmwareUploadStatus.Finished && m_physicalDevices[macAddress].Status != FirmwareUploadStatus.Failed)
             {
                 state = false;
             }

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
-using Ixdalin.Dalrenex.FirmwareImageHandling;
+using Ixdalin.Omneo.FirmwareImageHandling;
 using Oca.HostInterface.Interfaces;
 
-namespace Ixdalin.Dalrenex.FirmwareUploadTool.Upload
+namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 {
 	/// <summary>
 	/// Tracks physical devices found on the network and merges those sharing a legacy serial number
@@ -209,7 +209,7 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool.Upload
 								 m_physicalDevices[physicalDevice.PhysicalDeviceId].Port, m_physicalDevices[physicalDevice.PhysicalDeviceId].DeviceName, m_physicalDevices[physicalDevice.PhysicalDeviceId].ModelId,
 								 m_physicalDevices[physicalDevice.PhysicalDeviceId].SerialNumber, m_physicalDevices[physicalDevice.PhysicalDeviceId].AdditionalSerialNumber, m_physicalDevices[physicalDevice.PhysicalDeviceId].LegacySerialNumber,
 								 m_physicalDevices[physicalDevice.PhysicalDeviceId].UserInventoryCode, "Failsafe", physicalDevice.IPAddress, m_physicalDevices[physicalDevice.PhysicalDeviceId].MACaddress,
-								 physicalDevice.RegistrationType, physicalDevice.DomainName, null, physicalDevice.DeviceRevisionId, FirmwareUploadConnectionStatus.IxlatoFailsafe);
+								 physicalDevice.RegistrationType, physicalDevice.DomainName, null, physicalDevice.DeviceRevisionId, FirmwareUploadConnectionStatus.Failsafe);
 							m_physicalDevices[physicalDevice.PhysicalDeviceId] = physicalDevice;
 						}
 						success = true;

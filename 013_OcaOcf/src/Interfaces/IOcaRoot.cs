@@ -1,0 +1,9 @@
+using System;
+
+namespace Oca.Ocf.Interfaces
+{
+    /// <summary>An object of the device model (OcaRoot and everything derived from it).</summary>
+    public interface IOcaRoot : IDisposable
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Oca.Ocf.Interfaces
+{
+    public interface IOcaTaskManager : IOcaManager
+    {
+    }
+}

@@ -1,0 +1,8 @@
+internal unsafe struct OcaAgentConstructionParameters
+{
+    internal OcaRootConstructionParameters Base;
+
+    internal static void Visit(OcaAgentConstructionParameters* p, CpFields f)
+    {
+    }
+}

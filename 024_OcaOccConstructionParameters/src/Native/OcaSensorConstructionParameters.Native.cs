@@ -1,0 +1,9 @@
+internal unsafe struct OcaSensorConstructionParameters
+{
+    internal OcaWorkerConstructionParameters Base;
+
+    internal static void Visit(OcaSensorConstructionParameters* p, CpFields f)
+    {
+        OcaWorkerConstructionParameters.Visit(&p->Base, f);
+    }
+}
