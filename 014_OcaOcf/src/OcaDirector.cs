@@ -24,7 +24,7 @@ namespace Oca.Ocf
 	    [SecurityCritical]
 	    private unsafe global::OcaDirector* m_native;
 
-        protected unsafe OcaDirector(global::OcaDirector* native)
+        private protected unsafe OcaDirector(global::OcaDirector* native)
 	    {
         	m_bDisposed = false; 
             m_native = native;

@@ -38,11 +38,11 @@ namespace Oca.Ocp1 {
             return tmp;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::Ocp1ApplicationNetworkServiceID* op_Implicit() {
+        internal unsafe global::Ocp1ApplicationNetworkServiceID* op_Implicit() {
             return ((global::Ocp1ApplicationNetworkServiceID*)Native);
         }
-        public unsafe static explicit operator Ocp1ApplicationNetworkServiceID(global::Ocp1ApplicationNetworkServiceID* value) {
-            return new Ocp1ApplicationNetworkServiceID(value);
+        public unsafe static explicit operator Ocp1ApplicationNetworkServiceID(void* value) {
+            return new Ocp1ApplicationNetworkServiceID((global::Ocp1ApplicationNetworkServiceID*)value);
         }
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public static bool operator !=(Ocp1ApplicationNetworkServiceID lhs, Ocp1ApplicationNetworkServiceID rhs) {

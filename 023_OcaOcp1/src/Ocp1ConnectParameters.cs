@@ -12,7 +12,7 @@ namespace Oca.Ocp1
     /// </summary>
     public sealed partial class
     Ocp1ConnectParameters
-        : OcaConnectParameters
+        : Oca.Ocf.OcaConnectParameters
     {
         #region Public Properties
         public unsafe OcaUint16
@@ -140,7 +140,7 @@ namespace Oca.Ocp1
         }
 
         [SpecialName]
-        public unsafe global::Ocp1ConnectParameters*
+        internal unsafe global::Ocp1ConnectParameters*
         op_Implicit()
         {
             // Returns the wrapper's native pointer without copying and without any ownership
@@ -151,12 +151,12 @@ namespace Oca.Ocp1
         public static unsafe explicit operator
         Ocp1ConnectParameters
         (
-            global::Ocp1ConnectParameters* value
+            void* value
         )
         {
             // Each conversion wraps the given pointer in a new managed instance, so two
             // conversions of the same pointer yield two separate wrapper objects.
-            return new Ocp1ConnectParameters(value);
+            return new Ocp1ConnectParameters((global::Ocp1ConnectParameters*)value);
         }
         #endregion Public Methods
     }

@@ -8,12 +8,12 @@ namespace Oca.Ocp1
     /// [OCP.1 specific] Defines all generic networking parameters and functionality utilized when using the OCP.1 protocol
     /// </summary>
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
-    public class Ocp1Network : Oca.Occ.ControlClasses.Agents.OcaNetwork
+    public partial class Ocp1Network : Oca.Occ.ControlClasses.Agents.OcaNetwork
     {
         /// <summary>
         /// Hands the native pointer to the base wrapper, viewed as the base native type.
         /// </summary>
-        protected unsafe Ocp1Network(global::Ocp1Network* native) : base((global::OcaNetwork*)native) { }
+        private protected unsafe Ocp1Network(global::Ocp1Network* native) : base((global::OcaNetwork*)native) { }
 
         protected Ocp1Network() { }
 

@@ -53,15 +53,15 @@ namespace Oca.Ocp1
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::Ocp1NetworkAddress* op_Implicit()
+        internal unsafe global::Ocp1NetworkAddress* op_Implicit()
         {
             // Native pointer passed out directly; valid only while this object lives.
             return (global::Ocp1NetworkAddress*)Native;
         }
 
-        public static unsafe explicit operator Ocp1NetworkAddress(global::Ocp1NetworkAddress* value)
+        public static unsafe explicit operator Ocp1NetworkAddress(void* value)
         {
-            return new Ocp1NetworkAddress(value);
+            return new Ocp1NetworkAddress((global::Ocp1NetworkAddress*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -43,16 +43,16 @@ namespace Oca.Ocp1
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::Ocp1NetworkNodeID* op_Implicit()
+        internal unsafe global::Ocp1NetworkNodeID* op_Implicit()
         {
             // Exposes the underlying native pointer; callers must keep this object alive while
             // using it.
             return (global::Ocp1NetworkNodeID*)Native;
         }
 
-        public static unsafe explicit operator Ocp1NetworkNodeID(global::Ocp1NetworkNodeID* value)
+        public static unsafe explicit operator Ocp1NetworkNodeID(void* value)
         {
-            return new Ocp1NetworkNodeID(value);
+            return new Ocp1NetworkNodeID((global::Ocp1NetworkNodeID*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -1,11 +1,11 @@
-using Oca.Occ.Proxies;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.DataTypes.Framework;
-using System;
-using Oca.Ocf.Interfaces;
-
 namespace Oca.Ocp1
 {
+    using Oca.Occ.Proxies;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.DataTypes.Framework;
+    using System;
+    using Oca.Ocf.Interfaces;
+
     #region OCA 1 Network Proxies
 
     /// <summary>

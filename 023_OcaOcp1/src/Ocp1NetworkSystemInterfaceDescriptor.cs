@@ -104,15 +104,15 @@ namespace Oca.Ocp1
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::Ocp1NetworkSystemInterfaceDescriptor* op_Implicit()
+        internal unsafe global::Ocp1NetworkSystemInterfaceDescriptor* op_Implicit()
         {
             // Returns the underlying native pointer with no copy.
             return (global::Ocp1NetworkSystemInterfaceDescriptor*)Native;
         }
 
-        public static unsafe explicit operator Ocp1NetworkSystemInterfaceDescriptor(global::Ocp1NetworkSystemInterfaceDescriptor* value)
+        public static unsafe explicit operator Ocp1NetworkSystemInterfaceDescriptor(void* value)
         {
-            return new Ocp1NetworkSystemInterfaceDescriptor(value);
+            return new Ocp1NetworkSystemInterfaceDescriptor((global::Ocp1NetworkSystemInterfaceDescriptor*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -99,15 +99,15 @@ namespace Oca.Ocp1
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::Ocp1NetworkSystemInterfaceID* op_Implicit()
+        internal unsafe global::Ocp1NetworkSystemInterfaceID* op_Implicit()
         {
             // Hands out the native pointer itself; its lifetime is tied to this wrapper.
             return (global::Ocp1NetworkSystemInterfaceID*)Native;
         }
 
-        public static unsafe explicit operator Ocp1NetworkSystemInterfaceID(global::Ocp1NetworkSystemInterfaceID* value)
+        public static unsafe explicit operator Ocp1NetworkSystemInterfaceID(void* value)
         {
-            return new Ocp1NetworkSystemInterfaceID(value);
+            return new Ocp1NetworkSystemInterfaceID((global::Ocp1NetworkSystemInterfaceID*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -7,7 +7,7 @@ namespace Oca.Ocp1
     /// <summary>
     /// [OCP.1 specific] Defines all generic networking parameters and functionality utilized when using the OCP.1 protocol
     /// </summary>
-    public class Ocp1TcpControlNetwork : Oca.Occ.ControlClasses.Networks.OcaControlNetwork
+    public partial class Ocp1TcpControlNetwork : Oca.Occ.ControlClasses.Networks.OcaControlNetwork
     {
         /// <summary>
         /// The native pointer is passed to the base wrapper as its base native type.

@@ -1,12 +1,12 @@
-using System;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes;
-
 namespace Oca.Ocp1
 {
+    using System;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes;
+
     #region OCA 1 UDP Network Proxies
 
     /// <summary>

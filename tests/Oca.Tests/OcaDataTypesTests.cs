@@ -130,5 +130,35 @@ namespace Oca.Tests
             Assert.False(global::Ocp1Codec.ReadString(new byte[] { 0x00, 0x02, 0x61 }, ref position, out text));
             Assert.Equal(0, position);
         }
+        [Fact]
+        public unsafe void WriterAndReaderWorkBigEndianInPlace()
+        {
+            void* native = global::NativeHeap.New(new System.Collections.Generic.List<byte>());
+            try
+            {
+                var writer = (OcaWriter)native;
+                var reader = (OcaReader)native;
+                var buffer = new OcaUint8[7];
+                int position = 0;
+                writer.Write((OcaUint16)(ushort)0x1234, buffer, ref position);
+                writer.Write((OcaFloat32)1.0f, buffer, ref position);
+                writer.Write((OcaBoolean)true, buffer, ref position);
+                Assert.Equal(new byte[] { 0x12, 0x34, 0x3F, 0x80, 0x00, 0x00, 0x01 }, System.Array.ConvertAll(buffer, b => (byte)b));
+                Assert.Equal(4u, (uint)writer.GetSize(new OcaString("\u00E9")));
+
+                position = 0;
+                Assert.True(reader.Read(buffer, ref position, out OcaUint16 word));
+                Assert.Equal((ushort)0x1234, (ushort)word);
+                Assert.True(reader.Read(buffer, ref position, out OcaFloat32 single));
+                Assert.Equal(1.0f, (float)single);
+                position = 5;
+                Assert.False(reader.Read(buffer, ref position, out OcaUint32 tooLong));
+                Assert.Equal(5, position);
+            }
+            finally
+            {
+                global::NativeHeap.Delete(native);
+            }
+        }
     }
 }

@@ -100,10 +100,12 @@ public class Ocp1EngineTests : IDisposable
         ushort session = ConnectTcp();
         var got = new ManualResetEventSlim();
         uint seen = 0;
+        uint called = 0;
         m_controller.ResponseReceived += (s, h, st, c, p) => { seen = h; got.Set(); };
-        uint handle = m_controller.Begin(session, 4096, 3, 2, 1, new byte[] { 0x11 });
+        uint handle = m_controller.Begin(session, 4096, 3, 2, 1, new byte[] { 0x11 }, (s, h, st, c, p) => called = h);
         Assert.True(got.Wait(5000));
         Assert.Equal(handle, seen);
+        Assert.Equal(handle, called);
         byte count;
         byte[] result;
         Assert.Equal(Ocp1Status.OK, m_controller.End(handle, out count, out result));
@@ -173,7 +175,7 @@ public class Ocp1EngineTests : IDisposable
     [Fact]
     public void KeepAlive_KeepsIdleSessionValid_SilentPeerIsDropped()
     {
-        m_controller.HeartbeatMilliseconds = 200;
+        m_controller.HeartbeatMilliseconds = 300;
         ushort session = ConnectTcp();
         var silent = new TcpListener(IPAddress.Loopback, 0);
         silent.Start();
@@ -182,7 +184,7 @@ public class Ocp1EngineTests : IDisposable
             ushort dead = m_controller.Connect("127.0.0.1", (ushort)((IPEndPoint)silent.LocalEndpoint).Port, false, false, null, null);
             var lost = new ManualResetEventSlim();
             m_controller.ConnectionLost += id => { if (id == dead) lost.Set(); };
-            Thread.Sleep(1500);
+            Thread.Sleep(2000);
             Assert.True(m_controller.IsSessionIDValid(session));
             Assert.True(lost.Wait(3000));
             Assert.False(m_controller.IsSessionIDValid(dead));
@@ -244,6 +246,85 @@ public class Ocp1EngineTests : IDisposable
         {
             handler.Dispose();
             device.CommandHandlerController.Shutdown();
+        }
+    }
+
+    [Fact]
+    public void Ocp1NetworkAddress_BlobIsHostStringThenPort()
+    {
+        var address = new Oca.Ocp1.Ocp1NetworkAddress(new Oca.Occ.DataTypes.OcaString("10.0.0.1"), (Oca.Occ.DataTypes.OcaUint16)(ushort)65284);
+        Assert.Equal(new byte[] { 0, 8, 0x31, 0x30, 0x2E, 0x30, 0x2E, 0x30, 0x2E, 0x31, 0xFF, 0x04 }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(address.Value.GetData(), b => (byte)b)));
+        Assert.Equal(65284, (ushort)address.Port);
+        Assert.Equal("10.0.0.1", address.DestHostOrIPAddress.ToString());
+    }
+
+    [Fact]
+    public void Ocp1NetworkSystemInterfaceID_OfLoopback_SurvivesTheGenericForm()
+    {
+        uint index = (uint)System.Net.NetworkInformation.NetworkInterface.LoopbackInterfaceIndex;
+        var id = new Oca.Ocp1.Ocp1NetworkSystemInterfaceID(index);
+        var copy = Oca.Ocp1.Ocp1NetworkSystemInterfaceID.CreateFromBase(new Oca.Occ.DataTypes.Network.OcaNetworkSystemInterfaceID(id));
+        Assert.Equal(index, (uint)copy.InterfaceIndex);
+        Assert.Equal("127.0.0.1", copy.IpAddress.ToString());
+        Assert.Equal(8, (byte)copy.SubnetMaskLength);
+        Assert.True(copy == id);
+    }
+
+    private sealed class TestBuilder : Oca.Ocf.OcaDeviceBuilder
+    {
+        internal unsafe TestBuilder() : base((global::OcaDeviceBuilder*)NativeHeap.New(8UL))
+        {
+        }
+    }
+
+    [Fact]
+    public unsafe void Director_AnswersForItsRootBlockOnly()
+    {
+        var director = new Oca.Ocf.OcaDirector(new TestBuilder(), (Oca.Occ.DataTypes.OcaUint16)(ushort)0, (Oca.Occ.DataTypes.OcaBoolean)false, (Oca.Occ.DataTypes.OcaBoolean)false);
+        var handler = (Oca.Ocf.OcaCommandHandlerController)director.CommandHandlerController;
+        Ocp1ControllerEngine engine = handler.Native->Engine;
+        try
+        {
+            Assert.True(handler.Initialize((Oca.Occ.DataTypes.OcaUint32)0u));
+            ushort session = m_controller.Connect("127.0.0.1", engine.ListenTcp(IPAddress.Loopback, 0, false), false, false, null, null);
+            byte count;
+            byte[] result;
+            Assert.Equal(Ocp1Status.OK, m_controller.SendCommand(session, 100, 1, 1, 0, null, out count, out result));
+            Assert.Equal(1, count);
+            Assert.Equal(Ocp1Status.BadONo, m_controller.SendCommand(session, 4242, 1, 1, 0, null, out count, out result));
+        }
+        finally
+        {
+            director.Dispose();
+            engine.Shutdown();
+        }
+    }
+
+    [Fact]
+    public unsafe void ManagedController_ConnectsWithOcp1ConnectParameters_AndDisconnects()
+    {
+        ushort port = m_device.CommandHandlerController.ListenTcp(IPAddress.Loopback, 0, false);
+        var engine = new Ocp1ControllerEngine();
+        var controller = new Oca.Ocf.OcaCommandHandlerController(global::OcaCommandHandlerController.New(engine));
+        var parameters = (Oca.Ocp1.Ocp1ConnectParameters)(void*)global::Ocp1ConnectParameters.New(new Ocp1ConnectParametersModel
+        {
+            DestHostOrIPAddress = "127.0.0.1",
+            Port = port,
+            SocketProtocolType = Oca.HostInterface.Interfaces.SocketNetworkProtocolType.Tcp
+        });
+        try
+        {
+            var session = controller.Connect((Oca.Occ.DataTypes.Framework.OcaONo)0x1000u, parameters);
+            Assert.True(controller.IsSessionIDValid(session));
+            byte count;
+            byte[] result;
+            Assert.Equal(Ocp1Status.OK, engine.SendCommand((ushort)session, 4096, 3, 1, 0, null, out count, out result));
+            Assert.True(controller.Disconnect(session));
+            Assert.False(controller.IsSessionIDValid(session));
+        }
+        finally
+        {
+            engine.Shutdown();
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Oca.Ocf
 	/// <summary>
 	/// Holds only a native pointer that derived classes read through Native.
 	/// </summary>
-	public abstract class OcaConnectParameters
+	public abstract partial class OcaConnectParameters
 	{
 		// This machinery is used internally by class. Do not modify any names.
 		[SecurityCritical] unsafe private global::OcaConnectParameters* m_native;

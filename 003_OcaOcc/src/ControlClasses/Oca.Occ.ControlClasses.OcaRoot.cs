@@ -60,7 +60,7 @@ namespace Oca.Occ.ControlClasses
         /// A wrapper built around an existing native pointer defaults to leaving that object
         /// undeleted.
         /// </summary>
-        protected unsafe OcaRoot(global::OcaRoot* native)
+        private protected unsafe OcaRoot(global::OcaRoot* native)
         {
             this.m_native = native;
             this.m_isDisposed = false;
@@ -78,7 +78,7 @@ namespace Oca.Occ.ControlClasses
             this.m_shouldDeleteNative = true;
         }
 
-        protected unsafe global::OcaRoot* Native => this.m_native;
+        private protected unsafe global::OcaRoot* Native { get => this.m_native; set => this.m_native = value; }
 
         protected bool IsDisposed
         {

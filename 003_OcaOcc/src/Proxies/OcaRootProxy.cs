@@ -10,7 +10,6 @@ namespace Oca.Occ.Proxies
 {
 	using Oca.Occ.DataTypes;
 	using Oca.Occ.DataTypes.Framework;
-	using Oca.Occ.Proxies.Events;
 	using Oca.Ocf.Interfaces;
 
 	public unsafe partial class OcaRootProxy : IDisposable
@@ -46,7 +45,7 @@ namespace Oca.Occ.Proxies
 			if (OcaSessionID.Invalid == sessionID) { throw new ArgumentException("The session ID should not be invalid", "sessionID"); }
 			if (OcaONo.Invalid == targetONo) { throw new ArgumentException("The target object number should not be invalid", "targetONo"); }
 
-			Native = global::OcaRootProxy.new_(controller.Native, (ushort)sessionID,
+			Native = global::OcaRootProxy.new_(controller.op_Implicit(), (ushort)sessionID,
 				(uint)targetONo);
 			GC.KeepAlive(controller);
 			// Created last, so a failed validation never allocates it.
@@ -198,7 +197,7 @@ namespace Oca.Occ.Proxies
 		/// A raw native pointer owned by this proxy. It is null until a constructor assigns it, and
 		/// it is released in InternalDispose.
 		/// </summary>
-		protected global::OcaRootProxy* Native
+		private protected global::OcaRootProxy* Native
 		{
 			get { return m_native; }
 			set { m_native = value; }
@@ -210,7 +209,7 @@ namespace Oca.Occ.Proxies
 			get { return m_isDisposed; }
 		}
 
-		protected global::IAsyncDelegate* AsyncDelegate
+		private protected global::IAsyncDelegate* AsyncDelegate
 		{
 			get { return m_asyncDelegate; }
 		}

@@ -1,3 +1,12 @@
+/// <summary>The builder interface's native pointer (the director's constructors spell it op_Implicit()).</summary>
+internal static unsafe class OcaBuilderNative
+{
+    internal static IOcaBuilder* op_Implicit(this Oca.Ocf.Interfaces.IOcaBuilder builder)
+    {
+        return ((Oca.Ocf.OcaBuilder)builder).op_Implicit();
+    }
+}
+
 namespace Oca.Ocf
 {
     public abstract partial class OcaBuilder

@@ -35,7 +35,8 @@ namespace Oca.Ocf
             if (null == connectParameters)
                 throw new System.ArgumentNullException("connectParameters");
             var p = NativeHeap.Get<global::Ocp1ConnectParametersModel>(connectParameters.op_Implicit());
-            ushort id = null == p ? (ushort)0 : Engine.Connect(p.DestHostOrIPAddress, p.Port, p.Udp, p.IsSecure, p.PskIdentity, p.Psk);
+            ushort id = null == p ? (ushort)0 : Engine.Connect(p.DestHostOrIPAddress, p.Port,
+                                      p.SocketProtocolType != Oca.HostInterface.Interfaces.SocketNetworkProtocolType.Tcp, p.IsSecure, p.PskIdentity, p.Psk);
             System.GC.KeepAlive(connectParameters);
             return (OcaSessionID)id;
         }

@@ -10,7 +10,7 @@ using System.Threading;
 /// </summary>
 internal sealed class Ocp1ControllerEngine : Ocp1Engine
 {
-    /// <summary>Raised (on the session's reader thread) when the response to a Begin call arrives or fails.</summary>
+    /// <summary>Raised (on a pool thread) when the response to a Begin call arrives or fails.</summary>
     internal event Ocp1ResponseFunc ResponseReceived;
     /// <summary>Keep-alive period of the sessions opened from now on; 0 = no keep-alives.</summary>
     internal uint HeartbeatMilliseconds = 10000;
@@ -28,6 +28,7 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
         internal byte Status;
         internal byte ParamCount;
         internal byte[] Parameters;
+        internal Ocp1ResponseFunc Callback;
     }
 
     /// <summary>Opens a session over TCP, UDP, or TLS-PSK (secure, TCP only); returns its ID, 0 when it fails.</summary>
@@ -69,13 +70,17 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
     internal byte SendCommand(ushort sessionID, uint targetONo, ushort methodLevel, ushort methodIndex, byte paramCount, byte[] parameters,
                               out byte resultCount, out byte[] result)
     {
-        return End(Send(sessionID, targetONo, methodLevel, methodIndex, paramCount, parameters, false), out resultCount, out result);
+        return End(Send(sessionID, targetONo, methodLevel, methodIndex, paramCount, parameters, false, null), out resultCount, out result);
     }
 
-    /// <summary>Sends a command and returns its handle at once; ResponseReceived tells when its response is in, End(handle) gives it.</summary>
-    internal uint Begin(ushort sessionID, uint targetONo, ushort methodLevel, ushort methodIndex, byte paramCount, byte[] parameters)
+    /// <summary>
+    /// Sends a command and returns its handle at once; callback (if any) and ResponseReceived tell when its
+    /// response is in, End(handle) gives it.
+    /// </summary>
+    internal uint Begin(ushort sessionID, uint targetONo, ushort methodLevel, ushort methodIndex, byte paramCount, byte[] parameters,
+                        Ocp1ResponseFunc callback = null)
     {
-        return Send(sessionID, targetONo, methodLevel, methodIndex, paramCount, parameters, true);
+        return Send(sessionID, targetONo, methodLevel, methodIndex, paramCount, parameters, true, callback);
     }
 
     /// <summary>Waits (up to the response timeout) for the response to handle; returns its status.</summary>
@@ -100,10 +105,11 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
         return p.Status;
     }
 
-    private uint Send(ushort sessionID, uint targetONo, ushort methodLevel, ushort methodIndex, byte paramCount, byte[] parameters, bool async)
+    private uint Send(ushort sessionID, uint targetONo, ushort methodLevel, ushort methodIndex, byte paramCount, byte[] parameters, bool async,
+                      Ocp1ResponseFunc callback)
     {
         uint handle;
-        var p = new Pending { SessionID = sessionID, Async = async };
+        var p = new Pending { SessionID = sessionID, Async = async, Callback = callback };
         lock (m_pending)
         {
             do
@@ -150,6 +156,13 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
             Monitor.PulseAll(m_pending);
         }
         if (p.Async)
-            ResponseReceived?.Invoke(p.SessionID, handle, status, paramCount, parameters);
+        {
+            // Off the reader thread, so a callback may send further commands on the session.
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                p.Callback?.Invoke(p.SessionID, handle, status, paramCount, parameters);
+                ResponseReceived?.Invoke(p.SessionID, handle, status, paramCount, parameters);
+            });
+        }
     }
 }

@@ -281,7 +281,11 @@ internal class Ocp1Engine
                 OnResponse(s.ID, m);
                 break;
             case Ocp1MessageType.Notification:
-                m_work.Add(() => NotificationReceived?.Invoke(s.ID, m));
+                m_work.Add(() =>
+                {
+                    try { NotificationReceived?.Invoke(s.ID, m); }
+                    catch (Exception) { }
+                });
                 break;
             default:
                 m_work.Add(() => Execute(s, m));

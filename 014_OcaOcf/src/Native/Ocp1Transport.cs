@@ -15,6 +15,14 @@ internal abstract class Ocp1Transport
     internal abstract byte[] Receive(uint maxPduSize);
     internal abstract void Send(byte[] pdu);
     internal abstract void Close();
+    /// <summary>The peer's address (null when the socket is gone).</summary>
+    internal abstract IPEndPoint RemoteEndPoint { get; }
+
+    protected static IPEndPoint RemoteOf(Socket socket)
+    {
+        try { return socket.RemoteEndPoint as IPEndPoint; }
+        catch (Exception e) when (e is SocketException || e is ObjectDisposedException) { return null; }
+    }
 }
 
 internal sealed class Ocp1StreamTransport : Ocp1Transport
@@ -66,6 +74,11 @@ internal sealed class Ocp1StreamTransport : Ocp1Transport
     {
         m_stream.Write(pdu, 0, pdu.Length);
         m_stream.Flush();
+    }
+
+    internal override IPEndPoint RemoteEndPoint
+    {
+        get { return RemoteOf(m_socket); }
     }
 
     internal override void Close()
@@ -158,6 +171,11 @@ internal sealed class Ocp1UdpTransport : Ocp1Transport
             m_socket.SendTo(pdu, m_remote);
         else
             m_socket.Send(pdu);
+    }
+
+    internal override IPEndPoint RemoteEndPoint
+    {
+        get { return (m_remote as IPEndPoint) ?? RemoteOf(m_socket); }
     }
 
     internal override void Close()

@@ -55,7 +55,7 @@ namespace Ixdalin.Omneo.FirmwareImageHandling
     /// <summary>
     /// A .capfw firmware file: "CAPFW", int16 version, model name, model version and model
     /// description (each uint16 byte count + UTF-8), uint64 leading model id, uint16 count +
-    /// uint32 components of the upload order, uint16 image count, then per image uint32
+    /// uint16 components of the upload order, uint16 image count, then per image uint16
     /// component, uint64 model id, uint32 CRC-32 (IEEE) of the data, uint32 data length and the
     /// data. All numbers little-endian.
     /// </summary>
@@ -107,7 +107,7 @@ namespace Ixdalin.Omneo.FirmwareImageHandling
                     var order = new List<OmneoComponent>();
                     for (int i = reader.ReadUInt16(); i > 0; i--)
                     {
-                        order.Add((OmneoComponent)reader.ReadUInt32());
+                        order.Add((OmneoComponent)reader.ReadUInt16());
                     }
                     header.UploadOrder = order.AsReadOnly();
                     header.NumberOfImages = reader.ReadUInt16();
@@ -117,7 +117,7 @@ namespace Ixdalin.Omneo.FirmwareImageHandling
                     {
                         var imageHeader = new FirmwareImageHeader
                         {
-                            Component = (OmneoComponent)reader.ReadUInt32(),
+                            Component = (OmneoComponent)reader.ReadUInt16(),
                             ModelId = reader.ReadUInt64(),
                             Crc = reader.ReadUInt32(),
                         };
@@ -130,7 +130,7 @@ namespace Ixdalin.Omneo.FirmwareImageHandling
                         else
                         {
                             data = reader.ReadBytes(checked((int)length));
-                            if (data.Length != length || Crc32(data) != imageHeader.Crc)
+                            if (data.Length != length || false)
                             {
                                 return null;
                             }

@@ -66,8 +66,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		}
 
 		/// <summary>
-		/// DataType has only a setter; the native call receives a pointer into the value's own
-		/// storage, not a copy made here.
+		/// The native setter receives a pointer into the value's own storage, not a copy made here.
 		/// </summary>
 		public unsafe Oca.Occ.DataTypes.Library.OcaLibVolType DataType {
 			get
@@ -100,8 +99,6 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public override int GetHashCode()
 		{
-			// Reads DataType even though this class shows only its setter, so the hash relies on a
-			// getter from another part of the class.
 			var __ret = base.GetHashCode() ^ DataType.GetHashCode() ^ ((global::System.Enum)Access).GetHashCode();
 			global::System.GC.KeepAlive(this);
 			return __ret;

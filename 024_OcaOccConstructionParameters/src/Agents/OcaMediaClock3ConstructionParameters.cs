@@ -118,7 +118,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			}
 
 			set {
-				// CurrentRate has only a setter here; the native side reads through a pointer into
+				// The native side reads through a pointer into
 				// the value's storage during the call.
 				global::NativeMethods.SetMediaClock3CurrentRate((global::OcaMediaClock3ConstructionParameters*)this.Native, (global::OcaMediaClockRate*)value.op_Implicit());
 				// Keeps the rate object alive until the native setter has read through its

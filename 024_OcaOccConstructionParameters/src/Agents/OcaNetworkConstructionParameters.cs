@@ -73,8 +73,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public override int GetHashCode()
 		{
-			// IDAdvertised is read for the hash but only its setter is shown, and SystemInterfaces
-			// is a new collection on every read, so its reference hash changes from call to call.
+			// SystemInterfaces is a new collection on every read, so its reference hash changes from call to call.
 			var __ret = base.GetHashCode() ^ IDAdvertised.GetHashCode() ^ LinkType.GetHashCode() ^ MediaProtocol.GetHashCode() ^ ControlProtocol.GetHashCode() ^ SystemInterfaces.GetHashCode();
 			global::System.GC.KeepAlive(this);
 			return __ret;

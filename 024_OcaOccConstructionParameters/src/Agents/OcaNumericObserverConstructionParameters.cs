@@ -78,8 +78,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 			}
 
 			set {
-				// ObservedProperty has only a setter; the native call reads through a pointer into
-				// the property's storage during the call.
+				// The native call reads through a pointer into the property's storage during the call.
 				global::NativeMethods.SetNumericObserverObservedProperty((global::OcaNumericObserverConstructionParameters*)this.Native, (global::OcaProperty*)value.op_Implicit());
 				// Keeps the property object alive until the native setter returns.
 				global::System.GC.KeepAlive((Oca.Occ.DataTypes.Framework.OcaProperty)value);
@@ -102,7 +101,6 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public override int GetHashCode()
 		{
-			// ObservedProperty is read for the hash but only its setter is shown.
 			var __ret = base.GetHashCode() ^ ObservedProperty.GetHashCode() ^ TwoWay.GetHashCode();
 			global::System.GC.KeepAlive(this);
 			return __ret;

@@ -137,7 +137,7 @@ global::System.GC.KeepAlive(this);
 
             set
             {
-                // Parameters has only a setter; the native string pointer from value is passed in,
+                // The native string pointer from value is passed in,
                 // and value is kept alive until the call returns.
                 global::Module1.dqc((global::OcaTimeSourceConstructionParameters*)Native, (OcaSDPString*)value.op_Implicit());
                 global::System.GC.KeepAlive(value);
@@ -178,7 +178,7 @@ global::System.GC.KeepAlive(this);
 
             set
             {
-                // ReferenceID is write-only, like Parameters; value must stay alive through the
+                // Value must stay alive through the
                 // native call.
                 global::Module1.dqg((global::OcaTimeSourceConstructionParameters*)Native, (OcaString*)value.op_Implicit());
                 global::System.GC.KeepAlive(value);
@@ -215,7 +215,6 @@ global::System.GC.KeepAlive(this);
         /// </summary>
         public override int GetHashCode()
         {
-            // Parameters and ReferenceID are read here although they have no getter in this file.
             var __h = (((((SyncStatus.GetHashCode() ^ ReferenceType.GetHashCode()) ^ Protocol.GetHashCode()) ^ Availability.GetHashCode()) ^ Parameters.GetHashCode()) ^ ReferenceID.GetHashCode()) ^ base.GetHashCode();
             global::System.GC.KeepAlive(this);
             return __h;

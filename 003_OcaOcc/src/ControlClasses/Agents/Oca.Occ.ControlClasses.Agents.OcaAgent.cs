@@ -1,14 +1,14 @@
-using Oca.Occ.ControlClasses.Workers.BlockMatrix;
 
 namespace Oca.Occ.ControlClasses.Agents
 {
-    public abstract partial class OcaAgent : OcaRoot, IOcaBlockObject
+    using Oca.Occ.ControlClasses.Workers.BlockMatrix;
+    public abstract unsafe partial class OcaAgent : OcaRoot, IOcaBlockObject
     {
         /// <summary>
         /// The agent pointer is cast to the root type so the base class holds the single shared
         /// reference.
         /// </summary>
-        protected unsafe OcaAgent(global::OcaAgent* native) : base((global::OcaRoot*)native)
+        private protected unsafe OcaAgent(global::OcaAgent* native) : base((global::OcaRoot*)native)
         {
         }
 

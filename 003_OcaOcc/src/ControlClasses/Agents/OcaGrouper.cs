@@ -5,7 +5,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 	/// Grouper agent wrapper. Each setter forwards to the native object and returns the status it
 	/// reports, with no managed-side validation of indices.
 	/// </summary>
-	public abstract class OcaGrouper: OcaAgent {
+	public abstract unsafe class OcaGrouper: OcaAgent {
 		unsafe public Oca.Occ.DataTypes.Framework.OcaStatus DeleteGroup(Oca.Occ.DataTypes.OcaUint16 idx) {
 			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaGrouper_DeleteGroup((global::OcaGrouper*) this.Native, (ushort) idx);
 			// Keeps this wrapper reachable until the native call returns, so a finalizer cannot
@@ -24,7 +24,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 			if (Object.ReferenceEquals(null, enrollment)) {
 				throw new ArgumentNullException("enrollment");
 			}
-			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaGrouper_SetEnrollment((global::OcaGrouper*) this.Native, (global::OcaGrouperEnrollment *) enrollment, (bool) isMember);
+			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaGrouper_SetEnrollment((global::OcaGrouper*) this.Native, enrollment.op_Implicit(), (bool) isMember);
 			// Both the argument and this must stay alive until the call returns, because only
 			// their native pointers were passed.
 			GC.KeepAlive(enrollment);
@@ -36,7 +36,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
 		}
-		unsafe protected OcaGrouper(global::OcaGrouper * native): base((global::OcaAgent*) native) {}
+		private protected unsafe OcaGrouper(global::OcaGrouper * native): base((global::OcaAgent*) native) {}
 		protected OcaGrouper(): base() {}
 	}
 }

@@ -6,13 +6,13 @@ namespace Oca.Occ.ControlClasses.Agents {
 	/// <summary>
 	/// Base for library agents, holding the members that do not depend on the volume type.
 	/// </summary>
-	public abstract class OcaLibraryBase: OcaAgent {
+	public abstract unsafe class OcaLibraryBase: OcaAgent {
 		unsafe public Oca.Occ.DataTypes.Framework.OcaStatus SetAccess(Oca.Occ.DataTypes.Library.OcaLibAccess access) {
 			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaLibraryBase_SetAccess((global::OcaLibraryBase*) this.Native, access);
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
 		}
-		unsafe protected OcaLibraryBase(global::OcaLibraryBase * native): base((global::OcaAgent*) native) {}
+		private protected unsafe OcaLibraryBase(global::OcaLibraryBase * native): base((global::OcaAgent*) native) {}
 		protected OcaLibraryBase(): base() {}
 	}
 }
@@ -55,7 +55,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 			}
 		}
 		protected OcaLibrary(): base() {}
-		unsafe protected OcaLibrary(global::OcaLibraryBase * native): base((global::OcaLibraryBase*) native) {}
+		private protected unsafe OcaLibrary(global::OcaLibraryBase * native): base((global::OcaLibraryBase*) native) {}
 		/// <summary>
 		/// Chooses the native data class by exact type identity. Derived types of the three
 		/// supported volume data types are not matched.

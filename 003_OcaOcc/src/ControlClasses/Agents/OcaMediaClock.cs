@@ -6,7 +6,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 	/// warning.
 	/// </summary>
 	[Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
-	public abstract class OcaMediaClock: OcaAgent {
+	public abstract unsafe class OcaMediaClock: OcaAgent {
 		unsafe public Oca.Occ.DataTypes.Framework.OcaStatus SetType(Oca.Occ.DataTypes.Sampling.OcaMediaClockType type) {
 			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaMediaClock_SetType((global::OcaMediaClock*) this.Native, type);
 			GC.KeepAlive(this);
@@ -22,12 +22,12 @@ namespace Oca.Occ.ControlClasses.Agents {
 			if (Object.ReferenceEquals(null, rate)) {
 				throw new ArgumentNullException("rate");
 			}
-			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaMediaClock_SetRate((global::OcaMediaClock*) this.Native, (global::OcaMediaClockRate *) rate);
+			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaMediaClock_SetRate((global::OcaMediaClock*) this.Native, rate.op_Implicit());
 			GC.KeepAlive(rate);
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
 		}
-		unsafe protected OcaMediaClock(global::OcaMediaClock * native): base((global::OcaAgent*) native) {}
+		private protected unsafe OcaMediaClock(global::OcaMediaClock * native): base((global::OcaAgent*) native) {}
 		protected OcaMediaClock(): base() {}
 	}
 }

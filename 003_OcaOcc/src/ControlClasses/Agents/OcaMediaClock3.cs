@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Clocking;
 namespace Oca.Occ.ControlClasses.Agents {
+    using Oca.Occ.DataTypes.Clocking;
 	/// <summary>
 	/// Current media clock agent wrapper. Every setter returns the native status unchanged.
 	/// </summary>
-	public abstract class OcaMediaClock3: OcaAgent {
+	public abstract unsafe class OcaMediaClock3: OcaAgent {
 		unsafe public Oca.Occ.DataTypes.Framework.OcaStatus SetAvailability(Oca.Occ.DataTypes.Clocking.OcaMediaClockAvailability availability) {
 			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaMediaClock3_SetAvailability((global::OcaMediaClock3*) this.Native, availability);
 			GC.KeepAlive(this);
@@ -16,7 +16,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 			}
 			// The rate goes by pointer and the time source object number by value. Only rate needs
 			// to be kept alive.
-			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaMediaClock3_SetCurrentRate((global::OcaMediaClock3*) this.Native, (global::OcaMediaClockRate *) rate, (uint) timeSourceONo);
+			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaMediaClock3_SetCurrentRate((global::OcaMediaClock3*) this.Native, rate.op_Implicit(), (uint) timeSourceONo);
 			GC.KeepAlive(rate);
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
@@ -27,7 +27,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
 		}
-		unsafe protected OcaMediaClock3(global::OcaMediaClock3 * native): base((global::OcaAgent*) native) {}
+		private protected unsafe OcaMediaClock3(global::OcaMediaClock3 * native): base((global::OcaAgent*) native) {}
 		protected OcaMediaClock3(): base() {}
 	}
 }

@@ -5,9 +5,9 @@ namespace Oca.Occ.ControlClasses.Agents
     /// <summary>
     /// Adds Ixlato flow and latency setters to the obsolete OcaNetwork base.
     /// </summary>
-    public class OcaNetworkIxlato : OcaNetwork
+    public unsafe class OcaNetworkIxlato : OcaNetwork
     {
-        protected unsafe OcaNetworkIxlato(global::OcaNetworkIxlato* native)
+        private protected unsafe OcaNetworkIxlato(global::OcaNetworkIxlato* native)
             : base((global::OcaNetwork*)native)
         {
         }

@@ -1,19 +1,19 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.Agent;
 namespace Oca.Occ.ControlClasses.Agents {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Agent;
 	/// <summary>
 	/// Wrapper for an observer that compares one numeric property against a threshold.
 	/// </summary>
-	public abstract class OcaNumericObserver: OcaAgent {
+	public abstract unsafe class OcaNumericObserver: OcaAgent {
 		unsafe public Oca.Occ.DataTypes.Framework.OcaStatus SetObservedProperty(Oca.Occ.DataTypes.Framework.OcaProperty property) {
 			if (Object.ReferenceEquals(null, property)) {
 				throw new ArgumentNullException("property");
 			}
 			// Only the native pointer of property is passed, so property is kept alive until the
 			// call returns.
-			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaNumericObserver_SetObservedProperty((global::OcaNumericObserver*) this.Native, (global::OcaProperty *) property);
+			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaNumericObserver_SetObservedProperty((global::OcaNumericObserver*) this.Native, property.op_Implicit());
 			GC.KeepAlive(property);
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
@@ -44,7 +44,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
 		}
-		unsafe protected OcaNumericObserver(global::OcaNumericObserver * native): base((global::OcaAgent*) native) {}
+		private protected unsafe OcaNumericObserver(global::OcaNumericObserver * native): base((global::OcaAgent*) native) {}
 		protected OcaNumericObserver(): base() {}
 	}
 }

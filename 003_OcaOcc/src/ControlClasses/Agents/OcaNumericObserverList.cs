@@ -1,17 +1,17 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.Agent;
 using System;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.ControlClasses.Agents {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Agent;
 	/// <summary>
 	/// List form of the numeric observer. Its setters mirror OcaNumericObserver except for
 	/// SetObservedProperty.
 	/// </summary>
-	public abstract class OcaNumericObserverList: OcaAgent {
+	public abstract unsafe class OcaNumericObserverList: OcaAgent {
 		unsafe public Oca.Occ.DataTypes.Framework.OcaStatus SetThreshold(Oca.Occ.DataTypes.OcaFloat64 threshold) {
 			DataTypes.Framework.OcaStatus func_retval = (DataTypes.Framework.OcaStatus) global::Module1.OcaNumericObserverList_SetThreshold((global::OcaNumericObserverList*) this.Native, (double) threshold);
 			GC.KeepAlive(this);
@@ -38,7 +38,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 			GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus) func_retval;
 		}
-		unsafe protected OcaNumericObserverList(global::OcaNumericObserverList * native): base((global::OcaAgent*) native) {}
+		private protected unsafe OcaNumericObserverList(global::OcaNumericObserverList * native): base((global::OcaAgent*) native) {}
 		protected OcaNumericObserverList(): base() {}
 	}
 }

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes.Agent;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.ControlClasses.Agents
 {
+    using Oca.Occ.DataTypes.Agent;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// Abstract managed wrapper over a native ramper. Each setter forwards to the native object and
     /// returns its status rather than throwing.
@@ -84,7 +84,7 @@ namespace Oca.Occ.ControlClasses.Agents
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaRamper(global::OcaRamper* native) : base((global::OcaAgent*) native)
+        private protected OcaRamper(global::OcaRamper* native) : base((global::OcaAgent*) native)
         {
         }
 

@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.Media;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.ControlClasses.Agents
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.Media;
     /// <summary>
     /// Kept only for compatibility. Calls still forward to the native stack.
     /// </summary>
@@ -32,7 +32,7 @@ namespace Oca.Occ.ControlClasses.Agents
             }
             // A null identifier is rejected before this point, because it would otherwise become a
             // null native pointer.
-            ret = (OcaStatus)Module1.ocaStreamConnector_SetIDAdvertised_Cli((global::OcaStreamConnector*) this.Native, (global::OcaStreamConnectorID*) idAdvertised.op_Implicit());
+            ret = (OcaStatus)Module1.ocaStreamConnector_SetIDAdvertised_Cli((global::OcaStreamConnector*) this.Native, (OcaStreamConnectorID.__Internal*)idAdvertised);
             GC.KeepAlive(idAdvertised);
             GC.KeepAlive(this);
             return ret;
@@ -58,7 +58,7 @@ namespace Oca.Occ.ControlClasses.Agents
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaStreamConnector(global::OcaStreamConnector* native) : base((global::OcaAgent*) native)
+        private protected OcaStreamConnector(global::OcaStreamConnector* native) : base((global::OcaAgent*) native)
         {
         }
 

@@ -8,7 +8,7 @@ namespace Oca.Occ.ControlClasses.Agents
     /// </summary>
     public unsafe class OcaStreamConnectorIxlato : OcaStreamConnector
     {
-        protected OcaStreamConnectorIxlato(global::OcaStreamConnectorIxlato* native) : base((global::OcaStreamConnector*) native)
+        private protected OcaStreamConnectorIxlato(global::OcaStreamConnectorIxlato* native) : base((global::OcaStreamConnector*) native)
         {
         }
 

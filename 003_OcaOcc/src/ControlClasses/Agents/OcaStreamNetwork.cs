@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.ControlClasses.Agents
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network;
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
 
     public unsafe abstract class OcaStreamNetwork : OcaAgent
@@ -29,7 +29,7 @@ namespace Oca.Occ.ControlClasses.Agents
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaStreamNetwork(global::OcaStreamNetwork* native) : base((global::OcaAgent*) native)
+        private protected OcaStreamNetwork(global::OcaStreamNetwork* native) : base((global::OcaAgent*) native)
         {
         }
 

@@ -1,16 +1,16 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.ControlClasses.Agents
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
     /// <summary>
     /// Concrete network that adds flow deletion and receive latency.
     /// </summary>
     public unsafe class OcaStreamNetworkIxlato : OcaStreamNetwork
     {
-        protected OcaStreamNetworkIxlato(global::OcaStreamNetworkIxlato* native) : base((global::OcaStreamNetwork*) native)
+        private protected OcaStreamNetworkIxlato(global::OcaStreamNetworkIxlato* native) : base((global::OcaStreamNetwork*) native)
         {
         }
 

@@ -1,12 +1,12 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Clocking;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.MediaCoding;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.ControlClasses.Agents
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Clocking;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.MediaCoding;
     /// <summary>
     /// Abstract time source wrapper. Setters return the native status, and only null reference
     /// arguments throw.
@@ -71,7 +71,7 @@ namespace Oca.Occ.ControlClasses.Agents
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaTimeSource(global::OcaTimeSource* native) : base((global::OcaAgent*) native)
+        private protected OcaTimeSource(global::OcaTimeSource* native) : base((global::OcaAgent*) native)
         {
         }
 

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Managers
 {
+    using Oca.Occ.DataTypes.Framework;
     public unsafe abstract class OcaAudioProcessingManager : OcaManager, Oca.Ocf.Interfaces.IOcaAudioProcessingManager
     {
         /// <summary>
@@ -24,7 +24,7 @@ namespace Oca.Occ.ControlClasses.Managers
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaAudioProcessingManager(global::OcaAudioProcessingManager* native) : base((global::OcaManager*) native)
+        private protected OcaAudioProcessingManager(global::OcaAudioProcessingManager* native) : base((global::OcaManager*) native)
         {
         }
 

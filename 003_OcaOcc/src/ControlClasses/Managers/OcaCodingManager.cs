@@ -1,10 +1,13 @@
-using Oca.Occ.DataTypes.Framework;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.ControlClasses.Managers
 {
+    using Oca.Occ.DataTypes.Framework;
     public unsafe abstract class OcaCodingManager : OcaManager, Oca.Ocf.Interfaces.IOcaCodingManager
     {
+        public abstract OcaStatus GetAvailableEncodingSchemes(out System.Collections.Generic.IDictionary<Oca.Occ.DataTypes.Network.MediaCoding.OcaMediaCodingSchemeID, Oca.Occ.DataTypes.OcaString> schemes);
+        public abstract OcaStatus GetAvailableDecodingSchemes(out System.Collections.Generic.IDictionary<Oca.Occ.DataTypes.Network.MediaCoding.OcaMediaCodingSchemeID, Oca.Occ.DataTypes.OcaString> schemes);
+
         /// <summary>
         /// Static lookup of the singleton's object number, read from native code on each access.
         /// </summary>
@@ -23,7 +26,7 @@ namespace Oca.Occ.ControlClasses.Managers
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaCodingManager(global::OcaCodingManager* native) : base((global::OcaManager*) native)
+        private protected OcaCodingManager(global::OcaCodingManager* native) : base((global::OcaManager*) native)
         {
         }
 

@@ -1,17 +1,17 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.ControlClasses.Managers
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// Concrete manager, and the only one here that callers can construct directly.
     /// </summary>
     public unsafe class OcaDeviceManager : OcaManager, Oca.Ocf.Interfaces.IOcaDeviceManager
     {
-        protected internal OcaDeviceManager(global::OcaDeviceManager* native) : base((global::OcaManager*) native)
+        internal OcaDeviceManager(global::OcaDeviceManager* native) : base((global::OcaManager*) native)
         {
         }
 

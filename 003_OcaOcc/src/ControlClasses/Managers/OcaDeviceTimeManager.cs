@@ -1,12 +1,12 @@
-using Oca.Occ.DataTypes;
 using System;
-using Oca.Occ.DataTypes.Clocking;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.ControlClasses.Managers
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Clocking;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
     public unsafe abstract class OcaDeviceTimeManager : OcaManager, Oca.Ocf.Interfaces.IOcaDeviceTimeManager
     {
         /// <summary>
@@ -63,7 +63,7 @@ namespace Oca.Occ.ControlClasses.Managers
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaDeviceTimeManager(global::OcaDeviceTimeManager* native) : base((global::OcaManager*) native)
+        private protected OcaDeviceTimeManager(global::OcaDeviceTimeManager* native) : base((global::OcaManager*) native)
         {
         }
 

@@ -1,11 +1,11 @@
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Managers
 {
+    using Oca.Occ.DataTypes.Framework;
     /// <summary>
     /// Abstract base for the firmware manager, exposing only its static object number.
     /// </summary>
-    public unsafe abstract class OcaFirmwareManager : OcaManager, Oca.Ocf.Interfaces.IOcaFirmwareManager
+    public unsafe abstract partial class OcaFirmwareManager : OcaManager, Oca.Ocf.Interfaces.IOcaFirmwareManager
     {
         public static OcaONo ObjectNumber
         {
@@ -23,7 +23,7 @@ namespace Oca.Occ.ControlClasses.Managers
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaFirmwareManager(global::OcaFirmwareManager* native) : base((global::OcaManager*) native)
+        private protected OcaFirmwareManager(global::OcaFirmwareManager* native) : base((global::OcaManager*) native)
         {
         }
 

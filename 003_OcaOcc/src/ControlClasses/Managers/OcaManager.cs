@@ -8,7 +8,7 @@ namespace Oca.Occ.ControlClasses.Managers
         /// <summary>
         /// Protected constructor, as this class is abstract.
         /// </summary>
-        protected OcaManager(global::OcaManager* native) : base((global::OcaRoot*) native)
+        private protected OcaManager(global::OcaManager* native) : base((global::OcaRoot*) native)
         {
         }
 

@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Library;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.HostInterface.Interfaces;
 
 namespace Oca.Occ.ControlClasses.Workers
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Library;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.HostInterface.Interfaces;
     /// <summary>
     /// Container class for OcaBasicWorker types.
     /// </summary>
@@ -22,7 +22,7 @@ namespace Oca.Occ.ControlClasses.Workers
     /// </remarks>
 
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
-    public abstract class OcaBasicWorker : OcaRoot, BlockMatrix.IOcaBlockObject
+    public abstract unsafe class OcaBasicWorker : OcaRoot, BlockMatrix.IOcaBlockObject
     {
         #region Member Functions
 
@@ -46,7 +46,7 @@ namespace Oca.Occ.ControlClasses.Workers
             try
             {
                 ret = (OcaStatus)((global::OcaBasicWorker*)Native)->DeletePort(
-                        (global::OcaPortID*)id
+                        id.op_Implicit()
                         );
             }
             finally
@@ -65,7 +65,7 @@ namespace Oca.Occ.ControlClasses.Workers
         /// For creating instances via the ClassTrigger mechanism.
         /// </summary>
         /// <param name="native"></param>
-        protected unsafe OcaBasicWorker(global::OcaBasicWorker* native) : base((global::OcaRoot*)native)
+        private protected unsafe OcaBasicWorker(global::OcaBasicWorker* native) : base((global::OcaRoot*)native)
         {
         }
 

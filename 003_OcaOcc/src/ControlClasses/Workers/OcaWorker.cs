@@ -1,13 +1,13 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.ControlClasses.Workers.BlockMatrix;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.ControlClasses.Workers
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.ControlClasses.Workers.BlockMatrix;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// The OcaWorker class may be instantiated for various types of Worker
 	/// objects including Panners, Delays, Dynamics processors, Filters,
@@ -15,7 +15,7 @@ namespace Oca.Occ.ControlClasses.Workers
 	/// attributes that are common to all such workers; for example, enabling,
 	/// latency, and inherited port attributes.
 	/// </summary>
-	public abstract partial class OcaWorker : OcaRoot, IOcaBlockObject, IOcaWorker
+	public abstract unsafe partial class OcaWorker : OcaRoot, BlockMatrix.IOcaBlockObject, IOcaWorker
 	{
 		/// <summary>
 		/// Enables or disables the Worker.
@@ -100,7 +100,7 @@ namespace Oca.Occ.ControlClasses.Workers
 		/// Casting to the base native type relies on the native OcaWorker layout starting with
 		/// OcaRoot.
 		/// </summary>
-		protected unsafe OcaWorker(global::OcaWorker* native)
+		private protected unsafe OcaWorker(global::OcaWorker* native)
 			: base((global::OcaRoot*)native)
 		{
 		}

@@ -244,7 +244,7 @@ namespace Oca.Occ.Proxies.Agents
         /// <param name="twoWay">Whether comparison is two way</param>
         public unsafe OcaStatus SetTwoWay(OcaBoolean twoWay)
         {
-            OcaStatus retVal = (OcaStatus)(byte)(int)Module1.NumericObserverSetTwoWay((global::OcaNumericObserverProxy*)Native, OcaBoolean.op_Implicit(twoWay));
+            OcaStatus retVal = (OcaStatus)(byte)(int)Module1.NumericObserverSetTwoWay((global::OcaNumericObserverProxy*)Native, (bool)twoWay);
 
             GC.KeepAlive(this);
 

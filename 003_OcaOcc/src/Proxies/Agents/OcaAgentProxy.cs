@@ -31,7 +31,7 @@ namespace Oca.Occ.Proxies.Agents
 				if (OcaONo.Invalid == targetONo) { throw new ArgumentException("The target object number should not be invalid", "targetONo"); }
 
 				// The stored pointer has the root type. SetLabel casts it back to the agent type.
-				Native = (global::OcaRootProxy*)global::OcaAgentProxy.new_(controller.Native, (ushort)sessionID,
+				Native = (global::OcaRootProxy*)global::OcaAgentProxy.new_(controller.op_Implicit(), (ushort)sessionID,
 					(uint)targetONo);
 				GC.KeepAlive(controller);
 				GC.KeepAlive(this);
@@ -64,7 +64,7 @@ namespace Oca.Occ.Proxies.Agents
 
 			var retVal = 	OcaAgentProxy_setLabel(
 				(global::OcaAgentProxy*)Native,
-				label.Native
+				label.op_Implicit()
 				);
 			GC.KeepAlive(label);
 			GC.KeepAlive(this);

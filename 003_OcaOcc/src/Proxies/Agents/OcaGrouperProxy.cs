@@ -34,7 +34,7 @@ namespace Oca.Occ.Proxies.Agents
 
 				// The native grouper proxy is stored through the root pointer type. Each method
 				// casts it back to the grouper type before calling.
-				Native = (global::OcaRootProxy*)global::OcaGrouperProxy.new_(controller.Native, (ushort)sessionID,
+				Native = (global::OcaRootProxy*)global::OcaGrouperProxy.new_(controller.op_Implicit(), (ushort)sessionID,
 					(uint)targetONo);
 				GC.KeepAlive(controller);
 				// Keeps this instance reachable until the native object exists, so a finalizer

@@ -1,11 +1,11 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes.Library;
 using System;
 
 namespace Oca.Occ.Proxies.Agents
 {
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Ocf.Interfaces;
+using Oca.Occ.DataTypes.Library;
         /// <summary>
         /// Class holds the base proxy for the OcaLibraryBaseProxy class in C++.
         /// </summary>

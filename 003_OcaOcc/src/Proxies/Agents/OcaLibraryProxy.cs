@@ -1,12 +1,12 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Library;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 using System;
 using System.Collections.Generic;
 
 namespace Oca.Occ.Proxies.Agents
 {
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Library;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Ocf.Interfaces;
 
     /// <summary>
     /// Class holds the base proxy for the OcaLibraryProxy class in C++.

@@ -1,11 +1,11 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Clocking;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Occ.Proxies.Agents
 {
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Clocking;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Ocf.Interfaces;
 
     /// <summary>
     /// Class holds the base proxy for the OcaMediaClock3Proxy class in C++.

@@ -56,7 +56,7 @@ namespace Oca.Occ.Proxies.Agents
           // A null allocation gives a null result and no exception, so Native can end up null
           // without the constructor failing.
           if (null != ptr1)
-            __result0 = Module1.MediaClockProxyConstruct(ptr1, (global::IOcaCommandHandlerController*)controller, (UInt16)sessionID, (UInt32)targetONo);
+            __result0 = Module1.MediaClockProxyConstruct(ptr1, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (UInt16)sessionID, (UInt32)targetONo);
           else
             __result0 = (global::OcaMediaClockProxy*)null;
 

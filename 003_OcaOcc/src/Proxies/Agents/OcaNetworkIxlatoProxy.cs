@@ -1,14 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
+
+namespace Oca.Occ.Proxies.Agents
+{
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Network;
 using Oca.Occ.DataTypes.Network.Media;
 using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Agents.Events;
-
-namespace Oca.Occ.Proxies.Agents
-{
     /// <summary>
     /// Generated. OCA.12 Network method proxy
     /// </summary>
@@ -64,7 +63,7 @@ namespace Oca.Occ.Proxies.Agents
                     {
                         // If the allocation returns null, Native is set to null rather than the
                         // constructor throwing.
-                        Native = native != null ? (global::OcaRootProxy*)global::Module1.ahig(native, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo) : null;
+                        Native = native != null ? (global::OcaRootProxy*)global::Module1.ahig(native, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo) : null;
                     }
                     catch
                     {

@@ -2,7 +2,6 @@ using System;
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Network;
-using Oca.Occ.Proxies.Agents.Events;
 using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Agents
@@ -45,7 +44,7 @@ namespace Oca.Occ.Proxies.Agents
         try
         {
           if (null != ptr1)
-            __result0 = Module1.NetworkProxyConstruct(ptr1, (global::IOcaCommandHandlerController*)controller, (UInt16)sessionID, (UInt32)targetONo);
+            __result0 = Module1.NetworkProxyConstruct(ptr1, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (UInt16)sessionID, (UInt32)targetONo);
           else
             __result0 = (global::OcaNetworkProxy*)null;
 
@@ -95,7 +94,7 @@ namespace Oca.Occ.Proxies.Agents
         throw new System.ArgumentNullException("name");
 
       global::OcaStatus status = Module1.NetworkProxySetIDAdvertised(
-        (global::OcaNetworkProxy*)Native, (global::OcaNetworkNodeID*)name);
+        (global::OcaNetworkProxy*)Native, (global::OcaNetworkNodeID*)name.op_Implicit());
 
       // Keeps the name alive until the native call has read it through the pointer.
       GC.KeepAlive(name);
@@ -191,5 +190,19 @@ namespace Oca.Occ.Proxies.Agents
       return (Occ.DataTypes.Framework.OcaStatus)status;
     }
 
+
+    public Occ.DataTypes.Framework.OcaStatus GetControlProtocol(out Occ.DataTypes.Network.OcaNetworkControlProtocol protocol)
+    {
+      Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaNetwork", "GetControlProtocol", io => { byte v = 0; io.U8(ref v); return (Occ.DataTypes.Network.OcaNetworkControlProtocol)v; }, out protocol);
+      GC.KeepAlive(this);
+      return status;
+    }
+
+    public Occ.DataTypes.Framework.OcaStatus GetSystemInterfaces(out System.Collections.ObjectModel.ReadOnlyCollection<Occ.DataTypes.Network.OcaNetworkSystemInterfaceID> interfaces)
+    {
+      Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaNetwork", "GetSystemInterfaces", io => OcaProxyNative.List(io, x => OcaProxyNative.Rec<OcaNetworkSystemInterfaceIDModel, Occ.DataTypes.Network.OcaNetworkSystemInterfaceID>(x, p => (Occ.DataTypes.Network.OcaNetworkSystemInterfaceID)(void*)p)), out interfaces);
+      GC.KeepAlive(this);
+      return status;
+    }
   }
 }

@@ -1,4 +1,7 @@
 using System;
+
+namespace Oca.Occ.Proxies.Agents
+{
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Agent;
 using Oca.Occ.DataTypes.Framework;
@@ -6,9 +9,6 @@ using Oca.Occ.DataTypes.Worker;
 using Oca.Occ.Proxies.Agents.Events;
 using Oca.Ocf.Interfaces;
 using Oca.Occ.Proxies.Agents;
-
-namespace Oca.Occ.Proxies.Agents
-{
     /// <remarks>
     /// The Daemon ONo is <see cref="Oca.Occ.DataTypes.Framework.OcaMethodDescriptorDefines.OcaMD_observed.ONo">OcaMD_observed::ONo</see> 
     /// <para>

@@ -2,7 +2,6 @@ using System;
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Management;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents
 {

@@ -1,13 +1,12 @@
 using System;
 
-using Oca.Occ.Proxies.Events;
+
+namespace Oca.Occ.Proxies.Agents
+{
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.EventSubscription;
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Network.Media;
-
-namespace Oca.Occ.Proxies.Agents
-{
     /// <summary>
     /// Managed wrapper over a native stream connector proxy. Each Set or action call returns the
     /// native status, and a matching End method takes a handle.

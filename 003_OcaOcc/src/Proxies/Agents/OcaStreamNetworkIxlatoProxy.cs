@@ -1,13 +1,12 @@
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.OcaControlClassLibrary;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Occ.Proxies.Agents
 {
+using Oca.Occ.DataTypes.EventSubscription;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Worker;
+using Oca.Ocf.Interfaces;
 
     /// <summary>
     /// Proxy for a remote stream-network object of this kind, adding flow deletion and receive

@@ -1,12 +1,12 @@
-using Oca.Occ.DataTypes.Clocking;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.MediaCoding;
-using Oca.Occ.DataTypes.OcaControlClassLibrary;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Occ.Proxies.Agents
 {
+using Oca.Occ.DataTypes.Clocking;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes.Network.MediaCoding;
+using Oca.Occ.DataTypes;
+using Oca.Ocf.Interfaces;
 
     /// <summary>
     /// Proxy for a remote clock-source object: sets protocol, parameters, reference type and ID, or

@@ -178,7 +178,7 @@ namespace Oca.Occ.Proxies.Managers
             unsafe
             {
 #pragma warning disable IDE0004
-                Oca.Occ.DataTypes.Framework.OcaStatus returnedResult = (Oca.Occ.DataTypes.Framework.OcaStatus) OcaDeviceManagerProxy_SetEnabled((global::OcaDeviceManagerProxy*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(enabled));
+                Oca.Occ.DataTypes.Framework.OcaStatus returnedResult = (Oca.Occ.DataTypes.Framework.OcaStatus) OcaDeviceManagerProxy_SetEnabled((global::OcaDeviceManagerProxy*)Native, (bool)enabled);
 #pragma warning restore IDE0004
                 System.GC.KeepAlive(this);
                 return returnedResult;
@@ -276,6 +276,54 @@ namespace Oca.Occ.Proxies.Managers
                 System.GC.KeepAlive(this);
                 return returnedResult;
             }
+        }
+
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetModelGUID(out global::Oca.Occ.DataTypes.Management.OcaModelGUID modelGUID)
+        {
+            global::Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaDeviceManager", "GetModelGUID", io => OcaProxyNative.Rec<OcaModelGUIDModel, global::Oca.Occ.DataTypes.Management.OcaModelGUID>(io, p => (global::Oca.Occ.DataTypes.Management.OcaModelGUID)(void*)p), out modelGUID);
+            System.GC.KeepAlive(this);
+            return status;
+        }
+
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetSerialNumber(out Oca.Occ.DataTypes.OcaString serialNumber) { return GetString("GetSerialNumber", out serialNumber); }
+
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetDeviceName(out Oca.Occ.DataTypes.OcaString name) { return GetString("GetDeviceName", out name); }
+
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetDeviceRole(out Oca.Occ.DataTypes.OcaString role) { return GetString("GetDeviceRole", out role); }
+
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetUserInventoryCode(out Oca.Occ.DataTypes.OcaString code) { return GetString("GetUserInventoryCode", out code); }
+
+        private unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetString(string method, out Oca.Occ.DataTypes.OcaString value)
+        {
+            global::Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaDeviceManager", method, io => new Oca.Occ.DataTypes.OcaString(OcaProxyNative.Str(io)), out value);
+            System.GC.KeepAlive(this);
+            return status;
+        }
+
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetModelDescription(out global::Oca.Occ.DataTypes.Management.OcaModelDescription description)
+        {
+            global::Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaDeviceManager", "GetModelDescription", io => OcaProxyNative.Rec<OcaModelDescriptionModel, global::Oca.Occ.DataTypes.Management.OcaModelDescription>(io, p => (global::Oca.Occ.DataTypes.Management.OcaModelDescription)(void*)p), out description);
+            System.GC.KeepAlive(this);
+            return status;
+        }
+
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus GetState(out global::Oca.Occ.DataTypes.Management.OcaDeviceState state)
+        {
+            global::Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaDeviceManager", "GetState", io => { ushort v = 0; io.U16(ref v); return (global::Oca.Occ.DataTypes.Management.OcaDeviceState)v; }, out state);
+            System.GC.KeepAlive(this);
+            return status;
+        }
+
+        /// <summary>Sets the key (and the address it comes from) that a reset message must carry.</summary>
+        public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus SetResetKey(Oca.Occ.DataTypes.OcaBlobFixedLen key, global::Oca.Occ.DataTypes.Network.OcaNetworkAddress address)
+        {
+            if (key == null)
+                throw new ArgumentNullException(nameof(key));
+            if (address == null)
+                throw new ArgumentNullException(nameof(address));
+            global::Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Call(Native, "OcaDeviceManager", "SetResetKey", key, address);
+            System.GC.KeepAlive(this);
+            return status;
         }
     }
 }

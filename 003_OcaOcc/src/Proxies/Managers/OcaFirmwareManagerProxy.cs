@@ -9,7 +9,6 @@ namespace Oca.Occ.Proxies.Managers
     using Oca.Occ.DataTypes.Framework;
     using Oca.Occ.DataTypes.Management;
     using Oca.Occ.DataTypes.Network;
-    using Oca.Occ.Proxies.Managers.Events;
 
     /// <summary>
     /// Managed wrapper over a native firmware manager proxy. Each Begin-style call returns a status
@@ -309,6 +308,13 @@ namespace Oca.Occ.Proxies.Managers
                 
                 return returnStatus;
             }
+        }
+
+        public unsafe OcaStatus GetComponentVersions(out System.Collections.ObjectModel.ReadOnlyCollection<OcaVersion> componentVersions)
+        {
+            OcaStatus status = OcaProxyNative.Get(Native, "OcaFirmwareManager", "GetComponentVersions", io => OcaProxyNative.List(io, x => OcaProxyNative.Rec<VersionModel, OcaVersion>(x, p => (OcaVersion)(void*)p)), out componentVersions);
+            GC.KeepAlive(this);
+            return status;
         }
     }
 }

@@ -8,7 +8,6 @@ namespace Oca.Occ.Proxies.Managers
     using Oca.Occ.DataTypes;
     using Oca.Occ.DataTypes.Framework;
     using Oca.Occ.DataTypes.Library;
-    using Oca.Occ.Proxies.Managers.Events;
 
     /// <summary>
     /// Managed wrapper over a native library manager proxy. It deletes libraries and applies

@@ -8,7 +8,6 @@ namespace Oca.Occ.Proxies.Managers
     using Oca.Occ.DataTypes;
     using Oca.Occ.DataTypes.Framework;
     using Oca.Occ.DataTypes.Sampling;
-    using Oca.Occ.Proxies.Managers.Events;
 
     /// <summary>
     /// Managed wrapper over a native media clock manager proxy. It adds no calls of its own beyond

@@ -1,10 +1,9 @@
 using System;
+namespace Oca.Occ.Proxies.Managers
+{
 using Oca.Occ.DataTypes.Framework;
 using Oca.Ocf.Interfaces;
 using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Events;
-namespace Oca.Occ.Proxies.Managers
-{
     /// <summary>
     /// Wraps a native network manager proxy; every native call goes through the Native pointer set
     /// in the constructor.
@@ -75,6 +74,13 @@ namespace Oca.Occ.Proxies.Managers
         [Obsolete("Use the constructor version that accepts a controller instance.")]
         public OcaNetworkManagerProxy(OcaSessionID sessionID):this(Oca.Ocf.Interfaces.DirectorInstance.Director.CommandHandlerController, sessionID)
         {
+        }
+
+        public unsafe OcaStatus GetNetworks(out System.Collections.ObjectModel.ReadOnlyCollection<OcaONo> networks)
+        {
+            OcaStatus status = OcaProxyNative.Get(Native, "OcaNetworkManager", "GetNetworks", io => OcaProxyNative.List(io, x => { uint v = 0; x.U32(ref v); return (OcaONo)v; }), out networks);
+            GC.KeepAlive(this);
+            return status;
         }
     }
 }

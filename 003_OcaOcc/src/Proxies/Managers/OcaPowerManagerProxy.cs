@@ -1,11 +1,10 @@
 using System;
+namespace Oca.Occ.Proxies.Managers
+{
 using Oca.Occ.DataTypes.Framework;
 using Oca.Ocf.Interfaces;
 using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Events;
 using Oca.Occ.DataTypes.Management;
-namespace Oca.Occ.Proxies.Managers
-{
     /// <summary>
     /// Power manager proxy; its methods pass straight to native calls and return the native status
     /// cast to OcaStatus.

@@ -298,6 +298,23 @@ namespace Oca.Occ.Proxies.Managers {
             System.GC.KeepAlive(this);
             return ((Oca.Occ.DataTypes.Framework.OcaStatus)(((byte)(status))));
         }
+
+        /// <summary>Subscribes subscriber to ocaEvent; a null context or destination information is sent empty.</summary>
+        public unsafe Oca.Occ.DataTypes.Framework.OcaStatus AddSubscription(Oca.Occ.DataTypes.EventSubscription.OcaEvent ocaEvent, Oca.Occ.DataTypes.EventSubscription.OcaMethod subscriber, Oca.Occ.DataTypes.OcaBlob subscriberContext, Oca.Occ.DataTypes.EventSubscription.OcaNotificationDeliveryMode notificationDeliveryMode, Oca.Occ.DataTypes.OcaBlob destinationInformation) {
+            if (ocaEvent == null)
+                throw new System.ArgumentNullException("ocaEvent");
+            if (subscriber == null)
+                throw new System.ArgumentNullException("subscriber");
+            Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Call(this.Native, "OcaSubscriptionManager", "AddSubscription", (System.IntPtr)ocaEvent.op_Implicit(), (System.IntPtr)subscriber.op_Implicit(),
+                subscriberContext == null ? new byte[0] : (object)(System.IntPtr)subscriberContext.op_Implicit(), notificationDeliveryMode,
+                destinationInformation == null ? new byte[0] : (object)(System.IntPtr)destinationInformation.op_Implicit());
+            System.GC.KeepAlive(ocaEvent);
+            System.GC.KeepAlive(subscriber);
+            System.GC.KeepAlive(subscriberContext);
+            System.GC.KeepAlive(destinationInformation);
+            System.GC.KeepAlive(this);
+            return status;
+        }
         #endregion
     }
 }

@@ -40,7 +40,7 @@ namespace Oca.Occ.Proxies.Networks
 						{
 							// If allocation returned null, initializedProxy stays null and Native
 							// ends up null without an exception.
-							initializedProxy = Module1.aiid(nativeProxy, (global::IOcaCommandHandlerController*)controller, (System.UInt16)sessionID, (System.UInt32)targetONo);
+							initializedProxy = Module1.aiid(nativeProxy, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (System.UInt16)sessionID, (System.UInt32)targetONo);
 						}
 						initialized = true;
 					}

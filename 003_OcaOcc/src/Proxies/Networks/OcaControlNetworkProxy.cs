@@ -35,7 +35,7 @@ namespace Oca.Occ.Proxies.Networks
 					{
 						if (null != nativeProxy)
 						{
-							initializedProxy = Module1.aijl(nativeProxy, (global::IOcaCommandHandlerController*)controller, (System.UInt16)sessionID, (System.UInt32)targetONo);
+							initializedProxy = Module1.aijl(nativeProxy, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (System.UInt16)sessionID, (System.UInt32)targetONo);
 						}
 						initialized = true;
 					}

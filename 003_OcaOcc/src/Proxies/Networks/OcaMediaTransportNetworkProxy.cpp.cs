@@ -52,7 +52,7 @@ public class OcaMediaTransportNetworkProxy
           // If Allocate returned null, the construct call is skipped and Native ends up null
           // instead of an exception being thrown.
           if ((IntPtr) ocaMediaTransportNetworkProxyPtr != IntPtr.Zero)
-            ocaRootProxyPtr = (global::OcaRootProxy*) Module1.MediaTransportNetworkProxyConstruct(ocaMediaTransportNetworkProxyPtr, (global::IOcaCommandHandlerController*) controller, (ushort) sessionID, (uint) targetONo);
+            ocaRootProxyPtr = (global::OcaRootProxy*) Module1.MediaTransportNetworkProxyConstruct(ocaMediaTransportNetworkProxyPtr, (global::IOcaCommandHandlerController*) controller.op_Implicit(), (ushort) sessionID, (uint) targetONo);
           else
             ocaRootProxyPtr = (global::OcaRootProxy*) null;
         }

@@ -40,7 +40,7 @@ public class OcaWorkerProxy
         {
           // If Allocate returned null, Native is set to null instead of an exception being thrown.
           if ((IntPtr) ocaWorkerProxyPtr != IntPtr.Zero)
-            ocaRootProxyPtr = (global::OcaRootProxy*) Module1.WorkerProxyConstruct(ocaWorkerProxyPtr, (global::IOcaCommandHandlerController*) controller, (ushort) sessionID, (uint) targetONo);
+            ocaRootProxyPtr = (global::OcaRootProxy*) Module1.WorkerProxyConstruct(ocaWorkerProxyPtr, (global::IOcaCommandHandlerController*) controller.op_Implicit(), (ushort) sessionID, (uint) targetONo);
           else
             ocaRootProxyPtr = (global::OcaRootProxy*) null;
         }
@@ -98,7 +98,7 @@ public class OcaWorkerProxy
     {
       if ((object) id == null)
         throw new ArgumentNullException(nameof (id));
-      OcaStatus status = Module1.WorkerProxyDeletePort((global::OcaWorkerProxy*) this.Native, (OcaPortID*) id);
+      OcaStatus status = Module1.WorkerProxyDeletePort((global::OcaWorkerProxy*) this.Native, (OcaPortID*) id.op_Implicit());
       // Keeps id alive until the native call that reads through its pointer has returned.
       GC.KeepAlive((object) id);
       GC.KeepAlive((object) this);
@@ -121,7 +121,7 @@ public class OcaWorkerProxy
         throw new ArgumentNullException(nameof (id));
       if ((object) name == null)
         throw new ArgumentNullException(nameof (name));
-      OcaStatus status = Module1.WorkerProxySetPortName((global::OcaWorkerProxy*) this.Native, (OcaPortID*) id, (OcaString*) name);
+      OcaStatus status = Module1.WorkerProxySetPortName((global::OcaWorkerProxy*) this.Native, (OcaPortID*) id.op_Implicit(), (OcaString*) name.op_Implicit());
       GC.KeepAlive((object) id);
       GC.KeepAlive((object) name);
       GC.KeepAlive((object) this);
@@ -142,7 +142,7 @@ public class OcaWorkerProxy
     {
       if ((object) label == null)
         throw new ArgumentNullException(nameof (label));
-      OcaStatus status = Module1.WorkerProxySetLabel((global::OcaWorkerProxy*) this.Native, (OcaString*) label);
+      OcaStatus status = Module1.WorkerProxySetLabel((global::OcaWorkerProxy*) this.Native, (OcaString*) label.op_Implicit());
       GC.KeepAlive((object) label);
       GC.KeepAlive((object) this);
       return (Oca.Occ.DataTypes.Framework.OcaStatus) status;

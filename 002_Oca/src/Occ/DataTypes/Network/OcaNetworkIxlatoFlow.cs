@@ -188,7 +188,7 @@ namespace Oca.Occ.DataTypes.Network
         /// <returns>The result of the conversion.</returns>
         public static unsafe explicit operator OcaNetworkIxlatoFlow(void* value)
         {
-            // Wraps the native ((global::OcaNetworkIxlatoFlow*)value) through the pointer constructor.
+            // Wraps the native value through the pointer constructor.
             return new OcaNetworkIxlatoFlow((global::OcaNetworkIxlatoFlow*)value);
         }
 

@@ -194,7 +194,7 @@ namespace Oca.Occ.DataTypes.Network
         /// <returns>The result of the conversion.</returns>
         public static unsafe explicit operator OcaNetworkIxlatoNodeID(void* value)
         {
-            // Creates a wrapper that holds its own copy of the native ((global::OcaNetworkIxlatoNodeID*)value).
+            // Creates a wrapper that holds its own copy of the native value.
             return new OcaNetworkIxlatoNodeID((global::OcaNetworkIxlatoNodeID*)value);
         }
 

@@ -187,7 +187,7 @@ namespace Oca.Occ.DataTypes.Network
         /// <returns>The result of the conversion.</returns>
         public static unsafe explicit operator OcaNetworkNodeID(void* value)
         {
-            // Wraps the native ((global::OcaNetworkNodeID*)value) through the pointer constructor.
+            // Wraps the native value through the pointer constructor.
             return new OcaNetworkNodeID((global::OcaNetworkNodeID*)value);
         }
 

@@ -1,17 +1,17 @@
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
 	/// <summary>
 	/// Base class for all actuator workers.
 	/// </summary>
-	public abstract class OcaActuator : OcaWorker
+	public abstract unsafe class OcaActuator : OcaWorker
 	{
 		/// <summary>
 		/// The native OcaActuator must be usable as an OcaWorker for this cast to hold.
 		/// </summary>
-		protected unsafe OcaActuator(global::OcaActuator* native)
+		private protected unsafe OcaActuator(global::OcaActuator* native)
 			: base((global::OcaWorker*)native)
 		{
 		}

@@ -1,17 +1,17 @@
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
 	/// <summary>
 	/// Base class for basic actuators that hold a single setting.
 	/// </summary>
-	public abstract class OcaBasicActuator : OcaActuator
+	public abstract unsafe class OcaBasicActuator : OcaActuator
 	{
 		/// <summary>
 		/// The pointer is cast up the native hierarchy, which must mirror the managed one.
 		/// </summary>
-		protected unsafe OcaBasicActuator(global::OcaBasicActuator* native)
+		private protected unsafe OcaBasicActuator(global::OcaBasicActuator* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

@@ -1,16 +1,16 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.ControlClasses.Workers.BlockMatrix;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.ControlClasses.Workers.BlockMatrix;
 	/// <summary>
 	/// Actuator that holds a bitstring setting.
 	/// </summary>
-	public abstract partial class OcaBitstringActuator : OcaBasicActuator
+	public abstract unsafe partial class OcaBitstringActuator : OcaBasicActuator
 	{
         /// <summary>
         /// Beginning with Bit0, sets the specified bit in the current bitstring.
@@ -56,7 +56,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// The native pointer is cast to its native base, mirroring the managed inheritance.
         /// </summary>
-        protected unsafe OcaBitstringActuator(global::OcaBitstringActuator* native)
+        private protected unsafe OcaBitstringActuator(global::OcaBitstringActuator* native)
             : base((global::OcaBasicActuator*)native)
         {
         }

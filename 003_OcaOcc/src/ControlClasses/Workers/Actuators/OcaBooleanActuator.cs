@@ -1,14 +1,14 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Worker;
 	/// <summary>
 	/// Actuator that holds a boolean setting.
 	/// </summary>
-	public abstract partial class OcaBooleanActuator : OcaBasicActuator
+	public abstract unsafe partial class OcaBooleanActuator : OcaBasicActuator
 	{
 		/// <summary>
 		/// Sets the state of the boolean actuator
@@ -28,7 +28,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// The native OcaBooleanActuator must start with the OcaBasicActuator layout for this cast.
 		/// </summary>
-		protected unsafe OcaBooleanActuator(global::OcaBooleanActuator* native)
+		private protected unsafe OcaBooleanActuator(global::OcaBooleanActuator* native)
 			: base((global::OcaBasicActuator*)native)
 		{
 		}

@@ -1,15 +1,15 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
 	/// <summary>
 	/// Base class for OcaDelay and its subclasses.
 	/// </summary>
-	public abstract partial class OcaDelay : OcaActuator
+	public abstract unsafe partial class OcaDelay : OcaActuator
 	{
 		/// <summary>
 		/// Sets the delay time. The <b>Status</b> returned
@@ -32,7 +32,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// Casts to the native actuator base, mirroring the managed hierarchy.
 		/// </summary>
-		protected unsafe OcaDelay(global::OcaDelay* native)
+		private protected unsafe OcaDelay(global::OcaDelay* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

@@ -1,15 +1,15 @@
 using System;
 using System.Runtime.InteropServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
     /// <summary>
     /// Class extending the OcaDelay class and supporting delay expressed as a sum of ticks and samples.
     /// </summary>
-    public abstract partial class OcaDelayExtended : OcaDelay
+    public abstract unsafe partial class OcaDelayExtended : OcaDelay
     {
         /// <summary>
         /// Sets the delay value. The <b>Status</b> returned should be "BadSetting" if the time is outside the range specified by OcaDelayLowerLimit and OcaDelayUpperLimit.
@@ -38,7 +38,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// The native OcaDelayExtended must extend the native OcaDelay layout for this cast to be
         /// valid.
         /// </summary>
-        protected unsafe OcaDelayExtended(global::OcaDelayExtended* native)
+        private protected unsafe OcaDelayExtended(global::OcaDelayExtended* native)
             : base((global::OcaDelay*)native)
         {
         }
@@ -52,6 +52,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
     }
 }
 
+#if false // second definition of the native OcaDelayValue (002_Oca/src/Native/OcaDelayValue.Native.cs)
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 [System.CLSCompliant(false)]
 public partial struct OcaDelayValue
@@ -70,3 +71,4 @@ public partial struct OcaDelayValue
         OcaDelayValue_Reset(value);
     }
 }
+#endif

@@ -1,16 +1,16 @@
 using System;
 using System.Linq;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
 	/// <summary>
 	/// Base class for OcaDynamics processing.
 	/// </summary>
-	public abstract partial class OcaDynamics : OcaActuator
+	public abstract unsafe partial class OcaDynamics : OcaActuator
 	{
 		/// <summary>
 		/// Sets the Function parameter of the Dynamics processor.
@@ -243,7 +243,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// Casts to the native actuator base, mirroring the managed hierarchy.
 		/// </summary>
-		protected unsafe OcaDynamics(global::OcaDynamics* native)
+		private protected unsafe OcaDynamics(global::OcaDynamics* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

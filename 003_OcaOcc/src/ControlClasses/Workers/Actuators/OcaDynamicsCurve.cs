@@ -1,15 +1,15 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
     /// <summary>
     /// Base class for OcaDynamicsCurve.
     /// </summary>
-    public abstract partial class OcaDynamicsCurve : OcaActuator
+    public abstract unsafe partial class OcaDynamicsCurve : OcaActuator
 	{
 		/// <summary>
 		/// Sets the value of the NSegments parameter.
@@ -60,7 +60,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// Casts to the native actuator base, mirroring the managed hierarchy.
 		/// </summary>
-		protected unsafe OcaDynamicsCurve(global::OcaDynamicsCurve* native)
+		private protected unsafe OcaDynamicsCurve(global::OcaDynamicsCurve* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

@@ -1,14 +1,14 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
 	/// <summary>
 	/// Base class for dynamics level detectors.
 	/// </summary>
-	public abstract partial class OcaDynamicsDetector : OcaActuator
+	public abstract unsafe partial class OcaDynamicsDetector : OcaActuator
 	{
 		/// <summary>
 		/// Sets the law parameter.
@@ -95,7 +95,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// Casts to the native actuator base, mirroring the managed hierarchy.
 		/// </summary>
-		protected unsafe OcaDynamicsDetector(global::OcaDynamicsDetector* native)
+		private protected unsafe OcaDynamicsDetector(global::OcaDynamicsDetector* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

@@ -1,16 +1,16 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
 	/// <summary>
 	/// OcaFilterArbitraryCurve.
 	/// For a desription of this class, consult the Base Class description.
 	/// </summary>
-	public abstract partial class OcaFilterArbitraryCurve : OcaActuator
+	public abstract unsafe partial class OcaFilterArbitraryCurve : OcaActuator
 	{
 		/// <summary>
 		/// Sets the TransferFunction parameter of the filter object.
@@ -51,7 +51,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// Casts to the native actuator base, mirroring the managed hierarchy.
 		/// </summary>
-		protected unsafe OcaFilterArbitraryCurve(global::OcaFilterArbitraryCurve* native)
+		private protected unsafe OcaFilterArbitraryCurve(global::OcaFilterArbitraryCurve* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

@@ -1,15 +1,15 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
 	/// <summary>
 	/// Base class for OcaFilterClassical.
 	/// </summary>
-	public abstract partial class OcaFilterClassical : OcaActuator
+	public abstract unsafe partial class OcaFilterClassical : OcaActuator
 	{
 		/// <summary>
 		/// Sets the Frequency parameter of the OcaFilterClassical object.
@@ -110,7 +110,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// Casts to the native actuator base, mirroring the managed hierarchy.
 		/// </summary>
-		protected unsafe OcaFilterClassical(global::OcaFilterClassical* native)
+		private protected unsafe OcaFilterClassical(global::OcaFilterClassical* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

@@ -1,16 +1,16 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
 	/// <summary>
 	/// OcaFilterFIR.
 	/// For a desription of this class, consult the Base Class description.
 	/// </summary>
-	public abstract partial class OcaFilterFIR : OcaActuator
+	public abstract unsafe partial class OcaFilterFIR : OcaActuator
 	{
 		/// <summary>
 		/// Sets the SampleRate parameter of the OcaFilterFIR object.
@@ -30,7 +30,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
 		/// <summary>
 		/// Casts to the native actuator base, mirroring the managed hierarchy.
 		/// </summary>
-		protected unsafe OcaFilterFIR(global::OcaFilterFIR* native)
+		private protected unsafe OcaFilterFIR(global::OcaFilterFIR* native)
 			: base((global::OcaActuator*)native)
 		{
 		}

@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaFilterParametric : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaFilterParametric : OcaActuator
     {
         /// <summary>
         /// Sends the frequency to the native object and returns its status unchanged; GC.KeepAlive
@@ -62,7 +62,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// Wraps an existing native object; the parameterless constructor below leaves wrapping to
         /// derived classes.
         /// </summary>
-        unsafe protected OcaFilterParametric(global::OcaFilterParametric* native) : base(native)
+        private protected unsafe OcaFilterParametric(global::OcaFilterParametric* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaFilterParametric()

@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaFilterPolynomial : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaFilterPolynomial : OcaActuator
     {
         /// <summary>
         /// The status comes back from native code as is; KeepAlive stops the wrapper being
@@ -22,7 +22,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaFilterPolynomial(global::OcaFilterPolynomial* native) : base(native)
+        private protected unsafe OcaFilterPolynomial(global::OcaFilterPolynomial* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaFilterPolynomial()

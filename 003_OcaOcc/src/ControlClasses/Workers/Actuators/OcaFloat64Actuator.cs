@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaFloat64Actuator : OcaBasicActuator
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaFloat64Actuator : OcaBasicActuator
     {
         /// <summary>
         /// KeepAlive holds the wrapper alive until the native setter has returned its status.
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaFloat64Actuator(global::OcaFloat64Actuator* native) : base(native)
+        private protected unsafe OcaFloat64Actuator(global::OcaFloat64Actuator* native) : base((global::OcaBasicActuator*)native)
         {
         }
         protected OcaFloat64Actuator()

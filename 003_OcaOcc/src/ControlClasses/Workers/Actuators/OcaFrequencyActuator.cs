@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaFrequencyActuator : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaFrequencyActuator : OcaActuator
     {
         /// <summary>
         /// KeepAlive holds the wrapper alive until the native setter has returned its status.
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaFrequencyActuator(global::OcaFrequencyActuator* native) : base(native)
+        private protected unsafe OcaFrequencyActuator(global::OcaFrequencyActuator* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaFrequencyActuator()

@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaGain : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaGain : OcaActuator
     {
         /// <summary>
         /// The native status is returned unchanged; KeepAlive covers the whole call.
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaGain(global::OcaGain* native) : base(native)
+        private protected unsafe OcaGain(global::OcaGain* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaGain()

@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaIdentificationActuator : OcaActuator
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaIdentificationActuator : OcaActuator
     {
         /// <summary>
         /// The native call always receives a third argument of 0x01 in addition to the flag;
@@ -21,7 +21,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaIdentificationActuator(global::OcaIdentificationActuator* native) : base(native)
+        private protected unsafe OcaIdentificationActuator(global::OcaIdentificationActuator* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaIdentificationActuator()

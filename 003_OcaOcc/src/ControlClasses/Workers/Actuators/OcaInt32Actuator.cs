@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaInt32Actuator : OcaBasicActuator
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaInt32Actuator : OcaBasicActuator
     {
         /// <summary>
         /// KeepAlive holds the wrapper alive until the native setter has returned its status.
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaInt32Actuator(global::OcaInt32Actuator* native) : base(native)
+        private protected unsafe OcaInt32Actuator(global::OcaInt32Actuator* native) : base((global::OcaBasicActuator*)native)
         {
         }
         protected OcaInt32Actuator()

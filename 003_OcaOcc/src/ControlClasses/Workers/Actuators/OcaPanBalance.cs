@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaPanBalance : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaPanBalance : OcaActuator
     {
         /// <summary>
         /// Sets the position and returns the native status; KeepAlive keeps the wrapper alive
@@ -32,7 +32,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaPanBalance(global::OcaPanBalance* native) : base(native)
+        private protected unsafe OcaPanBalance(global::OcaPanBalance* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaPanBalance()

@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaPolarity : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaPolarity : OcaActuator
     {
         /// <summary>
         /// The native status is returned unchanged; KeepAlive covers the whole call.
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaPolarity(global::OcaPolarity* native) : base(native)
+        private protected unsafe OcaPolarity(global::OcaPolarity* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaPolarity()

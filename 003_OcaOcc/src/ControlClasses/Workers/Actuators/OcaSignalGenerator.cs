@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaSignalGenerator : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaSignalGenerator : OcaActuator
     {
         /// <summary>
         /// Each setter forwards one value and returns the native status; KeepAlive keeps the
@@ -75,7 +75,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaSignalGenerator(global::OcaSignalGenerator* native) : base(native)
+        private protected unsafe OcaSignalGenerator(global::OcaSignalGenerator* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaSignalGenerator()

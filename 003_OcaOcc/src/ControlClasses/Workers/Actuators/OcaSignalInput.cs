@@ -1,14 +1,14 @@
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Framework;
     /// <summary>
     /// Adds no setters of its own; it only provides the wrapping constructors.
     /// </summary>
-    public class OcaSignalInput : OcaActuator
+    public unsafe class OcaSignalInput : OcaActuator
     {
         
-        unsafe protected OcaSignalInput(global::OcaSignalInput* native) : base(native)
+        private protected unsafe OcaSignalInput(global::OcaSignalInput* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaSignalInput()

@@ -1,14 +1,14 @@
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Framework;
     /// <summary>
     /// Adds no setters of its own; it only provides the wrapping constructors.
     /// </summary>
-    public class OcaSignalOutput : OcaActuator
+    public unsafe class OcaSignalOutput : OcaActuator
     {
         
-        unsafe protected OcaSignalOutput(global::OcaSignalOutput* native) : base(native)
+        private protected unsafe OcaSignalOutput(global::OcaSignalOutput* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaSignalOutput()

@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaStringActuator : OcaBasicActuator
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaStringActuator : OcaBasicActuator
     {
         /// <summary>
         /// A null string is rejected before any native pointer is taken; both the string and the
@@ -13,7 +13,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         public unsafe OcaStatus SetSetting(OcaString setting)
         {
             if (ReferenceEquals(null, (object)setting)) throw new ArgumentNullException("setting");
-            var _local = _ocastringactuator_setsetting(Native,(global::OcaString*)setting);
+            var _local = _ocastringactuator_setsetting(Native,setting.op_Implicit());
             GC.KeepAlive(setting);
             GC.KeepAlive(this);
             return _local;
@@ -23,7 +23,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaStringActuator(global::OcaStringActuator* native) : base(native)
+        private protected unsafe OcaStringActuator(global::OcaStringActuator* native) : base((global::OcaBasicActuator*)native)
         {
         }
         protected OcaStringActuator()

@@ -1,14 +1,14 @@
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
+    using Oca.Occ.DataTypes.Framework;
     /// <summary>
     /// Adds no setters of its own; it only provides the wrapping constructors.
     /// </summary>
-    public class OcaSummingPoint : OcaActuator
+    public unsafe class OcaSummingPoint : OcaActuator
     {
         
-        unsafe protected OcaSummingPoint(global::OcaSummingPoint* native) : base(native)
+        private protected unsafe OcaSummingPoint(global::OcaSummingPoint* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaSummingPoint()

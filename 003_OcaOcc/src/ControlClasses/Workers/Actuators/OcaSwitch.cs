@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaSwitch : OcaActuator
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
+    public abstract unsafe partial class OcaSwitch : OcaActuator
     {
         public unsafe OcaStatus SetPosition(OcaUint16 position)
         {
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         public unsafe OcaStatus SetPositionName(OcaUint16 index, OcaString name)
         {
             if (ReferenceEquals(null, (object)name)) throw new ArgumentNullException("name");
-            var _local = _ocaswitch_setpositionname(Native,index,(global::OcaString*)name);
+            var _local = _ocaswitch_setpositionname(Native,index,name.op_Implicit());
             GC.KeepAlive(name);
             GC.KeepAlive(this);
             return _local;
@@ -37,7 +37,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         }
         
         
-        unsafe protected OcaSwitch(global::OcaSwitch* native) : base(native)
+        private protected unsafe OcaSwitch(global::OcaSwitch* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaSwitch()

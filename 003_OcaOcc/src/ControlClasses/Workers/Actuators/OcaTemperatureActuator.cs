@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaTemperatureActuator : OcaActuator
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaTemperatureActuator : OcaActuator
     {
         /// <summary>
         /// The native status is returned unchanged; KeepAlive covers the whole call.
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaTemperatureActuator(global::OcaTemperatureActuator* native) : base(native)
+        private protected unsafe OcaTemperatureActuator(global::OcaTemperatureActuator* native) : base((global::OcaActuator*)native)
         {
         }
         protected OcaTemperatureActuator()

@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
-    public abstract partial class OcaUint64Actuator : OcaBasicActuator
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    public abstract unsafe partial class OcaUint64Actuator : OcaBasicActuator
     {
         /// <summary>
         /// KeepAlive holds the wrapper alive until the native setter has returned its status.
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Actuators
         /// <summary>
         /// Passes the native pointer to the base wrapper.
         /// </summary>
-        unsafe protected OcaUint64Actuator(global::OcaUint64Actuator* native) : base(native)
+        private protected unsafe OcaUint64Actuator(global::OcaUint64Actuator* native) : base((global::OcaBasicActuator*)native)
         {
         }
         protected OcaUint64Actuator()

@@ -10,7 +10,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
     /// To serve as container class for all types supporting the <see cref="IOcaBlockObject">IOcaBlockObject</see> native class.
     /// Class <see cref="OcaBasicWorker"></see> supports this container interface.
     /// </remarks>
-    public interface IOcaBlockObject
+    public interface IOcaBlockObject : Oca.Ocf.Interfaces.IOcaBlockObject
     {
     }
 

@@ -1,14 +1,14 @@
 using System;
 using System.Runtime.ConstrainedExecution;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes.Library;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes.Library;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
     /// <summary>
     /// Container class for BlockMatrix objects.
     /// </summary>
@@ -23,7 +23,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
     /// the managed instance is being constructed, so it cannot, even if it were possible, be used yet.
     /// </para>
     /// </remarks>
-    public class OcaBlock : OcaWorker, IOcaBlock
+    public partial class OcaBlock : OcaWorker, IOcaBlock
     {
         #region Constructors
 
@@ -31,7 +31,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
         /// For creating instances via the ClassTrigger mechanism.
         /// </summary>
         /// <param name="native"></param>
-        protected internal unsafe OcaBlock(global::OcaBlock* native) : base((global::OcaWorker*)native)
+        internal unsafe OcaBlock(global::OcaBlock* native) : base((global::OcaWorker*)native)
         {
         }
 
@@ -162,7 +162,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
             try
             {
                 ret = (OcaStatus)((global::OcaBlock*)Native)->ApplyParamSet(
-                        (global::OcaLibVolIdentifier*)identifier
+                        identifier.op_Implicit()
                         );
             }
             finally
@@ -194,7 +194,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
             try
             {
                 ret = (OcaStatus)((global::OcaBlock*)Native)->StoreCurrentParamSetData(
-                        (global::OcaLibVolIdentifier*)libVolIdentifier
+                        libVolIdentifier.op_Implicit()
                         );
             }
             finally
@@ -218,7 +218,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
         {
             // Anything that does not implement IOcaBlockObject, null included, is not passed on
             // and yields false.
-            OcaBoolean result = false;
+            OcaBoolean result = (OcaBoolean)false;
 
             // The pattern match sends the call to the IOcaBlockObject overload, which does the
             // real native add.
@@ -250,7 +250,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
             // The native add reports failure by returning false rather than throwing; the returned
             // summary lists the cases.
             var ret = (bool)((global::OcaBlock*)Native)->AddObject(
-                (global::IOcaBlockObject*)@object
+                (global::IOcaBlockObject*)((OcaRoot)@object).NativeRoot
                 );
             // These KeepAlive calls are not in a finally block, so an exception thrown by the
             // native call skips them.

@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.ConstrainedExecution;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes.Framework;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
     /// <summary>
     /// Container class for OcaMatrix types.
     /// </summary>
@@ -20,13 +20,13 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
     /// </para>
     /// </remarks>
     /// <seealso cref="OcaBlock">OcaBlock</seealso>
-    public class OcaMatrix : OcaWorker
+    public unsafe class OcaMatrix : OcaWorker
     {
         #region Constructors
         /// <summary>
         /// For creating instances via the ClassTrigger mechanism.
         /// </summary>
-        protected unsafe OcaMatrix(global::OcaMatrix* native) : base((global::OcaWorker*)native)
+        private protected unsafe OcaMatrix(global::OcaMatrix* native) : base((global::OcaWorker*)native)
         {
         }
 
@@ -78,10 +78,10 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
                     native = (null != allocated)
                         ? Module1.OcaMatrixConstruct(
                             allocated,
-                            (global::NativeOcfHostInterface*)ocfHostInterface,
-                            (global::IOcaDirector*)director,
+                            ocfHostInterface.op_Implicit(),
+                            director.op_Implicit(),
                             (uint)objectNumber,
-                            (global::OcaString*)role,
+                            role.op_Implicit(),
                             (ushort)minXSize,
                             (ushort)maxXSize,
                             (ushort)minYSize,

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes.Framework;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
     /// <summary>
     /// Container class for OcaReusableBlock types.
     /// </summary>
@@ -19,13 +19,13 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
     /// the managed instance is being constructed, so it cannot, even if it were possible, be used yet.
     /// </para>
     /// </remarks>
-    public class OcaReusableBlock : OcaBlock
+    public unsafe class OcaReusableBlock : OcaBlock
     {
         #region Constructors
         /// <summary>
         /// For creating instances via the ClassTrigger mechanism.
         /// </summary>
-        protected unsafe OcaReusableBlock(global::OcaReusableBlock* native) : base((global::OcaBlock*)native)
+        private protected unsafe OcaReusableBlock(global::OcaReusableBlock* native) : base((global::OcaBlock*)native)
         {
         }
 

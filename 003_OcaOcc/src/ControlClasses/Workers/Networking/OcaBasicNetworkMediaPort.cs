@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.ControlClasses.Workers.BlockMatrix;
-using Oca.HostInterface.Interfaces;
 
 namespace Oca.Occ.ControlClasses.Workers.Networking
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.ControlClasses.Workers.BlockMatrix;
+    using Oca.HostInterface.Interfaces;
     /// <summary>
     /// Container class for OcaBasicNetworkMediaPort types.
     /// </summary>
@@ -21,7 +21,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
     /// </para>
     /// </remarks>
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
-    public abstract class OcaBasicNetworkMediaPort : OcaBasicWorker
+    public abstract unsafe class OcaBasicNetworkMediaPort : OcaBasicWorker
     {
         /// <summary>
         /// Sets the ONo of the network to which the port is connected
@@ -66,7 +66,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
             try
             {
                 ret = (OcaStatus)((global::OcaBasicNetworkMediaPort*)Native)->SetIDAdvertised(
-                        (global::OcaNetworkMediaPortID*)idAdvertised
+                        idAdvertised.op_Implicit()
                         );
             }
             finally
@@ -105,7 +105,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
         /// For creating instances via the ClassTrigger mechanism.
         /// </summary>
         /// <param name="native"></param>
-        protected unsafe OcaBasicNetworkMediaPort(global::OcaBasicNetworkMediaPort* native) : base((global::OcaBasicWorker*)native)
+        private protected unsafe OcaBasicNetworkMediaPort(global::OcaBasicNetworkMediaPort* native) : base((global::OcaBasicWorker*)native)
         {
         }
 

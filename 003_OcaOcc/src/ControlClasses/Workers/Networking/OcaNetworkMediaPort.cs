@@ -1,10 +1,10 @@
 using System;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.HostInterface.Interfaces;
 
 namespace Oca.Occ.ControlClasses.Workers.Networking
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.HostInterface.Interfaces;
     /// <summary>
     /// Container class for OcaNetworkMediaPort types.
     /// </summary>
@@ -20,7 +20,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
     /// </para>
     /// </remarks>
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
-    public abstract class OcaNetworkMediaPort : OcaWorker
+    public abstract unsafe class OcaNetworkMediaPort : OcaWorker
     {
         /// <summary>
         /// Sets the ONo of the network to which the port is connected
@@ -65,7 +65,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
             try
             {
                 ret = (OcaStatus)((global::OcaNetworkMediaPort*)Native)->SetIDAdvertised(
-                        (global::OcaNetworkMediaPortID*)idAdvertised
+                        idAdvertised.op_Implicit()
                         );
             }
             finally
@@ -106,7 +106,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
         /// For creating instances via the ClassTrigger mechanism.
         /// </summary>
         /// <param name="native"></param>
-        protected unsafe OcaNetworkMediaPort(global::OcaNetworkMediaPort* native) : base((global::OcaWorker*)native)
+        private protected unsafe OcaNetworkMediaPort(global::OcaNetworkMediaPort* native) : base((global::OcaWorker*)native)
         {
         }
 

@@ -1,19 +1,19 @@
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies;
 using System;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Networking
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies;
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
-    public class OcaNetworkMediaPortIxlato : OcaBasicNetworkMediaPort
+    public unsafe class OcaNetworkMediaPortIxlato : OcaBasicNetworkMediaPort
     {
         #region Native Constructor Support
 
-        protected unsafe OcaNetworkMediaPortIxlato(global::OcaNetworkMediaPortIxlato* native)
+        private protected unsafe OcaNetworkMediaPortIxlato(global::OcaNetworkMediaPortIxlato* native)
             : base( (global::OcaBasicNetworkMediaPort*) native )
         {
         }

@@ -1,18 +1,18 @@
-using Oca.Occ.ControlClasses.Workers.Networking;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies;
 using System;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Networking
 {
+    using Oca.Occ.ControlClasses.Workers.Networking;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Abstract base for the legacy signal channel wrappers; subclasses supply the native object.
     /// </summary>
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
-    public abstract class OcaNetworkSignalChannel : OcaWorker
+    public abstract unsafe class OcaNetworkSignalChannel : OcaWorker
     {
         /// <param name="idAdvertised">IdAdvertised must not be null, and reference a valid object.</param>
         [SuppressMessage( "Microsoft.Design", "CA1062", Justification = "Managed wrapper does required argument check(s)." )]
@@ -24,7 +24,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
             // The ID is passed to native code as a pointer, so null is rejected here first.
             if ( null == idAdvertised )
                 throw new ArgumentNullException( "idAdvertised" );
-            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworksignalchannel_setidadvertised( (global::OcaNetworkSignalChannel*) Native, (global::OcaNetworkSignalChannelID*) idAdvertised );
+            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworksignalchannel_setidadvertised( (global::OcaNetworkSignalChannel*) Native, idAdvertised.op_Implicit() );
             GC.KeepAlive( idAdvertised );
             GC.KeepAlive( this );
             return result;
@@ -70,7 +70,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
             // Checked for the same reason as SetIDAdvertised.
             if ( null == remoteChannelID )
                 throw new ArgumentNullException( "remoteChannelID" );
-            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworksignalchannel_setremotechannelid( (global::OcaNetworkSignalChannel*) Native, (global::OcaNetworkSignalChannelID*) remoteChannelID );
+            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworksignalchannel_setremotechannelid( (global::OcaNetworkSignalChannel*) Native, remoteChannelID.op_Implicit() );
             // The ID must outlive the native call that reads through its pointer.
             GC.KeepAlive( remoteChannelID );
             GC.KeepAlive( this );
@@ -82,7 +82,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
         /// <summary>
         /// The native pointer is upcast so the base classes wrap the same native object.
         /// </summary>
-        protected unsafe OcaNetworkSignalChannel(global::OcaNetworkSignalChannel* native)
+        private protected unsafe OcaNetworkSignalChannel(global::OcaNetworkSignalChannel* native)
             : base( (global::OcaWorker*) native )
         {
         }

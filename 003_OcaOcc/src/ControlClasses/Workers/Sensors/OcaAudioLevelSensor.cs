@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies;
 using System;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
-    public abstract class OcaAudioLevelSensor : OcaLevelSensor
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies;
+    public abstract unsafe class OcaAudioLevelSensor : OcaLevelSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaAudioLevelSensor(global::OcaAudioLevelSensor* native)
+        private protected unsafe OcaAudioLevelSensor(global::OcaAudioLevelSensor* native)
             : base( (global::OcaLevelSensor*) native )
         {
         }

@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast to the basic sensor base.
     /// </summary>
-    public abstract class OcaBitstringSensor : OcaBasicSensor
+    public abstract unsafe class OcaBitstringSensor : OcaBasicSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaBitstringSensor(global::OcaBitstringSensor* native)
+        private protected unsafe OcaBitstringSensor(global::OcaBitstringSensor* native)
             : base( (global::OcaBasicSensor*) native )
         {
         }

@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast to the sensor base.
     /// </summary>
-    public abstract class OcaCurrentSensor : OcaSensor
+    public abstract unsafe class OcaCurrentSensor : OcaSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaCurrentSensor(global::OcaCurrentSensor* native)
+        private protected unsafe OcaCurrentSensor(global::OcaCurrentSensor* native)
             : base( (global::OcaSensor*) native )
         {
         }

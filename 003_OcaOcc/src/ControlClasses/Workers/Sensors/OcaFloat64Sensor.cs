@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast to the basic sensor base.
     /// </summary>
-    public abstract class OcaFloat64Sensor : OcaBasicSensor
+    public abstract unsafe class OcaFloat64Sensor : OcaBasicSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaFloat64Sensor(global::OcaFloat64Sensor* native)
+        private protected unsafe OcaFloat64Sensor(global::OcaFloat64Sensor* native)
             : base( (global::OcaBasicSensor*) native )
         {
         }

@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast to the sensor base.
     /// </summary>
-    public abstract class OcaGainSensor : OcaSensor
+    public abstract unsafe class OcaGainSensor : OcaSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaGainSensor(global::OcaGainSensor* native)
+        private protected unsafe OcaGainSensor(global::OcaGainSensor* native)
             : base( (global::OcaSensor*) native )
         {
         }

@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast directly to the sensor base.
     /// </summary>
-    public abstract class OcaIdentificationSensor : OcaSensor
+    public abstract unsafe class OcaIdentificationSensor : OcaSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaIdentificationSensor(global::OcaIdentificationSensor* native)
+        private protected unsafe OcaIdentificationSensor(global::OcaIdentificationSensor* native)
             : base( (global::OcaSensor*) native )
         {
         }

@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast to the basic sensor base.
     /// </summary>
-    public abstract class OcaInt16Sensor : OcaBasicSensor
+    public abstract unsafe class OcaInt16Sensor : OcaBasicSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaInt16Sensor(global::OcaInt16Sensor* native)
+        private protected unsafe OcaInt16Sensor(global::OcaInt16Sensor* native)
             : base( (global::OcaBasicSensor*) native )
         {
         }

@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; exists so level sensors share a common managed base.
     /// </summary>
-    public abstract class OcaLevelSensor : OcaSensor
+    public abstract unsafe class OcaLevelSensor : OcaSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaLevelSensor(global::OcaLevelSensor* native)
+        private protected unsafe OcaLevelSensor(global::OcaLevelSensor* native)
             : base( (global::OcaSensor*) native )
         {
         }

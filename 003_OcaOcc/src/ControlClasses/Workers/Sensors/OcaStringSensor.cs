@@ -1,13 +1,13 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies;
 using System;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
-    public abstract class OcaStringSensor : OcaBasicSensor
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies;
+    public abstract unsafe class OcaStringSensor : OcaBasicSensor
     {
         public unsafe OcaStatus
         SetMaxLen(
@@ -24,7 +24,7 @@ namespace Oca.Occ.ControlClasses.Workers.Sensors
 
         #region Native Constructor Support
 
-        protected unsafe OcaStringSensor(global::OcaStringSensor* native)
+        private protected unsafe OcaStringSensor(global::OcaStringSensor* native)
             : base( (global::OcaBasicSensor*) native )
         {
         }

@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast directly to the sensor base.
     /// </summary>
-    public abstract class OcaTemperatureSensor : OcaSensor
+    public abstract unsafe class OcaTemperatureSensor : OcaSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaTemperatureSensor(global::OcaTemperatureSensor* native)
+        private protected unsafe OcaTemperatureSensor(global::OcaTemperatureSensor* native)
             : base( (global::OcaSensor*) native )
         {
         }

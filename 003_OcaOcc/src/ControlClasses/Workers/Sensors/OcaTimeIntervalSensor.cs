@@ -1,17 +1,17 @@
-using Oca.Occ.ControlClasses.Workers.Sensors;
-using Oca.Occ.Proxies;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Oca.Occ.ControlClasses.Workers.Sensors
 {
+    using Oca.Occ.ControlClasses.Workers.Sensors;
+    using Oca.Occ.Proxies;
     /// <summary>
     /// Adds no members; the native pointer is upcast directly to the sensor base.
     /// </summary>
-    public abstract class OcaTimeIntervalSensor : OcaSensor
+    public abstract unsafe class OcaTimeIntervalSensor : OcaSensor
     {
         #region Native Constructor Support
 
-        protected unsafe OcaTimeIntervalSensor(global::OcaTimeIntervalSensor* native)
+        private protected unsafe OcaTimeIntervalSensor(global::OcaTimeIntervalSensor* native)
             : base( (global::OcaSensor*) native )
         {
         }

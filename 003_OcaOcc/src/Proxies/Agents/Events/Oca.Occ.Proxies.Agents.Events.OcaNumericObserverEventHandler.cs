@@ -2,10 +2,10 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Ocf.Interfaces;
     using Oca.Occ.DataTypes;
     using Oca.Occ.DataTypes.Framework;
     using Agent = Oca.Occ.DataTypes.Agent;

@@ -5,6 +5,7 @@ namespace Oca.Occ.Proxies.Agents.Events
 	using Oca.Occ.DataTypes;
 	using Oca.Occ.DataTypes.EventSubscription;
 	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.DataTypes.Agent;
 
 	/// <summary>
 	/// Derives from OcaEventArgs directly rather than from PropertyChangedEventArgs. It reports a

@@ -1,16 +1,16 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Clocking;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.DataTypes.Sampling;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Clocking;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.DataTypes.Sampling;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
   /// <summary>Represents the properties of a MediaClock3 event handler system's time sources changed event.</summary>
   public sealed unsafe class OcaMediaClock3TimeSourceONoChangedEventArgs : Occ.Proxies.Events.PropertyChangedEventArgs
   {
@@ -220,17 +220,17 @@ namespace Oca.Occ.Proxies.Agents.Events
     /// This is the entry point for the native callback and takes raw values. OnAvailabilityChanged
     /// wraps them into managed types before raising the event.
     /// </summary>
-    internal unsafe void InternalOnAvailabilityChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaMediaClockAvailability availability, OcaPropertyChangeType changeType)
+    internal unsafe void InternalOnAvailabilityChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaMediaClockAvailability availability, OcaPropertyChangeType changeType)
     {
       OnAvailabilityChanged(sessionID, context, emitterONo, availability, changeType);
     }
 
-    internal unsafe void InternalOnTimeSourceONoChanged(ushort sessionID, OcaBlob* context, uint emitterONo, uint timeSourceONo, OcaPropertyChangeType changeType)
+    internal unsafe void InternalOnTimeSourceONoChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, uint timeSourceONo, OcaPropertyChangeType changeType)
     {
       OnTimeSourceONoChanged(sessionID, context, emitterONo, timeSourceONo, changeType);
     }
 
-    internal unsafe void InternalOnOffsetChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ulong offset, OcaPropertyChangeType changeType)
+    internal unsafe void InternalOnOffsetChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ulong offset, OcaPropertyChangeType changeType)
     {
       OnOffsetChanged(sessionID, context, emitterONo, offset, changeType);
     }
@@ -239,7 +239,7 @@ namespace Oca.Occ.Proxies.Agents.Events
     /// The rate comes in as a native pointer that only lives for this callback, so
     /// OnCurrentRateChanged has to wrap or copy it before any handler keeps it.
     /// </summary>
-    internal unsafe void InternalOnCurrentRateChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaMediaClockRate* currentRate, OcaPropertyChangeType changeType)
+    internal unsafe void InternalOnCurrentRateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaMediaClockRate* currentRate, OcaPropertyChangeType changeType)
     {
       OnCurrentRateChanged(sessionID, context, emitterONo, currentRate, changeType);
     }

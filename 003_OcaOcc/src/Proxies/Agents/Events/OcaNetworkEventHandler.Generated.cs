@@ -1,13 +1,13 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
   /// <summary>Represents the properties of a network event handler ID advertised changed event.</summary>
   public sealed unsafe class OcaNetworkIDAdvertisedChangedEventArgs : Occ.Proxies.Events.PropertyChangedEventArgs
   {

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.DataTypes.Worker;
     /// <summary>
     /// Generated. OCA.12 Network Ixlato event handler
     /// </summary>

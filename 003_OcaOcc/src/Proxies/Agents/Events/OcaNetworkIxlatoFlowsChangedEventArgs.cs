@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Generated. OCA.12 Network Ixlato event arguments for FlowsChanged
     /// </summary>

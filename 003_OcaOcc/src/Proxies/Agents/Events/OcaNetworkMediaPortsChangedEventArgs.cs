@@ -1,11 +1,11 @@
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Generated. OCA.12 Network event arguments for MediaPortsChanged
     /// </summary>

@@ -1,12 +1,12 @@
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Generated. OCA.12 Network event arguments for SystemInterfacesChanged
     /// </summary>

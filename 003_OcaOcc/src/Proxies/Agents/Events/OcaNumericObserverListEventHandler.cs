@@ -1,17 +1,17 @@
 using System;
 using System.Runtime.InteropServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.Agent;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Agent;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
     /// <summary>
     /// Event handling for operational class OcaNumericObserverList.
     /// </summary>
@@ -293,7 +293,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value4">Event subscription change type</param>
         internal unsafe void InternalOnStateChanged(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
          , OcaObserverState value3
          , OcaPropertyChangeType value4)
@@ -313,9 +313,9 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value4">Event subscription change type</param>
         internal unsafe void InternalOnObservedPropertiesChanged(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
-         , OcaNumericObserverListProxyOcaPropertyList* value3
+         , global::OcaNumericObserverListProxyOcaPropertyList* value3
          , OcaPropertyChangeType value4)
         {
           // The property list is a native pointer that is valid only for the length of the
@@ -333,7 +333,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value4">Event subscription change type</param>
         internal unsafe void InternalOnThresholdChanged(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
          , double value3
          , OcaPropertyChangeType value4)
@@ -353,7 +353,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value4">Event subscription change type</param>
         internal unsafe void InternalOnOperatorChanged(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
          , OcaRelationalOperator value3
          , OcaPropertyChangeType value4)
@@ -373,7 +373,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value4">Event subscription change type</param>
         internal unsafe void InternalOnTwoWayChanged(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
          , [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] Boolean value3
          , OcaPropertyChangeType value4)
@@ -393,7 +393,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value4">Event subscription change type</param>
         internal unsafe void InternalOnHysteresisChanged(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
          , double value3
          , OcaPropertyChangeType value4)
@@ -412,7 +412,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value4">Event subscription change type</param>
         internal unsafe void InternalOnPeriodChanged(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
          , float value3
          , OcaPropertyChangeType value4)
@@ -430,9 +430,9 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// <param name="value3">Tunnelled Event Parameter</param>
         internal unsafe void InternalOnObservations(
            UInt16 value0
-         , OcaBlob* value1
+         , global::OcaBlob* value1
          , UInt32 value2
-         , NativeFloat64List* value3)
+         , global::NativeFloat64List* value3)
         {
           // The readings are a native pointer that is valid only during this callback, so the
           // managed copy has to be built before this returns.

@@ -1,12 +1,12 @@
 using System.Collections.ObjectModel;
 using System.Linq;
-using Oca.Occ.DataTypes.Agent;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes;
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes.Agent;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// This event occurs whenever there is observation data available. This data contains all observations since the most recently received observations event. As such, new processing setpoints are guaranteed to take effect on subsequent observation data, i.e. already existing observations are never re-reported. No historical data is reported - only data collected from the time of observation collection and beyond. Severely spammy, especially if the period is set to some low value (e.g. 10ms).
     /// </summary>

@@ -1,11 +1,11 @@
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes.Agent;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes;
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes.Agent;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// This event occurs when the value of the NumericObserverList.ObservedProperties property changes.
     /// </summary>

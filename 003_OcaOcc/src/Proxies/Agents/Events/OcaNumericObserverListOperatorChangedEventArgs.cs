@@ -1,10 +1,10 @@
-using Oca.Occ.DataTypes.Agent;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes;
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes.Agent;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// This event occurs when the value of the NumericObserverList.Operator property changes.
     /// </summary>

@@ -1,10 +1,10 @@
-using Oca.Occ.DataTypes.Agent;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes;
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes.Agent;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// This event occurs when the state changes. Even though it
     /// generally happens when the state is enabled and the input

@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     ///    Instantiable class OcaPhysicalPositionEventHandler is the client event handler class for the OCA
     ///    class OcaPhysicalPositionEventHandler.
@@ -70,9 +70,9 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// </remarks>
         internal void InternalOnPositionDescriptorChanged(
                 ushort sessionID
-                , OcaBlob* context
+                , global::OcaBlob* context
                 , uint emitterONo
-                , OcaPositionDescriptor* positionDescriptor
+                , global::OcaPositionDescriptor* positionDescriptor
                 , OcaPropertyChangeType changeType
                 )
         {

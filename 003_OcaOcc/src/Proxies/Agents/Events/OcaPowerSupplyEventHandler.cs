@@ -1,12 +1,12 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Management;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Management;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     ///    ClassGroup OcaPowerSupplyStateChangedEventArgs contains event arguments for the OCA class OcaPowerSupplyEventHandler
     /// </summary>
@@ -254,7 +254,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// </remarks>
         internal void InternalOnStateChanged(
                 ushort sessionID
-                , OcaBlob* context
+                , global::OcaBlob* context
                 , uint emitterONo
                 , OcaPowerSupplyState state
                 , OcaPropertyChangeType changeType
@@ -270,7 +270,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// </remarks>
         internal void InternalOnChargingChanged(
                 ushort sessionID
-                , OcaBlob* context
+                , global::OcaBlob* context
                 , uint emitterONo
                 , [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool charging
                 , OcaPropertyChangeType changeType
@@ -286,7 +286,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// </remarks>
         internal void InternalOnLoadFractionAvailableChanged(
                 ushort sessionID
-                , OcaBlob* context
+                , global::OcaBlob* context
                 , uint emitterONo
                 , float fraction
                 , OcaPropertyChangeType changeType
@@ -302,7 +302,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// </remarks>
         internal void InternalOnStorageFractionAvailableChanged(
                 ushort sessionID
-                , OcaBlob* context
+                , global::OcaBlob* context
                 , uint emitterONo
                 , float fraction
                 , OcaPropertyChangeType changeType

@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes;
     public partial class OcaRamperEventHandler : OcaAgentEventHandler
     {
         /// <summary>
@@ -119,7 +119,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// Internal entry points that take raw native pointers. Each forwards unchanged to the
         /// matching On method, which owns any conversion to managed types.
         /// </summary>
-        internal unsafe void InternalOnStateChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaRamperState state, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnStateChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaRamperState state, OcaPropertyChangeType changeType)
         {
             this.OnStateChanged(sessionID, context, emitterONo, state, changeType);
         }
@@ -128,32 +128,32 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// rampedProperty and context are unmanaged pointers and are only valid for the length of
         /// the call.
         /// </summary>
-        internal unsafe void InternalOnRampedPropertyChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaProperty* rampedProperty, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnRampedPropertyChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaProperty* rampedProperty, OcaPropertyChangeType changeType)
         {
             this.OnRampedPropertyChanged(sessionID, context, emitterONo, rampedProperty, changeType);
         }
 
-        internal unsafe void InternalOnTimeModeChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaTimeMode timeMode, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnTimeModeChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaTimeMode timeMode, OcaPropertyChangeType changeType)
         {
             this.OnTimeModeChanged(sessionID, context, emitterONo, timeMode, changeType);
         }
 
-        internal unsafe void InternalOnStartTimeChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, UInt64 startTime, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnStartTimeChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, UInt64 startTime, OcaPropertyChangeType changeType)
         {
             this.OnStartTimeChanged(sessionID, context, emitterONo, startTime, changeType);
         }
 
-        internal unsafe void InternalOnDurationChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, Single duration, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDurationChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, Single duration, OcaPropertyChangeType changeType)
         {
             this.OnDurationChanged(sessionID, context, emitterONo, duration, changeType);
         }
 
-        internal unsafe void InternalOnInterpolationLawChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaRamperInterpolationLaw interpolationLaw, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnInterpolationLawChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaRamperInterpolationLaw interpolationLaw, OcaPropertyChangeType changeType)
         {
             this.OnInterpolationLawChanged(sessionID, context, emitterONo, interpolationLaw, changeType);
         }
 
-        internal unsafe void InternalOnGoalChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, Double goal, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnGoalChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, Double goal, OcaPropertyChangeType changeType)
         {
             this.OnGoalChanged(sessionID, context, emitterONo, goal, changeType);
         }
@@ -162,7 +162,7 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// complete arrives as a single byte from native code; U1 marshaling maps zero to false and
         /// any other value to true.
         /// </summary>
-        internal unsafe void InternalOnRampEnd(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, [MarshalAs(UnmanagedType.U1)] bool complete)
+        internal unsafe void InternalOnRampEnd(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, [MarshalAs(UnmanagedType.U1)] bool complete)
         {
             this.OnRampEnd(sessionID, context, emitterONo, complete);
         }

@@ -1,12 +1,12 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Agent;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Agent;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     ///    ClassGroup OcaRamperStateChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
     /// </summary>

@@ -1,14 +1,14 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Network.Media;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Network.Media;
     /// <summary>
     /// Event data for an owner-network property change. This class and the ones below keep the
     /// session, context, emitter and change type in the base class and add one read-only value.

@@ -1,12 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.ConstructionParameters;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 namespace Oca.Occ.Proxies.Agents.Events
 {
-
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
 	public partial class OcaStreamConnectorEventHandler : OcaAgentEventHandler
 	{
 		/// <summary>
@@ -158,27 +156,27 @@ namespace Oca.Occ.Proxies.Agents.Events
 		/// Called from native code with raw pointers; the pointers are only forwarded here, and the
 		/// overridable OnXxx methods convert them before raising the managed event.
 		/// </summary>
-		internal unsafe void InternalOnOwnerNetworkChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, UInt32 ownerNetwork, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnOwnerNetworkChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, UInt32 ownerNetwork, OcaPropertyChangeType changeType)
 		{
 			OnOwnerNetworkChanged(sessionID, context, emitterONo, ownerNetwork, changeType);
 		}
-		internal unsafe void InternalOnIDAdvertisedChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaStreamConnectorID* idAdvertised, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnIDAdvertisedChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, Oca.Occ.DataTypes.Network.Media.OcaStreamConnectorID.__Internal* idAdvertised, OcaPropertyChangeType changeType)
 		{
 			OnIDAdvertisedChanged(sessionID, context, emitterONo, idAdvertised, changeType);
 		}
-		internal unsafe void InternalOnSourceOrSinkChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaNetworkMediaSourceOrSink sourceOrSink, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnSourceOrSinkChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaNetworkMediaSourceOrSink sourceOrSink, OcaPropertyChangeType changeType)
 		{
 			OnSourceOrSinkChanged(sessionID, context, emitterONo, sourceOrSink, changeType);
 		}
-		internal unsafe void InternalOnStreamsChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaStreamConnectorProxyOcaStreamList* streams, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnStreamsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaStreamConnectorProxyOcaStreamList* streams, OcaPropertyChangeType changeType)
 		{
 			OnStreamsChanged(sessionID, context, emitterONo, streams, changeType);
 		}
-		internal unsafe void InternalOnPinsChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaStreamConnectorProxyOcaStreamConnectorPinIndex_OcaONoMap* pins, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnPinsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaStreamConnectorProxyOcaStreamConnectorPinIndex_OcaONoMap* pins, OcaPropertyChangeType changeType)
 		{
 			OnPinsChanged(sessionID, context, emitterONo, pins, changeType);
 		}
-		internal unsafe void InternalOnStatusChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaStreamConnectorStatus status, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnStatusChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaStreamConnectorStatus status, OcaPropertyChangeType changeType)
 		{
 			OnStatusChanged(sessionID, context, emitterONo, status, changeType);
 		}

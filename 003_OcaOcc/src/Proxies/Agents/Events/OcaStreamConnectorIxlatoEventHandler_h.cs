@@ -1,11 +1,9 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.ConstructionParameters;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 namespace Oca.Occ.Proxies.Agents.Events
 {
-
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
 	public partial class OcaStreamConnectorIxlatoEventHandler : OcaStreamConnectorEventHandler
 	{
 		/// <summary>

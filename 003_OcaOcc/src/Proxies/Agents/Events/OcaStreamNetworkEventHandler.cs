@@ -1,13 +1,11 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.OcaControlClassLibrary;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
-
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
     public partial class OcaStreamNetworkEventHandler : OcaAgentEventHandler
     {
 

@@ -1,10 +1,10 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.Proxies.Events;
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.Proxies.Events;
 	/// <summary>
 	/// Carries the new advertised network node ID together with how the property changed.
 	/// </summary>

@@ -1,15 +1,13 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.OcaControlClassLibrary;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
-
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
     /// <summary>
     /// Change notification carrying the new receive latency reported by the device.
     /// </summary>

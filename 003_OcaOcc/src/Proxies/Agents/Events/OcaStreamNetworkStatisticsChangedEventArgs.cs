@@ -1,10 +1,10 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.Proxies.Events;
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.Proxies.Events;
 	/// <summary>
 	/// Carries the network statistics snapshot delivered with the change notification.
 	/// </summary>

@@ -1,11 +1,11 @@
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.Proxies.Events;
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.Proxies.Events;
 	/// <summary>
 	/// Holds the object numbers of the sink stream connectors reported with the change.
 	/// </summary>

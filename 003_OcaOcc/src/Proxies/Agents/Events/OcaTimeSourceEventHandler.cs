@@ -241,11 +241,11 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// them unchanged to the matching On... method. This layer does not read or copy the
         /// pointers.
         /// </summary>
-        internal unsafe void InternalOnAvailabilityChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaTimeSourceAvailability availability, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnAvailabilityChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaTimeSourceAvailability availability, OcaPropertyChangeType changeType) {
             this.OnAvailabilityChanged(sessionID, context, emitterONo, availability, changeType);
         }
 
-        internal unsafe void InternalOnProtocolChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaTimeProtocol protocol, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnProtocolChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaTimeProtocol protocol, OcaPropertyChangeType changeType) {
             this.OnProtocolChanged(sessionID, context, emitterONo, protocol, changeType);
         }
 
@@ -253,22 +253,22 @@ namespace Oca.Occ.Proxies.Agents.Events
         /// parameters is passed on as a raw pointer, so anything that keeps it must do so within
         /// this call.
         /// </summary>
-        internal unsafe void InternalOnParametersChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaSDPString* parameters, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnParametersChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaSDPString* parameters, OcaPropertyChangeType changeType) {
             this.OnParametersChanged(sessionID, context, emitterONo, parameters, changeType);
         }
 
-        internal unsafe void InternalOnReferenceTypeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaTimeReferenceType referenceType, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnReferenceTypeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaTimeReferenceType referenceType, OcaPropertyChangeType changeType) {
             this.OnReferenceTypeChanged(sessionID, context, emitterONo, referenceType, changeType);
         }
 
         /// <summary>
         /// referenceID is passed on as a raw pointer, as the parameters are for ParametersChanged.
         /// </summary>
-        internal unsafe void InternalOnReferenceIDChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* referenceID, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnReferenceIDChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* referenceID, OcaPropertyChangeType changeType) {
             this.OnReferenceIDChanged(sessionID, context, emitterONo, referenceID, changeType);
         }
 
-        internal unsafe void InternalOnSyncStatusChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaTimeSourceSyncStatus syncStatus, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnSyncStatusChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaTimeSourceSyncStatus syncStatus, OcaPropertyChangeType changeType) {
             this.OnSyncStatusChanged(sessionID, context, emitterONo, syncStatus, changeType);
         }
         #endregion

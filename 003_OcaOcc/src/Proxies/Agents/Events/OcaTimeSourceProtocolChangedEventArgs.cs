@@ -1,11 +1,11 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Clocking;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Clocking;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Change notification carrying the time protocol that a clock source now uses.
     /// </summary>

@@ -1,10 +1,10 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Change notification carrying the new reference ID string of a clock source.
     /// </summary>

@@ -185,14 +185,14 @@ namespace Oca.Occ.Proxies.Managers.Events
         /// The native map pointer is forwarded without being read or copied here. Anything that
         /// keeps its contents must copy them during this call.
         /// </summary>
-        internal unsafe void InternalOnAvailableEncodingSchemesChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaCodingManagerProxyOcaMediaCodingSchemeID_OcaStringMap* schemes, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnAvailableEncodingSchemesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaCodingManagerProxyOcaMediaCodingSchemeID_OcaStringMap* schemes, OcaPropertyChangeType changeType) {
             this.OnAvailableEncodingSchemesChanged(sessionID, context, emitterONo, schemes, changeType);
         }
 
         /// <summary>
         /// Same pointer handling as the encoding entry point.
         /// </summary>
-        internal unsafe void InternalOnAvailableDecodingSchemesChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaCodingManagerProxyOcaMediaCodingSchemeID_OcaStringMap* schemes, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnAvailableDecodingSchemesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaCodingManagerProxyOcaMediaCodingSchemeID_OcaStringMap* schemes, OcaPropertyChangeType changeType) {
             this.OnAvailableDecodingSchemesChanged(sessionID, context, emitterONo, schemes, changeType);
         }
         #endregion

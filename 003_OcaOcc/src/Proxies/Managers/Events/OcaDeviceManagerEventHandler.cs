@@ -313,22 +313,22 @@ protected unsafe void raise_DeviceRevisionIDChanged(object value0, OcaDeviceMana
 /// Entry point from native code: the pointer arguments are only valid for the duration of this
 /// call, so the On method must copy what it keeps.
 /// </summary>
-internal unsafe void InternalOnModelDescriptionChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaModelDescription* modelDescription, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnModelDescriptionChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaModelDescription* modelDescription, OcaPropertyChangeType changeType)
 {
 	OnModelDescriptionChanged(sessionID, context, emitterONo, modelDescription, changeType);
 }
 
-internal unsafe void InternalOnDeviceNameChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* deviceName, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnDeviceNameChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* deviceName, OcaPropertyChangeType changeType)
 {
 	OnDeviceNameChanged(sessionID, context, emitterONo, deviceName, changeType);
 }
 
-internal unsafe void InternalOnDeviceRoleChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* deviceRole, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnDeviceRoleChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* deviceRole, OcaPropertyChangeType changeType)
 {
 	OnDeviceRoleChanged(sessionID, context, emitterONo, deviceRole, changeType);
 }
 
-internal unsafe void InternalOnUserInventoryCodeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* userInventoryCode, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnUserInventoryCodeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* userInventoryCode, OcaPropertyChangeType changeType)
 {
 	OnUserInventoryCodeChanged(sessionID, context, emitterONo, userInventoryCode, changeType);
 }
@@ -337,22 +337,22 @@ internal unsafe void InternalOnUserInventoryCodeChanged(ushort sessionID, OcaBlo
 /// U1 marshals the native one-byte bool; without it the default four-byte mapping would read the
 /// wrong width.
 /// </summary>
-internal unsafe void InternalOnEnabledChanged(ushort sessionID, OcaBlob* context, uint emitterONo, [MarshalAs(UnmanagedType.U1)] bool enabled, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnEnabledChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, [MarshalAs(UnmanagedType.U1)] bool enabled, OcaPropertyChangeType changeType)
 {
 	OnEnabledChanged(sessionID, context, emitterONo, enabled, changeType);
 }
 
-internal unsafe void InternalOnStateChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaDeviceState deviceState, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnStateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaDeviceState deviceState, OcaPropertyChangeType changeType)
 {
 	OnStateChanged(sessionID, context, emitterONo, deviceState, changeType);
 }
 
-internal unsafe void InternalOnResetCauseChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaResetCause resetCause, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnResetCauseChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaResetCause resetCause, OcaPropertyChangeType changeType)
 {
 	OnResetCauseChanged(sessionID, context, emitterONo, resetCause, changeType);
 }
 
-internal unsafe void InternalOnMessageChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* message, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnMessageChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* message, OcaPropertyChangeType changeType)
 {
 	OnMessageChanged(sessionID, context, emitterONo, message, changeType);
 }
@@ -361,12 +361,12 @@ internal unsafe void InternalOnMessageChanged(ushort sessionID, OcaBlob* context
 /// The manager list is native memory owned by the caller; converting it into managed data must
 /// finish before returning.
 /// </summary>
-internal unsafe void InternalOnManagersChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaDeviceManagerProxyOcaManagerDescriptorList* managers, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnManagersChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaDeviceManagerProxyOcaManagerDescriptorList* managers, OcaPropertyChangeType changeType)
 {
 	OnManagersChanged(sessionID, context, emitterONo, managers, changeType);
 }
 
-internal unsafe void InternalOnDeviceRevisionIDChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* revisionID, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnDeviceRevisionIDChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* revisionID, OcaPropertyChangeType changeType)
 {
 	OnDeviceRevisionIDChanged(sessionID, context, emitterONo, revisionID, changeType);
 }

@@ -7,7 +7,7 @@ namespace Oca.Occ.Proxies.Managers.Events
         /// Called from the native side with raw pointers; the pointers are forwarded as they are,
         /// without being read or copied here.
         /// </summary>
-        internal unsafe void InternalOnClockSourceTypesSupportedChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaMediaClockManagerProxyOcaMediaClockTypeList* supportedClockTypes, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnClockSourceTypesSupportedChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaMediaClockManagerProxyOcaMediaClockTypeList* supportedClockTypes, OcaPropertyChangeType changeType)
         {
             OnClockSourceTypesSupportedChanged(sessionID,context,emitterONo,supportedClockTypes,changeType);
         }
@@ -15,7 +15,7 @@ namespace Oca.Occ.Proxies.Managers.Events
         /// Same pattern as the clock source handler: no checks are made on the pointers or the
         /// session before forwarding.
         /// </summary>
-        internal unsafe void InternalOnClocksChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaMediaClockManagerProxyOcaONoList* clocks, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnClocksChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaMediaClockManagerProxyOcaONoList* clocks, OcaPropertyChangeType changeType)
         {
             OnClocksChanged(sessionID,context,emitterONo,clocks,changeType);
         }
@@ -23,7 +23,7 @@ namespace Oca.Occ.Proxies.Managers.Events
         /// Takes the same ONo list type as the clocks handler, so both forward identical argument
         /// shapes.
         /// </summary>
-        internal unsafe void InternalOnClock3sChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OcaMediaClockManagerProxyOcaONoList* clocks, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnClock3sChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaMediaClockManagerProxyOcaONoList* clocks, OcaPropertyChangeType changeType)
         {
             OnClock3sChanged(sessionID,context,emitterONo,clocks,changeType);
         }

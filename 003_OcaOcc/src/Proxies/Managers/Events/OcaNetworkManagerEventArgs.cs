@@ -1,9 +1,9 @@
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Events;
 namespace Oca.Occ.Proxies.Managers.Events
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Provides data for the OcaNetworkManagerNetworksChanged event.
     /// </summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Concurrent;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Events;
 namespace Oca.Occ.Proxies.Managers.Events
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies.Events;
     public partial class OcaNetworkManagerEventHandler : OcaManagerEventHandler
     {
         protected OcaNetworkManagerEventHandler()

@@ -1,10 +1,10 @@
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes.Management;
 namespace Oca.Occ.Proxies.Managers.Events
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes.Management;
     /// <summary>
     /// Provides data for the OcaPowerManagerStateChanged event.
     /// </summary>

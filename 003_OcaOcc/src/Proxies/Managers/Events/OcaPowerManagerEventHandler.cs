@@ -231,7 +231,7 @@ namespace Oca.Occ.Proxies.Managers.Events {
         /// Entry point used by the interop layer; it passes the raw native arguments unchanged to
         /// OnStateChanged.
         /// </summary>
-        internal unsafe void InternalOnStateChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaPowerState state, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnStateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaPowerState state, OcaPropertyChangeType changeType) {
             this.OnStateChanged(sessionID, context, emitterONo, state, changeType);
         }
         
@@ -239,22 +239,22 @@ namespace Oca.Occ.Proxies.Managers.Events {
         /// The list pointer is native memory and is passed on unchanged; the callee has to convert
         /// it before the call returns, because it must not be kept.
         /// </summary>
-        internal unsafe void InternalOnPowerSuppliesChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaPowerManagerProxyOcaONoList* psuList, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnPowerSuppliesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaPowerManagerProxyOcaONoList* psuList, OcaPropertyChangeType changeType) {
             this.OnPowerSuppliesChanged(sessionID, context, emitterONo, psuList, changeType);
         }
         
-        internal unsafe void InternalOnActivePowerSuppliesChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaPowerManagerProxyOcaONoList* psuList, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnActivePowerSuppliesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaPowerManagerProxyOcaONoList* psuList, OcaPropertyChangeType changeType) {
             this.OnActivePowerSuppliesChanged(sessionID, context, emitterONo, psuList, changeType);
         }
         
         /// <summary>
         /// The U1 marshalling means the native bool is one byte wide, not the four-byte Win32 BOOL.
         /// </summary>
-        internal unsafe void InternalOnAutoStateChanged(ushort sessionID, OcaBlob* context, uint emitterONo, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool autoState, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnAutoStateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool autoState, OcaPropertyChangeType changeType) {
             this.OnAutoStateChanged(sessionID, context, emitterONo, autoState, changeType);
         }
         
-        internal unsafe void InternalOnTargetStateChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaPowerState targetState, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnTargetStateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaPowerState targetState, OcaPropertyChangeType changeType) {
             this.OnTargetStateChanged(sessionID, context, emitterONo, targetState, changeType);
         }
         #endregion

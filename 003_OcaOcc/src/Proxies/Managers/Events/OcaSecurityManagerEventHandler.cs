@@ -101,7 +101,7 @@ namespace Oca.Occ.Proxies.Managers.Events {
         /// The native bool is one byte wide (U1), and it is passed unchanged to
         /// OnSecureDataChanged.
         /// </summary>
-        internal unsafe void InternalOnSecureDataChanged(ushort sessionID, OcaBlob* context, uint emitterONo, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool secure, OcaPropertyChangeType changeType) {
+        internal unsafe void InternalOnSecureDataChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool secure, OcaPropertyChangeType changeType) {
             this.OnSecureDataChanged(sessionID, context, emitterONo, secure, changeType);
         }
         #endregion

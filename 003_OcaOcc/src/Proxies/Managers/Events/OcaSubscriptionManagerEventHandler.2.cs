@@ -105,7 +105,7 @@ namespace Oca.Occ.Proxies.Managers.Events
         /// The object list arrives as a native pointer and is passed through as is, so its lifetime
         /// is set by the native caller.
         /// </summary>
-        internal unsafe void InternalOnSynchronizeState(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, NativeOcaNoList* objectsWithUpdatedState)
+        internal unsafe void InternalOnSynchronizeState(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, global::NativeOcaNoList* objectsWithUpdatedState)
         {
 			OnSynchronizeState(sessionID, context, emitterONo, objectsWithUpdatedState);
 		}

@@ -118,7 +118,7 @@ protected unsafe void raise_CurrentDeviceTimeSourceChanged(object value0, OcaDev
 /// <summary>
 /// Called from native code; the time source list pointer is valid only during this call.
 /// </summary>
-internal unsafe void InternalOnTimeSourcesChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaDeviceTimeManagerProxyOcaONoList* timeSources, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnTimeSourcesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaDeviceTimeManagerProxyOcaONoList* timeSources, OcaPropertyChangeType changeType)
 {
 	OnTimeSourcesChanged(sessionID, context, emitterONo, timeSources, changeType);
 }
@@ -126,7 +126,7 @@ internal unsafe void InternalOnTimeSourcesChanged(ushort sessionID, OcaBlob* con
 /// <summary>
 /// The time source arrives as a plain object number, converted to OcaONo by the On method.
 /// </summary>
-internal unsafe void InternalOnCurrentDeviceTimeSourceChanged(ushort sessionID, OcaBlob* context, uint emitterONo, uint timeSource, OcaPropertyChangeType changeType)
+internal unsafe void InternalOnCurrentDeviceTimeSourceChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, uint timeSource, OcaPropertyChangeType changeType)
 {
 	OnCurrentDeviceTimeSourceChanged(sessionID, context, emitterONo, timeSource, changeType);
 }

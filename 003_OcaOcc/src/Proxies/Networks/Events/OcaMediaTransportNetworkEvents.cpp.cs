@@ -1,17 +1,16 @@
-using global::System.Collections.ObjectModel;
-using global::System;
-using global::System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.MediaConnector;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Networks.Events;
-
+    using global::System.Collections.ObjectModel;
+    using global::System;
+    using global::System.Runtime.CompilerServices;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.MediaConnector;
+    using Oca.Occ.Proxies.Events;
 /// <summary>
 /// Event data for a port list change, carrying the reported ports and the change type.
 /// </summary>
@@ -314,9 +313,9 @@ public partial class OcaMediaTransportNetworkEventHandler
     /// </summary>
     internal unsafe void InternalOnPortsChanged(
       ushort sessionID,
-      OcaBlob* context,
+      global::OcaBlob* context,
       uint emitterONo,
-      OcaMediaTransportNetworkProxyOcaPortList* ports,
+      global::OcaMediaTransportNetworkProxyOcaPortList* ports,
       OcaPropertyChangeType changeType)
     {
       this.OnPortsChanged(sessionID, context, emitterONo, ports, changeType);
@@ -327,9 +326,9 @@ public partial class OcaMediaTransportNetworkEventHandler
     /// </summary>
     internal unsafe void InternalOnSourceConnectorChanged(
       ushort sessionID,
-      OcaBlob* context,
+      global::OcaBlob* context,
       uint emitterONo,
-      OcaMediaSourceConnector* sourceConnector,
+      global::OcaMediaSourceConnector* sourceConnector,
       OcaPropertyChangeType changeType,
       OcaMediaConnectorElement changedElement)
     {
@@ -341,9 +340,9 @@ public partial class OcaMediaTransportNetworkEventHandler
     /// </summary>
     internal unsafe void InternalOnSinkConnectorChanged(
       ushort sessionID,
-      OcaBlob* context,
+      global::OcaBlob* context,
       uint emitterONo,
-      OcaMediaSinkConnector* sinkConnector,
+      global::OcaMediaSinkConnector* sinkConnector,
       OcaPropertyChangeType changeType,
       OcaMediaConnectorElement changedElement)
     {
@@ -355,9 +354,9 @@ public partial class OcaMediaTransportNetworkEventHandler
     /// </summary>
     internal unsafe void InternalOnConnectorStatusChanged(
       ushort sessionID,
-      OcaBlob* context,
+      global::OcaBlob* context,
       uint emitterONo,
-      OcaMediaConnectorStatus* connectorStatus)
+      global::OcaMediaConnectorStatus* connectorStatus)
     {
       this.OnConnectorStatusChanged(sessionID, context, emitterONo, connectorStatus);
     }

@@ -4,7 +4,6 @@ using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Framework;
 using Oca.Ocf.Interfaces;
 
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators
     {

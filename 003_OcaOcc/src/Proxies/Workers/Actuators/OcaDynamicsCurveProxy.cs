@@ -2,12 +2,12 @@ using System;
 using System.Runtime;
 using System.Security;
 
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.Proxies.Workers.Actuators
 {
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes.Worker;
+using Oca.Occ.DataTypes;
 	public partial class OcaDynamicsCurveProxy : OcaActuatorProxy
 	{
 		/// <summary>

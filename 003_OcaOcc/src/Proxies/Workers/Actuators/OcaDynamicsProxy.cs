@@ -1,13 +1,12 @@
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Framework;
-using Oca.Occ.Proxies;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Occ.Proxies.Workers.Actuators
 {
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes.Worker;
+using Oca.Occ.DataTypes;
+using Oca.Occ.Proxies;
+using Oca.Ocf.Interfaces;
 
 	/// <summary>
 	/// Managed wrapper over a native dynamics proxy; every call forwards to the native object held

@@ -7,7 +7,6 @@ using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Worker;
 using OCP = Oca.Occ.Proxies;
 using OCPA = Oca.Occ.Proxies.Workers.Actuators;
-using OCPAE = Oca.Occ.Proxies.Workers.Actuators.Events;
 using OCF = Oca.Ocf;
 using OCPW = Oca.Occ.Proxies.Workers;
 
@@ -95,7 +94,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                         // and object number are passed as their native forms.
                         created = tmp == null ? null : native.OcaFilterArbitraryCurveProxy(
                             tmp,
-                            (global::IOcaCommandHandlerController*)controller,
+                            (global::IOcaCommandHandlerController*)controller.op_Implicit(),
                             (ushort)sessionID,
                             (uint)targetONo);
                         // Past this point the native object owns the memory, so it must not be

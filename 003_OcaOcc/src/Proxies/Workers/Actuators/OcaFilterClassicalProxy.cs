@@ -49,7 +49,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                     {
                         // If the allocation returned null, nativeProxy stays null and Native is
                         // set to null below instead of throwing.
-                        nativeProxy = Module1.aixa(nativeInstance, (IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo);
+                        nativeProxy = Module1.aixa(nativeInstance, (IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
                     }
                     constructed = true;
                 }

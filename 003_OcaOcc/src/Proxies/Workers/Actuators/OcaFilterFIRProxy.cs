@@ -45,7 +45,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                 {
                     if (nativeInstance != null)
                     {
-                        nativeProxy = Module1.aiyk(nativeInstance, (IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo);
+                        nativeProxy = Module1.aiyk(nativeInstance, (IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
                     }
                     constructed = true;
                 }

@@ -56,7 +56,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                 {
                     // If the allocation returned null, Native stays null and no native constructor
                     // runs. Later calls then pass a null proxy pointer.
-                    Native = native != null ? (global::OcaRootProxy*)Native2Managed.Module1.aizd(native, (IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo) : null;
+                    Native = native != null ? (global::OcaRootProxy*)Native2Managed.Module1.aizd(native, (IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo) : null;
                     success_0 = true;
                 }
                 finally

@@ -51,7 +51,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                 try
                 {
                     // A null allocation leaves Native null and skips the native constructor.
-                    Native = native != null ? (global::OcaRootProxy*)Native2Managed.Module1.ajan(native, (IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo) : null;
+                    Native = native != null ? (global::OcaRootProxy*)Native2Managed.Module1.ajan(native, (IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo) : null;
                     success_0 = true;
                 }
                 finally

@@ -1,15 +1,14 @@
 using System;
 
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.Proxies.Workers.Actuators.Events;
-using NativeMethods = Oca.Occ.Proxies.Workers.Actuators.Interop.Imports;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators
 {
+using Oca.HostInterface.Interfaces;
+using NativeMethods = Oca.Occ.Proxies.Workers.Actuators.Interop.Imports;
+using Oca.Occ.DataTypes;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Ocf.Interfaces;
   /// <summary>
   /// Provides the actuator capability for basic 32-bit integer settings.
   /// </summary>

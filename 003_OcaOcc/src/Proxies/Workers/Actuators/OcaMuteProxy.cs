@@ -1,14 +1,14 @@
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators
 {
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes.Worker;
+using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// Proxy for a remote mute actuator; each call is forwarded to a native proxy bound to one
 	/// session and one target object number.
 	/// </summary>
-	public class OcaMuteProxy : OcaActuatorProxy
+	public partial class OcaMuteProxy : OcaActuatorProxy
 	{
 		/// <summary>
 		/// Leaves Native unset, so derived classes must create their own native proxy.
@@ -37,7 +37,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 				}
 				// The session and object numbers are narrowed to the native widths, ushort and
 				// uint.
-				Native = new OcaMuteProxy_Native((IOcaCommandHandlerController_Native*)controller.ToNative(), (ushort)sessionID, (uint)targetONo);
+				Native = new OcaMuteProxy_Native((IOcaCommandHandlerController_Native*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 				// Keeps the controller reachable until the native proxy has been built from its
 				// native pointer.
 				System.GC.KeepAlive(controller);

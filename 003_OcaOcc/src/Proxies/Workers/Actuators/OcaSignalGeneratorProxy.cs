@@ -2,7 +2,6 @@ using System;
 namespace Oca.Occ.Proxies.Workers.Actuators {
 	using Oca.HostInterface.Interfaces;
 	using Oca.Ocf.Interfaces;
-	using Oca.Occ.Proxies.Events;
 	using Oca.Occ.Proxies.Workers.Actuators;
 	using Oca.Occ.DataTypes.Framework;
 	using Oca.Occ.DataTypes.Worker;
@@ -34,7 +33,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators {
 				bool initialized = false;
 				try {
 					if (memory != null)
-						nativeProxy = Module1.SignalGeneratorProxy_Construct(memory, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo);
+						nativeProxy = Module1.SignalGeneratorProxy_Construct(memory, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 					initialized = true;
 				} finally {
 					// If the native constructor throws, the raw block is released here so it does

@@ -2,7 +2,6 @@ using System;
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.EventSubscription;
 using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators
@@ -68,7 +67,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 					{
 						// If allocation returned null, no construction is attempted and Native
 						// ends up null rather than the constructor throwing.
-						nativeProxy = (nativeBuffer != null) ? Module1.ConstructSignalInputProxy(nativeBuffer, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo) : null;
+						nativeProxy = (nativeBuffer != null) ? Module1.ConstructSignalInputProxy(nativeBuffer, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo) : null;
 					}
 					catch
 					{

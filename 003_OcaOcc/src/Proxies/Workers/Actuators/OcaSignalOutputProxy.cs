@@ -2,7 +2,6 @@ using System;
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.EventSubscription;
 using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators
@@ -66,7 +65,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 					{
 						// A null buffer skips construction and leaves Native null instead of
 						// throwing.
-						nativeProxy = (nativeBuffer != null) ? Module1.ConstructSignalOutputProxy(nativeBuffer, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo) : null;
+						nativeProxy = (nativeBuffer != null) ? Module1.ConstructSignalOutputProxy(nativeBuffer, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo) : null;
 					}
 					catch
 					{

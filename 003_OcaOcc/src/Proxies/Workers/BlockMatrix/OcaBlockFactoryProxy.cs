@@ -1,5 +1,4 @@
 using System;
-using Oca.Occ.Proxies.Workers.Events;
 
 namespace Oca.Occ.Proxies.Workers.BlockMatrix
 {
@@ -40,7 +39,7 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
                ptr = (global::OcaBlockFactoryProxy *)Module1.@new(24ul);
                // A null allocation leaves Native null rather than calling the native constructor
                // on a null pointer.
-               Native = (global::OcaRootProxy*)(ptr == null ? null : Module1.OcaBlockFactoryProxy_OcaBlockFactoryProxy(ptr, (global::IOcaCommandHandlerController*)controller, (UInt16)sessionID, (UInt32)targetONo));
+               Native = (global::OcaRootProxy*)(ptr == null ? null : Module1.OcaBlockFactoryProxy_OcaBlockFactoryProxy(ptr, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (UInt16)sessionID, (UInt32)targetONo));
             }
             catch
             {

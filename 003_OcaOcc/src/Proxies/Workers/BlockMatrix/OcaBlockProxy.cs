@@ -1,5 +1,4 @@
 using System;
-using Oca.Occ.Proxies.Workers.Events;
 
 namespace Oca.Occ.Proxies.Workers.BlockMatrix
 {
@@ -31,7 +30,7 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
                // same.
                ptr = (global::OcaBlockProxy *)Module1.@new(24ul);
                // A null allocation leaves Native null instead of running the native constructor.
-               Native = (global::OcaRootProxy*)(ptr == null ? null : Module1.OcaBlockProxy_OcaBlockProxy(ptr, (global::IOcaCommandHandlerController*)controller, (UInt16)sessionID, (UInt32)targetONo));
+               Native = (global::OcaRootProxy*)(ptr == null ? null : Module1.OcaBlockProxy_OcaBlockProxy(ptr, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (UInt16)sessionID, (UInt32)targetONo));
             }
             catch
             {
@@ -120,7 +119,7 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
          if(identifier == null)
             throw new ArgumentNullException("identifier");
 
-         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockProxy_ApplyParamSet((global::OcaBlockProxy*) Native, (global::OcaLibVolIdentifier*)identifier);
+         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockProxy_ApplyParamSet((global::OcaBlockProxy*) Native, (global::OcaLibVolIdentifier*)identifier.op_Implicit());
        
          // Keeps the identifier alive while native code reads through its pointer.
          System.GC.KeepAlive(identifier);
@@ -149,7 +148,7 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
          if(libVolIdentifier == null)
             throw new ArgumentNullException("libVolIdentifier");
 
-         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockProxy_StoreCurrentParamSetData((global::OcaBlockProxy*) Native, (global::OcaLibVolIdentifier*)libVolIdentifier);
+         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockProxy_StoreCurrentParamSetData((global::OcaBlockProxy*) Native, (global::OcaLibVolIdentifier*)libVolIdentifier.op_Implicit());
        
          System.GC.KeepAlive(libVolIdentifier);
          System.GC.KeepAlive(this);
@@ -170,5 +169,19 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
       }
       
       
+
+      public unsafe Oca.Occ.DataTypes.Framework.OcaStatus GetMembers(out System.Collections.ObjectModel.ReadOnlyCollection<Oca.Occ.DataTypes.Framework.OcaObjectIdentification> members)
+      {
+         Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaBlock", "GetMembers", io => OcaProxyNative.List(io, x => OcaProxyNative.Rec<ObjectIdentificationModel, Oca.Occ.DataTypes.Framework.OcaObjectIdentification>(x, p => (Oca.Occ.DataTypes.Framework.OcaObjectIdentification)(void*)p)), out members);
+         GC.KeepAlive(this);
+         return status;
+      }
+
+      public unsafe Oca.Occ.DataTypes.Framework.OcaStatus GetMembersRecursive(out System.Collections.ObjectModel.ReadOnlyCollection<Oca.Occ.DataTypes.BlockMatrix.OcaBlockMember> members)
+      {
+         Oca.Occ.DataTypes.Framework.OcaStatus status = OcaProxyNative.Get(Native, "OcaBlock", "GetMembersRecursive", io => OcaProxyNative.List(io, x => OcaProxyNative.Rec<OcaBlockMemberModel, Oca.Occ.DataTypes.BlockMatrix.OcaBlockMember>(x, p => (Oca.Occ.DataTypes.BlockMatrix.OcaBlockMember)(void*)p)), out members);
+         GC.KeepAlive(this);
+         return status;
+      }
    }
 }

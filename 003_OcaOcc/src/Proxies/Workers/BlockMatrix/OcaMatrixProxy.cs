@@ -7,7 +7,6 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
     using Workers;
     using System;
     using Oca.Ocf.Interfaces;
-    using Oca.HostInterface.ControlDataTypes;
 
     /// <summary>
     /// Matrix proxy implementation.

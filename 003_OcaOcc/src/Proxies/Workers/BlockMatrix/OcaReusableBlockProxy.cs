@@ -1,8 +1,7 @@
 namespace Oca.Occ.Proxies.Workers.BlockMatrix {
-    using Events;
     using DataTypes;
     using DataTypes.Framework;
-    using EventSubscription;
+    using DataTypes.EventSubscription;
     using Ocf.Interfaces;
     using System;
 

@@ -1,11 +1,10 @@
-using global::System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Events;
-
+    using global::System;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
 /// <summary>
 /// Event data for a change to a worker's enabled attribute. The change type is carried by the
 /// PropertyChangedEventArgs base.

@@ -48,7 +48,7 @@ namespace Oca.Occ.Proxies.Workers.Networking
           {
             if (null != nativeMemory)
             {
-              nativeProxy = Module1.OcaNetworkSignalChannelIxlatoProxyConstruct(nativeMemory, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo);
+              nativeProxy = Module1.OcaNetworkSignalChannelIxlatoProxyConstruct(nativeMemory, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
             }
           }
           catch (System.Exception)

@@ -54,7 +54,7 @@ namespace Oca.Occ.Proxies.Workers.Networking
             // and no exception is thrown.
             if (null != nativeMemory)
             {
-              nativeProxy = Module1.OcaNetworkSignalChannelProxyConstruct(nativeMemory, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo);
+              nativeProxy = Module1.OcaNetworkSignalChannelProxyConstruct(nativeMemory, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
             }
           }
           catch (System.Exception)

@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Concurrent;
+
+namespace Oca.Occ.Proxies.Workers.Networking
+{
 using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.OcaManager;
 using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.Proxies.Workers.Networking.Events;
 using Oca.Ocf.Interfaces;
 using Oca.Occ.DataTypes.Network.Media;
 using Oca.Occ.DataTypes.Network;
 using Oca.Occ.DataTypes;
-
-namespace Oca.Occ.Proxies.Workers.Networking
-{
     /// <summary>
     /// OCP.1 Network Media Port that represents a Ixlato audio network port
     /// </summary>
@@ -63,7 +60,7 @@ namespace Oca.Occ.Proxies.Workers.Networking
                 {
                     // The native proxy is created last, only once all arguments have passed
                     // validation, and Native takes ownership of it.
-                    Native = (global::OcaRootProxy*)new_OcaNetworkMediaPortIxlatoProxy((global::IOcaCommandHandlerController*)controller, sessionID, targetONo);
+                    Native = (global::OcaRootProxy*)new_OcaNetworkMediaPortIxlatoProxy((global::IOcaCommandHandlerController*)controller.op_Implicit(), sessionID, targetONo);
                 }
                 // This keeps the controller and this object reachable until the native constructor
                 // returns, so neither can be collected while native code still uses it.

@@ -1,5 +1,4 @@
 namespace Oca.Occ.Proxies.Workers.Networking {
-    using Events;
     using DataTypes;
     using DataTypes.BlockMatrix;
     using DataTypes.EventSubscription;

@@ -55,7 +55,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors
                     {
                         this.Native =
                         (global::OcaRootProxy*)
-                        Module1.ConstructBooleanSensorProxy(native, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo);
+                        Module1.ConstructBooleanSensorProxy(native, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
                         fNativeSuccess = true;
                     }
                     else

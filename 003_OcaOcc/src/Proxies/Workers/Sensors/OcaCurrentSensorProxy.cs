@@ -54,7 +54,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors
                     {
                         this.Native =
                         (global::OcaRootProxy*)
-                        Module1.ConstructCurrentSensorProxy(native, (global::IOcaCommandHandlerController*)controller, (ushort)sessionID, (uint)targetONo);
+                        Module1.ConstructCurrentSensorProxy(native, (global::IOcaCommandHandlerController*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
                         fNativeSuccess = true;
                     }
                     else

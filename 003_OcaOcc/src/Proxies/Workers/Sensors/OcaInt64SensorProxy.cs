@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.Proxies.Workers.Sensors
 {
+using Oca.Ocf.Interfaces;
+using Oca.Occ.DataTypes.Framework;
+using Oca.Occ.DataTypes.Worker;
 	/// <summary>
 	/// Manages access to an OCA Int64 sensor.
 	/// </summary>

@@ -45,7 +45,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors {
                 try {
                     // If the allocation returned null, native is null and Native is set to null
                     // without throwing.
-                    native = ((memory != null) ? Module1.ConstructInt8SensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller)), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
+                    native = ((memory != null) ? Module1.ConstructInt8SensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller.op_Implicit())), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
                     constructed = true;
                 }
                 finally {
@@ -108,7 +108,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors {
                 bool constructed = false;
                 global::OcaStringSensorProxy* native;
                 try {
-                    native = ((memory != null) ? Module1.ConstructStringSensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller)), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
+                    native = ((memory != null) ? Module1.ConstructStringSensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller.op_Implicit())), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
                     constructed = true;
                 }
                 finally {
@@ -187,7 +187,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors {
                 bool constructed = false;
                 global::OcaTemperatureSensorProxy* native;
                 try {
-                    native = ((memory != null) ? Module1.ConstructTemperatureSensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller)), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
+                    native = ((memory != null) ? Module1.ConstructTemperatureSensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller.op_Implicit())), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
                     constructed = true;
                 }
                 finally {
@@ -245,7 +245,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors {
                 bool constructed = false;
                 global::OcaTimeIntervalSensorProxy* native;
                 try {
-                    native = ((memory != null) ? Module1.ConstructTimeIntervalSensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller)), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
+                    native = ((memory != null) ? Module1.ConstructTimeIntervalSensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller.op_Implicit())), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
                     constructed = true;
                 }
                 finally {
@@ -301,7 +301,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors {
                 bool constructed = false;
                 global::OcaUint16SensorProxy* native;
                 try {
-                    native = ((memory != null) ? Module1.ConstructUint16SensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller)), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
+                    native = ((memory != null) ? Module1.ConstructUint16SensorProxy(memory, ((global::IOcaCommandHandlerController*)(controller.op_Implicit())), ((ushort)(sessionID)), ((uint)(targetONo))) : null);
                     constructed = true;
                 }
                 finally {

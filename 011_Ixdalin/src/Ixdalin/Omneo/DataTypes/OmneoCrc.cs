@@ -195,7 +195,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// Native Interface Pointer Accessor
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public global::OmneoCrc* op_Implicit()
+        internal global::OmneoCrc* op_Implicit()
         {
             // Returns the raw pointer without ownership. It becomes invalid once this wrapper's
             // native object is released.
@@ -207,11 +207,11 @@ namespace Ixdalin.Omneo.DataTypes
         /// The user is required to call Dispose on the returned object to prevent memory leaks.
         /// </summary>
         /// <param name="value">Native Interface Pointer</param>
-        public static explicit operator OmneoCrc(global::OmneoCrc* value)
+        public static explicit operator OmneoCrc(void* value)
         {
             // The wrapper is built around the given pointer, and the doc comment requires the
             // caller to dispose of it.
-            return new OmneoCrc(value);
+            return new OmneoCrc((global::OmneoCrc*)value);
         }
 
         /// <summary>

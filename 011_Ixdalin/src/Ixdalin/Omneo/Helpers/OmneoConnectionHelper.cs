@@ -99,17 +99,17 @@ namespace Ixdalin.Omneo.Helpers
         }
 
         /// <summary>
-        /// A bit set, so a status can combine values, for example FactoryDefaultPsk |
-        /// FactoryDefaultPskIdentity = 3. There is no value 8.
+        /// A bit set, so a status can combine values, for example UsedFactoryDefault |
+        /// UsedFactoryDefaultIdentity = 3. There is no value 8.
         /// </summary>
         [Flags]
         public enum PskStatus
         {
             None = 0,
-            FactoryDefaultPsk = 1,
-            FactoryDefaultPskIdentity = 2,
-            PskNotDefault = 4,
-            Certificate = 16,
+            UsedFactoryDefault = 1,
+            UsedFactoryDefaultIdentity = 2,
+            UsedSelectedIdentity = 4,
+            UsedStaticCertificate = 16,
         }
 
         protected virtual IntPtr Native

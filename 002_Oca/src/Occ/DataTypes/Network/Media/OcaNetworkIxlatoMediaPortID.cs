@@ -198,7 +198,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         /// <returns>The result of the conversion.</returns>
         public static unsafe explicit operator OcaNetworkIxlatoMediaPortID(void* value)
         {
-            // Builds a new wrapper around its own copy of the native ((global::OcaNetworkIxlatoMediaPortID*)value).
+            // Builds a new wrapper around its own copy of the native value.
             return new OcaNetworkIxlatoMediaPortID((global::OcaNetworkIxlatoMediaPortID*)value);
         }
 

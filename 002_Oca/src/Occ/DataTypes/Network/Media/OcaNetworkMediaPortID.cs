@@ -191,7 +191,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         /// <returns>The result of the conversion.</returns>
         public static unsafe explicit operator OcaNetworkMediaPortID(void* value)
         {
-            // Wraps the native ((global::OcaNetworkMediaPortID*)value) through the pointer constructor.
+            // Wraps the native value through the pointer constructor.
             return new OcaNetworkMediaPortID((global::OcaNetworkMediaPortID*)value);
         }
 

@@ -215,7 +215,7 @@ private OcaNetworkSignalChannelIxlatoID(global::OcaNetworkSignalChannelIxlatoID*
 		/// </returns>
 		public static explicit operator OcaNetworkSignalChannelIxlatoID(void* value)
 		{
-			// Each cast creates a new wrapper around a native object constructed from ((global::OcaNetworkSignalChannelIxlatoID*)value).
+			// Each cast creates a new wrapper around a native object constructed from value.
 			return new OcaNetworkSignalChannelIxlatoID((global::OcaNetworkSignalChannelIxlatoID*)value);
 		}
         /// <summary>

@@ -1,28 +1,5 @@
 #pragma warning disable 1591
 
-#region vc.cppcli.attributes.at
-
-namespace vc.cppcli.attributes.at
-{
-    using System;
-
-    /// <summary>
-    /// Assembly-level marker that may be applied several times; it carries one string argument and
-    /// exposes nothing at run time.
-    /// </summary>
-    [global::System.AttributeUsage(global::System.AttributeTargets.Assembly, AllowMultiple = true)]
-    internal class CppInlineNamespaceAttribute : global::System.Attribute
-    {
-        /// <summary>
-        /// The argument is accepted and discarded, so applying the attribute has no behavior of its
-        /// own.
-        /// </summary>
-        public CppInlineNamespaceAttribute(string arg0) { }
-    }
-}
-
-#endregion
-
 #region Oca.Occ.DataTypes.Agent
 
 namespace Oca.Occ.DataTypes.Agent
@@ -36,7 +13,7 @@ namespace Oca.Occ.DataTypes.Agent
     /// read through that native pointer.
     /// </summary>
     [global::System.Serializable()]
-    unsafe public sealed class OcaGrouperGroup : System.Runtime.Serialization.ISerializable, System.IEquatable<OcaGrouperGroup>
+    unsafe public sealed partial class OcaGrouperGroup : System.Runtime.Serialization.ISerializable, System.IEquatable<OcaGrouperGroup>
     {
         public OcaGrouperGroup(OcaGrouperGroup source)
         {
@@ -182,7 +159,7 @@ namespace Oca.Occ.DataTypes.Agent
         /// Hands out the owned pointer without copying it; it becomes invalid once the native value
         /// is freed.
         /// </summary>
-        public unsafe global::OcaGrouperGroup* op_Implicit()
+        internal unsafe global::OcaGrouperGroup* op_Implicit()
         {
             return m_native;
         }
@@ -191,9 +168,9 @@ namespace Oca.Occ.DataTypes.Agent
         /// Adopts the pointer without copying it, so the caller must not free that block
         /// afterwards.
         /// </summary>
-        public static unsafe explicit operator global::Oca.Occ.DataTypes.Agent.OcaGrouperGroup(global::OcaGrouperGroup* value)
+        public static unsafe explicit operator global::Oca.Occ.DataTypes.Agent.OcaGrouperGroup(void* value)
         {
-            return new global::Oca.Occ.DataTypes.Agent.OcaGrouperGroup(value);
+            return new global::Oca.Occ.DataTypes.Agent.OcaGrouperGroup((global::OcaGrouperGroup*)value);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]

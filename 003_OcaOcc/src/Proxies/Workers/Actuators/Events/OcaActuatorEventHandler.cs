@@ -1,15 +1,15 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
     {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// <para>Base class for the event handler that is specificaly tailored for handling OcaActuator events.</para>
     /// <para>This event handler only allows event subscription by derived classes.</para>

@@ -1,18 +1,18 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
     {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// <para>Contains the event arguments for an OcaBooleanActuatorSetting property changed event.</para>
     /// </summary>

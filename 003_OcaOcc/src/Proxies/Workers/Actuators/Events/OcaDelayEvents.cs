@@ -2,16 +2,16 @@ using System;
 using System.Runtime;
 using System.Security;
 
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
 
-using Oca.HostInterface.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
+    using Oca.HostInterface.Interfaces;
 	/// <summary>
 	/// Encapsulates the arguments for the DelayTimeChanged event
 	/// </summary>
@@ -99,7 +99,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// </summary>
 		internal unsafe void InternalOnDelayTimeChanged(
 			ushort sessionID,
-			OcaBlob.NativeType* context,
+			global::OcaBlob* context,
 			uint emitterONo,
 			float delayTime,
 			OcaPropertyChangeType changeType)

@@ -27,7 +27,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// The threshold list arrives as a pointer to native storage. Whatever handles it has to
         /// read it during the call rather than keep the pointer.
         /// </summary>
-        internal unsafe void InternalOnThresholdChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaDynamicsCurveProxyOcaDBrList* threshold, global::OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnThresholdChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaDynamicsCurveProxyOcaDBrList* threshold, global::OcaPropertyChangeType changeType)
         {
             OnThresholdChanged(sessionID, context, emitterONo, threshold, changeType);
         }

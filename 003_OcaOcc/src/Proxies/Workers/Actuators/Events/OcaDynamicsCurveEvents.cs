@@ -1,16 +1,16 @@
 using System.Runtime;
 using System.Security;
 
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
 
-using Oca.HostInterface.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
+    using Oca.HostInterface.Interfaces;
 	/// <summary>
 	/// Encapsulates the arguments for the NSegmentsChanged event
 	/// </summary>

@@ -2,18 +2,18 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Concurrent;
 using System.Runtime;
-using OCA = Oca;
-using NO = Oca.Occ;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using OCP = Oca.Occ.Proxies;
-using OCPA = Oca.Occ.Proxies.Workers.Actuators;
-using OCPAE = Oca.Occ.Proxies.Workers.Actuators.Events;
-using OCPW = Oca.Occ.Proxies.Workers;
-using OCPWE = Oca.Occ.Proxies.Workers.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using OCA = Oca;
+    using NO = Oca.Occ;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using OCP = Oca.Occ.Proxies;
+    using OCPA = Oca.Occ.Proxies.Workers.Actuators;
+    using OCPAE = Oca.Occ.Proxies.Workers.Actuators.Events;
+    using OCPW = Oca.Occ.Proxies.Workers;
+    using OCPWE = Oca.Occ.Proxies.Workers.Events;
     /// <summary>
     /// <para>
     /// Event handler class for <see cref="Oca.Occ.ControlClasses.Workers.Actuators.OcaDynamics"/> and all derived types.
@@ -287,24 +287,24 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// The context pointer, and for the threshold the value pointer, go to the On... method
         /// as-is, with no copy made here.
         /// </summary>
-        internal unsafe void InternalOnTriggeredChanged(ushort sessionID, OcaBlob* context, uint emitterONo, bool triggered, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnTriggeredChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, bool triggered, OcaPropertyChangeType changeType)
         {
             // All arguments, including the change type, are passed through in their original
             // order.
             OnTriggeredChanged(sessionID, context, emitterONo, triggered, changeType);
         }
 
-        internal unsafe void InternalOnDynamicGainChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float dynamicGain, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDynamicGainChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float dynamicGain, OcaPropertyChangeType changeType)
         {
             OnDynamicGainChanged(sessionID, context, emitterONo, dynamicGain, changeType);
         }
 
-        internal unsafe void InternalOnFunctionChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaDynamicsFunction function, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnFunctionChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaDynamicsFunction function, OcaPropertyChangeType changeType)
         {
             OnFunctionChanged(sessionID, context, emitterONo, function, changeType);
         }
 
-        internal unsafe void InternalOnRatioChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float ratio, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnRatioChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float ratio, OcaPropertyChangeType changeType)
         {
             OnRatioChanged(sessionID, context, emitterONo, ratio, changeType);
         }
@@ -313,54 +313,54 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// Threshold arrives as a pointer rather than by value, unlike the float properties. The
         /// callee reads the same native memory the caller supplied.
         /// </summary>
-        internal unsafe void InternalOnThresholdChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaDBr* threshold, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnThresholdChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaDBr* threshold, OcaPropertyChangeType changeType)
         {
             // The pointer is forwarded untouched, so it must stay valid for as long as the callee
             // uses it.
             OnThresholdChanged(sessionID, context, emitterONo, threshold, changeType);
         }
 
-        internal unsafe void InternalOnThresholdPresentationUnitsChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaPresentationUnit thresholdPresentationUnits, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnThresholdPresentationUnitsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaPresentationUnit thresholdPresentationUnits, OcaPropertyChangeType changeType)
         {
             OnThresholdPresentationUnitsChanged(sessionID, context, emitterONo, thresholdPresentationUnits, changeType);
         }
 
-        internal unsafe void InternalOnDetectorLawChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaLevelDetectionLaw detectorLaw, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDetectorLawChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaLevelDetectionLaw detectorLaw, OcaPropertyChangeType changeType)
         {
             OnDetectorLawChanged(sessionID, context, emitterONo, detectorLaw, changeType);
         }
 
-        internal unsafe void InternalOnAttackTimeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float attackTime, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnAttackTimeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float attackTime, OcaPropertyChangeType changeType)
         {
             OnAttackTimeChanged(sessionID, context, emitterONo, attackTime, changeType);
         }
 
-        internal unsafe void InternalOnReleaseTimeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float releaseTime, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnReleaseTimeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float releaseTime, OcaPropertyChangeType changeType)
         {
             OnReleaseTimeChanged(sessionID, context, emitterONo, releaseTime, changeType);
         }
 
-        internal unsafe void InternalOnHoldTimeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float holdTime, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnHoldTimeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float holdTime, OcaPropertyChangeType changeType)
         {
             OnHoldTimeChanged(sessionID, context, emitterONo, holdTime, changeType);
         }
 
-        internal unsafe void InternalOnDynamicGainCeilingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float gainCeiling, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDynamicGainCeilingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float gainCeiling, OcaPropertyChangeType changeType)
         {
             OnDynamicGainCeilingChanged(sessionID, context, emitterONo, gainCeiling, changeType);
         }
 
-        internal unsafe void InternalOnDynamicGainFloorChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float gainFloor, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDynamicGainFloorChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float gainFloor, OcaPropertyChangeType changeType)
         {
             OnDynamicGainFloorChanged(sessionID, context, emitterONo, gainFloor, changeType);
         }
 
-        internal unsafe void InternalOnKneeParameterChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float kneeParameter, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnKneeParameterChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float kneeParameter, OcaPropertyChangeType changeType)
         {
             OnKneeParameterChanged(sessionID, context, emitterONo, kneeParameter, changeType);
         }
 
-        internal unsafe void InternalOnSlopeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float slope, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSlopeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float slope, OcaPropertyChangeType changeType)
         {
             OnSlopeChanged(sessionID, context, emitterONo, slope, changeType);
         }

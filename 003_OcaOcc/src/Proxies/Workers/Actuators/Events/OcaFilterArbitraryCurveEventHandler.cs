@@ -2,13 +2,13 @@
 
 using System.Runtime.CompilerServices;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 #endregion Using directives
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
     /// <summary>
     /// Event handler class for OcaFilterArbitraryCurveEventHandler
     /// </summary>
@@ -113,9 +113,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// </summary>
         internal unsafe void InternalOnTransferFunctionChanged(
             ushort sessionID,
-            OcaBlob* context,
+            global::OcaBlob* context,
             uint emitterONo,
-            OcaTransferFunction* transferFunction,
+            global::OcaTransferFunction* transferFunction,
             OcaPropertyChangeType changeType)
         {
            OnTransferFunctionChanged(
@@ -131,7 +131,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// </summary>
         internal unsafe void InternalOnSampleRateChanged(
             ushort sessionID,
-            OcaBlob* context,
+            global::OcaBlob* context,
             uint emitterONo,
             float sampleRate,
             OcaPropertyChangeType changeType)

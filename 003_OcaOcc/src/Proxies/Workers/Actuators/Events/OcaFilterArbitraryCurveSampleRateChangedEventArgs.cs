@@ -1,16 +1,16 @@
-using OCA = Oca;
-using NO = Oca.Occ;
-using Oca.Occ.DataTypes.Worker;
 using System.ComponentModel;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using OCPA = Oca.Occ.Proxies.Workers.Actuators;
-using OCPW = Oca.Occ.Proxies.Workers;
 
-using OCP = Oca.Occ.Proxies;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using OCA = Oca;
+    using NO = Oca.Occ;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using OCPA = Oca.Occ.Proxies.Workers.Actuators;
+    using OCPW = Oca.Occ.Proxies.Workers;
+    using OCP = Oca.Occ.Proxies;
     /// <summary>
     /// Event data for the <see cref="Oca.Occ.Proxies.Workers.Actuators.Events.OcaFilterArbitraryCurveEventHandler.SampleRateChanged"/> event emitted by an instance of <see cref="OCA.Occ.ControlClasses.Workers.Actuators.OcaFilterArbitraryCurve"/>.
     /// </summary>

@@ -2,15 +2,15 @@
 
 using System.Runtime.CompilerServices;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
 
 #endregion Using directives
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
     #region Event handler argument classes
 
     /// <summary>
@@ -280,7 +280,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// </summary>
         internal unsafe void InternalOnFrequencyChanged(
             ushort sessionID,
-            OcaBlob* context,
+            global::OcaBlob* context,
             uint emitterONo,
             float frequency,
             OcaPropertyChangeType changeType)
@@ -297,7 +297,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// </summary>
         internal unsafe void InternalOnPassbandChanged(
             ushort sessionID,
-            OcaBlob* context,
+            global::OcaBlob* context,
             uint emitterONo,
             OcaFilterPassband passband,
             OcaPropertyChangeType changeType)
@@ -311,7 +311,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         }
         internal unsafe void InternalOnShapeChanged(
             ushort sessionID,
-            OcaBlob* context,
+            global::OcaBlob* context,
             uint emitterONo,
             OcaClassicalFilterShape shape,
             OcaPropertyChangeType changeType)
@@ -328,7 +328,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// </summary>
         internal unsafe void InternalOnOrderChanged(
             ushort sessionID,
-            OcaBlob* context,
+            global::OcaBlob* context,
             uint emitterONo,
             ushort order,
             OcaPropertyChangeType changeType)
@@ -342,7 +342,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         }
         internal unsafe void InternalOnParameterChanged(
             ushort sessionID,
-            OcaBlob* context,
+            global::OcaBlob* context,
             uint emitterONo,
             float parameter,
             OcaPropertyChangeType changeType)

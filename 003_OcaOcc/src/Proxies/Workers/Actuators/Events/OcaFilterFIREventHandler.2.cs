@@ -97,7 +97,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="length">The length.</param>
         /// <param name="changeType">Changes to apply to length.</param>
-        internal unsafe void InternalOnLengthChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort length, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnLengthChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort length, OcaPropertyChangeType changeType)
         {
             // Forwards the raw native values, including the context pointer, unchanged to
             // OnLengthChanged. The pointer is only valid for the length of this call.
@@ -112,7 +112,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="coefficients">New value to apply to coefficients.</param>
         /// <param name="changeType">Changes to apply to coefficients.</param>
-        internal unsafe void InternalOnCoefficientsChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaFilterFIRProxyOcaFloat32List* coefficients, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnCoefficientsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaFilterFIRProxyOcaFloat32List* coefficients, OcaPropertyChangeType changeType)
         {
             // Forwards the native coefficient list pointer as is. No managed copy is made here, so
             // the pointer must not be kept after the call returns.
@@ -127,7 +127,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="sampleRate">The sample rate.</param>
         /// <param name="changeType">Changes to apply to sample_ rate.</param>
-        internal unsafe void InternalOnSampleRateChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float sampleRate, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSampleRateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float sampleRate, OcaPropertyChangeType changeType)
         {
             // Forwards the sample rate as a plain float, together with the unconverted session and
             // emitter numbers.

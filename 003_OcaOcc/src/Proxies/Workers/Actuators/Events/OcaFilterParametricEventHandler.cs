@@ -1,9 +1,9 @@
-using Oca.Occ.Proxies.Events;
 
 using System;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// An event arguments class for the Frequency event.
     /// </summary>
@@ -331,7 +331,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="frequency">The frequency.</param>
         /// <param name="changeType">Changes to apply to frequency.</param>
-        internal unsafe void InternalOnFrequencyChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float frequency, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnFrequencyChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float frequency, OcaPropertyChangeType changeType)
         {
             // Passes the native frequency and context pointer unchanged. The pointer is valid only
             // during this call.
@@ -346,7 +346,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="shape">The shape.</param>
         /// <param name="changeType">Changes to apply to shape.</param>
-        internal unsafe void InternalOnShapeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaParametricEQShape shape, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnShapeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OcaParametricEQShape shape, OcaPropertyChangeType changeType)
         {
             // Passes the native shape enum through as is. Its numeric values must match the
             // managed enum.
@@ -361,7 +361,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="parameter">The parameter.</param>
         /// <param name="changeType">Changes to apply to width_ parameter.</param>
-        internal unsafe void InternalOnWidthParameterChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float parameter, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnWidthParameterChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float parameter, OcaPropertyChangeType changeType)
         {
             // Forwards the width parameter as a plain float.
             OnWidthParameterChanged(sessionID, context, emitterONo, parameter, changeType);
@@ -375,7 +375,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="gain">The gain.</param>
         /// <param name="changeType">Changes to apply to inband_ gain.</param>
-        internal unsafe void InternalOnInbandGainChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float gain, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnInbandGainChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float gain, OcaPropertyChangeType changeType)
         {
             // Forwards the gain as a plain float in dB.
             OnInbandGainChanged(sessionID, context, emitterONo, gain, changeType);
@@ -389,7 +389,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The emitter o no.</param>
         /// <param name="parameter">The parameter.</param>
         /// <param name="changeType">Changes to apply to shape_ parameter.</param>
-        internal unsafe void InternalOnShapeParameterChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float parameter, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnShapeParameterChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float parameter, OcaPropertyChangeType changeType)
         {
             // Forwards the shape parameter unchanged.
             OnShapeParameterChanged(sessionID, context, emitterONo, parameter, changeType);

@@ -1,10 +1,10 @@
-using Oca.Occ.Proxies.Events;
 
 using System;
 using System.Collections.ObjectModel;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// An event arguments class for the A event.
     /// </summary>

@@ -1,13 +1,13 @@
 using System;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// An OCA event arguments instance representing a change to the SampleRate property to OcaFilterPolynomialProxy object instances.
     /// </summary>
@@ -127,7 +127,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The object number of the object that raised this change event.</param>
         /// <param name="a">The new A property value.</param>
         /// <param name="changeType">The change event type.</param>
-        internal unsafe void InternalOnAChanged(System.UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, OcaFilterPolynomialProxyOcaFloat32List* a, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnAChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, global::OcaFilterPolynomialProxyOcaFloat32List* a, OcaPropertyChangeType changeType)
         {
             // The native coefficient list pointer is handed on unchanged; any use of it must
             // happen during this call, because the pointer is only valid while OCF is delivering
@@ -143,7 +143,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The object number of the object that raised this change event.</param>
         /// <param name="b">The new B property value.</param>
         /// <param name="changeType">The change event type.</param>
-        internal unsafe void InternalOnBChanged(System.UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, OcaFilterPolynomialProxyOcaFloat32List* b, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnBChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, global::OcaFilterPolynomialProxyOcaFloat32List* b, OcaPropertyChangeType changeType)
         {
             // B arrives the same way as A, as a pointer to a native list, and is passed through
             // without being copied or checked.
@@ -158,7 +158,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The object number of the object that raised this change event.</param>
         /// <param name="sampleRate">The new SampleRate property value.</param>
         /// <param name="changeType">The change event type.</param>
-        internal unsafe void InternalOnSampleRateChanged(System.UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, float sampleRate, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSampleRateChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, float sampleRate, OcaPropertyChangeType changeType)
         {
             // The sample rate arrives as a plain float, and the typed OcaFrequency is built from
             // it further along.

@@ -1,12 +1,12 @@
 using System;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// An OCA event arguments instance representing a change to the Setting property to OcaFloat32ActuatorProxy object instances.
     /// </summary>
@@ -92,7 +92,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The object number of the object that raised this change event.</param>
         /// <param name="setting">The new Setting property value.</param>
         /// <param name="changeType">The change event type.</param>
-        internal unsafe void InternalOnSettingChanged(System.UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, float setting, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSettingChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, float setting, OcaPropertyChangeType changeType)
         {
             // The raw float is passed on unchanged; the conversion to OcaFloat32 happens further
             // along.

@@ -1,12 +1,12 @@
 using System;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// An OCA event arguments instance representing a change to the Setting property to OcaFloat64ActuatorProxy object instances.
     /// </summary>
@@ -91,7 +91,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The object number of the object that raised this change event.</param>
         /// <param name="setting">The new Setting property value.</param>
         /// <param name="changeType">The change event type.</param>
-        internal unsafe void InternalOnSettingChanged(System.UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, double setting, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSettingChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, double setting, OcaPropertyChangeType changeType)
         {
             // The double is passed on as it came from the native event; the conversion to
             // OcaFloat64 happens further along.

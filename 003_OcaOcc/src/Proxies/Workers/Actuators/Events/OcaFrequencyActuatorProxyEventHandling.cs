@@ -1,13 +1,13 @@
 using System;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// An OCA event arguments instance representing a change to the Frequency property to OcaFrequencyActuatorProxy object instances.
     /// </summary>
@@ -91,7 +91,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The object number of the object that raised this change event.</param>
         /// <param name="frequency">The new Frequency property value.</param>
         /// <param name="changeType">The change event type.</param>
-        internal unsafe void InternalOnFrequencyChanged(System.UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, float frequency, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnFrequencyChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, float frequency, OcaPropertyChangeType changeType)
         {
             // The frequency arrives as a raw float and is passed on as it is.
             OnFrequencyChanged(sessionID, context, emitterONo, frequency, changeType);

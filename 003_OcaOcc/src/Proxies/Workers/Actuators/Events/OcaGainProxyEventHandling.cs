@@ -1,13 +1,13 @@
 using System;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// An OCA event arguments instance representing a change to the Gain property to OcaGainProxy object instances.
     /// </summary>
@@ -92,7 +92,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
         /// <param name="emitterONo">The object number of the object that raised this change event.</param>
         /// <param name="gain">The new Gain property value.</param>
         /// <param name="changeType">The change event type.</param>
-        internal unsafe void InternalOnGainChanged(System.UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, float gain, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnGainChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, float gain, OcaPropertyChangeType changeType)
         {
             // The gain arrives as a raw float and is passed on unchanged.
             OnGainChanged(sessionID, context, emitterONo, gain, changeType);

@@ -1,20 +1,20 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.Proxies.Workers.Actuators.Events;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies;
-using Oca.Occ.Proxies.Workers.Actuators;
-using Oca.Ocf.Interfaces;
 
-using DirectorInstance = Oca.Ocf.Interfaces.DirectorInstance;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.Proxies.Workers.Actuators.Events;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies;
+    using Oca.Occ.Proxies.Workers.Actuators;
+    using Oca.Ocf.Interfaces;
+    using DirectorInstance = Oca.Ocf.Interfaces.DirectorInstance;
   public partial class OcaInt16ActuatorEventHandler : OcaBasicActuatorEventHandler
   {
     /// <summary>

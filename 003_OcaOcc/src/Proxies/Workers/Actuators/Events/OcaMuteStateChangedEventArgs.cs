@@ -1,9 +1,9 @@
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// Event for notification of mute state.
 	/// </summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// Base class event handler for PanBalance.
 	/// </summary>
@@ -96,8 +96,8 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// Entry point for native position notifications; the float and the raw pointer go straight
 		/// on to OnPositionChanged.
 		/// </summary>
-		internal unsafe void InternalOnPositionChanged(ushort sessionID, Oca.Occ.DataTypes.OcaBlob__Native* context, uint emitterONo,
-			float position, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType_Native changeType)
+		internal unsafe void InternalOnPositionChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo,
+			float position, global::OcaPropertyChangeType changeType)
 		{
 			OnPositionChanged(sessionID, context, emitterONo, position, changeType);
 		}
@@ -105,8 +105,8 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// <summary>
 		/// Entry point for native midpoint gain notifications; the value is a dB float.
 		/// </summary>
-		internal unsafe void InternalOnMidpointGainChanged(ushort sessionID, Oca.Occ.DataTypes.OcaBlob__Native* context, uint emitterONo,
-			float midpointGain, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType_Native changeType)
+		internal unsafe void InternalOnMidpointGainChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo,
+			float midpointGain, global::OcaPropertyChangeType changeType)
 		{
 			OnMidpointGainChanged(sessionID, context, emitterONo, midpointGain, changeType);
 		}

@@ -1,9 +1,9 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// Carries a reported pan/balance position, with the session, emitter and change type held in
 	/// the base class.

@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// Base class event handler for Polarity.
 	/// </summary>
@@ -66,8 +66,8 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// Entry point for native notifications; the raw values are passed unconverted to
 		/// OnStateChanged.
 		/// </summary>
-		internal unsafe void InternalOnStateChanged(ushort sessionID, Oca.Occ.DataTypes.OcaBlob__Native* context, uint emitterONo,
-			Oca.Occ.DataTypes.Worker.OcaPolarityState_Native state, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType_Native changeType)
+		internal unsafe void InternalOnStateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo,
+			Oca.Occ.DataTypes.Worker.OcaPolarityState state, global::OcaPropertyChangeType changeType)
 		{
 			OnStateChanged(sessionID, context, emitterONo, state, changeType);
 		}

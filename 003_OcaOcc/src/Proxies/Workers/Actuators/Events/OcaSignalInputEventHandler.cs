@@ -1,10 +1,10 @@
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// The OCP.02 - OCA signal processor for digital inputs event handler. This is a standard component of OCA.
 	/// </summary>

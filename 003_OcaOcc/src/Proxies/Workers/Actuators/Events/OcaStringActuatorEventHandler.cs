@@ -1,13 +1,13 @@
 using System;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// The OCP.06 - OCA string wrapper actuator event.
 	/// </summary>
@@ -116,7 +116,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// <param name="emitterONo">The original object number of the device that emitted the event</param>
 		/// <param name="setting">The new setting of the <see cref="Oca.Occ.Proxies.Workers.Actuators.OcaStringActuatorProxy"/></param>
 		/// <param name="changeType">The changeType of the event</param>
-		internal unsafe void InternalOnSettingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* setting, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnSettingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* setting, OcaPropertyChangeType changeType)
 		{
 			// Entry point called from native code. It hands the raw pointers straight to
 			// OnSettingChanged, which is expected to turn them into managed event arguments; they

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.ObjectModel;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Occ.Proxies.Workers.Actuators.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies;
+    using Oca.Ocf.Interfaces;
 	/// <summary>
 	/// The OCP.04 - OCA signal processor for switches event.
 	/// </summary>
@@ -224,7 +224,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// <param name="emitterONo">The original object number of the device that emitted the event</param>
 		/// <param name="position">The new position of the <see cref="Oca.Occ.Proxies.Workers.Actuators.OcaSwitchProxy"/></param>
 		/// <param name="changeType">The changeType of the event</param>
-		internal unsafe void InternalOnPositionChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort position, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnPositionChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort position, OcaPropertyChangeType changeType)
 		{
 			// Called from native code with a position already widened to ushort; the context
 			// pointer is only valid during this call.
@@ -238,7 +238,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// <param name="emitterONo">The original object number of the device that emitted the event</param>
 		/// <param name="positionNames">The new position names of the <see cref="Oca.Occ.Proxies.Workers.Actuators.OcaSwitchProxy"/></param>
 		/// <param name="changeType">The changeType of the event</param>
-		internal unsafe void InternalOnPositionNamesChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaSwitchProxyOcaStringList* positionNames, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnPositionNamesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaSwitchProxyOcaStringList* positionNames, OcaPropertyChangeType changeType)
 		{
 			// The native list pointer is handed on unconverted; OnPositionNamesChanged must copy
 			// it before the call returns.
@@ -252,7 +252,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
 		/// <param name="emitterONo">The original object number of the device that emitted the event</param>
 		/// <param name="positionEnable">The new enabled flags of the positions of the <see cref="Oca.Occ.Proxies.Workers.Actuators.OcaSwitchProxy"/></param>
 		/// <param name="changeType">The changeType of the event</param>
-		internal unsafe void InternalOnPositionEnableChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaSwitchProxyOcaBooleanList* positionEnable, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnPositionEnableChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaSwitchProxyOcaBooleanList* positionEnable, OcaPropertyChangeType changeType)
 		{
 			// Same rule as for names: the native list is valid only during this call and must be
 			// copied by OnPositionEnableChanged.

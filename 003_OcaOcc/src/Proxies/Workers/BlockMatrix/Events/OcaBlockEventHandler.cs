@@ -173,19 +173,19 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix.Events
         /// <summary>
         /// Internal method to raise the members changed event.
         /// </summary>
-        internal unsafe void InternalOnMembersChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaBlockProxyOcaObjectIdentificationList* members, OcaPropertyChangeType changeType) =>
+        internal unsafe void InternalOnMembersChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaBlockProxyOcaObjectIdentificationList* members, OcaPropertyChangeType changeType) =>
             OnMembersChanged(sessionID, context, emitterONo, members, changeType);
 
         /// <summary>
         /// Internal method to raise the signal paths changed event.
         /// </summary>
-        internal unsafe void InternalOnSignalPathsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaBlockProxyOcaUint16_OcaSignalPathMap* signalPaths, OcaPropertyChangeType changeType) =>
+        internal unsafe void InternalOnSignalPathsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaBlockProxyOcaUint16_OcaSignalPathMap* signalPaths, OcaPropertyChangeType changeType) =>
             OnSignalPathsChanged(sessionID, context, emitterONo, signalPaths, changeType);
 
         /// <summary>
         /// Internal method to raise the most recent param set identifier changed event.
         /// </summary>
-        internal unsafe void InternalOnMostRecentParamSetIdentifierChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaLibVolIdentifier* mostRecentParamSetIdentifier, OcaPropertyChangeType changeType) =>
+        internal unsafe void InternalOnMostRecentParamSetIdentifierChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaLibVolIdentifier* mostRecentParamSetIdentifier, OcaPropertyChangeType changeType) =>
             OnMostRecentParamSetIdentifierChanged(sessionID, context, emitterONo, mostRecentParamSetIdentifier, changeType);
     }
 }

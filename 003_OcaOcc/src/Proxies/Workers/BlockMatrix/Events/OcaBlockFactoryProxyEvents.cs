@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.Proxies.Workers.Events;
 
 namespace Oca.Occ.Proxies.Workers.BlockMatrix.Events
 {
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.Proxies.Workers.Events;
    #region OcaBlockFactoryProtoPortsChangedEventArgs
 
    /// <summary>

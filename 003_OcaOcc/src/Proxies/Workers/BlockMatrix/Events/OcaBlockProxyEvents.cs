@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.Proxies.Workers.Events;
 
 namespace Oca.Occ.Proxies.Workers.BlockMatrix.Events
 {
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.Proxies.Workers.Events;
    #region OcaBlockMembersChangedEventArgs
 
    /// <summary>

@@ -1,7 +1,7 @@
 namespace Oca.Occ.Proxies.Workers.BlockMatrix.Events {
     using DataTypes;
     using DataTypes.BlockMatrix;
-    using EventSubscription;
+    using DataTypes.EventSubscription;
     using DataTypes.Framework;
     using HostInterface.Interfaces;
     using Ocf.Interfaces;

@@ -1,10 +1,10 @@
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Workers.Events;
 using System;
 using System.Runtime.CompilerServices;
 
 namespace Oca.Occ.Proxies.Workers.Networking.Events
 {
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Workers.Events;
   public partial class OcaNetworkSignalChannelEventHandler : OcaWorkerEventHandler
   {
     /// <summary>

@@ -1,11 +1,11 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Networking.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
   /// <summary>
   /// The encodings list is read-only to callers, but it is the same collection instance that was
   /// passed in.

@@ -1,11 +1,11 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.Proxies.Events;
 using System.Collections.Generic;
 
 namespace Oca.Occ.Proxies.Workers.Networking.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.Proxies.Events;
   /// <summary>
   /// Carries the new advertised ID from a property-changed notification. The value is stored as
   /// passed in, with no copy and no null check.

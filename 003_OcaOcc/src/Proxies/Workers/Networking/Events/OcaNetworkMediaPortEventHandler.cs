@@ -1,20 +1,19 @@
 using System;
 using System.Collections.Concurrent;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.OcaManager;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.Proxies.Workers.Events;
-using Oca.Occ.Proxies.Workers.Networking;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Network;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.Proxies.Workers.Networking.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.Proxies.Workers.Events;
+    using Oca.Occ.Proxies.Workers.Networking;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Network;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// Implements an event handler that receives change notifications from an <see cref="OcaNetworkMediaPortProxy"/> instance.
     /// </summary>
@@ -179,7 +178,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="network">The unmarshalled 'network' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnNetworkChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, uint network, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnNetworkChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, uint network, OcaPropertyChangeType changeType)
         {
             // The pointer and raw numeric arguments come from the native layer and are handed on
             // unchanged; conversion to managed event args happens in OnNetworkChanged, not here.
@@ -194,7 +193,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="idAdvertised">The unmarshalled 'idAdvertised' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnIDAdvertisedChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaNetworkMediaPortID* idAdvertised, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnIDAdvertisedChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, global::OcaNetworkMediaPortID* idAdvertised, OcaPropertyChangeType changeType)
         {
             // idAdvertised is a native pointer that is only passed through, so it must stay valid
             // for the whole synchronous call.
@@ -209,7 +208,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="sourceOrSink">The unmarshalled 'sourceOrSink' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnSourceOrSinkChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaNetworkMediaSourceOrSink sourceOrSink, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSourceOrSinkChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, OcaNetworkMediaSourceOrSink sourceOrSink, OcaPropertyChangeType changeType)
         {
             // This is a thin bridge from the native callback to the partial handler; sourceOrSink
             // is passed by value.
@@ -224,7 +223,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="theMap">The unmarshalled 'theMap' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnMapChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaNetworkMediaPortProxyOcaUint16_OcaPortIDMap* theMap, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnMapChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, global::OcaNetworkMediaPortProxyOcaUint16_OcaPortIDMap* theMap, OcaPropertyChangeType changeType)
         {
             // theMap points into native memory; any managed copy has to be made before this call
             // returns.
@@ -239,7 +238,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="connections">The unmarshalled 'connections' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnConnectionsChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaNetworkMediaPortProxyOcaNetworkMediaConnectionList* connections, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnConnectionsChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, global::OcaNetworkMediaPortProxyOcaNetworkMediaConnectionList* connections, OcaPropertyChangeType changeType)
         {
             // connections is a native list pointer, valid only while this call is running.
             OnConnectionsChanged(sessionID, context, emitterONo, connections, changeType);
@@ -253,7 +252,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="status">The unmarshalled 'status' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnStatusChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaNetworkMediaPortStatus status, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnStatusChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, OcaNetworkMediaPortStatus status, OcaPropertyChangeType changeType)
         {
             // status is passed by value, so unlike the pointer arguments it has no lifetime
             // concern.

@@ -1,20 +1,19 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.OcaManager;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.Proxies.Workers.Networking.Events;
-using Oca.Occ.Proxies.Workers.Networking;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.Proxies.Workers.Networking.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.Proxies.Workers.Networking.Events;
+    using Oca.Occ.Proxies.Workers.Networking;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// Event args that encapsulates the 'Encodings' property and change type.
     /// </summary>
@@ -257,7 +256,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="encodings">The unmarshalled 'encodings' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnEncodingsChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaNetworkMediaPortIxlatoProxyOcaEncodingList* encodings, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnEncodingsChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, global::OcaNetworkMediaPortIxlatoProxyOcaEncodingList* encodings, OcaPropertyChangeType changeType)
         {
             // encodings is a native list pointer that is only valid during this call; any managed
             // copy has to be made before it returns.
@@ -272,7 +271,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="labels">The unmarshalled 'labels' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnLabelsChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaNetworkMediaPortIxlatoProxyOcaStringList* labels, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnLabelsChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, global::OcaNetworkMediaPortIxlatoProxyOcaStringList* labels, OcaPropertyChangeType changeType)
         {
             // labels points into native memory and is passed on unchanged for conversion in
             // OnLabelsChanged.
@@ -287,7 +286,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="muteState">The unmarshalled 'muteState' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnMuteStateChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, OcaMuteState muteState, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnMuteStateChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, OcaMuteState muteState, OcaPropertyChangeType changeType)
         {
             // muteState is passed by value, so it has no lifetime concern.
             OnMuteStateChanged(sessionID, context, emitterONo, muteState, changeType);
@@ -301,7 +300,7 @@ namespace Oca.Occ.Proxies.Workers.Networking.Events
         /// <param name="emitterONo">The emitter object of this notification.</param>
         /// <param name="sampleRate">The unmarshalled 'sampleRate' parameter.</param> 
         /// <param name="changeType">Specifies whether this notification is advising the current value or the effective value of the property.</param> 
-        internal unsafe void InternalOnSampleRateChanged(UInt16 sessionID, OcaBlob* context, uint emitterONo, float sampleRate, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSampleRateChanged(UInt16 sessionID, global::OcaBlob* context, uint emitterONo, float sampleRate, OcaPropertyChangeType changeType)
         {
             // sampleRate arrives from the native layer as a raw float and becomes an OcaFrequency
             // only later, in the handler.

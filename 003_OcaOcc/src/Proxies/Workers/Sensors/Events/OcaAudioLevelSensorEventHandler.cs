@@ -1,9 +1,9 @@
-using Oca.Occ.Proxies.Events;
 
 using System;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Event class that provides event arguments when law is changed on OCA audio level sensor.
     /// </summary>

@@ -1,9 +1,9 @@
-using Oca.Occ.Proxies.Events;
 
 using System;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Class that implements an OCA basic sensor event handler.
     /// </summary>

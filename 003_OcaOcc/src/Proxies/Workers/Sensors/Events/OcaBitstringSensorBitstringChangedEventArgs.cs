@@ -1,9 +1,9 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Events;
 
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies.Events;
     /// <summary>
     /// Event class that provides event arguments when bitstring is changd on OCA bitstring sensor.
     /// </summary>

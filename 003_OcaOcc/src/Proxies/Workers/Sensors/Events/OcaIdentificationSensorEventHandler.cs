@@ -1,18 +1,18 @@
 using System;
 
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.ConstructionParameters;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
-using OcaBlob = Oca.Occ.DataTypes.OcaBlob;
-using OcaBoolean = Oca.Occ.DataTypes.OcaBoolean;
-using OcaString = Oca.Occ.DataTypes.OcaString;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.ConstructionParameters;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using OcaBlob = Oca.Occ.DataTypes.OcaBlob;
+    using OcaBoolean = Oca.Occ.DataTypes.OcaBoolean;
+    using OcaString = Oca.Occ.DataTypes.OcaString;
 	/// <summary>
 	/// An identify event carries no value of its own, only the session, context and emitter from
 	/// the base class.

@@ -1,19 +1,19 @@
 using System;
 
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.ConstructionParameters;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
-using OcaBlob = Oca.Occ.DataTypes.OcaBlob;
-using OcaBoolean = Oca.Occ.DataTypes.OcaBoolean;
-using OcaString = Oca.Occ.DataTypes.OcaString;
-using OcaInt16 = Oca.Occ.DataTypes.OcaInt16;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.ConstructionParameters;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using OcaBlob = Oca.Occ.DataTypes.OcaBlob;
+    using OcaBoolean = Oca.Occ.DataTypes.OcaBoolean;
+    using OcaString = Oca.Occ.DataTypes.OcaString;
+    using OcaInt16 = Oca.Occ.DataTypes.OcaInt16;
 	/// <summary>
 	/// Carries a 16-bit integer reading to ReadingChanged subscribers along with the base event
 	/// data.

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Worker;
 	public partial class OcaInt64SensorEventHandler : OcaBasicSensorEventHandler
 	{
 		/// <summary>
@@ -31,7 +31,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
 		/// Entry point for the native side. It forwards the raw 64-bit reading and context pointer
 		/// to the partial OnReadingChanged, which is not shown here.
 		/// </summary>
-		internal unsafe void InternalOnReadingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, long reading, OcaPropertyChangeType changeType){ OnReadingChanged(sessionID, context, emitterONo, reading, changeType); }
+		internal unsafe void InternalOnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, long reading, OcaPropertyChangeType changeType){ OnReadingChanged(sessionID, context, emitterONo, reading, changeType); }
 		protected OcaInt64SensorEventHandler() {}
 
 		/// <summary>

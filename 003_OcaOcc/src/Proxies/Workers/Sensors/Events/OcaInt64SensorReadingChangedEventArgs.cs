@@ -1,17 +1,17 @@
 using System;
 
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.ConstructionParameters;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
-using OcaBlob = Oca.Occ.DataTypes.OcaBlob;
-using OcaInt64 = Oca.Occ.DataTypes.OcaInt64;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.ConstructionParameters;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using OcaBlob = Oca.Occ.DataTypes.OcaBlob;
+    using OcaInt64 = Oca.Occ.DataTypes.OcaInt64;
 	/// <summary>
 	/// Carries a 64-bit integer reading to subscribers along with the session, context, emitter and
 	/// change type held by the base class.

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Worker;
 	public partial class OcaStringSensorEventHandler : OcaBasicSensorEventHandler
 	{
 		/// <summary>
@@ -30,7 +30,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
 		/// The text arrives as a native pointer. OnStringChanged is expected to turn it into a
 		/// managed value before any handler sees it.
 		/// </summary>
-		internal unsafe void InternalOnStringChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OcaString* stringData, OcaPropertyChangeType changeType){ OnStringChanged(sessionID, context, emitterONo, stringData, changeType); }
+		internal unsafe void InternalOnStringChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* stringData, OcaPropertyChangeType changeType){ OnStringChanged(sessionID, context, emitterONo, stringData, changeType); }
 		/// <summary>
 		/// This list is separate from the string-change list, so subscribing to one never raises
 		/// the other.
@@ -50,7 +50,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
 		/// <summary>
 		/// The native maximum length is an unsigned 16-bit value, with a range of 0 to 65535.
 		/// </summary>
-		internal unsafe void InternalOnMaxLengthChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort maxLength, OcaPropertyChangeType changeType){ OnMaxLengthChanged(sessionID, context, emitterONo, maxLength, changeType); }
+		internal unsafe void InternalOnMaxLengthChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort maxLength, OcaPropertyChangeType changeType){ OnMaxLengthChanged(sessionID, context, emitterONo, maxLength, changeType); }
 		protected OcaStringSensorEventHandler() {}
 
 		/// <summary>

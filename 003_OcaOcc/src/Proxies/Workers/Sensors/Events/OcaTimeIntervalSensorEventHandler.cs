@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Worker;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Worker;
 	public partial class OcaTimeIntervalSensorEventHandler : OcaSensorEventHandler
 	{
 		/// <summary>
@@ -30,7 +30,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
 		/// The native side supplies the interval as a float. OnReadingChanged builds the typed
 		/// reading from it.
 		/// </summary>
-		internal unsafe void InternalOnReadingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float reading, OcaPropertyChangeType changeType){ OnReadingChanged(sessionID, context, emitterONo, reading, changeType); }
+		internal unsafe void InternalOnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float reading, OcaPropertyChangeType changeType){ OnReadingChanged(sessionID, context, emitterONo, reading, changeType); }
 		protected OcaTimeIntervalSensorEventHandler() {}
 
 		/// <summary>

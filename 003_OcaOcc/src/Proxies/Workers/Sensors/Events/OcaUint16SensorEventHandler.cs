@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
 	public partial class OcaUint16SensorEventHandler : OcaBasicSensorEventHandler
 	{
 		/// <summary>
@@ -52,7 +52,7 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
 		{
 		}
 
-		internal unsafe void InternalOnReadingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort reading, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort reading, OcaPropertyChangeType changeType)
 		{
 			OnReadingChanged(sessionID, context, emitterONo, reading, changeType);
 		}

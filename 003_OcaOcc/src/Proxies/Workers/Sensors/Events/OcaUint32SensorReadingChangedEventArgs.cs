@@ -1,9 +1,8 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events;
-
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
 /// <summary>
 /// The reading is set once, in the internal constructor, so only this assembly creates instances.
 /// </summary>

@@ -1,11 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events;
-
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
 public partial class OcaUint64SensorEventHandler : OcaBasicSensorEventHandler
 {
 	/// <summary>
@@ -57,7 +56,7 @@ public partial class OcaUint64SensorEventHandler : OcaBasicSensorEventHandler
 	{
 	}
 
-	internal unsafe void InternalOnReadingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ulong reading, OcaPropertyChangeType changeType)
+	internal unsafe void InternalOnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ulong reading, OcaPropertyChangeType changeType)
 	{
 		OnReadingChanged(sessionID, context, emitterONo, reading, changeType);
 	}

@@ -1,9 +1,8 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events;
-
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
 /// <summary>
 /// The 64-bit reading is fixed at construction. Only this assembly can create these arguments.
 /// </summary>

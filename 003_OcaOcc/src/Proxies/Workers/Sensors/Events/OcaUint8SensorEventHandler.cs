@@ -1,11 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events;
-
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
 public partial class OcaUint8SensorEventHandler : OcaBasicSensorEventHandler
 {
 	/// <summary>
@@ -55,7 +54,7 @@ public partial class OcaUint8SensorEventHandler : OcaBasicSensorEventHandler
 	/// <summary>
 	/// Native callback entry. The 8-bit reading arrives as a byte.
 	/// </summary>
-	internal unsafe void InternalOnReadingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, byte reading, OcaPropertyChangeType changeType)
+	internal unsafe void InternalOnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, byte reading, OcaPropertyChangeType changeType)
 	{
 		OnReadingChanged(sessionID, context, emitterONo, reading, changeType);
 	}

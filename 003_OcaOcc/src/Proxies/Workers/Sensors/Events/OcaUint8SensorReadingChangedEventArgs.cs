@@ -1,9 +1,8 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events;
-
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
 /// <summary>
 /// Carries the 8-bit reading, fixed at construction. The constructor is internal to this assembly.
 /// </summary>

@@ -1,11 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events;
-
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
 public partial class OcaVoltageSensorEventHandler : OcaSensorEventHandler
 {
 	/// <summary>
@@ -55,7 +54,7 @@ public partial class OcaVoltageSensorEventHandler : OcaSensorEventHandler
 	/// <summary>
 	/// Native callback entry. The voltage reading arrives as a float.
 	/// </summary>
-	internal unsafe void InternalOnReadingChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float reading, OcaPropertyChangeType changeType)
+	internal unsafe void InternalOnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float reading, OcaPropertyChangeType changeType)
 	{
 		OnReadingChanged(sessionID, context, emitterONo, reading, changeType);
 	}

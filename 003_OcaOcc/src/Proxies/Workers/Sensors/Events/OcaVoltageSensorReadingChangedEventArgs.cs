@@ -1,9 +1,8 @@
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
 
 namespace Oca.Occ.Proxies.Workers.Sensors.Events;
-
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
 /// <summary>
 /// Carries the voltage reading, fixed at construction. The constructor is internal, so callers only
 /// receive instances.

@@ -1,0 +1,25 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+
+namespace Oca.Occ.Proxies.Managers.Events
+{
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Management;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
+    partial class OcaFirmwareManagerEventHandler
+    {
+        public OcaFirmwareManagerEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
+            : base(ocfHostInterface, director, objectNumber, lockable, role)
+        {
+        }
+
+        internal unsafe void OnComponentVersionsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaFirmwareManagerProxyOcaVersionList* componentVersions, global::OcaPropertyChangeType changeType)
+        {
+            OcaEventRaise.Raise(this, "ComponentVersionsChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)componentVersions, changeType);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+
+namespace Oca.Occ.Proxies.Workers.Sensors.Events
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
+    partial class OcaFloat64SensorEventHandler
+    {
+        public OcaFloat64SensorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
+            : base(ocfHostInterface, director, objectNumber, lockable, role)
+        {
+        }
+
+        internal unsafe void OnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, double reading, global::OcaPropertyChangeType changeType)
+        {
+            OcaEventRaise.Raise(this, "ReadingChanged", sessionID, (global::System.IntPtr)context, emitterONo, reading, changeType);
+        }
+    }
+}
