@@ -3,12 +3,10 @@ using Ixdalin.CAP.OCP.Data;
 using Ixdalin.CAP.OCP.IBonjourServices;
 using Ixdalin.CAP.OCP.Proxies;
 using Ixdalin.Omneo.DataTypes;
-using Ixdalin.Omneo.FirmwareUploadTool.Interface;
+using Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq;
 using Ixdalin.Omneo.Helpers;
 using Ixdalin.Omneo.Helpers.Tftp;
 using Ixdalin.Omneo.HostInterface.Interfaces;
-using Ixdalin.Omneo.OcfHelpers;
-using Ixdalin.Omneo.OmneoInterfaces;
 using Oca.HostInterface.Interfaces;
 using Oca.Occ.ControlClasses;
 using Oca.Occ.ControlClasses.Agents;
@@ -1075,7 +1073,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
         /// </summary>
         /// <param name="sender">Sender of the response received event</param>
         /// <param name="e">Transaction information</param>
-        private void OnOcpResponseReceived(object sender, ResponseReceivedEventArgs e)
+        private void OnOcpResponseReceived(object sender, Ixdalin.CAP.OCP.ResponseReceivedEventArgs e)
         {
             // Responses arrive on another thread. The lock guards the list against the Contains
             // and Clear calls in WaitForStateOperational.
@@ -1225,9 +1223,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
                 // for the full timeout.
                 if (m_dataTransferFinished.WaitOne(10 * 1000))
                 {
-                    // Only the Idle finish state counts as success. Any other TFTP finish state
+                    // Only the Success finish state counts as success. Any other TFTP finish state
                     // fails the upload.
-                    if (TftpFinishedEventArgs.TftpFinishedState.Idle == m_dataTransferFinishedState)
+                    if (TftpFinishedEventArgs.TftpFinishedState.Success == m_dataTransferFinishedState)
                     {
                         m_uploadState = UploadState.WaitingForStateOperational;
                         OcfHostInterface.LogInfo("Sending data finished to upload {0} on {1}:{2}", (OmneoComponent)((ushort)ComponentType), HostOrIpAddress, Port);

@@ -32,7 +32,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.DeviceReset
         /// </summary>
         private const int WAIT_FOR_RESET_MESSAGE_ACTIVATION = 0x2710; // 10s
         private const int RESET_TIME_OUT = 180000; // 3 minutes
-        private static readonly OcaUint16 RESET_PORT = 22973;
+        private static readonly OcaUint16 RESET_PORT = (OcaUint16)22973;
         private enum UploadState
         {
             Idle,
@@ -423,7 +423,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.DeviceReset
 
             // The reset message is sent to RESET_PORT (22973). The empty address string leaves the
             // host part unset.
-            var portNetworkAddress = new Ocp1NetworkAddress(OcaString.Empty, RESET_PORT);
+            var portNetworkAddress = new Ocp1NetworkAddress(new OcaString(string.Empty), RESET_PORT);
 
             m_ocaDeviceManagerProxy = new OcaDeviceManagerProxy(m_firmwareUploadManager.CommandHandlerController, sessionId);
 

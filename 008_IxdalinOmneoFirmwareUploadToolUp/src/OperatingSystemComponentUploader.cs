@@ -8,8 +8,6 @@ using System.Text.RegularExpressions;
 using Ixdalin.CAP.OCP.Data;
 using Ixdalin.Omneo;
 using Ixdalin.Omneo.DataTypes;
-using Ixdalin.Omneo.FirmwareUploadInterface;
-using Ixdalin.Omneo.FirmwareUploadTool.Upload.Exceptions;
 using Ixdalin.Omneo.Helpers;
 using Oca.HostInterface.Interfaces;
 using Oca.Occ.DataTypes.Framework;
@@ -715,7 +713,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                     // Packet numbers start at 1, because the counter starts at zero and is
                     // incremented before the first send.
                     m_packetNumber++;
-                    if (!m_omneoFirmwareManagerProxy.BeginAddImageData(m_packetNumber, new Oca.Occ.DataTypes.OcaBlob(packet), out m_ocaCommandHandle))
+                    if (!m_omneoFirmwareManagerProxy.BeginAddImageData((Oca.Occ.DataTypes.OcaUint32)m_packetNumber, new Oca.Occ.DataTypes.OcaBlob(packet), out m_ocaCommandHandle))
                     {
                         m_bFailed = true;
                         // Failures during transfer go to Ending rather than Finished, so the end
@@ -809,7 +807,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                 FirmwareUploadManagerHelpers.REG_TYPE_OCA_SEC.Equals(strRegistrationType, StringComparison.OrdinalIgnoreCase))
             {
                 OcfHostInterface.LogInfo("Verifying {0} image on {1}:{2}", (OmneoComponent)ComponentType, HostOrIpAddress, Port);
-                OmneoCrc crc = new OmneoCrc(m_crc);
+                OmneoCrc crc = new OmneoCrc((Oca.Occ.DataTypes.OcaUint32)m_crc);
                 OcaStatus verifyImageResult = m_omneoFirmwareManagerProxy.VerifyImage(crc);
                 if (OcaStatus.OK != verifyImageResult)
                 {

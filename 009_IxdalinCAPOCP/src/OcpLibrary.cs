@@ -8,7 +8,7 @@ namespace Ixdalin.CAP.OCP
         /// <summary>
         /// Pointer to the native handler object that this managed wrapper drives.
         /// </summary>
-        protected abstract unsafe global::OcpCommandHandler* NativeObject { get; }
+        private protected abstract unsafe global::OcpCommandHandler* NativeObject { get; }
         uint m_runTimeout;
         System.Threading.Thread m_runThread;
         bool m_bRunning;
@@ -298,7 +298,7 @@ namespace Ixdalin.CAP.OCP
         {
             // The connection-lost handler is registered, and the run thread started, only when
             // native initialization succeeds. A false result leaves no thread running.
-            bool val = Module1.InitializeController(Module1.GetNativeInstance(), (OcfHostInterface*)ocfHostInterface.op_Implicit(), (Ocp1HostInterface*)ocp1HostInterface.op_Implicit(), messageBufferSize);
+            bool val = Module1.InitializeController(Module1.GetNativeInstance(), (NativeOcfHostInterface*)ocfHostInterface.op_Implicit(), (NativeOcp1HostInterface*)ocp1HostInterface.op_Implicit(), messageBufferSize);
             if (val)
             {
                 Module1.AddConnectionLostHandler(Module1.GetNativeInstance(), (global::OcpCommandHandlerController.IConnectionLostDelegate*)m_connectionLostDelegate);
@@ -436,7 +436,7 @@ namespace Ixdalin.CAP.OCP
                 }
             }
         }
-        unsafe protected override global::OcpCommandHandler* NativeObject
+        unsafe private protected override global::OcpCommandHandler* NativeObject
         {
             get
             {

@@ -219,7 +219,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
             {
                 foreach (var version in Versions)
                 {
-                    componentsList.Add(version.Component);
+                    componentsList.Add((OmneoComponent)version.Component);
                 }
             }
             

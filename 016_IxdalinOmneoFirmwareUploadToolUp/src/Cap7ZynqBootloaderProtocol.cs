@@ -52,7 +52,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
         /// </summary>
         public enum UpgradeStatus
         {
-            Booted,
+            Idle,
             ProgSucceeded,
             ProgFailed,
             ProgError,
@@ -103,8 +103,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                     m_udpSocket = new UdpClient();
                     // Turns off reporting of ICMP port-unreachable as a receive error. Without it,
                     // a send to a device that is not listening makes the next Receive throw and
-                    // stops the receive thread.
-                    m_udpSocket.Client.IOControl((IOControlCode)SIO_UDP_CONNRESET, new byte[4], null);
+                    // stops the receive thread. Only Windows reports it on an unconnected socket.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        m_udpSocket.Client.IOControl((IOControlCode)SIO_UDP_CONNRESET, new byte[4], null);
                     // Binds to port 0 so the system picks an ephemeral port on the chosen local
                     // interface. Replies arrive on that port.
                     m_udpSocket.Client.Bind(localEP);

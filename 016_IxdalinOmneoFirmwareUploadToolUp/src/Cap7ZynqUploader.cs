@@ -18,7 +18,6 @@ using Oca.Occ.Proxies.Managers;
 using Oca.Ocf;
 using Oca.Ocf.Interfaces;
 using Oca.Ocp1;
-using Oca.Ocp1.Protocol.Common;
 
 using Ixdalin.Omneo.HostInterface.Interfaces;
 using Ixdalin.Omneo.Helpers;
@@ -625,7 +624,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
 
                     // The passive update is started with an empty address and an empty string. The
                     // images are supplied later through the bootloader and TFTP, not through OCA.
-                    Ocp1NetworkAddress address = new Ocp1NetworkAddress(new OcaString(String.Empty), 0);
+                    Ocp1NetworkAddress address = new Ocp1NetworkAddress(new OcaString(String.Empty), (OcaUint16)0);
                     OcaString ocaString = new OcaString(string.Empty);
                     using (OcaFirmwareManagerProxy managerProxy = new OcaFirmwareManagerProxy(m_firmwareUploadManager.CommandHandlerController, sessionId))
                     {

@@ -6,7 +6,7 @@ using Oca.HostInterface.Interfaces;
 
 namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
 {
-    static class TftpServerHelper
+    public static class TftpServerHelper
     {
         #region Properties
 

@@ -6,7 +6,7 @@ namespace Oca.HostInterface.Windows
     /// Platform factory of the OcfHostInterface: the executable assembly, its model GUID, the
     /// instance name (null: the assembly's name), the entropy and the configuration file.
     /// </summary>
-    public sealed unsafe class OcfHostInterfaceWindowsFactory : Oca.HostInterface.Interfaces.OcfHostInterfaceFactory
+    public sealed unsafe class OcfHostInterfaceWindowsFactory : Oca.HostInterface.Interfaces.OcfHostInterfaceFactory, System.IDisposable
     {
         private global::OcfHostInterfaceFactory* m_native;
 
@@ -24,7 +24,14 @@ namespace Oca.HostInterface.Windows
 
         ~OcfHostInterfaceWindowsFactory()
         {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
             Oca.HostInterface.Interfaces.NativeModule.DeleteFactory(m_native);
+            m_native = null;
+            System.GC.SuppressFinalize(this);
         }
 
         private protected override global::OcfHostInterfaceFactory* Native

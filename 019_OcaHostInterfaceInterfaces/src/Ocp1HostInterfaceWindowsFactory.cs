@@ -4,7 +4,7 @@ namespace Oca.HostInterface.Windows
     /// Platform factory of the Ocp1HostInterface: shares the common host interface (and with it the
     /// session ID subsystem) with the OCP.1 layer.
     /// </summary>
-    public sealed unsafe class Ocp1HostInterfaceWindowsFactory : Oca.HostInterface.Interfaces.Ocp1HostInterfaceFactory
+    public sealed unsafe class Ocp1HostInterfaceWindowsFactory : Oca.HostInterface.Interfaces.Ocp1HostInterfaceFactory, System.IDisposable
     {
         private global::Ocp1HostInterfaceFactory* m_native;
 
@@ -15,7 +15,14 @@ namespace Oca.HostInterface.Windows
 
         ~Ocp1HostInterfaceWindowsFactory()
         {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
             NativeHeap.Delete(m_native);
+            m_native = null;
+            System.GC.SuppressFinalize(this);
         }
 
         private protected override global::Ocp1HostInterfaceFactory* Native

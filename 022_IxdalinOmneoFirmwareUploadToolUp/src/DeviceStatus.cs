@@ -1,4 +1,4 @@
-using Ixdalin.CAP.OCP.IBonjourService;
+using Ixdalin.CAP.OCP.IBonjourServices;
 using Ixdalin.Omneo.DataTypes;
 using Ixdalin.Omneo.FirmwareImageHandling;
 using Oca.HostInterface.Interfaces;
@@ -569,10 +569,10 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                         foreach (var componentVersion in physicalDevice.Versions)
                         {
                             // If a component appears twice in Versions, the first entry wins.
-                            if (!statuses.ContainsKey(componentVersion.Component))
+                            if (!statuses.ContainsKey((OmneoComponent)componentVersion.Component))
                             {
-                                statuses.Add(componentVersion.Component, FirmwareUploadStatus.Idle);
-                                statusesProgress.Add(componentVersion.Component, 0);
+                                statuses.Add((OmneoComponent)componentVersion.Component, FirmwareUploadStatus.Idle);
+                                statusesProgress.Add((OmneoComponent)componentVersion.Component, 0);
                             }
                         }
                     }

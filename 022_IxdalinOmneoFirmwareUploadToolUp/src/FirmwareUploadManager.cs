@@ -15,7 +15,7 @@ using Ixdalin.Omneo.Helpers;
 using Ixdalin.Omneo.HostInterface.Interfaces;
 using Ixdalin.Omneo.HostInterface.Windows;
 using Ixdalin.Omneo.Interfaces;
-using Ixdalin.Omneo.Windows;
+using UtilitiesLibrary;
 using Oca.HostInterface.Interfaces;
 using Oca.HostInterface.Windows;
 using Oca.Occ.ControlClasses.Agents;
@@ -557,7 +557,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
             m_builder = new OcaDeviceBuilder(m_omneoHostInterface);
 
             // Make an object factory (director)
-            m_director = new OcaDirector(m_builder, 0, false, false);
+            m_director = new OcaDirector(m_builder, (OcaUint16)0, (OcaBoolean)false, (OcaBoolean)false);
 
             // Construct objects
             m_director.ConstructObjects(true, m_ocfHostInterface);
@@ -582,10 +582,10 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                     m_omneoHostInterface,
                     m_director,
                     FirmwareUploadManagerHelpers.FWUT_OCA_NETWORK_ONO,
-                    true,
+                    (OcaBoolean)true,
                     networkPorts,
                     networkNames,
-                    false,
+                    (OcaBoolean)false,
                     networkModels);
 
             // intentionally keep a temporary reference so the object destructs when it goes out of scope.
@@ -602,8 +602,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
             }
 
             // Make and initialize a command handler controller
-            m_director.CommandHandlerController.Initialize(MESSAGE_BUFFER_SIZE);
-            m_director.CommandHandlerController.HeartbeatTime = 30;
+            m_director.CommandHandlerController.Initialize((OcaUint32)MESSAGE_BUFFER_SIZE);
+            m_director.CommandHandlerController.HeartbeatTime = (OcaUint16)30;
 
             // Populate the security keys
             if (s_privateKey == null || s_certificate == null)
@@ -1370,7 +1370,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                             if (m_deviceInformation != null)
                             {
                                 // Find model ID from TXT records
-                                OcaUint64 modelId = 0;
+                                OcaUint64 modelId = (OcaUint64)0ul;
                                 string serialNumber = string.Empty;
                                 foreach (string txtRec in e.TxtRecord)
                                 {
@@ -1388,24 +1388,24 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                                                 // modelid carries only the 32-bit model code in hex,
                                                 // so it is expanded into a full OMNEO model GUID;
                                                 // modelGUID is already the full 64-bit value.
-                                                modelId = OmneoModel.CreateOmneoModelGUID(Convert.ToUInt32(modelIdStr, 16)).ToUint64();
+                                                modelId = (OcaUint64)OmneoModel.CreateOmneoModelGUID((OcaUint32)Convert.ToUInt32(modelIdStr, 16)).ToUint64();
                                             }
                                             else
                                             {
-                                                modelId = Convert.ToUInt64(modelIdStr, 16);
+                                                modelId = (OcaUint64)Convert.ToUInt64(modelIdStr, 16);
                                             }
                                         }
                                         catch (ArgumentException)
                                         {
-                                            modelId = 0;
+                                            modelId = (OcaUint64)0ul;
                                         }
                                         catch (OverflowException)
                                         {
-                                            modelId = 0;
+                                            modelId = (OcaUint64)0ul;
                                         }
                                         catch (FormatException)
                                         {
-                                            modelId = 0;
+                                            modelId = (OcaUint64)0ul;
                                         }
                                     }
 

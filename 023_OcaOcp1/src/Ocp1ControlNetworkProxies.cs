@@ -1,11 +1,11 @@
-using Oca.Occ.Proxies.Networks;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Ocp1
 {
+    using Oca.Occ.Proxies.Networks;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies;
+    using Oca.Ocf.Interfaces;
     #region OCA 1 Control Network Proxies
 
     /// <summary>

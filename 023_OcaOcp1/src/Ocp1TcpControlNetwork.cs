@@ -12,7 +12,7 @@ namespace Oca.Ocp1
         /// <summary>
         /// The native pointer is passed to the base wrapper as its base native type.
         /// </summary>
-        protected unsafe Ocp1TcpControlNetwork(global::Ocp1TcpControlNetwork* native) : base((global::OcaControlNetwork*)native) { }
+        private protected unsafe Ocp1TcpControlNetwork(global::Ocp1TcpControlNetwork* native) : base((global::OcaControlNetwork*)native) { }
 
         protected Ocp1TcpControlNetwork() { }
 

@@ -1,7 +1,6 @@
 using Oca.Occ.ControlClasses.Networks;
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Detail;
 using Oca.Ocf.Interfaces;
 using System;
 
@@ -11,14 +10,14 @@ namespace Oca.Ocp1
     /// Defines the OcaUdpControlNetwork object.
     /// </summary>
     public partial class Ocp1UdpControlNetwork
-        : OcaControlNetwork
+        : Oca.Occ.ControlClasses.Networks.OcaControlNetwork
     {
         #region Surcharged Constructor(s)
         /// <summary>
         /// The native pointer is upcast to the base native type, so the base class owns it and this
         /// class reads it back through base.Native with a downcast.
         /// </summary>
-        protected unsafe Ocp1UdpControlNetwork
+        private protected unsafe Ocp1UdpControlNetwork
         (
             global::Ocp1UdpControlNetwork* native
         )

@@ -1,7 +1,6 @@
 using Oca.Occ.ControlClasses.Agents;
 using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Detail;
 using Oca.Ocf.Interfaces;
 using System;
 
@@ -15,14 +14,14 @@ namespace Oca.Ocp1
     /// </summary>
     [Obsolete("This control class is no longer used since AES70-2018. It is retained for backwards compatibility.")]
     public partial class Ocp1UdpNetwork
-        : OcaNetwork
+        : Oca.Occ.ControlClasses.Agents.OcaNetwork
     {
         #region Surcharged Constructor(s)
         /// <summary>
         /// The base class stores the pointer under its base native type, and every member of this
         /// class casts it back down.
         /// </summary>
-        protected unsafe Ocp1UdpNetwork
+        private protected unsafe Ocp1UdpNetwork
         (
             global::Ocp1UdpNetwork* native
         )

@@ -90,4 +90,22 @@ public unsafe class ControlClassTests : IDisposable
         byte[] expected = { 0, 3, (byte)'c', (byte)'t', (byte)'x', 0, 0, 0, 1, 0, 1, 0, 1, 0, 3, 0, 4, 0, 3, (byte)'A', (byte)'m', (byte)'p', 1 };
         Assert.Equal(expected, delivered);
     }
+
+    [Fact]
+    public void ActiveImageUpdate_TakesDataInOrderAndHandsTheWholeImageToVerify()
+    {
+        byte[] verified = null;
+        var firmware = new OcaFirmwareManagerModel { VerifyImage = (component, image, check) => { verified = image; return Ocp1Status.OK; } };
+        Assert.True(OcaDeviceObjects.Register(m_device, firmware));
+        ushort session = Connect();
+
+        Assert.Equal(Ocp1Status.InvalidRequest, Send(session, 3, 3, 3, 1, new byte[] { 0, 1 }));
+        Assert.Equal(Ocp1Status.OK, Send(session, 3, 3, 2));
+        Assert.Equal(Ocp1Status.OK, Send(session, 3, 3, 3, 1, new byte[] { 0, 1 }));
+        Assert.Equal(Ocp1Status.OK, Send(session, 3, 3, 4, 2, new byte[] { 0, 0, 0, 1, 0, 2, 0xA, 0xB }));
+        Assert.Equal(OcaRootModel.ParameterError, Send(session, 3, 3, 4, 2, new byte[] { 0, 0, 0, 3, 0, 1, 0xC }));
+        Assert.Equal(Ocp1Status.OK, Send(session, 3, 3, 4, 2, new byte[] { 0, 0, 0, 2, 0, 1, 0xC }));
+        Assert.Equal(Ocp1Status.OK, Send(session, 3, 3, 5, 1, new byte[] { 0, 0 }));
+        Assert.Equal(new byte[] { 0xA, 0xB, 0xC }, verified);
+    }
 }

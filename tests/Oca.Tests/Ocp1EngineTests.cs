@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Oca.Ocf;
 using Xunit;
 
 public class Ocp1EngineTests : IDisposable

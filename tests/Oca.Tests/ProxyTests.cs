@@ -29,7 +29,7 @@ namespace Oca.Tests
                 m_device.Objects.Add(obj.Key, (ushort s, uint o, ushort l, ushort i, byte c, byte[] p, out byte rc, out byte[] r) =>
                 {
                     string name = OcaMethodIDs.NameOf(obj.Value, l, i);
-                    lock (m_calls) m_calls.Add(o + ":" + l + "." + i + " " + name);
+                    lock (m_calls) m_calls.Add(o + ":" + l + "." + i + " " + name + (c > 0 ? " " + c + ":" + BitConverter.ToString(p) : ""));
                     var b = new List<byte>();
                     if (name == "GetDeviceName")
                         Ocp1Codec.WriteString(b, "Dev1");
@@ -68,6 +68,14 @@ namespace Oca.Tests
                 Assert.Equal("Dev1", name.Value);
             }
             Assert.Equal(new[] { "1:3.4 GetDeviceName" }, m_calls);
+        }
+
+        [Fact]
+        public void Setter_SendsItsParametersInOcp1Form()
+        {
+            using (var proxy = new OcaDeviceManagerProxy(m_controller, m_session))
+                Assert.Equal(OcaStatus.OK, proxy.SetDeviceName(new OcaString("Dev2")));
+            Assert.Equal(new[] { "1:3.5 SetDeviceName 1:00-04-44-65-76-32" }, m_calls);
         }
 
         [Fact]

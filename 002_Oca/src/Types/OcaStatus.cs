@@ -18,6 +18,10 @@ namespace Oca.Occ.DataTypes.Framework
         PartiallySucceeded = 12,
         Timeout = 13,
         BufferOverflow = 14,
+        // Tool-side results that no device sends.
+        ValueInvalidated = 253,
+        ObjectNotPresent = 254,
+        Failed = 255,
     }
 }
 

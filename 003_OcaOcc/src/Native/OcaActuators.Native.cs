@@ -103,6 +103,20 @@ internal static unsafe class OcaSetters
         return P(n, cls, property, x => x.AddRange(d));
     }
 
+    /// <summary>The items of a list property (uint16 count, records).</summary>
+    internal static List<T> Items<T>(void* n, string cls, string property) where T : NativeRecord, new()
+    {
+        LevelIndexModel id = Id(cls, property);
+        T[] items = null;
+        new Ocp1Io(OcaRootModel.Of(n).GetProperty(id.DefLevel, id.Index) ?? new byte[] { 0, 0 }).List(ref items, (io, a, i) => io.Rec(ref a[i]));
+        return new List<T>(items);
+    }
+
+    internal static Oca.Occ.DataTypes.Framework.OcaStatus SetItems<T>(void* n, string cls, string property, List<T> items) where T : NativeRecord
+    {
+        return P(n, cls, property, d => Ocp1Codec.WriteList(d, items, (x, m) => x.AddRange(m.Encode())));
+    }
+
     /// <summary>Sets one bit of the bitstring actuator's Bitstring (first bit = MSB of byte 0).</summary>
     internal static Oca.Occ.DataTypes.Framework.OcaStatus Bit(void* n, ushort bit, bool value)
     {

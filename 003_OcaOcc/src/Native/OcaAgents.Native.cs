@@ -119,6 +119,76 @@ internal static unsafe partial class Module1
         });
     }
 
+    internal static byte OcaGrouper_SetActuatorOrSensor(global::OcaGrouper* n, bool v) { return (byte)P(n, "OcaGrouper", "ActuatorOrSensor", B(v)); }
+
+    /// <summary>Deletes a group and its enrollments; ParameterError when there is no such group.</summary>
+    internal static byte OcaGrouper_DeleteGroup(global::OcaGrouper* n, ushort index)
+    {
+        List<OcaGrouperGroupModel> groups = Items<OcaGrouperGroupModel>(n, "OcaGrouper", "Groups");
+        if (groups.RemoveAll(g => g.Index == index) == 0)
+            return (byte)Oca.Occ.DataTypes.Framework.OcaStatus.ParameterError;
+        List<OcaGrouperEnrollmentModel> enrollments = Items<OcaGrouperEnrollmentModel>(n, "OcaGrouper", "Enrollments");
+        if (enrollments.RemoveAll(e => e.GroupIndex == index) > 0)
+            SetItems(n, "OcaGrouper", "Enrollments", enrollments);
+        return (byte)SetItems(n, "OcaGrouper", "Groups", groups);
+    }
+
+    /// <summary>Deletes a citizen and its enrollments; ParameterError when there is no such citizen.</summary>
+    internal static byte OcaGrouper_DeleteCitizen(global::OcaGrouper* n, ushort index)
+    {
+        List<OcaGrouperCitizenModel> citizens = Items<OcaGrouperCitizenModel>(n, "OcaGrouper", "Citizens");
+        if (citizens.RemoveAll(c => c.Index == index) == 0)
+            return (byte)Oca.Occ.DataTypes.Framework.OcaStatus.ParameterError;
+        List<OcaGrouperEnrollmentModel> enrollments = Items<OcaGrouperEnrollmentModel>(n, "OcaGrouper", "Enrollments");
+        if (enrollments.RemoveAll(e => e.CitizenIndex == index) > 0)
+            SetItems(n, "OcaGrouper", "Enrollments", enrollments);
+        return (byte)SetItems(n, "OcaGrouper", "Citizens", citizens);
+    }
+
+    /// <summary>Enrolls a citizen in a group (isMember) or takes it out; both must exist.</summary>
+    internal static byte OcaGrouper_SetEnrollment(global::OcaGrouper* n, OcaGrouperEnrollment* enrollment, bool isMember)
+    {
+        OcaGrouperEnrollmentModel e = NativeRecords.Of<OcaGrouperEnrollmentModel>(enrollment);
+        if (!Items<OcaGrouperGroupModel>(n, "OcaGrouper", "Groups").Exists(g => g.Index == e.GroupIndex)
+            || !Items<OcaGrouperCitizenModel>(n, "OcaGrouper", "Citizens").Exists(c => c.Index == e.CitizenIndex))
+            return (byte)Oca.Occ.DataTypes.Framework.OcaStatus.ParameterError;
+        List<OcaGrouperEnrollmentModel> enrollments = Items<OcaGrouperEnrollmentModel>(n, "OcaGrouper", "Enrollments");
+        enrollments.RemoveAll(x => x.Equals(e));
+        if (isMember)
+            enrollments.Add(e);
+        return (byte)SetItems(n, "OcaGrouper", "Enrollments", enrollments);
+    }
+
+    internal static byte OcaNetworkIxlato_SetRxLatency(global::OcaNetworkIxlato* n, float latency) { return (byte)P(n, "OcaNetworkIxlato", "Latency", F(latency)); }
+    internal static byte OcaNetworkIxlato_SetEncoding<E>(global::OcaNetworkIxlato* n, E encoding) where E : IConvertible { return (byte)P(n, "OcaNetworkIxlato", "Encoding", U8(Convert.ToByte(encoding))); }
+
+    internal static byte OcaNetworkIxlato_DeleteFlow(global::OcaNetworkIxlato* n, ushort flowID)
+    {
+        List<OcaNetworkIxlatoFlowModel> flows = Items<OcaNetworkIxlatoFlowModel>(n, "OcaNetworkIxlato", "Flows");
+        return flows.RemoveAll(f => f.FlowID == flowID) == 0 ? (byte)Oca.Occ.DataTypes.Framework.OcaStatus.ParameterError : (byte)SetItems(n, "OcaNetworkIxlato", "Flows", flows);
+    }
+
+    internal static byte ocaStreamNetworkIxlato_SetRxLatency_Cli(global::OcaStreamNetworkIxlato* n, float latency) { return (byte)P(n, "OcaStreamNetworkIxlato", "Latency", F(latency)); }
+
+    /// <summary>Drops the stream connector from the network's source and sink connector lists (OcaONo lists).</summary>
+    internal static byte ocaStreamNetworkIxlato_DeleteFlow_Cli(global::OcaStreamNetworkIxlato* n, uint streamConnector)
+    {
+        bool found = false;
+        foreach (string property in new[] { "StreamConnectorsSource", "StreamConnectorsSink" })
+        {
+            LevelIndexModel id = Id("OcaStreamNetworkIxlato", property);
+            byte[] list = OcaRootModel.Of(n).GetProperty(id.DefLevel, id.Index) ?? new byte[] { 0, 0 };
+            int p = 0;
+            List<uint> oNos;
+            if (Ocp1Codec.ReadList(list, ref p, Ocp1Codec.ReadUint32, out oNos) && oNos.Remove(streamConnector))
+            {
+                found = true;
+                P(n, "OcaStreamNetworkIxlato", property, d => Ocp1Codec.WriteList(d, oNos, Ocp1Codec.WriteUint32));
+            }
+        }
+        return found ? Ocp1Status.OK : (byte)Oca.Occ.DataTypes.Framework.OcaStatus.ParameterError;
+    }
+
     internal static byte ocaTimeSource_SetProtocol_Cli<E>(global::OcaTimeSource* n, E v) where E : IConvertible { return (byte)P(n, "OcaTimeSource", "Protocol", U8(Convert.ToByte(v))); }
     internal static byte ocaTimeSource_SetParameters_Cli(global::OcaTimeSource* n, OcaSDPString* v) { return (byte)P(n, "OcaTimeSource", "Parameters", S(NativeHeap.Get<string>(v))); }
     internal static byte ocaTimeSource_SetReferenceType_Cli<E>(global::OcaTimeSource* n, E v) where E : IConvertible { return (byte)P(n, "OcaTimeSource", "ReferenceType", U8(Convert.ToByte(v))); }

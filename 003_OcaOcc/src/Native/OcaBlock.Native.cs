@@ -522,10 +522,10 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
                 RemoveObject(oNo);
         }
 
-        public IOcaRoot GetObject(OcaONo oNo)
+        public unsafe IOcaRoot GetObject(OcaONo oNo)
         {
             OcaRootModel m = OcaDeviceObjects.Of(BlockModel.Director)?.Get((uint)oNo);
-            return m == null ? null : m.Wrapper;
+            return m == null ? null : m.Wrapper ?? new OcaRootGetObject(m.New<global::OcaRoot>());
         }
 
         private static bool Register<T>(List<T> handlers, T handler)

@@ -35,7 +35,8 @@ internal sealed unsafe class OcaEventHandlerModel : OcaAgentModel
         if (director == null)
             throw new ArgumentNullException("director");
         var m = new OcaEventHandlerModel { Handler = handler, ONo = oNo, Lockable = lockable, Role = role ?? string.Empty };
-        return (global::OcaRoot*)OcaDirectorNative.Host<global::OcaEventHandler>(director.op_Implicit(), m);
+        var d = director as Oca.Ocf.OcaDirector;
+        return (global::OcaRoot*)OcaDirectorNative.Host<global::OcaEventHandler>(d != null ? (global::IOcaDirector*)d.Native : director.op_Implicit(), m);
     }
 
     /// <summary>OnEvent(Context, EventData): EventData = emitter ONo, event ID, then the event's parameters.</summary>
@@ -47,19 +48,21 @@ internal sealed unsafe class OcaEventHandlerModel : OcaAgentModel
         object handler = Handler;
         if (handler == null)
             return Ocp1Status.OK;
-        string name = level == 1 && index == 1
-            ? OcaPropertyIDs.NameOf(handler.GetType(), c.Read<ushort>(Ocp1Codec.ReadUint16), c.Read<ushort>(Ocp1Codec.ReadUint16), false) + "Changed"
-            : OcaPropertyIDs.NameOf(handler.GetType(), level, index, true);
-        MethodInfo method = name == null ? null : OcaEventReader.Find(handler.GetType(), "InternalOn" + name);
+        bool property = level == 1 && index == 1;
+        string names = property ? OcaPropertyIDs.NameOf(handler.GetType(), c.Read<ushort>(Ocp1Codec.ReadUint16), c.Read<ushort>(Ocp1Codec.ReadUint16), false)
+                                : OcaPropertyIDs.NameOf(handler.GetType(), level, index, true);
+        MethodInfo method = names == null ? null : names.Split('/').Select(n => OcaEventReader.Find(handler.GetType(), "InternalOn" + n + (property ? "Changed" : "")))
+                                                         .FirstOrDefault(m => m != null);
         if (method == null)
             return Ocp1Status.OK;
         using (var r = new OcaEventReader(c))
         {
             ParameterInfo[] ps = method.GetParameters();
             var args = new object[ps.Length];
-            args[0] = c.Session;
-            args[1] = r.Block(typeof(global::OcaBlob), context);
-            args[2] = emitter;
+            object[] first = { c.Session, r.Block(typeof(global::OcaBlob), context), emitter };
+            for (int i = 0; i < 3; i++)
+                args[i] = ps[i].ParameterType.IsPointer ? OcaEventReader.Arg((IntPtr)first[i], ps[i].ParameterType)
+                        : ps[i].ParameterType == first[i].GetType() ? first[i] : OcaEventRaise.To(ps[i].ParameterType, first[i]);
             for (int i = 3; i < ps.Length; i++)
                 args[i] = r.Read(ps[i].ParameterType);
             method.Invoke(handler, args);
@@ -169,16 +172,30 @@ internal sealed unsafe partial class OcaEventReader : IDisposable
         if (type == typeof(global::OcaBitstring*))
         {
             ushort bits = m_call.Read<ushort>(Ocp1Codec.ReadUint16);
-            object b = Block(typeof(global::OcaBitstring), m_call.Read<byte[]>((byte[] d, ref int pos, out byte[] v) => Ocp1Codec.ReadBytes(d, ref pos, (bits + 7) / 8, out v)));
-            ((global::OcaBitstring*)Pointer.Unbox(b))->NrBits = bits;
-            return b;
+            IntPtr b = Block(typeof(global::OcaBitstring), m_call.Read<byte[]>((byte[] d, ref int pos, out byte[] v) => Ocp1Codec.ReadBytes(d, ref pos, (bits + 7) / 8, out v)));
+            ((global::OcaBitstring*)b)->NrBits = bits;
+            return Arg(b, type);
+        }
+        if (type == typeof(global::OcaPositionDescriptor*))
+        {
+            byte system = m_call.Read<byte>(Ocp1Codec.ReadUint8);
+            ushort flags = m_call.Read<ushort>(Ocp1Codec.ReadUint16);
+            var values = new float[6];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = m_call.Read<float>(Ocp1Codec.ReadFloat32);
+            IntPtr b = Block(typeof(global::OcaPositionDescriptor), null);
+            global::OcaPositionDescriptor.Construct((global::OcaPositionDescriptor*)b, (Oca.Occ.DataTypes.Framework.OcaPositionCoordinateSystem)system, (Oca.Occ.DataTypes.Framework.OcaPositionDescriptorFieldFlags)flags, values);
+            return Arg(b, type);
         }
         if (type.IsPointer)
-            return Block(type.GetElementType(), ModelOf(type.GetElementType())(m_call));
+        {
+            Type e = type.GetElementType();
+            return Arg(Block(e, (e.IsPrimitive || e.IsEnum ? Value(e) : ModelOf(e))(m_call)), type);
+        }
         if (type.IsValueType && !type.IsPrimitive && !type.IsEnum)
         {
             object native = Activator.CreateInstance(type);
-            type.GetField("Model", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(native, *(IntPtr*)Pointer.Unbox(Block(type, ModelOf(type)(m_call))));
+            type.GetField("Model", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(native, *(IntPtr*)Block(type, ModelOf(type)(m_call)));
             return native;
         }
         return Value(type)(m_call);
@@ -197,8 +214,16 @@ internal sealed unsafe partial class OcaEventReader : IDisposable
         return read;
     }
 
-    /// <summary>A temporary block holding the model (boxed as a pointer of the native type).</summary>
-    internal object Block(Type native, object model)
+    private static readonly bool s_mono = Type.GetType("Mono.Runtime") != null;
+
+    /// <summary>A pointer as a reflection argument: Mono takes an IntPtr, the .NET Framework a boxed Pointer.</summary>
+    internal static object Arg(IntPtr p, Type pointerType)
+    {
+        return s_mono ? (object)p : Pointer.Box((void*)p, pointerType);
+    }
+
+    /// <summary>A temporary block holding the model.</summary>
+    internal IntPtr Block(Type native, object model)
     {
         void* b = NativeHeap.New((ulong)Math.Max(Marshal.SizeOf(native), IntPtr.Size));
         if (model is byte[])
@@ -206,7 +231,7 @@ internal sealed unsafe partial class OcaEventReader : IDisposable
         else
             NativeHeap.Attach(b, model);
         m_blocks.Add((IntPtr)b);
-        return Pointer.Box(b, native.MakePointerType());
+        return (IntPtr)b;
     }
 
     /// <summary>Hands a temporary block over to a managed value (which deletes it); false if it is not one.</summary>
@@ -225,14 +250,21 @@ internal static unsafe class OcaEventRaise
     internal static void Raise(object handler, string name, params object[] values)
     {
         MethodInfo raise = OcaEventReader.Find(handler.GetType(), "raise_" + name);
-        Type argsType = raise.GetParameters()[1].ParameterType;
+        FieldInfo field = null;
+        for (Type t = handler.GetType(); raise == null && field == null && t != null; t = t.BaseType)
+            field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+        Type argsType = raise != null ? raise.GetParameters()[1].ParameterType : field.FieldType.GetGenericArguments()[0];
         ConstructorInfo ctor = argsType.GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                                        .First(x => x.GetParameters().Length == values.Length);
         ParameterInfo[] ps = ctor.GetParameters();
         var args = new object[values.Length];
         for (int i = 0; i < args.Length; i++)
             args[i] = To(ps[i].ParameterType, values[i]);
-        raise.Invoke(handler, new[] { handler, ctor.Invoke(args) });
+        object e = ctor.Invoke(args);
+        if (raise != null)
+            raise.Invoke(handler, new[] { handler, e });
+        else
+            ((Delegate)field.GetValue(handler))?.DynamicInvoke(handler, e);
     }
 
     /// <summary>A native value (pointers passed as IntPtr) as the managed type.</summary>
@@ -273,7 +305,7 @@ internal static unsafe class OcaEventRaise
     private static object Wrap(Type t, void* block)
     {
         MethodInfo op = FromPointer(t);
-        return op.Invoke(null, new[] { Pointer.Box(block, op.GetParameters()[0].ParameterType) });
+        return op.Invoke(null, new[] { OcaEventReader.Arg((IntPtr)block, op.GetParameters()[0].ParameterType) });
     }
 
     private static object FromModel(Type t, object m)
@@ -285,6 +317,14 @@ internal static unsafe class OcaEventRaise
         if (t.IsEnum)
             return Enum.ToObject(t, Convert.ToInt64(m));
         Type[] g = t.IsGenericType ? t.GetGenericArguments() : new Type[0];
+        var list2D = m as OcaList2DModel;
+        if (list2D != null && g.Length == 1)
+        {
+            Array items = Array.CreateInstance(g[0], list2D.Items.Length);
+            for (int i = 0; i < items.Length; i++)
+                items.SetValue(FromModel(g[0], list2D.Items[i]), i);
+            return Activator.CreateInstance(t, (Oca.Occ.DataTypes.OcaUint16)list2D.NX, (Oca.Occ.DataTypes.OcaUint16)list2D.NY, items);
+        }
         if (g.Length == 2 && m is IEnumerable)
         {
             IDictionary d = (IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(g));

@@ -45,6 +45,29 @@ internal struct OcaLibraryManagerProxyOcaLibraryIdentifierList { internal IntPtr
 internal struct OcaNetworkIxlatoProxyOcaUint16_OcaNetworkIxlatoFlowMap { internal IntPtr Model; }
 internal struct OcaNetworkSignalChannelProxyOcaONo_OcaStreamConnectorPinIndexMap { internal IntPtr Model; }
 
+/// <summary>A native two-dimensional list (OcaList2D); its model is an <see cref="OcaList2DModel"/>.</summary>
+internal struct OcaList<T> where T : unmanaged { internal IntPtr Model; }
+internal struct OcaBlockMatrixMember { internal IntPtr Model; }
+
+/// <summary>OcaList2D: nX, nY, then the items row by row.</summary>
+internal sealed class OcaList2DModel
+{
+    internal ushort NX, NY;
+    internal object[] Items;
+
+    internal static Func<Ocp1Call, object> Read(Func<Ocp1Call, object> item)
+    {
+        return c =>
+        {
+            var m = new OcaList2DModel { NX = c.Read<ushort>(Ocp1Codec.ReadUint16), NY = c.Read<ushort>(Ocp1Codec.ReadUint16) };
+            m.Items = new object[m.NX * m.NY];
+            for (int i = 0; i < m.Items.Length; i++)
+                m.Items[i] = item(c);
+            return m;
+        };
+    }
+}
+
 /// <summary>How the event handlers read the models of these natives and of the records without an XModel of their own name.</summary>
 internal sealed partial class OcaEventReader
 {
@@ -55,6 +78,7 @@ internal sealed partial class OcaEventReader
         Model<OcaString>(s);
         Model<OcaBlob>(c => c.Read<byte[]>(Ocp1Codec.ReadBlob));
         Model<OcaProperty>(Rec<PropertyModel>);
+        Model<OcaGlobalBlockTypeIdentifier>(Rec<GlobalBlockTypeIdentifierModel>);
         Model<Oca.Occ.DataTypes.Network.Media.OcaStreamConnectorID.__Internal>(Rec<OcaStreamIDModel>);
         Model<OcaWorkerProxyOcaPortList>(List(Rec<OcaPortModel>));
         Model<OcaMediaTransportNetworkProxyOcaPortList>(List(Rec<OcaPortModel>));
@@ -93,6 +117,7 @@ internal sealed partial class OcaEventReader
         Model<OcaLibraryManagerProxyOcaLibraryIdentifierList>(List(Rec<OcaLibraryIdentifierModel>));
         Model<OcaNetworkIxlatoProxyOcaUint16_OcaNetworkIxlatoFlowMap>(Map(u16, Rec<OcaNetworkIxlatoFlowModel>));
         Model<OcaNetworkSignalChannelProxyOcaONo_OcaStreamConnectorPinIndexMap>(Map(u32, u16));
+        Model<OcaList<OcaBlockMatrixMember>>(OcaList2DModel.Read(u32));
     }
 
     /// <summary>A record native X whose model is the NativeRecord XModel.</summary>

@@ -218,13 +218,8 @@ internal static unsafe class OcaDirectorNative
 {
     internal static global::IOcaDirector* op_Implicit(this Oca.Ocf.Interfaces.IOcaDirector director)
     {
-        for (Type t = director.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField("m_native", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (f != null && f.FieldType.IsPointer)
-                return (global::IOcaDirector*)Pointer.Unbox(f.GetValue(director));
-        }
-        return null;
+        Oca.Ocf.OcaDirector managed = director as Oca.Ocf.OcaDirector;
+        return managed == null ? null : (global::IOcaDirector*)managed.Native;
     }
 
     internal static OcaDirectorModel Of(global::IOcaDirector* director)
@@ -315,5 +310,85 @@ namespace Oca.Occ.ControlClasses.Managers
 
         /// <summary>The update process starts (true) or ends (false).</summary>
         protected virtual OcaStatus OnUpdateProcess(bool start) { return OcaStatus.OK; }
+    }
+}
+
+/// <summary>OcaDeviceTimeManager (1.3.10, ONo 10): the device clock, kept as an offset from the system clock.</summary>
+internal sealed class OcaDeviceTimeManagerModel : OcaManagerModel
+{
+    private static readonly DateTime NtpEpoch = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+    internal long OffsetTicks;
+
+    internal static readonly OcaMethodTable Table = new OcaMethodTable("OcaDeviceTimeManager", RootMethods)
+        .M("GetDeviceTimeNTP", (o, c) => c.Out(d => Ocp1Codec.WriteUint64(d, ((OcaDeviceTimeManagerModel)o).Ntp)))
+        .M("SetDeviceTimeNTP", (o, c) => ((OcaDeviceTimeManagerModel)o).SetNtp(c.Read<ulong>(Ocp1Codec.ReadUint64)), true)
+        .Get("GetTimeSources", "TimeSources").Get("GetCurrentDeviceTimeSource", "CurrentDeviceTimeSource").Set("SetCurrentDeviceTimeSource", "CurrentDeviceTimeSource")
+        .M("GetDeviceTimePTP", (o, c) => c.Out(d => d.AddRange(((OcaDeviceTimeManagerModel)o).Ptp.Encode())))
+        .M("SetDeviceTimePTP", (o, c) => ((OcaDeviceTimeManagerModel)o).SetPtp(c.Rec<OcaTimePTPModel>()), true);
+
+    internal OcaDeviceTimeManagerModel() : base(10, 10, "DeviceTimeManager")
+    {
+        SetProperty("TimeSources", d => Ocp1Codec.WriteUint16(d, 0));
+        SetProperty("CurrentDeviceTimeSource", d => Ocp1Codec.WriteUint32(d, 0));
+    }
+
+    internal override OcaMethodTable Methods { get { return Table; } }
+
+    private DateTime Now { get { return DateTime.UtcNow.AddTicks(OffsetTicks); } }
+
+    /// <summary>NTP: seconds since 1900 in the high 32 bits, the fraction of a second in the low 32 bits.</summary>
+    internal ulong Ntp
+    {
+        get
+        {
+            TimeSpan t = Now - NtpEpoch;
+            return (ulong)(long)Math.Floor(t.TotalSeconds) << 32 | (uint)((t.Ticks % TimeSpan.TicksPerSecond) * 4294967296L / TimeSpan.TicksPerSecond);
+        }
+    }
+
+    internal byte SetNtp(ulong ntp)
+    {
+        DateTime t = NtpEpoch.AddSeconds(ntp >> 32).AddTicks((long)((ntp & 0xFFFFFFFF) * TimeSpan.TicksPerSecond >> 32));
+        OffsetTicks = (t - DateTime.UtcNow).Ticks;
+        return Ocp1Status.OK;
+    }
+
+    internal OcaTimePTPModel Ptp
+    {
+        get
+        {
+            long ticks = (Now - OcaTimePTPModel.Epoch).Ticks;
+            return new OcaTimePTPModel { Seconds = new OcaPTPSecondsModel { Seconds = (ulong)(ticks / TimeSpan.TicksPerSecond) }, NanoSeconds = (uint)(ticks % TimeSpan.TicksPerSecond * 100) };
+        }
+    }
+
+    internal byte SetPtp(OcaTimePTPModel ptp)
+    {
+        long ticks = (long)ptp.Seconds.Seconds * TimeSpan.TicksPerSecond + ptp.NanoSeconds / 100;
+        OffsetTicks = (OcaTimePTPModel.Epoch.AddTicks(ptp.Negative ? -ticks : ticks) - DateTime.UtcNow).Ticks;
+        return Ocp1Status.OK;
+    }
+}
+
+internal static unsafe partial class Module1
+{
+    private static OcaDeviceTimeManagerModel Dtm(global::OcaDeviceTimeManager* native) { return (OcaDeviceTimeManagerModel)OcaRootModel.Of(native); }
+
+    internal static byte ocaDeviceTimeManager_SetDeviceTimeNTP_Cli(global::OcaDeviceTimeManager* native, ulong time) { return Dtm(native).SetNtp(time); }
+    internal static byte ocaDeviceTimeManager_SetDeviceTimePTP_Cli(global::OcaDeviceTimeManager* native, global::OcaTimePTP* time) { return Dtm(native).SetPtp(NativeRecords.Of<OcaTimePTPModel>(time)); }
+    internal static byte ocaDeviceTimeManager_SetCurrentDeviceTimeSource_Cli(global::OcaDeviceTimeManager* native, uint timeSource) { return OcaRootModel.Set(native, "CurrentDeviceTimeSource", d => Ocp1Codec.WriteUint32(d, timeSource)); }
+}
+
+namespace Oca.Occ.ControlClasses.Managers
+{
+    public abstract partial class OcaDeviceTimeManager
+    {
+        /// <summary>Hosts the device time manager (ONo 10) in the director.</summary>
+        protected unsafe OcaDeviceTimeManager(Oca.Ocf.Interfaces.IOcaDirector director)
+        {
+            if (null == director)
+                throw new ArgumentNullException("director");
+            Native = (global::OcaRoot*)OcaDirectorNative.Host<global::OcaDeviceTimeManager>(director.op_Implicit(), new OcaDeviceTimeManagerModel());
+        }
     }
 }

@@ -163,3 +163,61 @@ internal static unsafe partial class Module1
         return (global::OcaMatrix*)NativeHeap.Attach(block, model);
     }
 }
+
+/// <summary>Native OcaBlockFactory: removes prototype ports, members and signal paths from its properties.</summary>
+internal unsafe struct OcaBlockFactory
+{
+    internal IntPtr Model;
+
+    private OcaRootModel M { get { fixed (OcaBlockFactory* p = &this) return OcaRootModel.Of(p); } }
+
+    internal byte UndefineProtoPort(OcaProtoPortID* id)
+    {
+        OcaProtoPortIDModel protoID = NativeRecords.Of<OcaProtoPortIDModel>(id);
+        return Remove<OcaProtoPortModel>("ProtoPorts", p => p.ProtoID.Equals(protoID));
+    }
+
+    internal byte UndefineProtoMember(uint protoONo) { return Remove<OcaProtoObjectIdentificationModel>("ProtoMembers", m => m.PONo == protoONo); }
+
+    /// <summary>ProtoSignalPaths: a map of uint16 index to OcaProtoSignalPath.</summary>
+    internal byte UndefineProtoSignalPath(ushort index)
+    {
+        var paths = new List<KeyValuePair<ushort, OcaProtoSignalPathModel>>();
+        var io = new Ocp1Io(M.GetProperty("ProtoSignalPaths") ?? new byte[] { 0, 0 });
+        ushort count = 0;
+        io.U16(ref count);
+        for (int i = 0; i < count; i++)
+        {
+            ushort key = 0;
+            OcaProtoSignalPathModel path = null;
+            io.U16(ref key);
+            io.Rec(ref path);
+            if (key != index)
+                paths.Add(new KeyValuePair<ushort, OcaProtoSignalPathModel>(key, path));
+        }
+        if (paths.Count == count)
+            return OcaRootModel.ParameterError;
+        return M.SetProperty("ProtoSignalPaths", d =>
+        {
+            Ocp1Codec.WriteUint16(d, (ushort)paths.Count);
+            foreach (KeyValuePair<ushort, OcaProtoSignalPathModel> p in paths)
+            {
+                Ocp1Codec.WriteUint16(d, p.Key);
+                d.AddRange(p.Value.Encode());
+            }
+        });
+    }
+
+    internal byte SetGlobalType(OcaGlobalBlockTypeIdentifier* globalType) { return M.SetProperty("GlobalType", NativeRecords.Of<NativeRecord>(globalType).Encode()); }
+
+    /// <summary>Drops the items of a list property that match; ParameterError when none does.</summary>
+    private byte Remove<T>(string property, Func<T, bool> match) where T : NativeRecord, new()
+    {
+        T[] items = null;
+        new Ocp1Io(M.GetProperty(property) ?? new byte[] { 0, 0 }).List(ref items, (io, a, i) => io.Rec(ref a[i]));
+        T[] kept = Array.FindAll(items, x => !match(x));
+        if (kept.Length == items.Length)
+            return OcaRootModel.ParameterError;
+        return M.SetProperty(property, d => Ocp1Codec.WriteList(d, kept, (x, m) => x.AddRange(m.Encode())));
+    }
+}

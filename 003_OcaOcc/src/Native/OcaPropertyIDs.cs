@@ -4,10 +4,10 @@ using System.Collections.Generic;
 /// <summary>
 /// Property IDs (level, index) and event IDs of the OCA classes, by the event handler's class name (its name
 /// without "EventHandler"). Each entry: "base class|level:property1,property2,...[;level:event1,...]" (index =
-/// position from 1, "-" skips one). AES70-2018 classes use the standard's indices; classes outside the standard
+/// position from 1, "-" skips one; "A/B": the standard's name, then the name an event handler uses). AES70-2018 classes use the standard's indices; classes outside the standard
 /// (Ixlato, NetworkMediaPort) number their properties in the order their event handler declares them.
 /// </summary>
-internal static class OcaPropertyIDs
+internal static partial class OcaPropertyIDs
 {
     private static readonly Dictionary<string, string> s_table = new Dictionary<string, string>
     {
@@ -16,7 +16,7 @@ internal static class OcaPropertyIDs
         { "OcaAgent", "OcaRoot|2:Label,Owner" },
         { "OcaManager", "OcaRoot|2:" },
         { "OcaDeviceManager", "OcaManager|3:ModelGUID,SerialNumber,ModelDescription,DeviceName,OcaVersion,DeviceRole,UserInventoryCode,Enabled,State,Busy,ResetCause,Message,Managers,DeviceRevisionID" },
-        { "OcaSecurityManager", "OcaManager|3:SecureData" },
+        { "OcaSecurityManager", "OcaManager|3:SecureControlData/SecureData" },
         { "OcaFirmwareManager", "OcaManager|3:ComponentVersions" },
         { "OcaSubscriptionManager", "OcaManager|3:State;3:NotificationsDisabled,SynchronizeState" },
         { "OcaPowerManager", "OcaManager|3:State,PowerSupplies,ActivePowerSupplies,AutoState,TargetState" },
@@ -27,9 +27,9 @@ internal static class OcaPropertyIDs
         { "OcaDeviceTimeManager", "OcaManager|3:TimeSources,CurrentDeviceTimeSource" },
         { "OcaCodingManager", "OcaManager|3:AvailableEncodingSchemes,AvailableDecodingSchemes" },
         { "OcaDiagnosticManager", "OcaManager|3:" },
-        { "OcaNetwork", "OcaAgent|3:LinkType,IDAdvertised,ControlProtocol,MediaProtocol,Status,Statistics,SystemInterfaces,MediaPorts" },
+        { "OcaNetwork", "OcaAgent|3:LinkType,IDAdvertised,ControlProtocol,MediaProtocol,Status,SystemInterfaces,MediaPorts,Statistics" },
         { "OcaNetworkIxlato", "OcaNetwork|4:Flows,MaxLatency,Latency,Encoding" },
-        { "OcaStreamNetwork", "OcaAgent|3:LinkType,IDAdvertised,ControlProtocol,MediaProtocol,Status,StreamConnectorsSource,StreamConnectorsSink,SignalChannelsSource,SignalChannelsSink,Statistics,SystemInterfaces" },
+        { "OcaStreamNetwork", "OcaAgent|3:LinkType,IDAdvertised,ControlProtocol,MediaProtocol,Status,SystemInterfaces,StreamConnectorsSource,StreamConnectorsSink,SignalChannelsSource,SignalChannelsSink,Statistics" },
         { "OcaStreamNetworkIxlato", "OcaStreamNetwork|4:Latency" },
         { "OcaStreamConnector", "OcaAgent|3:OwnerNetwork,IDAdvertised,SourceOrSink,Streams,Pins,Status" },
         { "OcaStreamConnectorIxlato", "OcaStreamConnector|4:" },
@@ -37,7 +37,7 @@ internal static class OcaPropertyIDs
         { "OcaRamper", "OcaAgent|3:State,RampedProperty,TimeMode,StartTime,Duration,InterpolationLaw,Goal;3:RampEnd" },
         { "OcaNumericObserver", "OcaAgent|3:State,ObservedProperty,Threshold,Operator,TwoWay,Hysteresis,Period;3:Observation" },
         { "OcaNumericObserverList", "OcaAgent|3:State,ObservedProperties,Threshold,Operator,TwoWay,Hysteresis,Period;3:Observations" },
-        { "OcaLibraryBase", "OcaAgent|3:VolumeType,Access,Volumes;3:LibVol" },
+        { "OcaLibraryBase", "OcaAgent|3:VolumeType,Access,Volumes;3:LibVolChanged" },
         { "OcaLibrary", "OcaLibraryBase|3:" },
         { "OcaPowerSupply", "OcaAgent|3:Type,ModelInfo,State,Charging,LoadFractionAvailable,StorageFractionAvailable,Location" },
         { "OcaMediaClock", "OcaAgent|3:Type,DomainID,RatesSupported,CurrentRate,LockState" },
@@ -46,7 +46,7 @@ internal static class OcaPropertyIDs
         { "OcaPhysicalPosition", "OcaAgent|3:CoordinateSystem,PositionDescriptorFieldFlags,PositionDescriptor" },
         { "OcaApplicationNetwork", "OcaRoot|2:Label,Owner,ServiceID,SystemInterfaces,State,ErrorCode" },
         { "OcaControlNetwork", "OcaApplicationNetwork|3:Protocol" },
-        { "OcaMediaTransportNetwork", "OcaApplicationNetwork|3:Protocol,Ports,MaxSourceConnectors,MaxSinkConnectors,MaxPinsPerConnector,MaxPortsPerPin;3:SourceConnectorChanged,SinkConnectorChanged,ConnectorStatusChanged" },
+        { "OcaMediaTransportNetwork", "OcaApplicationNetwork|3:Protocol,Ports,MaxSourceConnectors,MaxSinkConnectors,MaxPinsPerConnector,MaxPortsPerPin,AlignmentLevel,AlignmentGain;3:SourceConnectorChanged,SinkConnectorChanged,ConnectorStatusChanged" },
         { "OcaBlock", "OcaWorker|3:Type,Members,SignalPaths,MostRecentParamSetIdentifier,GlobalType,ONoMap" },
         { "OcaReusableBlock", "OcaBlock|3:" },
         { "OcaBlockFactory", "OcaWorker|3:ProtoPorts,ProtoMembers,ProtoSignalPaths,GlobalType" },
@@ -59,7 +59,7 @@ internal static class OcaPropertyIDs
         { "OcaGain", "OcaActuator|4:Gain" },
         { "OcaMute", "OcaActuator|4:State" },
         { "OcaPolarity", "OcaActuator|4:State" },
-        { "OcaSwitch", "OcaActuator|4:Position,PositionNames,PositionEnable" },
+        { "OcaSwitch", "OcaActuator|4:Position,PositionNames,PositionEnableds/PositionEnable" },
         { "OcaDelay", "OcaActuator|4:DelayTime" },
         { "OcaDelayExtended", "OcaActuator|4:DelayValue" },
         { "OcaFrequencyActuator", "OcaActuator|4:Frequency" },
@@ -69,8 +69,8 @@ internal static class OcaPropertyIDs
         { "OcaFilterFIR", "OcaActuator|4:Length,Coefficients,SampleRate" },
         { "OcaFilterArbitraryCurve", "OcaActuator|4:TransferFunction,SampleRate,TFMinLength,TFMaxLength" },
         { "OcaDynamics", "OcaActuator|4:Triggered,DynamicGain,Function,Ratio,Threshold,ThresholdPresentationUnits,DetectorLaw,AttackTime,ReleaseTime,HoldTime,DynamicGainCeiling,DynamicGainFloor,KneeParameter,Slope" },
-        { "OcaDynamicsDetector", "OcaActuator|4:DetectionLaw,AttackTime,ReleaseTime,HoldTime" },
-        { "OcaDynamicsCurve", "OcaActuator|4:NSegments,Threshold,Slope,KneeParameter,DynamicGainCeiling,DynamicGainFloor" },
+        { "OcaDynamicsDetector", "OcaActuator|4:Law/DetectionLaw,AttackTime,ReleaseTime,HoldTime" },
+        { "OcaDynamicsCurve", "OcaActuator|4:NSegments,Threshold,Slope,KneeParameter,DynamicGainFloor,DynamicGainCeiling" },
         { "OcaSignalGenerator", "OcaActuator|4:Frequency1,Frequency2,Level,Waveform,SweepType,SweepTime,SweepRepeat,Generating" },
         { "OcaSignalInput", "OcaActuator|4:" },
         { "OcaSignalOutput", "OcaActuator|4:" },
@@ -90,7 +90,7 @@ internal static class OcaPropertyIDs
         { "OcaUint64Actuator", "OcaBasicActuator|5:Setting" },
         { "OcaFloat32Actuator", "OcaBasicActuator|5:Setting" },
         { "OcaFloat64Actuator", "OcaBasicActuator|5:Setting" },
-        { "OcaStringActuator", "OcaBasicActuator|5:Setting" },
+        { "OcaStringActuator", "OcaBasicActuator|5:Setting,MaxLen" },
         { "OcaBitstringActuator", "OcaBasicActuator|5:Bitstring" },
         { "OcaSensor", "OcaWorker|3:ReadingState" },
         { "OcaBasicSensor", "OcaSensor|4:" },
@@ -105,8 +105,8 @@ internal static class OcaPropertyIDs
         { "OcaUint64Sensor", "OcaBasicSensor|5:Reading" },
         { "OcaFloat32Sensor", "OcaBasicSensor|5:Reading" },
         { "OcaFloat64Sensor", "OcaBasicSensor|5:Reading" },
-        { "OcaStringSensor", "OcaBasicSensor|5:String,MaxLength" },
-        { "OcaBitstringSensor", "OcaBasicSensor|5:Bitstring" },
+        { "OcaStringSensor", "OcaBasicSensor|5:String,MaxLen/MaxLength" },
+        { "OcaBitstringSensor", "OcaBasicSensor|5:BitString/Bitstring" },
         { "OcaLevelSensor", "OcaSensor|4:Reading" },
         { "OcaAudioLevelSensor", "OcaLevelSensor|5:Law" },
         { "OcaTimeIntervalSensor", "OcaSensor|4:Reading" },
@@ -119,17 +119,30 @@ internal static class OcaPropertyIDs
         { "OcaGainSensor", "OcaSensor|4:Reading" },
     };
 
-    /// <summary>The property (or, with isEvent, event) name of an ID for the handler's class; null if unknown.</summary>
+    /// <summary>Adds a class outside the standard (e.g. the Omneo ones); returns false if it is known.</summary>
+    internal static bool Add(string cls, string entry)
+    {
+        lock (s_table)
+        {
+            if (s_table.ContainsKey(cls))
+                return false;
+            s_table.Add(cls, entry);
+            return true;
+        }
+    }
+
+    /// <summary>The property (or, with isEvent, event) name(s) "A/B" of an ID for the handler's class; null if unknown.</summary>
     internal static string NameOf(Type handler, ushort level, ushort index, bool isEvent)
     {
         string cls = null;
         for (Type t = handler; t != null && cls == null; t = t.BaseType)
         {
             string n = t.Name.EndsWith("EventHandler", StringComparison.Ordinal) ? t.Name.Substring(0, t.Name.Length - 12) : null;
-            if (n != null && s_table.ContainsKey(n))
-                cls = n;
+            lock (s_table)
+                if (n != null && s_table.ContainsKey(n))
+                    cls = n;
         }
-        while (cls != null && s_table.TryGetValue(cls, out string text))
+        while (cls != null && Entry(cls, out string text))
         {
             int bar = text.IndexOf('|');
             string[] parts = text.Substring(bar + 1).Split(';');
@@ -148,12 +161,12 @@ internal static class OcaPropertyIDs
     /// <summary>The ID of a property (or event) of cls or of one of its base classes.</summary>
     internal static bool TryGet(string cls, string name, bool isEvent, out ushort level, out ushort index)
     {
-        while (cls != null && s_table.TryGetValue(cls, out string text))
+        while (cls != null && Entry(cls, out string text))
         {
             int bar = text.IndexOf('|');
             string[] parts = text.Substring(bar + 1).Split(';');
             string part = isEvent ? (parts.Length > 1 ? parts[1] : null) : parts[0];
-            int i = part == null ? -1 : Array.IndexOf(part.Substring(part.IndexOf(':') + 1).Split(','), name);
+            int i = part == null ? -1 : Array.FindIndex(part.Substring(part.IndexOf(':') + 1).Split(','), n => Array.IndexOf(n.Split('/'), name) >= 0);
             if (i >= 0)
             {
                 level = ushort.Parse(part.Substring(0, part.IndexOf(':')));
@@ -164,5 +177,11 @@ internal static class OcaPropertyIDs
         }
         level = index = 0;
         return false;
+    }
+
+    private static bool Entry(string cls, out string text)
+    {
+        lock (s_table)
+            return s_table.TryGetValue(cls, out text);
     }
 }

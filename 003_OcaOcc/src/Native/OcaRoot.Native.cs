@@ -1,14 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 /// <summary>Native control object (OcaRoot and every descendant): a block whose model is an <see cref="OcaRootModel"/>.</summary>
 internal struct OcaRoot { internal IntPtr Model; }
 internal struct OcaWorker { internal IntPtr Model; }
 internal struct OcaAgent { internal IntPtr Model; }
 internal struct OcaManager { internal IntPtr Model; }
-
 internal struct OcaActuator { internal IntPtr Model; }
 internal struct OcaSensor { internal IntPtr Model; }
 internal struct IOcaBlockObject { internal IntPtr Model; }
@@ -34,18 +32,13 @@ internal sealed class Ocp1Call
         return v;
     }
 
+    /// <summary>Reads a record (Ocp1Io decodes from the start of its data: it gets the unread rest).</summary>
     internal M Rec<M>() where M : NativeRecord, new()
     {
-        var io = new Ocp1Io(Params);
+        byte[] rest = new byte[Math.Max(0, Params.Length - Pos)];
+        Buffer.BlockCopy(Params, Pos, rest, 0, rest.Length);
         var m = new M();
-        // Ocp1Io reads from the start: skip what was read already by decoding from a slice.
-        if (Pos > 0)
-        {
-            byte[] rest = new byte[Params.Length - Pos];
-            Buffer.BlockCopy(Params, Pos, rest, 0, rest.Length);
-            io = new Ocp1Io(rest);
-        }
-        m.Io(io);
+        m.Io(new Ocp1Io(rest));
         Pos += m.Encode().Length;
         return m;
     }
@@ -271,8 +264,14 @@ internal unsafe class OcaRootModel
 
     internal static OcaRootModel Of(void* native) { return NativeHeap.Get<OcaRootModel>(native); }
 
-    /// <summary>A new native block holding the model.</summary>
-    internal unsafe T* New<T>() where T : unmanaged { return (T*)NativeHeap.New(this); }
+    private IntPtr m_block;
+
+    /// <summary>The model's native block (made on first use).</summary>
+    internal unsafe T* New<T>() where T : unmanaged
+    {
+        lock (this)
+            return (T*)(m_block != IntPtr.Zero ? m_block : (m_block = (IntPtr)NativeHeap.New(this)));
+    }
 
     /// <summary>Writes the stored value of a property through a setter: status OK.</summary>
     internal static unsafe byte Set(void* native, string property, Action<List<byte>> write)

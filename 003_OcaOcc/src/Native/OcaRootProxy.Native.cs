@@ -34,6 +34,7 @@ internal struct OcaProxyStatus
 
     public static implicit operator global::OcaStatus(OcaProxyStatus s) { return (global::OcaStatus)s.Value; }
     public static implicit operator Oca.Occ.DataTypes.Framework.OcaStatus(OcaProxyStatus s) { return (Oca.Occ.DataTypes.Framework.OcaStatus)s.Value; }
+    public static implicit operator int(OcaProxyStatus s) { return s.Value; }
 }
 
 /// <summary>
@@ -91,13 +92,52 @@ internal static unsafe class OcaProxyNative
             case IntPtr p: EncodeModel(b, NativeHeap.Get((void*)p)); return;
             case Oca.Occ.DataTypes.OcaBlobFixedLen f: foreach (var v in f.GetValue()) b.Add((byte)v); return;
             case Enum e: EncodeModel(b, Convert.ChangeType(e, Enum.GetUnderlyingType(e.GetType()))); return;
+            case ISerializable s when NativeOf(a) != IntPtr.Zero: EncodeModel(b, NativeHeap.Get((void*)NativeOf(a))); return;
             case ISerializable s:
                 var info = new SerializationInfo(a.GetType(), new FormatterConverter());
                 s.GetObjectData(info, new StreamingContext(StreamingContextStates.All));
                 Ocp1Codec.WriteBytes(b, (byte[])info.GetValue("byteStream", typeof(byte[])));
                 return;
-            default: EncodeModel(b, a); return;
+            default: EncodeModel(b, Primitive(a)); return;
         }
+    }
+
+    /// <summary>The native block of a managed OCA value (its op_Implicit()), or zero if it has none.</summary>
+    internal static IntPtr NativeOf(object managed)
+    {
+        var m = managed.GetType().GetMethod("op_Implicit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public, null, Type.EmptyTypes, null);
+        return m == null || !m.ReturnType.IsPointer ? IntPtr.Zero : (IntPtr)System.Reflection.Pointer.Unbox(m.Invoke(managed, null));
+    }
+
+    /// <summary>Reads a T through its native record model (T.Name + "Model") and wraps it with T's explicit operator from void*.</summary>
+    internal static T Read<T>(Ocp1Io io)
+    {
+        var record = (NativeRecord)Activator.CreateInstance(typeof(NativeRecord).Assembly.GetType(typeof(T).Name + "Model", true), true);
+        record.Io(io);
+        var op = typeof(T).GetMethod("op_Explicit", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static, null, new[] { typeof(void*) }, null);
+        return (T)op.Invoke(null, new object[] { System.Reflection.Pointer.Box(NativeHeap.New(record), typeof(void*)) });
+    }
+
+    /// <summary>The status of a Begin call's command, with its response parameters.</summary>
+    internal static OcaProxyStatus End(void* proxy, uint handle, out Ocp1Io result)
+    {
+        byte count;
+        byte[] data;
+        byte status = Of(proxy).Engine.End(handle, out count, out data);
+        result = new Ocp1Io(data ?? new byte[0]);
+        return new OcaProxyStatus(status);
+    }
+
+    /// <summary>A managed value type (OcaInt16, OcaBoolean, ...) as the primitive its implicit conversion gives.</summary>
+    private static object Primitive(object a)
+    {
+        Type t = a.GetType();
+        if (t.IsPrimitive || !t.IsValueType)
+            return a;
+        foreach (var m in t.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            if (m.Name == "op_Implicit" && m.ReturnType.IsPrimitive && m.GetParameters()[0].ParameterType == t)
+                return m.Invoke(null, new[] { a });
+        return a;
     }
 
     internal static void EncodeModel(List<byte> b, object m)
@@ -329,10 +369,33 @@ internal static unsafe class OcaCommandHandlerControllerNative
     }
 }
 
+/// <summary>Memory aliases the proxies' constructors call.</summary>
+internal static unsafe class OcaWrapper
+{
+    internal static void* @new(ulong size) { return NativeHeap.New(size); }
+    internal static void delete(void* block, ulong size) { NativeHeap.Delete(block, size); }
+}
+
+internal static unsafe partial class NativeModule
+{
+    internal static void* Allocate(ulong size) { return NativeHeap.New(size); }
+    internal static void Deallocate(void* block, ulong size) { NativeHeap.Delete(block, size); }
+}
+
 internal unsafe partial class Module1
 {
     internal static void* Allocate(ulong size) { return NativeHeap.New(size); }
     internal static void Deallocate(void* block, ulong size) { NativeHeap.Delete(block, size); }
+    internal static void Free(void* block, ulong size) { NativeHeap.Delete(block, size); }
+}
+
+namespace Oca.Native2Managed
+{
+    internal static unsafe partial class Module1
+    {
+        internal static void* @new(ulong size) { return NativeHeap.New(size); }
+        internal static void delete(void* block, ulong size) { NativeHeap.Delete(block, size); }
+    }
 }
 
 namespace Oca.Occ.Proxies

@@ -1,9 +1,10 @@
 using System;
 using System.Runtime.ExceptionServices;
-using Ixdalin.CAP.OCP.Data;
 
 namespace Ixdalin.CAP.OCP.Proxies
 {
+    using Ixdalin.CAP.OCP.Data;
+
     public class OcpManagerProxy : OcpRootProxy
     {
         protected OcpManagerProxy(SessionID sessionID, OcpONo targetONo, bool registerEvents, bool createNativeEventHandler)
@@ -133,7 +134,7 @@ namespace Ixdalin.CAP.OCP.Proxies
         }
     }
 
-    public class OcpFirmwareManagerProxy : OcpManagerProxy
+    public partial class OcpFirmwareManagerProxy : OcpManagerProxy
     {
         public OcpFirmwareManagerProxy(SessionID sessionID, OcpONo targetONo, bool registerEvents, bool createNativeEventHandler)
             : base(sessionID, targetONo, registerEvents, createNativeEventHandler)

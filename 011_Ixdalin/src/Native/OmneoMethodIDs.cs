@@ -6,14 +6,53 @@ internal static class OmneoMethodIDs
 {
     internal static readonly string SerialNumberAgent = "OmneoSerialNumberAgent";
     internal static readonly string FirmwareManager = "OmneoFirmwareManager";
+    internal static readonly string ServiceAgent = "OmneoServiceAgent";
+    internal static readonly string TerminalAgent = "OmneoTerminalAgent";
+    internal static readonly string Ocp1Network = "OmneoOcp1Network";
+    internal static readonly string PtpV2TimeSource = "OmneoPtpV2TimeSource";
+    internal static readonly string StreamNetworkBridge = "OmneoStreamNetworkBridge";
+    internal static readonly string CertificateAgent = "OmneoCertificateAgent";
+    internal static readonly string AudioValidator = "OmneoAudioValidator";
+    internal static readonly string IxlatoMediaClock = "OmneoIxlatoMediaClock";
+    internal static readonly string RstpAgent = "OmneoRstpAgent";
+    internal static readonly string NetworkSignalChannelBridge = "OmneoNetworkSignalChannelBridge";
 
     /// <summary>Class IDs: the standard parent's ID, 65535 (proprietary), then the class's own field.</summary>
     internal static readonly ushort[] SerialNumberAgentClassID = { 1, 2, 65535, 1 };
     internal static readonly ushort[] FirmwareManagerClassID = { 1, 3, 3, 65535, 1 };
 
+    /// <summary>Adds a method of an OMNEO class to a device-side table (the table keeps its standard class for property names).</summary>
+    internal static OcaMethodTable M(OcaMethodTable table, string cls, string method, Ocp1Method fn, bool write = false)
+    {
+        ushort level, index;
+        OcaMethodIDs.Get(cls, method, out level, out index);
+        return table.M(level, index, fn, write);
+    }
+
+    /// <summary>Makes sure the OMNEO IDs are registered (runs the static constructor).</summary>
+    internal static void Ensure() { }
+
     static OmneoMethodIDs()
     {
         OcaMethodIDs.Add(SerialNumberAgent, "OcaAgent|3:SetSerialNumber,GetSerialNumber");
         OcaMethodIDs.Add(FirmwareManager, "OcaFirmwareManager|4:GetOperatingSystemComponentVersion");
+        OcaMethodIDs.Add(ServiceAgent, "OcaAgent|3:");
+        OcaMethodIDs.Add(TerminalAgent, "OcaAgent|3:ExecuteTerminalCommand");
+        OcaMethodIDs.Add(Ocp1Network, "OcaNetwork|4:ConfigureIpLogging,SetCurrentDeviceType");
+        OcaMethodIDs.Add(PtpV2TimeSource, "OcaTimeSource|4:SetMode,SetSlaveOnly,SetPriority1,SetPriority2,SetDomainNumber,SetSyncInterval,SetAnnounceInterval,SetMulticastPortTtl,SetMultiple");
+        OcaMethodIDs.Add(StreamNetworkBridge, "OcaStreamNetwork|4:StartSending,StopSending,StopReceiving,StartSendingSecure,StartSendingMulti,StartSendingSecureMulti");
+        OcaMethodIDs.Add(CertificateAgent, "OcaAgent|3:GenerateKeyPair,ImportKeyPair,DeleteKeyPair,ImportCertificate,DeleteCertificate");
+        OcaMethodIDs.Add(AudioValidator, "OcaWorker|3:SetInputInterface,AddInputChannel,RemoveInputChannel,SetOutputInterface,AddOutputChannel,RemoveOutputChannel,SetOutputAudioSignal");
+        OcaMethodIDs.Add(IxlatoMediaClock, "OcaMediaClock|4:SetSubdomainName");
+        OcaMethodIDs.Add(RstpAgent, "OcaAgent|3:SetBridgePriority,Configure");
+        OcaMethodIDs.Add(NetworkSignalChannelBridge, "OcaNetworkSignalChannel|4:StartSending,StartReceiving,StopSending,StopReceiving");
+        OcaPropertyIDs.Add(SerialNumberAgent, "OcaAgent|3:SerialNumber");
+        OcaPropertyIDs.Add(NetworkSignalChannelBridge, "OcaNetworkSignalChannel|4:BridgeConnections");
+        OcaEventReader.Model<OmneoNetworkSignalChannelBridgeProxyOcaStringList>(OcaEventReader.List(c => c.Read<string>(Ocp1Codec.ReadString)));
+        OcaPropertyIDs.Add(IxlatoMediaClock, "OcaMediaClock|4:SubdomainName");
+        OcaPropertyIDs.Add(PtpV2TimeSource, "OcaTimeSource|4:Mode,SlaveOnly,Priority1,Priority2,DomainNumber,SyncInterval,AnnounceInterval,MulticastPortTtl");
+        OcaPropertyIDs.Add(Ocp1Network, "OcaNetwork|4:CurrentDeviceType");
+        OcaPropertyIDs.Add(ServiceAgent, "OcaAgent|3:");
+        OcaPropertyIDs.Add(TerminalAgent, "OcaAgent|3:;3:CommandResponse");
     }
 }

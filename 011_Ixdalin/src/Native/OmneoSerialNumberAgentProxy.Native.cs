@@ -24,11 +24,7 @@ namespace Ixdalin.Omneo
         {
             try
             {
-                if (null == controller) { throw new ArgumentNullException("controller"); }
-                if (OcaSessionID.Invalid == sessionID) { throw new ArgumentException("The session ID should not be invalid", "sessionID"); }
-                if (OcaONo.Invalid == targetONo) { throw new ArgumentException("The target object number should not be invalid", "targetONo"); }
-                Native = (global::OcaRootProxy*)OcaProxyNative.New<global::OmneoSerialNumberAgentProxy>(controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
-                GC.KeepAlive(controller);
+                Native = OmneoAgentProxyNative.New<global::OmneoSerialNumberAgentProxy>(controller, sessionID, targetONo);
             }
             catch (Exception)
             {

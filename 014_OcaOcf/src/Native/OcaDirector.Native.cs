@@ -29,6 +29,12 @@ namespace Oca.Ocf
         private unsafe global::OcaCommandHandlerController* m_nativeController;
         private OcaDeviceManager m_deviceManager;
 
+        /// <summary>The native director (its model: OcaDirectorModel).</summary>
+        internal unsafe global::OcaDirector* Native
+        {
+            get { return m_native; }
+        }
+
         /// <summary>The director's command handler is its controller (one engine serves both sides).</summary>
         public IOcaCommandHandler CommandHandler
         {
@@ -75,6 +81,13 @@ namespace Oca.Ocf
         {
             if (constructDeviceManager && null == m_deviceManager)
                 m_deviceManager = new OcaDeviceManager(ocfHostInterface, this);
+        }
+
+        /// <summary>Destructs the objects ConstructObjects made.</summary>
+        public void DestructObjects()
+        {
+            m_deviceManager?.Dispose();
+            m_deviceManager = null;
         }
 
         private unsafe void Free()

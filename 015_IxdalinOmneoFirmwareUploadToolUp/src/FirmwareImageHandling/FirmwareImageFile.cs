@@ -130,7 +130,7 @@ namespace Ixdalin.Omneo.FirmwareImageHandling
                         else
                         {
                             data = reader.ReadBytes(checked((int)length));
-                            if (data.Length != length || false)
+                            if (data.Length != length || Crc32(data) != imageHeader.Crc)
                             {
                                 return null;
                             }

@@ -1,11 +1,11 @@
-using Oca.Occ.Proxies.Networks.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
-using Oca.Ocf.Interfaces;
 using System;
 
 namespace Oca.Ocp1.Events
 {
+    using Oca.Occ.Proxies.Networks.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
+    using Oca.Ocf.Interfaces;
     #region OCA 1 Control Network Event Handlers
 
     /// <summary>

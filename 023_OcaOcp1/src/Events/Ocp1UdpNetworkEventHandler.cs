@@ -1,11 +1,11 @@
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes;
 using System;
-using Oca.Ocf.Interfaces;
 
 namespace Oca.Ocp1.Events
 {
+    using Oca.Occ.Proxies.Agents.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes;
+    using Oca.Ocf.Interfaces;
     #region OCA 1 Network Event Handlers
 
     /// <summary>

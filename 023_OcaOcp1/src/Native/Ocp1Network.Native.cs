@@ -19,14 +19,13 @@ internal struct Ocp1UdpControlNetwork { internal IntPtr Model; }
 internal sealed unsafe class Ocp1NetworkState
 {
     /// <summary>AES70-3 DNS-SD service types.</summary>
-    internal const string InsecureType = "_oca._tcp", SecureType = "_ocasec._tcp", UdpType = "_oca._udp";
+    internal const string InsecureType = "_oca._tcp", SecureType = "_ocasec._tcp";
 
     private static readonly ConditionalWeakTable<object, Ocp1NetworkState> s_all = new ConditionalWeakTable<object, Ocp1NetworkState>();
 
     internal readonly OcaRootModel Model;
     internal Ocp1HostInterfaceModel Host;
     internal readonly List<uint> InterfaceIndexes = new List<uint>();
-    internal bool Udp;
     internal ushort InsecurePort, SecurePort, UdpPort;
     internal byte MaxUdpEvents;
     private Socket m_udp;
@@ -62,8 +61,8 @@ internal sealed unsafe class Ocp1NetworkState
     }
 
     /// <summary>
-    /// Listens for OCP.1 (TCP, or UDP for a UDP network) on each of the network's interfaces (all when none is
-    /// given) through the director's engine and registers the service there with DNS-SD, so controllers find the device.
+    /// Listens for OCP.1 over TCP on each of the network's interfaces (all when none is given) through the director's
+    /// engine and registers the service there with DNS-SD, so controllers find the device.
     /// </summary>
     internal bool Startup()
     {
@@ -85,7 +84,7 @@ internal sealed unsafe class Ocp1NetworkState
             foreach (KeyValuePair<uint, IPAddress> i in interfaces)
             {
                 ushort port;
-                try { port = Udp ? engine.ListenUdp(i.Value, InsecurePort) : engine.ListenTcp(i.Value, InsecurePort, false); }
+                try { port = engine.ListenTcp(i.Value, InsecurePort, false); }
                 catch (SocketException e)
                 {
                     Oca.HostInterface.Interfaces.OcfHostInterface.LogError("OCP.1 network cannot listen on {0}:{1}: {2}", i.Value, InsecurePort, e.Message);
@@ -93,7 +92,7 @@ internal sealed unsafe class Ocp1NetworkState
                 }
                 InsecurePort = port;
                 var service = Host == null || Host.Responder == null ? null : new Oca.HostInterface.Interfaces.Ocp1Service(Host.Responder);
-                if (service != null && service.Register(i.Key, name, Udp ? UdpType : InsecureType, port, new[] { "txtvers=1", "protovers=1" }))
+                if (service != null && service.Register(i.Key, name, InsecureType, port, new[] { "txtvers=1", "protovers=1" }))
                     m_registrations.Add(service);
             }
             m_started = InsecurePort != 0;

@@ -1,4 +1,3 @@
-
 namespace Oca.Occ.ControlClasses.Agents
 {
     using Oca.Occ.ControlClasses.Workers.BlockMatrix;

@@ -39,7 +39,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 				}
 				// CreateNativeObject throws ArgumentException for an unsupported TLibVolClass, and
 				// that path also triggers base.Dispose.
-				this.Native = (global::OcaRoot *) OcaLibrary<TLibVolClass>.CreateNativeObject((global::NativeOcfHostInterface *) ocfHostInterface, (global::IOcaDirector *) director, (uint) objectNumber, (bool) lockable, (global::OcaString *) role, (global::OcaLibVolType *) dataType, access);
+				this.Native = (global::OcaRoot *) OcaLibrary<TLibVolClass>.CreateNativeObject(ocfHostInterface.op_Implicit(), director.op_Implicit(), (uint) objectNumber, (bool) lockable, role.op_Implicit(), dataType.op_Implicit(), access);
 				GC.KeepAlive(ocfHostInterface);
 				GC.KeepAlive(director);
 				GC.KeepAlive(role);
@@ -132,7 +132,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 		unsafe private global::OcaStatus ExecuteDeleteVolume(uint id) {
 			// Defaults to a parameter error so that an unsupported volume type reports a status
 			// instead of throwing.
-			global::OcaStatus func_retval = global::OcaStatus.OCASTATUS_PARAMETER_ERROR;
+			global::OcaStatus func_retval = global::OcaStatus.ParameterError;
 			if (typeof(Oca.Occ.DataTypes.Library.OcaLibVolData_ParamSet) == typeof(TLibVolClass)) {
 				func_retval = global::Module1.LibVolParamSetData_DeleteVolume((global::LibVolParamSetData *) this.Native, id);
 			} else if (typeof(Oca.Occ.DataTypes.Library.OcaLibVolData_Patch) == typeof(TLibVolClass)) {
@@ -152,7 +152,7 @@ namespace Oca.Occ.ControlClasses.Agents {
 		}
 		unsafe private global::OcaStatus ExecuteGetVolumeCount(ushort * cnt) {
 			// An unknown volume type leaves cnt unwritten and returns a parameter error.
-			global::OcaStatus func_retval = global::OcaStatus.OCASTATUS_PARAMETER_ERROR;
+			global::OcaStatus func_retval = global::OcaStatus.ParameterError;
 			if (typeof(Oca.Occ.DataTypes.Library.OcaLibVolData_ParamSet) == typeof(TLibVolClass)) {
 				func_retval = global::Module1.LibVolParamSetData_GetVolumeCount((global::LibVolParamSetData *) this.Native, cnt);
 			} else if (typeof(Oca.Occ.DataTypes.Library.OcaLibVolData_Patch) == typeof(TLibVolClass)) {

@@ -32,7 +32,7 @@ namespace Oca.Occ.ControlClasses.Agents
             }
             // The argument is passed as a native pointer, so it must also be kept alive until the
             // call returns.
-            ret = (OcaStatus)Module1.ocaRamper_SetRampedProperty_Cli((global::OcaRamper*) this.Native, (global::OcaProperty*) property.op_Implicit());
+            ret = (OcaStatus)Module1.ocaRamper_SetRampedProperty_Cli((global::OcaRamper*) this.Native, property.op_Implicit());
             GC.KeepAlive(property);
             GC.KeepAlive(this);
             return ret;

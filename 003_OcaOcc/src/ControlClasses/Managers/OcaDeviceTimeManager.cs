@@ -7,7 +7,7 @@ namespace Oca.Occ.ControlClasses.Managers
     using Oca.Occ.DataTypes.Clocking;
     using Oca.Occ.DataTypes.Framework;
     using Oca.Occ.DataTypes.Worker;
-    public unsafe abstract class OcaDeviceTimeManager : OcaManager, Oca.Ocf.Interfaces.IOcaDeviceTimeManager
+    public unsafe abstract partial class OcaDeviceTimeManager : OcaManager, Oca.Ocf.Interfaces.IOcaDeviceTimeManager
     {
         /// <summary>
         /// Read from native code on each access.
@@ -53,7 +53,7 @@ namespace Oca.Occ.ControlClasses.Managers
                 throw new ArgumentNullException("deviceTime");
             }
             // PTP time is passed by native pointer, so a null value is refused beforehand.
-            ret = (OcaStatus)Module1.ocaDeviceTimeManager_SetDeviceTimePTP_Cli((global::OcaDeviceTimeManager*) this.Native, (global::OcaTimePTP*) deviceTime.op_Implicit());
+            ret = (OcaStatus)Module1.ocaDeviceTimeManager_SetDeviceTimePTP_Cli((global::OcaDeviceTimeManager*) this.Native, (global::OcaTimePTP*)(void*)deviceTime);
             GC.KeepAlive(deviceTime);
             GC.KeepAlive(this);
             return ret;

@@ -1,4 +1,3 @@
-
 namespace Oca.Occ.ControlClasses.Managers
 {
     using Oca.Occ.DataTypes.Framework;

@@ -13,7 +13,7 @@ namespace Oca.Occ.DataTypes.Helpers {
 			// The count is read again on each pass, and the ushort index limits the list to 65535
 			// items.
 			for (i = 0; (uint)i < (uint)global::Module1.NativeFloat64List_Count(native); ++i) {
-				OcaFloat64 item = (OcaFloat64) *global::Module1.NativeFloat64List_At(native, i);
+				OcaFloat64 item = (OcaFloat64)(*global::Module1.NativeFloat64List_At(native, i));
 				managed.Add(item);
 			}
 			return new ReadOnlyCollection<OcaFloat64>(managed);

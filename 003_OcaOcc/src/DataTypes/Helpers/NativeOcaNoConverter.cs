@@ -13,7 +13,7 @@ namespace Oca.Occ.DataTypes.Helpers {
 			// The count is read again on each pass. A ushort index would wrap and loop forever if
 			// a count ever exceeded 65535.
 			for (i = 0; (uint)i < (uint)global::Module1.NativeOcaNoList_Count(native); ++i) {
-				Oca.Occ.DataTypes.Framework.OcaONo item = (Oca.Occ.DataTypes.Framework.OcaONo) *(uint *) global::Module1.NativeOcaNoList_At(native, i);
+				Oca.Occ.DataTypes.Framework.OcaONo item = (Oca.Occ.DataTypes.Framework.OcaONo)(*(uint *) global::Module1.NativeOcaNoList_At(native, i));
 				managed.Add(item);
 			}
 			return new ReadOnlyCollection<Oca.Occ.DataTypes.Framework.OcaONo>(managed);

@@ -12,13 +12,9 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
     partial class OcaBitstringSensorEventHandler
     {
         public OcaBitstringSensorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnBitstringChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaBitstring* bitstring, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "BitstringChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)bitstring, changeType);
-        }
+            => OcaEventRaise.Raise(this, "BitstringChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)bitstring, changeType);
     }
 }

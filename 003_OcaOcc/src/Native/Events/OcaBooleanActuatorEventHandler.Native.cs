@@ -15,13 +15,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaBooleanActuatorEventHandler
     {
         public OcaBooleanActuatorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnSettingChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, System.Boolean setting, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "SettingChanged", sessionID, (global::System.IntPtr)context, emitterONo, setting, changeType);
-        }
+            => OcaEventRaise.Raise(this, "SettingChanged", sessionID, (global::System.IntPtr)context, emitterONo, setting, changeType);
     }
 }

@@ -13,13 +13,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaDelayEventHandler
     {
         public OcaDelayEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnDelayTimeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float delayTime, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "DelayTimeChanged", sessionID, (global::System.IntPtr)context, emitterONo, delayTime, changeType);
-        }
+            => OcaEventRaise.Raise(this, "DelayTimeChanged", sessionID, (global::System.IntPtr)context, emitterONo, delayTime, changeType);
     }
 }

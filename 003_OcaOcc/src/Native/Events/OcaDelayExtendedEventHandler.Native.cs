@@ -4,8 +4,6 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaDelayExtendedEventHandler
     {
         public OcaDelayExtendedEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
     }
 }

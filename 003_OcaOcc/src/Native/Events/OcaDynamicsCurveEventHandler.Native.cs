@@ -15,28 +15,18 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaDynamicsCurveEventHandler
     {
         public OcaDynamicsCurveEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnNSegmentsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, byte nSegments, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "NSegmentsChanged", sessionID, (global::System.IntPtr)context, emitterONo, nSegments, changeType);
-        }
+            => OcaEventRaise.Raise(this, "NSegmentsChanged", sessionID, (global::System.IntPtr)context, emitterONo, nSegments, changeType);
 
         internal unsafe void OnThresholdChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaDynamicsCurveProxyOcaDBrList* threshold, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "ThresholdChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)threshold, changeType);
-        }
+            => OcaEventRaise.Raise(this, "ThresholdChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)threshold, changeType);
 
         internal unsafe void OnDynamicGainFloorChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float limit, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "DynamicGainFloorChanged", sessionID, (global::System.IntPtr)context, emitterONo, limit, changeType);
-        }
+            => OcaEventRaise.Raise(this, "DynamicGainFloorChanged", sessionID, (global::System.IntPtr)context, emitterONo, limit, changeType);
 
         internal unsafe void OnDynamicGainCeilingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float limit, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "DynamicGainCeilingChanged", sessionID, (global::System.IntPtr)context, emitterONo, limit, changeType);
-        }
+            => OcaEventRaise.Raise(this, "DynamicGainCeilingChanged", sessionID, (global::System.IntPtr)context, emitterONo, limit, changeType);
     }
 }

@@ -13,13 +13,9 @@ namespace Oca.Occ.Proxies.Managers.Events
     partial class OcaFirmwareManagerEventHandler
     {
         public OcaFirmwareManagerEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnComponentVersionsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaFirmwareManagerProxyOcaVersionList* componentVersions, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "ComponentVersionsChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)componentVersions, changeType);
-        }
+            => OcaEventRaise.Raise(this, "ComponentVersionsChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)componentVersions, changeType);
     }
 }

@@ -10,13 +10,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaFrequencyActuatorEventHandler
     {
         public OcaFrequencyActuatorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnFrequencyChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, float frequency, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "FrequencyChanged", sessionID, (global::System.IntPtr)context, emitterONo, frequency, changeType);
-        }
+            => OcaEventRaise.Raise(this, "FrequencyChanged", sessionID, (global::System.IntPtr)context, emitterONo, frequency, changeType);
     }
 }

@@ -10,13 +10,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaGainEventHandler
     {
         public OcaGainEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnGainChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, float gain, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "GainChanged", sessionID, (global::System.IntPtr)context, emitterONo, gain, changeType);
-        }
+            => OcaEventRaise.Raise(this, "GainChanged", sessionID, (global::System.IntPtr)context, emitterONo, gain, changeType);
     }
 }

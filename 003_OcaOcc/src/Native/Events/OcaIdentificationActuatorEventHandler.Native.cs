@@ -16,13 +16,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaIdentificationActuatorEventHandler
     {
         public OcaIdentificationActuatorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnActiveChanged(OcaSessionID sessionID, OcaBlob context, OcaONo emitterONo, bool active, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "ActiveChanged", sessionID, context, emitterONo, active, changeType);
-        }
+            => OcaEventRaise.Raise(this, "ActiveChanged", sessionID, context, emitterONo, active, changeType);
     }
 }

@@ -15,13 +15,9 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
     partial class OcaImpedanceSensorEventHandler
     {
         public OcaImpedanceSensorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaImpedance* reading, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "ReadingChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)reading, changeType);
-        }
+            => OcaEventRaise.Raise(this, "ReadingChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)reading, changeType);
     }
 }

@@ -15,13 +15,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaInt32ActuatorEventHandler
     {
         public OcaInt32ActuatorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnSettingChanged(OcaSessionID sessionID, OcaBlob context, OcaONo emitterONo, Int32 setting, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "SettingChanged", sessionID, context, emitterONo, setting, changeType);
-        }
+            => OcaEventRaise.Raise(this, "SettingChanged", sessionID, context, emitterONo, setting, changeType);
     }
 }

@@ -13,18 +13,12 @@ namespace Oca.Occ.Proxies.Managers.Events
     partial class OcaLibraryManagerEventHandler
     {
         public OcaLibraryManagerEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnLibrariesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaLibraryManagerProxyOcaLibraryIdentifierList* libraries, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "LibrariesChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)libraries, changeType);
-        }
+            => OcaEventRaise.Raise(this, "LibrariesChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)libraries, changeType);
 
         internal unsafe void OnCurrentPatchChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaLibVolIdentifier* currentPatch, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "CurrentPatchChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)currentPatch, changeType);
-        }
+            => OcaEventRaise.Raise(this, "CurrentPatchChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)currentPatch, changeType);
     }
 }

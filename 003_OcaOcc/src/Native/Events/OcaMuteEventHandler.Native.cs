@@ -11,13 +11,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaMuteEventHandler
     {
         public OcaMuteEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnStateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, Oca.Occ.DataTypes.Worker.OcaMuteState state, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "StateChanged", sessionID, (global::System.IntPtr)context, emitterONo, state, changeType);
-        }
+            => OcaEventRaise.Raise(this, "StateChanged", sessionID, (global::System.IntPtr)context, emitterONo, state, changeType);
     }
 }

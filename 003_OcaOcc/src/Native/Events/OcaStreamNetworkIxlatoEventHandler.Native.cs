@@ -11,13 +11,9 @@ namespace Oca.Occ.Proxies.Agents.Events
     partial class OcaStreamNetworkIxlatoEventHandler
     {
         public OcaStreamNetworkIxlatoEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnLatencyChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float latency, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "LatencyChanged", sessionID, (global::System.IntPtr)context, emitterONo, latency, changeType);
-        }
+            => OcaEventRaise.Raise(this, "LatencyChanged", sessionID, (global::System.IntPtr)context, emitterONo, latency, changeType);
     }
 }

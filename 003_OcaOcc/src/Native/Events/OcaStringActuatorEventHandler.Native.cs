@@ -11,13 +11,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaStringActuatorEventHandler
     {
         public OcaStringActuatorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnSettingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaString* setting, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "SettingChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)setting, changeType);
-        }
+            => OcaEventRaise.Raise(this, "SettingChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)setting, changeType);
     }
 }

@@ -8,23 +8,15 @@ namespace Oca.Occ.Proxies.Managers.Events
     partial class OcaSubscriptionManagerEventHandler
     {
         public OcaSubscriptionManagerEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnStateChanged(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, global::OcaSubscriptionManagerState state, global::OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "StateChanged", sessionID, (global::System.IntPtr)context, emitterONo, state, changeType);
-        }
+            => OcaEventRaise.Raise(this, "StateChanged", sessionID, (global::System.IntPtr)context, emitterONo, state, changeType);
 
         internal unsafe void OnNotificationsDisabled(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo)
-        {
-            OcaEventRaise.Raise(this, "NotificationsDisabled", sessionID, (global::System.IntPtr)context, emitterONo);
-        }
+            => OcaEventRaise.Raise(this, "NotificationsDisabled", sessionID, (global::System.IntPtr)context, emitterONo);
 
         internal unsafe void OnSynchronizeState(System.UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, global::NativeOcaNoList* objectsWithUpdatedState)
-        {
-            OcaEventRaise.Raise(this, "SynchronizeState", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)objectsWithUpdatedState);
-        }
+            => OcaEventRaise.Raise(this, "SynchronizeState", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)objectsWithUpdatedState);
     }
 }

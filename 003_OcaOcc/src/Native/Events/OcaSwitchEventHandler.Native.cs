@@ -12,23 +12,15 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaSwitchEventHandler
     {
         public OcaSwitchEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnPositionChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort position, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "PositionChanged", sessionID, (global::System.IntPtr)context, emitterONo, position, changeType);
-        }
+            => OcaEventRaise.Raise(this, "PositionChanged", sessionID, (global::System.IntPtr)context, emitterONo, position, changeType);
 
         internal unsafe void OnPositionNamesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaSwitchProxyOcaStringList* positionNames, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "PositionNamesChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)positionNames, changeType);
-        }
+            => OcaEventRaise.Raise(this, "PositionNamesChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)positionNames, changeType);
 
         internal unsafe void OnPositionEnableChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OcaSwitchProxyOcaBooleanList* positionEnable, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "PositionEnableChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)positionEnable, changeType);
-        }
+            => OcaEventRaise.Raise(this, "PositionEnableChanged", sessionID, (global::System.IntPtr)context, emitterONo, (global::System.IntPtr)positionEnable, changeType);
     }
 }

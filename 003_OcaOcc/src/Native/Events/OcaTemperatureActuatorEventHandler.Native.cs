@@ -12,13 +12,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaTemperatureActuatorEventHandler
     {
         public OcaTemperatureActuatorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnTemperatureChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float temperature, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "TemperatureChanged", sessionID, (global::System.IntPtr)context, emitterONo, temperature, changeType);
-        }
+            => OcaEventRaise.Raise(this, "TemperatureChanged", sessionID, (global::System.IntPtr)context, emitterONo, temperature, changeType);
     }
 }

@@ -9,13 +9,9 @@ namespace Oca.Occ.Proxies.Workers.Sensors.Events
     partial class OcaUint16SensorEventHandler
     {
         public OcaUint16SensorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnReadingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort reading, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "ReadingChanged", sessionID, (global::System.IntPtr)context, emitterONo, reading, changeType);
-        }
+            => OcaEventRaise.Raise(this, "ReadingChanged", sessionID, (global::System.IntPtr)context, emitterONo, reading, changeType);
     }
 }

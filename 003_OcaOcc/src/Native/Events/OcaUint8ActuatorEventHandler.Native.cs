@@ -11,13 +11,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators.Events
     partial class OcaUint8ActuatorEventHandler
     {
         public OcaUint8ActuatorEventHandler(global::Oca.HostInterface.Interfaces.OcfHostInterface ocfHostInterface, global::Oca.Ocf.Interfaces.IOcaDirector director, global::Oca.Occ.DataTypes.Framework.OcaONo objectNumber, global::Oca.Occ.DataTypes.OcaBoolean lockable, global::Oca.Occ.DataTypes.OcaString role)
-            : base(ocfHostInterface, director, objectNumber, lockable, role)
-        {
-        }
+            : base(ocfHostInterface, director, objectNumber, lockable, role) { }
 
         internal unsafe void OnSettingChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, byte setting, OcaPropertyChangeType changeType)
-        {
-            OcaEventRaise.Raise(this, "SettingChanged", sessionID, (global::System.IntPtr)context, emitterONo, setting, changeType);
-        }
+            => OcaEventRaise.Raise(this, "SettingChanged", sessionID, (global::System.IntPtr)context, emitterONo, setting, changeType);
     }
 }

@@ -123,7 +123,7 @@ namespace Oca.Occ.Proxies.Agents
 
 			var retVal = 	OcaGrouperProxy_setEnrollment(
 				(global::OcaGrouperProxy*)Native,
-				enrollment.Native,
+				enrollment.op_Implicit(),
 				isMember
 				);
 			// Without this the enrollment could be collected while native code still reads its

@@ -160,7 +160,7 @@ namespace Oca.Occ.Proxies.Agents
         throw new System.ArgumentNullException("rate");
 
       global::OcaStatus status = Module1.MediaClockProxySetRate(
-        (global::OcaMediaClockProxy*)Native, (global::OcaMediaClockRate*)rate);
+        (global::OcaMediaClockProxy*)Native, (global::OcaMediaClockRate*)rate.op_Implicit());
 
       // Keeps the rate object alive through the native call, because only a raw pointer to it
       // reaches MediaClockProxySetRate.

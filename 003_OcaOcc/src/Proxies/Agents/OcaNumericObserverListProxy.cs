@@ -6,7 +6,6 @@ using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Agent;
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Agents.Events;
 using Oca.Ocf.Interfaces;
 using Oca.Occ.Proxies.Agents;
     /// <remarks>
@@ -112,7 +111,7 @@ using Oca.Occ.Proxies.Agents;
               {
                   // Native stays null when the allocation returns null, so a failed allocation
                   // leaves a proxy with no native object rather than throwing here.
-                  Native = pNative != null ? OcaNumericObserverListProxy.NativeMethods.OcaNumericObserverListProxyStructSetup(pNative, controller.op_Implicit(), (ushort)sessionID, (uint)targetONo) : (byte*)null;
+                  Native = (global::OcaRootProxy*)(pNative != null ? OcaNumericObserverListProxy.NativeMethods.OcaNumericObserverListProxyStructSetup(pNative, controller.op_Implicit(), (ushort)sessionID, (uint)targetONo) : (byte*)null);
               }
               catch
               {

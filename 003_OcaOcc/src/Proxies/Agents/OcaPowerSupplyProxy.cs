@@ -8,7 +8,7 @@ namespace Oca.Occ.Proxies.Agents
     /// <summary>
     /// Represents a proxy for a OCA class OcaPowerSupplyProxy.
     /// </summary>
-    public unsafe class OcaPowerSupplyProxy : OcaAgentProxy
+    public unsafe partial class OcaPowerSupplyProxy : OcaAgentProxy
     {
         /// <summary>
         /// Instantiates a new proxy for an OCA device that verified to inherit from OcaPowerSupplyProxy.
@@ -160,18 +160,15 @@ namespace Oca.Occ.Proxies.Agents
         /// <summary>
         /// Native function to create the native proxy
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern void* native_new_OcaPowerSupplyProxy(void* controller, UInt16 sessionID, UInt32 targetONo);
+        private static partial void* native_new_OcaPowerSupplyProxy(void* controller, UInt16 sessionID, UInt32 targetONo);
         /// <summary>
         /// Native function to set the state
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaPowerSupplyProxy_SetState(void* classInstance, Oca.Occ.DataTypes.Management.OcaPowerSupplyState state);
+        private static partial OcaStatus native_OcaPowerSupplyProxy_SetState(void* classInstance, Oca.Occ.DataTypes.Management.OcaPowerSupplyState state);
         /// <summary>
         /// Native function to end set the state
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaPowerSupplyProxy_EndSetState(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaPowerSupplyProxy_EndSetState(void* classInstance, UInt32 handle);
         #endregion
     }
 }

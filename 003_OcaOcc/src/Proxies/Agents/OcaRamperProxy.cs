@@ -9,7 +9,7 @@ namespace Oca.Occ.Proxies.Agents
     /// <summary>
     /// Represents a proxy for a OCA class OcaRamperProxy.
     /// </summary>
-    public unsafe class OcaRamperProxy : OcaAgentProxy
+    public unsafe partial class OcaRamperProxy : OcaAgentProxy
     {
         /// <summary>
         /// Instantiates a new proxy for an OCA device that verified to inherit from OcaRamperProxy.
@@ -467,78 +467,63 @@ namespace Oca.Occ.Proxies.Agents
         /// <summary>
         /// Native function to create the native proxy
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern void* native_new_OcaRamperProxy(void* controller, UInt16 sessionID, UInt32 targetONo);
+        private static partial void* native_new_OcaRamperProxy(void* controller, UInt16 sessionID, UInt32 targetONo);
         /// <summary>
         /// Native function to control
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_Control(void* classInstance, Oca.Occ.DataTypes.Agent.OcaRamperRunCommand command);
+        private static partial OcaStatus native_OcaRamperProxy_Control(void* classInstance, Oca.Occ.DataTypes.Agent.OcaRamperRunCommand command);
         /// <summary>
         /// Native function to end control
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_EndControl(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaRamperProxy_EndControl(void* classInstance, UInt32 handle);
         /// <summary>
         /// Native function to set the ramped property
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_SetRampedProperty(void* classInstance, OcaProperty* property);
+        private static partial OcaStatus native_OcaRamperProxy_SetRampedProperty(void* classInstance, OcaProperty* property);
         /// <summary>
         /// Native function to end set the ramped property
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_EndSetRampedProperty(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaRamperProxy_EndSetRampedProperty(void* classInstance, UInt32 handle);
         /// <summary>
         /// Native function to set the time mode
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_SetTimeMode(void* classInstance, Oca.Occ.DataTypes.Agent.OcaTimeMode timeMode);
+        private static partial OcaStatus native_OcaRamperProxy_SetTimeMode(void* classInstance, Oca.Occ.DataTypes.Agent.OcaTimeMode timeMode);
         /// <summary>
         /// Native function to end set the time mode
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_EndSetTimeMode(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaRamperProxy_EndSetTimeMode(void* classInstance, UInt32 handle);
         /// <summary>
         /// Native function to set the start time
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_SetStartTime(void* classInstance, UInt64 startTime);
+        private static partial OcaStatus native_OcaRamperProxy_SetStartTime(void* classInstance, UInt64 startTime);
         /// <summary>
         /// Native function to end set the start time
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_EndSetStartTime(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaRamperProxy_EndSetStartTime(void* classInstance, UInt32 handle);
         /// <summary>
         /// Native function to set the duration
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_SetDuration(void* classInstance, Single duration);
+        private static partial OcaStatus native_OcaRamperProxy_SetDuration(void* classInstance, Single duration);
         /// <summary>
         /// Native function to end set the duration
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_EndSetDuration(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaRamperProxy_EndSetDuration(void* classInstance, UInt32 handle);
         /// <summary>
         /// Native function to set the interpolation law
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_SetInterpolationLaw(void* classInstance, Oca.Occ.DataTypes.Agent.OcaRamperInterpolationLaw law);
+        private static partial OcaStatus native_OcaRamperProxy_SetInterpolationLaw(void* classInstance, Oca.Occ.DataTypes.Agent.OcaRamperInterpolationLaw law);
         /// <summary>
         /// Native function to end set the interpolation law
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_EndSetInterpolationLaw(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaRamperProxy_EndSetInterpolationLaw(void* classInstance, UInt32 handle);
         /// <summary>
         /// Native function to set the goal
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_SetGoal(void* classInstance, Double goal);
+        private static partial OcaStatus native_OcaRamperProxy_SetGoal(void* classInstance, Double goal);
         /// <summary>
         /// Native function to end set the goal
         /// </summary>
-        [System.Runtime.InteropServices.DllImportAttribute("OccLibrary")]
-        private static extern OcaStatus native_OcaRamperProxy_EndSetGoal(void* classInstance, UInt32 handle);
+        private static partial OcaStatus native_OcaRamperProxy_EndSetGoal(void* classInstance, UInt32 handle);
         #endregion
     }
 }

@@ -37,7 +37,7 @@ namespace Oca.Occ.Proxies.Agents
 					{
 						// If the native constructor throws, newSucceeded stays false and the raw
 						// block is freed in the finally below instead of leaking.
-						native_ = nativePointer_->constructor(ToNative(controller), (UInt16)sessionID, (UInt32)targetONo);
+						native_ = nativePointer_->constructor(controller.op_Implicit(), (UInt16)sessionID, (UInt32)targetONo);
 						newSucceeded = true;
 					}
 					else

@@ -90,7 +90,7 @@ using Oca.Occ.DataTypes.Network.Media;
             }
             // The explicit conversion produces a native pointer, and GC.KeepAlive below keeps
             // idAdvertised alive until the call has returned.
-            var native = Libraries.OccLibrary.NativeInterop.OcaStreamConnectorProxy.OcaStreamConnectorProxy_SetIDAdvertised(Native, (OcaStreamConnectorID*)idAdvertised);
+            var native = Libraries.OccLibrary.NativeInterop.OcaStreamConnectorProxy.OcaStreamConnectorProxy_SetIDAdvertised(Native, idAdvertised);
             GC.KeepAlive(idAdvertised);
             GC.KeepAlive(this);
             return (Oca.Occ.DataTypes.Framework.OcaStatus)native;

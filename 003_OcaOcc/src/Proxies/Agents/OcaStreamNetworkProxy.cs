@@ -37,7 +37,7 @@ namespace Oca.Occ.Proxies.Agents
 				{
 					if (null != nativePointer_)
 					{
-						native_ = nativePointer_->constructor(ToNative(controller), (UInt16)sessionID, (UInt32)targetONo);
+						native_ = nativePointer_->constructor(controller.op_Implicit(), (UInt16)sessionID, (UInt32)targetONo);
 						newSucceeded = true;
 					}
 					else
@@ -73,7 +73,7 @@ namespace Oca.Occ.Proxies.Agents
 		{
 			if (null == name)
 				throw new ArgumentNullException("name");
-			global::OcaStatus returnValue_ = ((global::OcaStreamNetworkProxy*)Native)->SetIDAdvertised((global::OcaNetworkNodeID*)ToNative(name));
+			global::OcaStatus returnValue_ = ((global::OcaStreamNetworkProxy*)Native)->SetIDAdvertised((global::OcaNetworkNodeID*)name.op_Implicit());
 			// Keeps name alive until the native call returns, because only the native pointer
 			// obtained from it is in use during the call.
 			GC.KeepAlive(name);

@@ -121,7 +121,7 @@ public unsafe global::Oca.Occ.DataTypes.Framework.OcaStatus SetDeviceTimePTP(glo
 	{
 		throw new ArgumentNullException("deviceTime");
 	}
-	OcaStatus result = Module1.setDeviceTimePTPImpl((global::OcaDeviceTimeManagerProxy*)(void*)Native, (OcaTimePTP*)deviceTime.op_Implicit());
+	OcaStatus result = Module1.setDeviceTimePTPImpl((global::OcaDeviceTimeManagerProxy*)(void*)Native, deviceTime);
 	// Keeps deviceTime alive until the native call has finished reading through the pointer taken
 	// from it.
 	GC.KeepAlive(deviceTime);

@@ -97,7 +97,7 @@ namespace Oca.Occ.Proxies.Networks
 
 			unsafe
 			{
-				OcaStatus test__retVal = (OcaStatus)Module1.aiih((global::OcaApplicationNetworkProxy*)Native, (global::OcaString*)label);
+				OcaStatus test__retVal = (OcaStatus)Module1.aiih((global::OcaApplicationNetworkProxy*)Native, (global::OcaString*)label.op_Implicit());
 				// Keeps the label alive until the native call that received a pointer to it has
 				// returned.
 				GC.KeepAlive(label);
@@ -131,7 +131,7 @@ namespace Oca.Occ.Proxies.Networks
 
 			unsafe
 			{
-				OcaStatus test__retVal = (OcaStatus)Module1.aiiq((global::OcaApplicationNetworkProxy*)Native, (global::OcaApplicationNetworkServiceID*)name);
+				OcaStatus test__retVal = (OcaStatus)Module1.aiiq((global::OcaApplicationNetworkProxy*)Native, (global::OcaApplicationNetworkServiceID*)name.op_Implicit());
 				GC.KeepAlive(name);
 				// Mark the end of the operation as a point where 'this' is used in
 				// order to prevent early finalization of this instance.

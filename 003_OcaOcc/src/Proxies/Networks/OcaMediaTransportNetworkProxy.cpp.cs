@@ -106,7 +106,7 @@ public class OcaMediaTransportNetworkProxy
         throw new ArgumentNullException(nameof (name));
       // The returned status reports whether the command was sent, not the device's reply, which
       // the End method supplies.
-      OcaStatus status = Module1.MediaTransportNetworkProxySetPortName((global::OcaMediaTransportNetworkProxy*) this.Native, (OcaPortID*) id, (OcaString*) name);
+      OcaStatus status = Module1.MediaTransportNetworkProxySetPortName((global::OcaMediaTransportNetworkProxy*) this.Native, (OcaPortID*) id.op_Implicit(), (OcaString*) name.op_Implicit());
       // Keeps id, name and this alive until the native call returns, because native code reads
       // through pointers derived from them.
       GC.KeepAlive((object) id);
@@ -171,7 +171,7 @@ public class OcaMediaTransportNetworkProxy
       if ((object) connection == null)
         throw new ArgumentNullException(nameof (connection));
       // connection is kept alive after this call until native code has finished reading it.
-      OcaStatus status = Module1.MediaTransportNetworkProxySetConnectorConnection((global::OcaMediaTransportNetworkProxy*) this.Native, (ushort) connectorID, (OcaMediaConnection*) connection);
+      OcaStatus status = Module1.MediaTransportNetworkProxySetConnectorConnection((global::OcaMediaTransportNetworkProxy*) this.Native, (ushort) connectorID, (OcaMediaConnection*) connection.op_Implicit());
       GC.KeepAlive((object) connection);
       GC.KeepAlive((object) this);
       return (Oca.Occ.DataTypes.Framework.OcaStatus) status;
@@ -193,7 +193,7 @@ public class OcaMediaTransportNetworkProxy
     {
       if ((object) coding == null)
         throw new ArgumentNullException(nameof (coding));
-      OcaStatus status = Module1.MediaTransportNetworkProxySetConnectorCoding((global::OcaMediaTransportNetworkProxy*) this.Native, (ushort) connectorID, (OcaMediaCoding*) coding);
+      OcaStatus status = Module1.MediaTransportNetworkProxySetConnectorCoding((global::OcaMediaTransportNetworkProxy*) this.Native, (ushort) connectorID, (OcaMediaCoding*) coding.op_Implicit());
       GC.KeepAlive((object) coding);
       GC.KeepAlive((object) this);
       return (Oca.Occ.DataTypes.Framework.OcaStatus) status;

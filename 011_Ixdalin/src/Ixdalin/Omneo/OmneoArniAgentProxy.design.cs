@@ -1,19 +1,20 @@
 using System;
 
-using Oca.HostInterface;
-using Oca.HostInterface.Interfaces;
-using Oca.HostInterface.Proxies;
-using Oca.HostInterface.Proxies.Interfaces;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Agents;
 
-using Oca.Utilities.DataAccess;
 
 using OmneoArni = OmneoArniLibraryManaged;
-using Oca.Ocf.Interfaces;
 
 namespace Ixdalin.Omneo
 {
+    using Oca.HostInterface;
+    using Oca.HostInterface.Interfaces;
+    using Oca.HostInterface.Proxies;
+    using Oca.HostInterface.Proxies.Interfaces;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Utilities.DataAccess;
+    using Oca.Ocf.Interfaces;
+
     /// <summary>
     /// OCP.1 proxy class override for the IOmneoArniAgent interface.
     /// </summary>
@@ -76,7 +77,7 @@ namespace Ixdalin.Omneo
             }
             // Each string is passed by pointer, so it must stay reachable until the native call
             // returns.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneral(Native, (global::OmneoArniDeviceType)deviceType, (OcaString*)deviceName, (OcaString*)ipAddress, (OcaString*)subNetMask, (OcaString*)defaultGateway, (OcaString*)primaryDnsServer, (OcaString*)secondaryDnsServer, (OcaString*)dnsDomainName);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneral(Native, (global::OmneoArniDeviceType)deviceType, (global::OcaString*)deviceName, (global::OcaString*)ipAddress, (global::OcaString*)subNetMask, (global::OcaString*)defaultGateway, (global::OcaString*)primaryDnsServer, (global::OcaString*)secondaryDnsServer, (global::OcaString*)dnsDomainName);
             // Keeps the argument objects from being collected while native code still uses their
             // pointers; removing these calls can cause intermittent memory faults.
             GC.KeepAlive(deviceName);
@@ -138,7 +139,7 @@ namespace Ixdalin.Omneo
             }
             // String pointers must stay valid during the native call, which the KeepAlive calls
             // below guarantee.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDhcp(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (OcaString*)peerAddress, (OcaString*)dhcpSubnet, (OcaString*)subNetMask, (OcaString*)dnsServer, (OcaString*)defaultGateway, (OcaString*)rangeStart, (OcaString*)rangeEnd);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDhcp(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (global::OcaString*)peerAddress, (global::OcaString*)dhcpSubnet, (global::OcaString*)subNetMask, (global::OcaString*)dnsServer, (global::OcaString*)defaultGateway, (global::OcaString*)rangeStart, (global::OcaString*)rangeEnd);
             GC.KeepAlive(peerAddress);
             GC.KeepAlive(dhcpSubnet);
             GC.KeepAlive(subNetMask);
@@ -201,7 +202,7 @@ namespace Ixdalin.Omneo
                 throw new System.ArgumentNullException("parentAddress");
             }
             // Argument lifetimes are extended below for the same reason as in ConfigureGeneral.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDns(Native, (Oca.Occ.DataTypes.OcaBoolean)redundant, (OcaString*)dnsDomainName, (OcaString*)subnet, (OcaString*)netmask, (OcaString*)peerAddress, (OcaString*)parentAddress);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDns(Native, (Oca.Occ.DataTypes.OcaBoolean)redundant, (global::OcaString*)dnsDomainName, (global::OcaString*)subnet, (global::OcaString*)netmask, (global::OcaString*)peerAddress, (global::OcaString*)parentAddress);
             GC.KeepAlive(dnsDomainName);
             GC.KeepAlive(subnet);
             GC.KeepAlive(netmask);
@@ -228,7 +229,7 @@ namespace Ixdalin.Omneo
             {
                 throw new System.ArgumentNullException("sharedIpAddress");
             }
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureCarp(Native, (Oca.Occ.DataTypes.OcaBoolean)enabled, (UInt16)virtualHostId, (OcaString*)sharedIpAddress);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureCarp(Native, (Oca.Occ.DataTypes.OcaBoolean)enabled, (UInt16)virtualHostId, (global::OcaString*)sharedIpAddress);
             GC.KeepAlive(sharedIpAddress);
             GC.KeepAlive(this);
             return (Oca.Occ.DataTypes.Framework.OcaStatus)result;
@@ -272,7 +273,7 @@ namespace Ixdalin.Omneo
             {
                 throw new System.ArgumentNullException("passwordHash");
             }
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsView(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (OcaString*)userName, (OcaString*)passwordHash);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsView(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (global::OcaString*)userName, (global::OcaString*)passwordHash);
             GC.KeepAlive(userName);
             GC.KeepAlive(passwordHash);
             GC.KeepAlive(this);
@@ -300,7 +301,7 @@ namespace Ixdalin.Omneo
             {
                 throw new System.ArgumentNullException("password");
             }
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsViewUpd(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (OcaString*)userName, (OcaString*)password);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsViewUpd(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (global::OcaString*)userName, (global::OcaString*)password);
             GC.KeepAlive(userName);
             GC.KeepAlive(password);
             GC.KeepAlive(this);
@@ -349,7 +350,7 @@ namespace Ixdalin.Omneo
                 throw new System.ArgumentNullException("dnsDomainName");
             }
             // The device type is cast to the native enum, so both enums must keep matching values.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneralEx(Native, (global::OmneoArniDeviceType)deviceType, (OcaString*)deviceName, (OcaString*)ipAddress, (OcaString*)subNetMask, (OcaString*)defaultGateway, (OcaString*)primaryDnsServer, (OcaString*)secondaryDnsServer, (OcaString*)dnsDomainName, (Oca.Occ.DataTypes.OcaBoolean)disablePTPv1);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneralEx(Native, (global::OmneoArniDeviceType)deviceType, (global::OcaString*)deviceName, (global::OcaString*)ipAddress, (global::OcaString*)subNetMask, (global::OcaString*)defaultGateway, (global::OcaString*)primaryDnsServer, (global::OcaString*)secondaryDnsServer, (global::OcaString*)dnsDomainName, (Oca.Occ.DataTypes.OcaBoolean)disablePTPv1);
             GC.KeepAlive(deviceName);
             GC.KeepAlive(ipAddress);
             GC.KeepAlive(subNetMask);

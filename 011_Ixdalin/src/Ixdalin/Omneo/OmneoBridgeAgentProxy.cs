@@ -4,7 +4,6 @@ namespace Ixdalin.Omneo
 {
     using Oca.Occ.DataTypes;
     using Oca.Occ.DataTypes.Framework;
-    using Oca.Occ.ProxyRepository;
     using Oca.Occ.Proxies.Agents;
 
     /// <summary>

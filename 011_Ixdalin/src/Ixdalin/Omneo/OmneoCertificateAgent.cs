@@ -1,10 +1,11 @@
 using System;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Ixdalin.Omneo.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 namespace Ixdalin.Omneo
 {
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes;
+	using Ixdalin.Omneo.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+
 	/// <summary>
 	/// Each operation forwards to the device agent's native object and returns its status; failures
 	/// come back as the returned OcaStatus, not as exceptions.
@@ -30,7 +31,7 @@ namespace Ixdalin.Omneo
 			{
 				throw new ArgumentNullException("options");
 			}
-			global::OcaStatus result = Module1.jcn((global::OmneoCertificateAgent*)base.Native, (OcaString*)alias.op_Implicit(), options.op_Implicit());
+			global::OcaStatus result = Module1.jcn((global::OmneoCertificateAgent*)base.Native, (global::OcaString*)alias.op_Implicit(), options.op_Implicit());
 			// Keeps the arguments' native strings alive until the native call has returned.
 			GC.KeepAlive(alias);
 			GC.KeepAlive(options);
@@ -53,7 +54,7 @@ namespace Ixdalin.Omneo
 				throw new ArgumentNullException("key");
 			}
 			// All three strings are passed by pointer and are kept alive together after the call.
-			global::OcaStatus result = Module1.jco((global::OmneoCertificateAgent*)base.Native, (OcaString*)alias.op_Implicit(), (OcaString*)keyData.op_Implicit(), (OcaString*)key.op_Implicit());
+			global::OcaStatus result = Module1.jco((global::OmneoCertificateAgent*)base.Native, (global::OcaString*)alias.op_Implicit(), (global::OcaString*)keyData.op_Implicit(), (global::OcaString*)key.op_Implicit());
 			GC.KeepAlive(alias);
 			GC.KeepAlive(keyData);
 			GC.KeepAlive(key);
@@ -68,7 +69,7 @@ namespace Ixdalin.Omneo
 				throw new ArgumentNullException("alias");
 			}
 			// Deletion is by alias only.
-			global::OcaStatus result = Module1.jcq((global::OmneoCertificateAgent*)base.Native, (OcaString*)alias.op_Implicit());
+			global::OcaStatus result = Module1.jcq((global::OmneoCertificateAgent*)base.Native, (global::OcaString*)alias.op_Implicit());
 			GC.KeepAlive(alias);
 			GC.KeepAlive(this);
 			return (OcaStatus)result;
@@ -85,7 +86,7 @@ namespace Ixdalin.Omneo
 				throw new ArgumentNullException("certData");
 			}
 			// The certificate is bound to the given alias.
-			global::OcaStatus result = Module1.jct((global::OmneoCertificateAgent*)base.Native, (OcaString*)alias.op_Implicit(), (OcaString*)certData.op_Implicit());
+			global::OcaStatus result = Module1.jct((global::OmneoCertificateAgent*)base.Native, (global::OcaString*)alias.op_Implicit(), (global::OcaString*)certData.op_Implicit());
 			GC.KeepAlive(alias);
 			GC.KeepAlive(certData);
 			GC.KeepAlive(this);
@@ -99,7 +100,7 @@ namespace Ixdalin.Omneo
 				throw new ArgumentNullException("alias");
 			}
 			// Removes the certificate stored under this alias.
-			global::OcaStatus result = Module1.jcv((global::OmneoCertificateAgent*)base.Native, (OcaString*)alias.op_Implicit());
+			global::OcaStatus result = Module1.jcv((global::OmneoCertificateAgent*)base.Native, (global::OcaString*)alias.op_Implicit());
 			GC.KeepAlive(alias);
 			GC.KeepAlive(this);
 			return (OcaStatus)result;

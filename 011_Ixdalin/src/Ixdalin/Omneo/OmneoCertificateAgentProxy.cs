@@ -1,15 +1,16 @@
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 
-using Ixdalin.Omneo.DataTypes;
 
 #pragma warning disable 1591 // XML Comment Warnings
 
 namespace Ixdalin.Omneo
 {
+    using Oca.Occ.ControlClasses.Agents;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
+    using Ixdalin.Omneo.DataTypes;
+
 /// <summary>
 /// A typed OCA proxy object that can be used to subscribe to and invoke methods on a remote OmneoCertificateAgent.
 /// </summary>
@@ -66,7 +67,7 @@ public OcaStatus GenerateKeyPair(OcaString alias, OmneoCertificateKeyPairOptions
     // Only the Native handles of the arguments cross into native code, so the managed wrappers
     // must stay alive until the call returns.
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_GenerateKeyPair(
-        Native, alias.Native, options.Native);
+        this, alias, options);
     // Without these KeepAlive calls the collector could finalize alias or options after their
     // Native handles were read, freeing memory the native call still uses.
     System.GC.KeepAlive(alias);
@@ -83,7 +84,7 @@ public OcaStatus EndGenerateKeyPair(OcaUint32 handle)
 {
     // The handle identifies an invoke started with GenerateKeyPair, and the status returned here
     // is that command's result.
-    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndGenerateKeyPair(Native, handle);
+    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndGenerateKeyPair(this, handle);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }
@@ -110,7 +111,7 @@ public OcaStatus ImportKeyPair(OcaString alias, OcaString keyData, OcaString key
     // The order alias, keyData, key must match the native signature, because all three are string
     // handles and swapping two would still compile.
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_ImportKeyPair(
-        Native, alias.Native, keyData.Native, key.Native);
+        this, alias, keyData, key);
     // Every argument whose Native handle was passed is kept alive until the native call has
     // returned.
     System.GC.KeepAlive(alias);
@@ -128,7 +129,7 @@ public OcaStatus EndImportKeyPair(OcaUint32 handle)
 {
     // Pass the handle from the matching ImportKeyPair invoke; a handle from another operation
     // belongs to a different command.
-    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndImportKeyPair(Native, handle);
+    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndImportKeyPair(this, handle);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }
@@ -144,7 +145,7 @@ public OcaStatus DeleteKeyPair(OcaString alias)
         throw new System.ArgumentNullException(nameof(alias));
     }
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_DeleteKeyPair(
-        Native, alias.Native);
+        this, alias);
     // The same lifetime rule applies here: alias.Native must stay valid until the native call
     // returns.
     System.GC.KeepAlive(alias);
@@ -158,7 +159,7 @@ public OcaStatus DeleteKeyPair(OcaString alias)
 /// <returns>An OcaStatus containing the status code representing the result of the command invoke.</returns>
 public OcaStatus EndDeleteKeyPair(OcaUint32 handle)
 {
-    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndDeleteKeyPair(Native, handle);
+    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndDeleteKeyPair(this, handle);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }
@@ -179,7 +180,7 @@ public OcaStatus ImportCertificate(OcaString alias, OcaString certData)
         throw new System.ArgumentNullException(nameof(certData));
     }
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_ImportCertificate(
-        Native, alias.Native, certData.Native);
+        this, alias, certData);
     // Keeps alias and certData reachable until after the native call, for the same reason as in
     // the key-pair methods.
     System.GC.KeepAlive(alias);
@@ -194,7 +195,7 @@ public OcaStatus ImportCertificate(OcaString alias, OcaString certData)
 /// <returns>An OcaStatus containing the status code representing the result of the command invoke.</returns>
 public OcaStatus EndImportCertificate(OcaUint32 handle)
 {
-    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndImportCertificate(Native, handle);
+    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndImportCertificate(this, handle);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }
@@ -210,7 +211,7 @@ public OcaStatus DeleteCertificate(OcaString alias)
         throw new System.ArgumentNullException(nameof(alias));
     }
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_DeleteCertificate(
-        Native, alias.Native);
+        this, alias);
     System.GC.KeepAlive(alias);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
@@ -223,7 +224,7 @@ public OcaStatus DeleteCertificate(OcaString alias)
 public OcaStatus EndDeleteCertificate(OcaUint32 handle)
 {
     // Pass the handle from the matching DeleteCertificate invoke.
-    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndDeleteCertificate(Native, handle);
+    OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndDeleteCertificate(this, handle);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }

@@ -1,21 +1,22 @@
 using System;
-using Oca;
-using Oca.Ocf;
-using Oca.Ocf.Interfaces;
-using Oca.Ocf.Status;
-using Oca.Occ;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.Proxies.Networks;
-using Oca.Occ.Proxies.Networks.Events;
-using HostInterface = Oca.HostInterface.Interfaces.OcfHostInterface;
 
 namespace Ixdalin.Omneo
 {
+    using Oca;
+    using Oca.Ocf;
+    using Oca.Ocf.Interfaces;
+    using Oca.Ocf.Status;
+    using Oca.Occ;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.Proxies.Networks;
+    using Oca.Occ.Proxies.Networks.Events;
+    using HostInterface = Oca.HostInterface.Interfaces.OcfHostInterface;
+
     public partial class OmneoMediaTransportNetworkSt2110Proxy : OcaMediaTransportNetworkProxy
     {
         /// <summary>

@@ -1,16 +1,17 @@
 using System;
 using System.Security;
 using System.Security.Permissions;
-using Oca;
-using Oca.Ocp1;
-using Oca.Ocp1.Transport;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.ControlClasses;
-using Oca.Occ.ControlClasses.Agents;
 
 namespace Ixdalin.Omneo {
+    using Oca;
+    using Oca.Ocp1;
+    using Oca.Ocp1.Transport;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.ControlClasses;
+    using Oca.Occ.ControlClasses.Agents;
+
     /// <summary>
     /// Adds device-specific commands to the network agent. Each command returns the status reported
     /// by the native call, narrowed to a byte.

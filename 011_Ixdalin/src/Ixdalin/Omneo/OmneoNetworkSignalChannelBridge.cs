@@ -1,10 +1,11 @@
 using System;
-using Oca.Ocp1;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.ControlClasses.Workers.Networking;
 
 namespace Ixdalin.Omneo {
+    using Oca.Ocp1;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.ControlClasses.Workers.Networking;
+
     /// <summary>
     /// Starts and stops signal-channel bridges between hosts. Every command returns the native
     /// status.

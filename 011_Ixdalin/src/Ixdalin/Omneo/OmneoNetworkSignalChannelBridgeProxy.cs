@@ -4,16 +4,16 @@
 
 using System;
 using System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Workers.Networking;
-using Oca.Ocf.Interfaces;
-using Oca.Ocp1.Ocp1HostInterfaceCustom;
-using Ocp1 = Oca.Ocp1;
 
 namespace Ixdalin.Omneo
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Workers.Networking;
+    using Oca.Ocf.Interfaces;
+    using Ocp1 = Oca.Ocp1;
+
     /// <summary>
     /// The Omneo network signal channel http bridge proxy class. This object provides the ability to stream a
     /// channel to another device using http. 

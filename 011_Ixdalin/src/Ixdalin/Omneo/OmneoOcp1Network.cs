@@ -1,11 +1,12 @@
 using System;
-using Oca.Ocp1;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Ixdalin.Omneo {
-    public class OmneoOcp1Network : Oca.Ocp1.Ocp1Network {
-        protected unsafe OmneoOcp1Network(global::OmneoOcp1Network* native) : base((global::Ocp1Network*)native) { }
+    using Oca.Ocp1;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+
+    public partial class OmneoOcp1Network : Oca.Ocp1.Ocp1Network {
+        private protected unsafe OmneoOcp1Network(global::OmneoOcp1Network* native) : base((global::Ocp1Network*)native) { }
         protected OmneoOcp1Network() { }
         /// <summary>
         /// The address is borrowed for the call, so null is rejected before its native pointer is

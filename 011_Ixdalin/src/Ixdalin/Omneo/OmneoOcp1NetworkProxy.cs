@@ -4,15 +4,15 @@
 
 using System;
 using System.Runtime.CompilerServices;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
-using Oca.Ocp1.Ocp1HostInterfaceCustom;
-using Ixdalin.Omneo.DataTypes;
 
 namespace Ixdalin.Omneo
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
+    using Ixdalin.Omneo.DataTypes;
+
     /// <summary>
     /// The Omneo ocp1 network wrapper proxy class. This object provides a mean to configure network parameters
     /// on the device.

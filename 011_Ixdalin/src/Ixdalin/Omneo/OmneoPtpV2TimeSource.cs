@@ -1,13 +1,14 @@
 using System;
 
-using Ixdalin.Omneo.DataTypes;
-using Oca;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Ixdalin.Omneo
 {
+	using Ixdalin.Omneo.DataTypes;
+	using Oca;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+
 	/// <summary>
 	/// Managed wrapper over a native PTPv2 time-source agent; every setter forwards to one native
 	/// call and returns its status unchanged.

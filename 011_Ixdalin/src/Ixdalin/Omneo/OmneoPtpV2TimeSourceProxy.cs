@@ -1,14 +1,14 @@
 using System;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Interfaces;
-using Oca.Occ.Proxies.Agents;
-using Ixdalin.Omneo.Events;
-using Ixdalin.Omneo.DataTypes;
 
 namespace Ixdalin.Omneo
 {
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Agents;
+    using Ixdalin.Omneo.Events;
+    using Ixdalin.Omneo.DataTypes;
+
     public partial class OmneoPtpV2TimeSourceProxy : OcaTimeSourceProxy
     {
         /// <summary>

@@ -1,11 +1,12 @@
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
-using Ixdalin.Omneo.DataTypes;
 
 namespace Ixdalin.Omneo
 {
+    using Oca.Occ.ControlClasses.Agents;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Ixdalin.Omneo.DataTypes;
+
 /// <summary>
 /// A typed OCA object that represents an OmneoRstpAgent with the Operations interface.
 /// </summary>

@@ -1,15 +1,16 @@
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
 
-using Ixdalin.Omneo.DataTypes;
 
 #pragma warning disable 1591 // XML Comment Warnings
 
 namespace Ixdalin.Omneo
 {
+    using Oca.Occ.ControlClasses.Agents;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
+    using Ixdalin.Omneo.DataTypes;
+
 /// <summary>
 /// A typed OCA proxy object that can be used to subscribe to and invoke methods on a remote OmneoRstpAgent.
 /// </summary>
@@ -56,7 +57,7 @@ public OcaStatus SetBridgePriority(OmneoRstpBridgePriority bridgePriority)
     // The bridge priority is passed by value without a null check, which suggests it is a value
     // type, unlike the OcaString arguments in the certificate proxy.
     OcaStatus result = NativeMethods.OmneoRstpAgentProxy_SetBridgePriority(
-        Native, bridgePriority);
+        this, bridgePriority);
     // Stops the proxy from being finalized while the native call still uses its Native handle.
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
@@ -70,7 +71,7 @@ public OcaStatus EndSetBridgePriority(OcaUint32 handle)
 {
     // The handle comes from the SetBridgePriority invoke; the returned status is that command's
     // result.
-    OcaStatus result = NativeMethods.OmneoRstpAgentProxy_EndSetBridgePriority(Native, handle);
+    OcaStatus result = NativeMethods.OmneoRstpAgentProxy_EndSetBridgePriority(this, handle);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }
@@ -83,7 +84,7 @@ public OcaStatus Configure(OcaUint16 maximumAge, OcaUint16 helloTime, OcaUint16 
     // The arguments are cast to ushort in the order maximum age, hello time, forward delay, the
     // same order as in OmneoRstpAgent.Configure.
     OcaStatus result = NativeMethods.OmneoRstpAgentProxy_Configure(
-        Native, (ushort)maximumAge, (ushort)helloTime, (ushort)forwardDelay);
+        this, (ushort)maximumAge, (ushort)helloTime, (ushort)forwardDelay);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }
@@ -95,7 +96,7 @@ public OcaStatus Configure(OcaUint16 maximumAge, OcaUint16 helloTime, OcaUint16 
 public OcaStatus EndConfigure(OcaUint32 handle)
 {
     // Pass the handle from the matching Configure invoke.
-    OcaStatus result = NativeMethods.OmneoRstpAgentProxy_EndConfigure(Native, handle);
+    OcaStatus result = NativeMethods.OmneoRstpAgentProxy_EndConfigure(this, handle);
     System.GC.KeepAlive(this);
     return (OcaStatus)result;
 }

@@ -1,16 +1,16 @@
 using System;
 
-using Oca;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-
 namespace Ixdalin.Omneo
 {
+	using Oca;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+
 	/// <summary>
 	/// Base for agents whose device serial number can be set through the native stack.
 	/// </summary>
-	public abstract class OmneoSerialNumberAgent : OcaAgent
+	public abstract partial class OmneoSerialNumberAgent : OcaAgent
 	{
 		#region Method invoke wrappers
 

@@ -1,14 +1,15 @@
-using Oca;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
 
 namespace Ixdalin.Omneo
 {
+	using Oca;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes;
+
 	/// <summary>
 	/// Abstract base for service agents; instances come from derived types or the cast helper
 	/// below.
 	/// </summary>
-	public abstract class OmneoServiceAgent : OcaAgent
+	public abstract partial class OmneoServiceAgent : OcaAgent
 	{
 		#region Constructors, destructors, and API service calls
 

@@ -3,19 +3,20 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.Proxies.Events;
 
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
 namespace Ixdalin.Omneo
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.Proxies.Agents.Events;
+    using Oca.Occ.Proxies.Events;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+
     public partial class OmneoServiceAgentProxy : OcaAgentProxy
     {
         ///

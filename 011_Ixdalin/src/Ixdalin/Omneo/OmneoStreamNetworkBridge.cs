@@ -1,13 +1,14 @@
 using System;
 
-using Oca;
-using Oca.Ocp1;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Ixdalin.Omneo
 {
+	using Oca;
+	using Oca.Ocp1;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+
 	/// <summary>
 	/// Stream network that bridges audio, forwarding start and stop requests for a channel to the
 	/// native bridge.
@@ -19,7 +20,7 @@ namespace Ixdalin.Omneo
 		/// bridge must begin with that layout.
 		/// </summary>
 		protected unsafe OmneoStreamNetworkBridge(OmneoStreamNetworkBridge_Native* native)
-			: base((OcaStreamNetwork_Native*)native)
+			: base((global::OcaStreamNetwork_Native*)native)
 		{
 		}
 

@@ -3,20 +3,21 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.Proxies.Events;
 
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
-using Oca.Ocp1;
 
 namespace Ixdalin.Omneo
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.Proxies.Agents.Events;
+    using Oca.Occ.Proxies.Events;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using Oca.Ocp1;
+
     public partial class OmneoStreamNetworkBridgeProxy : OcaStreamNetworkProxy
     {
         ///

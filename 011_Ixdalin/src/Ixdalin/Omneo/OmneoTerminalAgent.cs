@@ -1,14 +1,15 @@
-using Oca;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
 
 namespace Ixdalin.Omneo
 {
+	using Oca;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes;
+
 	/// <summary>
 	/// Abstract base for terminal agents; concrete instances come from subclasses or the cast
 	/// helper.
 	/// </summary>
-	public abstract class OmneoTerminalAgent : OcaAgent
+	public abstract partial class OmneoTerminalAgent : OcaAgent
 	{
 		#region Constructors, destructors, and API service calls
 

@@ -1,4 +1,3 @@
-
 namespace Oca.Occ.ControlClasses.Workers.Actuators
 {
     using Oca.Occ.DataTypes.Framework;

@@ -1,11 +1,11 @@
 using System;
-using Oca.Occ.DataTypes.BlockMatrix;
-using Oca.Occ.DataTypes.Framework;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
 {
+    using Oca.Occ.DataTypes.BlockMatrix;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
     /// <summary>
     /// Container class for OcaBlockFactory types.
     /// </summary>
@@ -17,7 +17,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
     /// the managed instance is being constructed, so it cannot, even if it were possible, be used yet.
     /// </para>
     /// </remarks>
-    public abstract class OcaBlockFactory : OcaWorker
+    public abstract unsafe class OcaBlockFactory : OcaWorker
     {
         /// <summary>
         /// Method to undefine a proto port
@@ -39,7 +39,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
             try
             {
                 ret = (OcaStatus)((global::OcaBlockFactory*)Native)->UndefineProtoPort(
-                        (global::OcaProtoPortID*)protoPortID
+                        protoPortID.op_Implicit()
                         );
             }
             finally
@@ -125,7 +125,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
             try
             {
                 ret = (OcaStatus)((global::OcaBlockFactory*)Native)->SetGlobalType(
-                        (global::OcaGlobalBlockTypeIdentifier*)globalType
+                        globalType.op_Implicit()
                         );
             }
             finally
@@ -142,7 +142,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
         /// For creating instances via the ClassTrigger mechanism.
         /// </summary>
         /// <param name="native"></param>
-        protected unsafe OcaBlockFactory(global::OcaBlockFactory* native) : base((global::OcaWorker*)native)
+        private protected unsafe OcaBlockFactory(global::OcaBlockFactory* native) : base((global::OcaWorker*)native)
         {
         }
 

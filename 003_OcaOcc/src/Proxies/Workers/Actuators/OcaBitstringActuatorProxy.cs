@@ -145,7 +145,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                 throw new System.ArgumentNullException("bitString");
                 }
             // Passes the bitstring's native pointer; the native side reads it during the call.
-            Oca.Occ.DataTypes.Framework.OcaStatus ret = ((Oca.Occ.DataTypes.Framework.OcaStatus)(Module1.OcaBitstringActuatorProxySetBitstring(((global::OcaBitstringActuatorProxy*)(Native)), ((global::OcaBitstring*)(bitString.Native)))));
+            Oca.Occ.DataTypes.Framework.OcaStatus ret = ((Oca.Occ.DataTypes.Framework.OcaStatus)(Module1.OcaBitstringActuatorProxySetBitstring(((global::OcaBitstringActuatorProxy*)(Native)), bitString)));
             // Keeps the bitstring alive until the native call returns, so its native buffer is not
             // released while it is being read.
             GC.KeepAlive(bitString);

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime;
 using System.Security;
+using NativeType = global::OcaRootProxy;
 
 
 namespace Oca.Occ.Proxies.Workers.Actuators
@@ -48,7 +49,7 @@ using Oca.Occ.DataTypes;
 				{
 					// Call the native constructor.
 					Native = (NativeType*)new_OcaDelayExtendedProxy(
-                        (Oca.Ocf.Interfaces.IOcaCommandHandlerController.NativeType*)controller,
+                        (global::IOcaCommandHandlerController*)controller.op_Implicit(),
                         (ushort)sessionID,
                         (uint)targetONo);
 				}
@@ -100,7 +101,7 @@ using Oca.Occ.DataTypes;
 	        	// The value is passed by its native pointer rather than copied field by field.
 	        	OcaStatus status = new_OcaDelayExtendedProxy_SetDelayValue(
 			                    (NativeType*) Native,
-                                            (OcaDelayValue.NativeType*) value);
+                                            (global::OcaDelayValue*) value.op_Implicit());
             	// Both value and this must stay reachable until native code has finished reading
             	// through their pointers.
             	GC.KeepAlive(value);

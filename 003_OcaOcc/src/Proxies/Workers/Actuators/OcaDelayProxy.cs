@@ -1,6 +1,7 @@
 using System;
 using System.Runtime;
 using System.Security;
+using NativeType = global::OcaRootProxy;
 
 
 namespace Oca.Occ.Proxies.Workers.Actuators
@@ -49,7 +50,7 @@ using Oca.Occ.DataTypes;
 				{
 					// Call the native constructor.
 					Native = (NativeType*)new_OcaDelayProxy(
-                        (Oca.Ocf.Interfaces.IOcaCommandHandlerController.NativeType*)controller,
+                        (global::IOcaCommandHandlerController*)controller.op_Implicit(),
                         (ushort)sessionID,
                         (uint)targetONo);
 				}

@@ -167,7 +167,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 
             global::OcaStatus nativeResult = native.OcaFilterArbitraryCurveProxy_SetTransferFunction(
                     (global::OcaFilterArbitraryCurveProxy*)Native,
-                    (global::OcaTransferFunction*)transferFunction);
+                    (global::OcaTransferFunction*)transferFunction.op_Implicit());
 
             // Keeps the curve and the proxy alive until the native call has returned, because the
             // native side works on their native forms rather than on managed references.

@@ -64,7 +64,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                 }
                 // From this point Dispose is responsible for the native object; storing it before
                 // the KeepAlive calls means a later failure still releases it.
-                this.Native = (OcaRootProxy*)nativeProxy;
+                this.Native = (global::OcaRootProxy*)nativeProxy;
                 // Keeps the managed controller alive until the native proxy has taken the pointer
                 // to it.
                 GC.KeepAlive(controller);

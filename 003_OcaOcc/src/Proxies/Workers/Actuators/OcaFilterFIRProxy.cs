@@ -59,7 +59,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
                     }
                 }
                 // After this assignment Dispose releases the native object.
-                this.Native = (OcaRootProxy*)nativeProxy;
+                this.Native = (global::OcaRootProxy*)nativeProxy;
                 GC.KeepAlive(controller);
                 GC.KeepAlive(this);
             }

@@ -12,7 +12,7 @@ using Oca.Ocf.Interfaces;
   /// <summary>
   /// Provides the actuator capability for switching the identification of a device on or off.
   /// </summary>
-  public class OcaIdentificationActuatorProxy : OcaActuatorProxy
+  public unsafe class OcaIdentificationActuatorProxy : OcaActuatorProxy
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="T:OcaIdentificationActuatorProxy"/> class.
@@ -52,12 +52,12 @@ using Oca.Ocf.Interfaces;
       // handle to the native side.
       if(IntPtr.Zero != ptr)
       {
-        Native = ptr;
+        Native = (global::OcaRootProxy*)ptr;
 
       }
       else
       {
-        Native = IntPtr.Zero;
+        Native = null;
 
       }
 

@@ -12,7 +12,7 @@ using Oca.Ocf.Interfaces;
   /// <summary>
   /// Provides the actuator capability for basic 16-bit integer settings.
   /// </summary>
-  public class OcaInt16ActuatorProxy : OcaBasicActuatorProxy
+  public unsafe class OcaInt16ActuatorProxy : OcaBasicActuatorProxy
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="T:OcaInt16ActuatorProxy"/> class.
@@ -52,12 +52,12 @@ using Oca.Ocf.Interfaces;
       // handle to the native side.
       if(IntPtr.Zero != ptr)
       {
-        Native = ptr;
+        Native = (global::OcaRootProxy*)ptr;
 
       }
       else
       {
-        Native = IntPtr.Zero;
+        Native = null;
 
       }
 

@@ -4,6 +4,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Worker;
 using Oca.Ocf.Interfaces;
+using OcaMuteProxy_Native = global::OcaMuteProxy;
+using IOcaCommandHandlerController_Native = global::IOcaCommandHandlerController;
+using OcaMuteState_Native = Oca.Occ.DataTypes.Worker.OcaMuteState;
 	/// <summary>
 	/// Proxy for a remote mute actuator; each call is forwarded to a native proxy bound to one
 	/// session and one target object number.
@@ -37,7 +40,7 @@ using Oca.Ocf.Interfaces;
 				}
 				// The session and object numbers are narrowed to the native widths, ushort and
 				// uint.
-				Native = new OcaMuteProxy_Native((IOcaCommandHandlerController_Native*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
+				Native = OcaMuteProxy_Native.New((IOcaCommandHandlerController_Native*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 				// Keeps the controller reachable until the native proxy has been built from its
 				// native pointer.
 				System.GC.KeepAlive(controller);

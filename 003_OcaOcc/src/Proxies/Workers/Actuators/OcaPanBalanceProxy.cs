@@ -5,6 +5,8 @@ using Oca.Occ.DataTypes;
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Worker;
 using Oca.Ocf.Interfaces;
+using OcaPanBalanceProxy_Native = global::OcaPanBalanceProxy;
+using IOcaCommandHandlerController_Native = global::IOcaCommandHandlerController;
 	/// <summary>
 	/// Proxy for a remote pan/balance actuator, which exposes both a position and a midpoint gain.
 	/// </summary>
@@ -37,7 +39,7 @@ using Oca.Ocf.Interfaces;
 				}
 				// The session and object numbers are narrowed to the native widths, ushort and
 				// uint.
-				Native = new OcaPanBalanceProxy_Native((IOcaCommandHandlerController_Native*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
+				Native = OcaPanBalanceProxy_Native.New((IOcaCommandHandlerController_Native*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 				// Keeps the controller reachable until the native proxy has been built from its
 				// native pointer.
 				System.GC.KeepAlive(controller);

@@ -4,6 +4,9 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 using Oca.Occ.DataTypes.Framework;
 using Oca.Occ.DataTypes.Worker;
 using Oca.Ocf.Interfaces;
+using OcaPolarityProxy_Native = global::OcaPolarityProxy;
+using IOcaCommandHandlerController_Native = global::IOcaCommandHandlerController;
+using OcaPolarityState_Native = Oca.Occ.DataTypes.Worker.OcaPolarityState;
 	/// <summary>
 	/// Proxy for a remote polarity actuator; each call is forwarded to a native proxy bound to one
 	/// session and one target.
@@ -37,7 +40,7 @@ using Oca.Ocf.Interfaces;
 				}
 				// The session and object numbers are narrowed to the native widths, ushort and
 				// uint.
-				Native = new OcaPolarityProxy_Native((IOcaCommandHandlerController_Native*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
+				Native = OcaPolarityProxy_Native.New((IOcaCommandHandlerController_Native*)controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 				// Keeps the controller reachable until the native proxy has been built from its
 				// native pointer.
 				System.GC.KeepAlive(controller);

@@ -123,7 +123,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 				global::OcaStatus nativeReturnValue;
 				// The managed string is cast and handed to native code, so it must stay reachable
 				// until the call returns.
-				nativeReturnValue = Module1.StringActuatorSetSetting((global::OcaStringActuatorProxy*)(Native), (global::OcaString*)setting);
+				nativeReturnValue = Module1.StringActuatorSetSetting((global::OcaStringActuatorProxy*)(Native), (global::OcaString*)setting.op_Implicit());
 				// Without this, setting could be collected while native code still reads it.
 				System.GC.KeepAlive(setting);
 				System.GC.KeepAlive(this);

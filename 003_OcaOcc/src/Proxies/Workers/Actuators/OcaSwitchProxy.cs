@@ -169,7 +169,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 				global::OcaStatus nativeReturnValue;
 				// The managed string is cast to a native pointer, so it must stay reachable for
 				// the whole call.
-				nativeReturnValue = Module1.SwitchSetPositionName((global::OcaSwitchProxy*)(Native), (ushort)index, (global::OcaString*)name);
+				nativeReturnValue = Module1.SwitchSetPositionName((global::OcaSwitchProxy*)(Native), (ushort)index, (global::OcaString*)name.op_Implicit());
 				// Stops name from being collected while native code may still read it.
 				System.GC.KeepAlive(name);
 				System.GC.KeepAlive(this);

@@ -80,7 +80,7 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
          if(protoPortID == null)
             throw new ArgumentNullException("protoPortID");
 
-         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockFactoryProxy_UndefineProtoPort((global::OcaBlockFactoryProxy*) Native, (global::OcaProtoPortID*)protoPortID);
+         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockFactoryProxy_UndefineProtoPort((global::OcaBlockFactoryProxy*) Native, (global::OcaProtoPortID*)protoPortID.op_Implicit());
        
          // Keeps the argument and the proxy alive until the native call returns; without it the
          // collector could finalize them mid-call.
@@ -167,7 +167,7 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix
          if(globalType == null)
             throw new ArgumentNullException("globalType");
 
-         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockFactoryProxy_SetGlobalType((global::OcaBlockFactoryProxy*) Native, (global::OcaGlobalBlockTypeIdentifier*)globalType);
+         Oca.Occ.DataTypes.Framework.OcaStatus result = (Oca.Occ.DataTypes.Framework.OcaStatus)Module1.OcaBlockFactoryProxy_SetGlobalType((global::OcaBlockFactoryProxy*) Native, (global::OcaGlobalBlockTypeIdentifier*)globalType.op_Implicit());
        
          System.GC.KeepAlive(globalType);
          System.GC.KeepAlive(this);

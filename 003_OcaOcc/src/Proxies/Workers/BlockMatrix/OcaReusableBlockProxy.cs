@@ -51,7 +51,7 @@ namespace Oca.Occ.Proxies.Workers.BlockMatrix {
                     p = (null == proxy ? null :
                         global::Module1.OcaReusableBlockProxy_instance_constructor_93001DA1(
                          proxy,
-                         (global::IOcaCommandHandlerController*)(global::System.IntPtr)controller,
+                         (global::IOcaCommandHandlerController*)controller.op_Implicit(),
                          (ushort)sessionID,
                          (uint)targetONo
                         )

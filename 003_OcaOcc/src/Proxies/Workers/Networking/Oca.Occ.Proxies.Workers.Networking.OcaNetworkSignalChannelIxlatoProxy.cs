@@ -90,7 +90,7 @@ namespace Oca.Occ.Proxies.Workers.Networking
     
       unsafe
       {
-        global::OcaStatus status = Module1.OcaNetworkSignalChannelIxlatoProxySetChannelLabel((global::OcaNetworkSignalChannelIxlatoProxy*)Native, (global::OcaString*)label);
+        global::OcaStatus status = Module1.OcaNetworkSignalChannelIxlatoProxySetChannelLabel((global::OcaNetworkSignalChannelIxlatoProxy*)Native, (global::OcaString*)label.op_Implicit());
         GC.KeepAlive(label);
         GC.KeepAlive(this);
         return (DataTypes.Framework.OcaStatus) status;

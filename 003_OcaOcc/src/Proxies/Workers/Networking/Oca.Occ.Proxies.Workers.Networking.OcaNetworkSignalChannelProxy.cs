@@ -102,7 +102,7 @@ namespace Oca.Occ.Proxies.Workers.Networking
     
       unsafe
       {
-        global::OcaStatus status = Module1.OcaNetworkSignalChannelProxySetIDAdvertised((global::OcaNetworkSignalChannelProxy*)Native, (global::OcaNetworkSignalChannelID*)idAdvertised);
+        global::OcaStatus status = Module1.OcaNetworkSignalChannelProxySetIDAdvertised((global::OcaNetworkSignalChannelProxy*)Native, (global::OcaNetworkSignalChannelID*)idAdvertised.op_Implicit());
         GC.KeepAlive(idAdvertised);
         GC.KeepAlive(this);
         return (DataTypes.Framework.OcaStatus) status;
@@ -199,7 +199,7 @@ namespace Oca.Occ.Proxies.Workers.Networking
     
       unsafe
       {
-        global::OcaStatus status = Module1.OcaNetworkSignalChannelProxySetRemoteChannelID((global::OcaNetworkSignalChannelProxy*)Native, (global::OcaNetworkSignalChannelID*)remoteChannelID);
+        global::OcaStatus status = Module1.OcaNetworkSignalChannelProxySetRemoteChannelID((global::OcaNetworkSignalChannelProxy*)Native, (global::OcaNetworkSignalChannelID*)remoteChannelID.op_Implicit());
         GC.KeepAlive(remoteChannelID);
         GC.KeepAlive(this);
         return (DataTypes.Framework.OcaStatus) status;

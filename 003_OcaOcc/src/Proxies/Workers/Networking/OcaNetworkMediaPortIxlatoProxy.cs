@@ -109,7 +109,7 @@ using Oca.Occ.DataTypes;
             {
                 // The returned status only reports whether the operation was started; the outcome
                 // is collected with EndAddLabel.
-                global::OcaStatus status = OcaNetworkMediaPortIxlatoProxy_AddLabel((global::OcaNetworkMediaPortIxlatoProxy*)Native, (global::OcaString*)label);
+                global::OcaStatus status = OcaNetworkMediaPortIxlatoProxy_AddLabel((global::OcaNetworkMediaPortIxlatoProxy*)Native, (global::OcaString*)label.op_Implicit());
                 // This keeps label and the proxy alive until the native call has finished reading
                 // their native pointers.
                 GC.KeepAlive(label);
@@ -150,7 +150,7 @@ using Oca.Occ.DataTypes;
             }
             unsafe
             {
-                global::OcaStatus status = OcaNetworkMediaPortIxlatoProxy_RemoveLabel((global::OcaNetworkMediaPortIxlatoProxy*)Native, (global::OcaString*)label);
+                global::OcaStatus status = OcaNetworkMediaPortIxlatoProxy_RemoveLabel((global::OcaNetworkMediaPortIxlatoProxy*)Native, (global::OcaString*)label.op_Implicit());
                 // Both objects must stay reachable until the native call returns, or the collector
                 // could finalise them while their pointers are still in use.
                 GC.KeepAlive(label);
@@ -196,7 +196,7 @@ using Oca.Occ.DataTypes;
             }
             unsafe
             {
-                global::OcaStatus status = OcaNetworkMediaPortIxlatoProxy_ReplaceLabel((global::OcaNetworkMediaPortIxlatoProxy*)Native, (global::OcaString*)oldLabel, (global::OcaString*)newLabel);
+                global::OcaStatus status = OcaNetworkMediaPortIxlatoProxy_ReplaceLabel((global::OcaNetworkMediaPortIxlatoProxy*)Native, (global::OcaString*)oldLabel.op_Implicit(), (global::OcaString*)newLabel.op_Implicit());
                 // All three managed objects back native pointers passed to the call, so each must
                 // stay alive until it returns.
                 GC.KeepAlive(oldLabel);

@@ -53,7 +53,7 @@ namespace Oca.Occ.Proxies.Workers.Networking {
                     p = (null == proxy ? null :
                         global::Module1.OcaNetworkMediaPortProxy_instance_constructor_33AB62A9(
                          proxy,
-                         (global::IOcaCommandHandlerController*)(global::System.IntPtr)controller,
+                         (global::IOcaCommandHandlerController*)controller.op_Implicit(),
                          (ushort)sessionID,
                          (uint)targetONo
                         )
@@ -142,7 +142,7 @@ namespace Oca.Occ.Proxies.Workers.Networking {
             }
             global::OcaStatus r = Module1.OcaNetworkMediaPortProxy_OcaNetworkMediaPort_SetIDAdvertised_4BDFE252(
              (global::OcaNetworkMediaPortProxy*)this.Native,
-             (global::OcaNetworkMediaPortID*)(global::System.IntPtr)idAdvertised
+             (global::OcaNetworkMediaPortID*)idAdvertised.op_Implicit()
             );
             // Both the argument and this wrapper must stay reachable until the native call no
             // longer uses their native pointers.

@@ -83,7 +83,7 @@ using Oca.Occ.DataTypes.Worker;
 						// up null rather than pointing at unconstructed memory.
 						if (null != proxyMemory)
 						{
-							proxyNative = Module1.ConstructOcaGainSensorProxy(proxyMemory, controller.toOcaCommandHandlerController, (ushort)sessionID, (uint)targetONo);
+							proxyNative = Module1.ConstructOcaGainSensorProxy(proxyMemory, controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 						}
 						// Set only after in-place construction returns, so the finally block frees
 						// the raw block only when the native constructor threw.

@@ -79,7 +79,7 @@ using Oca.Occ.DataTypes.Worker;
 						// up null.
 						if (null != proxyMemory)
 						{
-							proxyNative = Module1.ConstructOcaIdentificationSensorProxy(proxyMemory, controller.toOcaCommandHandlerController, (ushort)sessionID, (uint)targetONo);
+							proxyNative = Module1.ConstructOcaIdentificationSensorProxy(proxyMemory, controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 						}
 						// Set only after in-place construction returns, so the finally block frees
 						// the raw block only when the native constructor threw.

@@ -82,7 +82,7 @@ using Oca.Occ.DataTypes.Worker;
 						// up null.
 						if (null != proxyMemory)
 						{
-							proxyNative = Module1.ConstructOcaInt64SensorProxy(proxyMemory, controller.toOcaCommandHandlerController, (ushort)sessionID, (uint)targetONo);
+							proxyNative = Module1.ConstructOcaInt64SensorProxy(proxyMemory, controller.op_Implicit(), (ushort)sessionID, (uint)targetONo);
 						}
 						// Set only after in-place construction returns, so the raw block is freed
 						// only when the native constructor threw.

@@ -1,6 +1,4 @@
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.ExceptionServices;
@@ -11,6 +9,9 @@ using static OccHelpers;
 
 namespace Ixdalin.Omneo.DataTypes
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Helpers;
+
     /// <summary>
     /// Omneo ARNI traffic structure.
     /// </summary>
@@ -213,7 +214,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static implicit operator OmneoArniTraffic_*(OmneoArniTraffic self)
+        unsafe public static implicit operator void*(OmneoArniTraffic self)
         {
             // Exposes the owned handle without copying it; a null reference throws.
             return self.m_native;
@@ -222,9 +223,9 @@ namespace Ixdalin.Omneo.DataTypes
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static explicit operator OmneoArniTraffic(OmneoArniTraffic_* value)
+        unsafe public static explicit operator OmneoArniTraffic(void* value)
         {
-            return new OmneoArniTraffic(value);
+            return new OmneoArniTraffic((OmneoArniTraffic_*)value);
         }
 
         /// <summary>

@@ -4,10 +4,11 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 namespace Ixdalin.Omneo.DataTypes
 {
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Helpers;
+
 	[Serializable]
 	public sealed partial class OmneoCertificateCSROptions : ISerializable, IEquatable<OmneoCertificateCSROptions>
 	{
@@ -25,7 +26,7 @@ namespace Ixdalin.Omneo.DataTypes
 				// The native setter reads through raw pointers, so the value and this wrapper must
 				// stay reachable until the call returns; otherwise a finalizer could free the
 				// memory mid-call.
-				Module1.kmx(m_native, (OcaString*)value.op_Implicit());
+				Module1.kmx(m_native, (global::OcaString*)value.op_Implicit());
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}
@@ -35,7 +36,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			set
 			{
-				Module1.kmy(m_native, (OcaString*)value.op_Implicit());
+				Module1.kmy(m_native, (global::OcaString*)value.op_Implicit());
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}
@@ -45,7 +46,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			set
 			{
-				Module1.kmz(m_native, (OcaString*)value.op_Implicit());
+				Module1.kmz(m_native, (global::OcaString*)value.op_Implicit());
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}
@@ -55,7 +56,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			set
 			{
-				Module1.kna(m_native, (OcaString*)value.op_Implicit());
+				Module1.kna(m_native, (global::OcaString*)value.op_Implicit());
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}
@@ -65,7 +66,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			set
 			{
-				Module1.knb(m_native, (OcaString*)value.op_Implicit());
+				Module1.knb(m_native, (global::OcaString*)value.op_Implicit());
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}
@@ -75,7 +76,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			set
 			{
-				Module1.knc(m_native, (OcaString*)value.op_Implicit());
+				Module1.knc(m_native, (global::OcaString*)value.op_Implicit());
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}
@@ -85,7 +86,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			set
 			{
-				Module1.knd(m_native, (OcaString*)value.op_Implicit());
+				Module1.knd(m_native, (global::OcaString*)value.op_Implicit());
 				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}

@@ -4,10 +4,11 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 namespace Ixdalin.Omneo.DataTypes
 {
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Helpers;
+
 	[Serializable]
 	public sealed partial class OmneoCertificateKeyPairOptions : ISerializable, IEquatable<OmneoCertificateKeyPairOptions>
 	{
@@ -83,7 +84,7 @@ namespace Ixdalin.Omneo.DataTypes
 				{
 					// The passphrase is handed to the native constructor as a pointer, hence the
 					// GC.KeepAlive on it after construction.
-					native = Module1.jci(ptr, (uint)keySize, (OcaString*)passphrase.op_Implicit());
+					native = Module1.jci(ptr, (uint)keySize, (global::OcaString*)passphrase.op_Implicit());
 					flag = true;
 				}
 				else
@@ -164,14 +165,14 @@ namespace Ixdalin.Omneo.DataTypes
 		}
 
 		[SpecialName]
-		public unsafe global::OmneoCertificateKeyPairOptions* op_Implicit()
+		internal unsafe global::OmneoCertificateKeyPairOptions* op_Implicit()
 		{
 			return m_native;
 		}
 
-		public static unsafe explicit operator OmneoCertificateKeyPairOptions(global::OmneoCertificateKeyPairOptions* value)
+		public static unsafe explicit operator OmneoCertificateKeyPairOptions(void* value)
 		{
-			return new OmneoCertificateKeyPairOptions(value);
+			return new OmneoCertificateKeyPairOptions((global::OmneoCertificateKeyPairOptions*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

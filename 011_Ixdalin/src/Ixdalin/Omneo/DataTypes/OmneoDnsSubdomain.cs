@@ -1,5 +1,3 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ConstrainedExecution;
@@ -11,6 +9,9 @@ using static OccHelpers;
 
 namespace Ixdalin.Omneo.DataTypes
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Helpers;
+
     /// <summary>
     /// See class declaration.
     /// </summary>
@@ -160,7 +161,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static implicit operator OmneoDnsSubdomain_*(OmneoDnsSubdomain self)
+        unsafe public static implicit operator void*(OmneoDnsSubdomain self)
         {
             // Returns the owned handle directly; a null self throws.
             return self.m_native;
@@ -169,9 +170,9 @@ namespace Ixdalin.Omneo.DataTypes
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static explicit operator OmneoDnsSubdomain(OmneoDnsSubdomain_* value)
+        unsafe public static explicit operator OmneoDnsSubdomain(void* value)
         {
-            return new OmneoDnsSubdomain(value);
+            return new OmneoDnsSubdomain((OmneoDnsSubdomain_*)value);
         }
 
         /// <summary>

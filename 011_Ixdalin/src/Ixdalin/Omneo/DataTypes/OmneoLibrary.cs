@@ -295,32 +295,32 @@ namespace Ixdalin.Omneo.Events
 		/// Entry point used by the native side; context is a raw pointer owned by the caller and
 		/// valid only for the duration of this call, so it must not be stored.
 		/// </summary>
-		internal unsafe void InternalOnBridgePriorityChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoRstpBridgePriority bridgePriority, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnBridgePriorityChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoRstpBridgePriority bridgePriority, OcaPropertyChangeType changeType)
 		{
 			OnBridgePriorityChanged(sessionID, context, emitterONo, bridgePriority, changeType);
 		}
 
-		internal unsafe void InternalOnMaximumAgeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort maximumAge, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnMaximumAgeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort maximumAge, OcaPropertyChangeType changeType)
 		{
 			OnMaximumAgeChanged(sessionID, context, emitterONo, maximumAge, changeType);
 		}
 
-		internal unsafe void InternalOnHelloTimeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort helloTime, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnHelloTimeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort helloTime, OcaPropertyChangeType changeType)
 		{
 			OnHelloTimeChanged(sessionID, context, emitterONo, helloTime, changeType);
 		}
 
-		internal unsafe void InternalOnForwardDelayChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort forwardDelay, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnForwardDelayChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort forwardDelay, OcaPropertyChangeType changeType)
 		{
 			OnForwardDelayChanged(sessionID, context, emitterONo, forwardDelay, changeType);
 		}
 
-		internal unsafe void InternalOnRootPathCostChanged(ushort sessionID, OcaBlob* context, uint emitterONo, uint rootPathCost, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnRootPathCostChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, uint rootPathCost, OcaPropertyChangeType changeType)
 		{
 			OnRootPathCostChanged(sessionID, context, emitterONo, rootPathCost, changeType);
 		}
 
-		internal unsafe void InternalOnTopologyChangesChanged(ushort sessionID, OcaBlob* context, uint emitterONo, uint topologyChanges, OcaPropertyChangeType changeType)
+		internal unsafe void InternalOnTopologyChangesChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, uint topologyChanges, OcaPropertyChangeType changeType)
 		{
 			OnTopologyChangesChanged(sessionID, context, emitterONo, topologyChanges, changeType);
 		}
@@ -329,7 +329,7 @@ namespace Ixdalin.Omneo.Events
 		/// portState points to native memory that is valid only during the callback; any data the
 		/// handler needs later has to be copied out before returning.
 		/// </summary>
-		internal unsafe void InternalOnPortStateChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoRstpPortStateInformationEx* portState)
+		internal unsafe void InternalOnPortStateChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoRstpPortStateInformationEx* portState)
 		{
 			OnPortStateChanged(sessionID, context, emitterONo, portState);
 		}

@@ -24,7 +24,7 @@ namespace Ixdalin.Omneo.DataTypes
                 // Model ids in this class are grouped by their upper bits: 0x000 for demo and tool
                 // ids, 0x400, 0x800, 0xC00, 0x1000 and 0x1400 for the other families, with the
                 // item number added to the family base.
-                return 0x000;
+                return (OcaUint32)0x000;
             }
         }
 
@@ -38,7 +38,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // These early ids are written in hex while some later ones are decimal; the
                 // numeric sequence 0 to 27 runs without gaps.
-                return 0x001;
+                return (OcaUint32)0x001;
             }
         }
 
@@ -50,7 +50,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x002;
+                return (OcaUint32)0x002;
             }
         }
 
@@ -62,7 +62,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x003;
+                return (OcaUint32)0x003;
             }
         }
 
@@ -75,7 +75,7 @@ namespace Ixdalin.Omneo.DataTypes
             get
             {
                 // Written in decimal, but equal to 0x004 in the same sequence.
-                return 4;
+                return (OcaUint32)4;
             }
         }
 
@@ -88,7 +88,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x005;
+                return (OcaUint32)0x005;
             }
         }
 
@@ -100,7 +100,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x006;
+                return (OcaUint32)0x006;
             }
         }
 
@@ -112,7 +112,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x07;
+                return (OcaUint32)0x07;
             }
         }
 
@@ -124,7 +124,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x08;
+                return (OcaUint32)0x08;
             }
         }
 
@@ -136,7 +136,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x09;
+                return (OcaUint32)0x09;
             }
         }
 
@@ -148,7 +148,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x0a;
+                return (OcaUint32)0x0a;
             }
         }
 
@@ -160,7 +160,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x0B;
+                return (OcaUint32)0x0B;
             }
         }
 
@@ -172,7 +172,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x0C;
+                return (OcaUint32)0x0C;
             }
         }
 
@@ -184,7 +184,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x0D;
+                return (OcaUint32)0x0D;
             }
         }
 
@@ -196,7 +196,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x0E;
+                return (OcaUint32)0x0E;
             }
         }
 
@@ -208,7 +208,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x0F;
+                return (OcaUint32)0x0F;
             }
         }
 
@@ -220,7 +220,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x10;
+                return (OcaUint32)0x10;
             }
         }
 
@@ -232,7 +232,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 0x11;
+                return (OcaUint32)0x11;
             }
         }
 
@@ -246,7 +246,7 @@ namespace Ixdalin.Omneo.DataTypes
             get
             {
                 // Decimal 18 is 0x12, continuing right after OmneoControllerModelId at 0x11.
-                return 18;
+                return (OcaUint32)18;
             }
         }
 
@@ -259,7 +259,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 19;
+                return (OcaUint32)19;
             }
         }
 
@@ -272,7 +272,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 20;
+                return (OcaUint32)20;
             }
         }
 
@@ -285,7 +285,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // Not marked CLSCompliant(false), unlike most other properties here, although it
                 // has the same OcaUint32 type.
-                return 21;
+                return (OcaUint32)21;
             }
         }
 
@@ -296,7 +296,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 22;
+                return (OcaUint32)22;
             }
         }
 
@@ -307,7 +307,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 23;
+                return (OcaUint32)23;
             }
         }
 
@@ -318,7 +318,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 24;
+                return (OcaUint32)24;
             }
         }
 
@@ -329,7 +329,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 25;
+                return (OcaUint32)25;
             }
         }
 
@@ -341,7 +341,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 26;
+                return (OcaUint32)26;
             }
         }
 
@@ -353,7 +353,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return 27;
+                return (OcaUint32)27;
             }
         }
 
@@ -366,7 +366,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // The family base is 0x400, so this id is 0x401 = 1025, and the following
                 // crossline entries count up by one to 0x40B.
-                return (uint)0x400 + 1;
+                return (OcaUint32)((uint)0x400 + 1);
             }
         }
 
@@ -377,7 +377,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 2;
+                return (OcaUint32)((uint)0x400 + 2);
             }
         }
 
@@ -388,7 +388,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 3;
+                return (OcaUint32)((uint)0x400 + 3);
             }
         }
 
@@ -399,7 +399,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 4;
+                return (OcaUint32)((uint)0x400 + 4);
             }
         }
 
@@ -410,7 +410,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 5;
+                return (OcaUint32)((uint)0x400 + 5);
             }
         }
 
@@ -421,7 +421,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 6;
+                return (OcaUint32)((uint)0x400 + 6);
             }
         }
 
@@ -432,7 +432,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 7;
+                return (OcaUint32)((uint)0x400 + 7);
             }
         }
 
@@ -443,7 +443,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 8;
+                return (OcaUint32)((uint)0x400 + 8);
             }
         }
 
@@ -454,7 +454,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 9;
+                return (OcaUint32)((uint)0x400 + 9);
             }
         }
 
@@ -465,7 +465,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 10;
+                return (OcaUint32)((uint)0x400 + 10);
             }
         }
 
@@ -476,7 +476,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x400 + 11;
+                return (OcaUint32)((uint)0x400 + 11);
             }
         }
 
@@ -489,7 +489,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // The family base is 0x800, so this is 0x801 = 2049. The family numbering in this
                 // range has gaps, with entries at +12, +22, +27 and +32.
-                return 0x800 + 1;
+                return (OcaUint32)(0x800 + 1);
             }
         }
 
@@ -500,7 +500,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x800 + 2;
+                return (OcaUint32)((uint)0x800 + 2);
             }
         }
 
@@ -511,7 +511,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x800 + 3;
+                return (OcaUint32)((uint)0x800 + 3);
             }
         }
 
@@ -522,7 +522,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x800 + 12;
+                return (OcaUint32)((uint)0x800 + 12);
             }
         }
 
@@ -533,7 +533,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x800 + 22;
+                return (OcaUint32)((uint)0x800 + 22);
             }
         }
 
@@ -544,7 +544,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x800 + 27;
+                return (OcaUint32)((uint)0x800 + 27);
             }
         }
 
@@ -555,7 +555,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x800 + 32;
+                return (OcaUint32)((uint)0x800 + 32);
             }
         }
 
@@ -568,7 +568,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // 0xBB8 is 3000, written as a plain value rather than as base plus offset; it sits
                 // inside the 0x800 range below 0xC00.
-                return (uint)0xBB8;
+                return (OcaUint32)((uint)0xBB8);
             }
         }
 
@@ -580,7 +580,7 @@ namespace Ixdalin.Omneo.DataTypes
             get
             {
                 // 0xBC2 = 3010, ten above the ODIN id.
-                return (uint)0xBC2;
+                return (OcaUint32)((uint)0xBC2);
             }
         }
 
@@ -592,7 +592,7 @@ namespace Ixdalin.Omneo.DataTypes
             get
             {
                 // 0xBCC = 3020, continuing the steps of ten.
-                return (uint)0xBCC;
+                return (OcaUint32)((uint)0xBCC);
             }
         }
 
@@ -604,7 +604,7 @@ namespace Ixdalin.Omneo.DataTypes
             get
             {
                 // 0xBD6 = 3030, continuing the steps of ten.
-                return (uint)0xBD6;
+                return (OcaUint32)((uint)0xBD6);
             }
         }
 
@@ -617,7 +617,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // The family base is 0xC00, so this is 0xC01 = 3073. The entries that follow run
                 // up to 0xC0F.
-                return (uint)0xC00 + 0x01;
+                return (OcaUint32)((uint)0xC00 + 0x01);
             }
         }
 
@@ -628,7 +628,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x02;
+                return (OcaUint32)((uint)0xC00 + 0x02);
             }
         }
 
@@ -639,7 +639,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x03;
+                return (OcaUint32)((uint)0xC00 + 0x03);
             }
         }
 
@@ -650,7 +650,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x04;
+                return (OcaUint32)((uint)0xC00 + 0x04);
             }
         }
 
@@ -661,7 +661,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x05;
+                return (OcaUint32)((uint)0xC00 + 0x05);
             }
         }
 
@@ -672,7 +672,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x06;
+                return (OcaUint32)((uint)0xC00 + 0x06);
             }
         }
 
@@ -683,7 +683,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x07;
+                return (OcaUint32)((uint)0xC00 + 0x07);
             }
         }
 
@@ -694,7 +694,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x08;
+                return (OcaUint32)((uint)0xC00 + 0x08);
             }
         }
 
@@ -705,7 +705,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x09;
+                return (OcaUint32)((uint)0xC00 + 0x09);
             }
         }
 
@@ -716,7 +716,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x0A;
+                return (OcaUint32)((uint)0xC00 + 0x0A);
             }
         }
 
@@ -727,7 +727,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x0B;
+                return (OcaUint32)((uint)0xC00 + 0x0B);
             }
         }
 
@@ -738,7 +738,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x0C;
+                return (OcaUint32)((uint)0xC00 + 0x0C);
             }
         }
 
@@ -749,7 +749,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x0D;
+                return (OcaUint32)((uint)0xC00 + 0x0D);
             }
         }
 
@@ -760,7 +760,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x0E;
+                return (OcaUint32)((uint)0xC00 + 0x0E);
             }
         }
 
@@ -771,7 +771,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0xC00 + 0x0F;
+                return (OcaUint32)((uint)0xC00 + 0x0F);
             }
         }
 
@@ -784,7 +784,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // The family base is 0x1000, so this is 0x1001 = 4097. The entries that follow run
                 // up to 0x1016.
-                return (uint)0x1000 + 0x01;
+                return (OcaUint32)((uint)0x1000 + 0x01);
             }
         }
 
@@ -795,7 +795,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x02;
+                return (OcaUint32)((uint)0x1000 + 0x02);
             }
         }
 
@@ -806,7 +806,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x03;
+                return (OcaUint32)((uint)0x1000 + 0x03);
             }
         }
 
@@ -817,7 +817,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x04;
+                return (OcaUint32)((uint)0x1000 + 0x04);
             }
         }
 
@@ -828,7 +828,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x05;
+                return (OcaUint32)((uint)0x1000 + 0x05);
             }
         }
 
@@ -839,7 +839,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x06;
+                return (OcaUint32)((uint)0x1000 + 0x06);
             }
         }
 
@@ -850,7 +850,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x07;
+                return (OcaUint32)((uint)0x1000 + 0x07);
             }
         }
 
@@ -861,7 +861,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x08;
+                return (OcaUint32)((uint)0x1000 + 0x08);
             }
         }
 
@@ -872,7 +872,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x09;
+                return (OcaUint32)((uint)0x1000 + 0x09);
             }
         }
 
@@ -883,7 +883,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x0A;
+                return (OcaUint32)((uint)0x1000 + 0x0A);
             }
         }
 
@@ -894,7 +894,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x0B;
+                return (OcaUint32)((uint)0x1000 + 0x0B);
             }
         }
 
@@ -905,7 +905,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x0C;
+                return (OcaUint32)((uint)0x1000 + 0x0C);
             }
         }
 
@@ -916,7 +916,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x0D;
+                return (OcaUint32)((uint)0x1000 + 0x0D);
             }
         }
 
@@ -927,7 +927,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x0E;
+                return (OcaUint32)((uint)0x1000 + 0x0E);
             }
         }
 
@@ -938,7 +938,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x0F;
+                return (OcaUint32)((uint)0x1000 + 0x0F);
             }
         }
 
@@ -949,7 +949,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x10;
+                return (OcaUint32)((uint)0x1000 + 0x10);
             }
         }
 
@@ -960,7 +960,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x11;
+                return (OcaUint32)((uint)0x1000 + 0x11);
             }
         }
 
@@ -971,7 +971,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x12;
+                return (OcaUint32)((uint)0x1000 + 0x12);
             }
         }
 
@@ -982,7 +982,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x13;
+                return (OcaUint32)((uint)0x1000 + 0x13);
             }
         }
 
@@ -993,7 +993,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x14;
+                return (OcaUint32)((uint)0x1000 + 0x14);
             }
         }
 
@@ -1004,7 +1004,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x15;
+                return (OcaUint32)((uint)0x1000 + 0x15);
             }
         }
 
@@ -1015,7 +1015,7 @@ namespace Ixdalin.Omneo.DataTypes
         {
             get
             {
-                return (uint)0x1000 + 0x16;
+                return (OcaUint32)((uint)0x1000 + 0x16);
             }
         }
 
@@ -1027,7 +1027,7 @@ namespace Ixdalin.Omneo.DataTypes
             get
             {
                 // The family base is 0x1400, so this is 0x1401 = 5121.
-                return (uint)0x1400 + 0x01;
+                return (OcaUint32)((uint)0x1400 + 0x01);
             }
         }
 
@@ -1040,7 +1040,7 @@ namespace Ixdalin.Omneo.DataTypes
             {
                 // The manufacturer code combined into model GUIDs; CreateOmneoModelGUID uses the
                 // same constant as a literal, so a change here must be made there as well.
-                return 0x1C44;
+                return (OcaUint32)0x1C44;
             }
         }
 

@@ -1,5 +1,3 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ConstrainedExecution;
@@ -11,6 +9,9 @@ using static OccHelpers;
 
 namespace Ixdalin.Omneo.DataTypes
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Helpers;
+
     /// <summary>
     /// See class declaration.
     /// </summary>
@@ -169,7 +170,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static implicit operator OmneoRedundantUnicastDevice_*(OmneoRedundantUnicastDevice self)
+        unsafe public static implicit operator void*(OmneoRedundantUnicastDevice self)
         {
             // Hands out the owned handle without transferring ownership; a null self throws.
             return self.m_native;
@@ -178,9 +179,9 @@ namespace Ixdalin.Omneo.DataTypes
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static explicit operator OmneoRedundantUnicastDevice(OmneoRedundantUnicastDevice_* value)
+        unsafe public static explicit operator OmneoRedundantUnicastDevice(void* value)
         {
-            return new OmneoRedundantUnicastDevice(value);
+            return new OmneoRedundantUnicastDevice((OmneoRedundantUnicastDevice_*)value);
         }
 
         /// <summary>

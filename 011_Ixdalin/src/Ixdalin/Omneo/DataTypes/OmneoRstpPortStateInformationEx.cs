@@ -4,10 +4,11 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 namespace Ixdalin.Omneo.DataTypes
 {
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Helpers;
+
 	[Serializable]
 	public sealed partial class OmneoRstpPortStateInformationEx : ISerializable, IEquatable<OmneoRstpPortStateInformationEx>
 	{
@@ -238,14 +239,14 @@ namespace Ixdalin.Omneo.DataTypes
 		}
 
 		[SpecialName]
-		public unsafe global::OmneoRstpPortStateInformationEx* op_Implicit()
+		internal unsafe global::OmneoRstpPortStateInformationEx* op_Implicit()
 		{
 			return m_native;
 		}
 
-		public static unsafe explicit operator OmneoRstpPortStateInformationEx(global::OmneoRstpPortStateInformationEx* value)
+		public static unsafe explicit operator OmneoRstpPortStateInformationEx(void* value)
 		{
-			return new OmneoRstpPortStateInformationEx(value);
+			return new OmneoRstpPortStateInformationEx((global::OmneoRstpPortStateInformationEx*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -2,11 +2,12 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 using String = System.String;
 
 namespace Ixdalin.Omneo.DataTypes {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Helpers;
+
     [Serializable()]
     public sealed partial class OmneoSecurityParameters : ISerializable, IEquatable<OmneoSecurityParameters> {
         /// <summary>

@@ -1,13 +1,14 @@
 using System;
 using System.Linq;
 
-using Oca;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
 
 namespace Ixdalin.Omneo.DataTypes
 {
+	using Oca;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.DataTypes.Helpers;
+
 	[Serializable]
 	public sealed partial class OmneoServiceCounter : System.Runtime.Serialization.ISerializable, IEquatable<OmneoServiceCounter>
 	{
@@ -123,16 +124,16 @@ namespace Ixdalin.Omneo.DataTypes
 		/// <summary>
 		///  Explicit converter from an unmanaged native type to a .NET type 
 		/// </summary>
-		static unsafe public explicit operator OmneoServiceCounter(OmneoServiceCounter_Native* value)
+		static unsafe public explicit operator OmneoServiceCounter(void* value)
 		{
-			return new OmneoServiceCounter(value);
+			return new OmneoServiceCounter((OmneoServiceCounter_Native*)value);
 		}
 
 		/// <summary>
 		///  Implicit converter to unmanaged native type from a .NET type. 
 		/// </summary>
 		[System.Runtime.CompilerServices.SpecialName]
-		unsafe public OmneoServiceCounter_Native* op_Implicit()
+		unsafe internal OmneoServiceCounter_Native* op_Implicit()
 		{
 			return m_native;
 		}

@@ -1,20 +1,21 @@
 using System;
 
-using Ixdalin.Omneo.DataTypes.Diagnostics;
-using Oca;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Helpers;
-using Oca.Occ.Errors;
-using Oca.Occ.Proxies.Errors;
 
 
 namespace Ixdalin.Omneo.Diagnostics
 {
+	using Ixdalin.Omneo.DataTypes.Diagnostics;
+	using Oca;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Ocf.Interfaces;
+	using Oca.Occ.Proxies.Agents;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes.EventSubscription;
+	using Oca.Occ.DataTypes.Helpers;
+	using Oca.Occ.Errors;
+	using Oca.Occ.Proxies.Errors;
+
 	public partial class OmneoDiagnosticsProxy : OcaAgentProxy
 	{
 		/// <summary>

@@ -1,9 +1,10 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Ixdalin.Omneo.Events
 {
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Events;
+
 	/// <summary>
 	/// Immutable event data; the value is set once in the internal constructor.
 	/// </summary>

@@ -1,8 +1,9 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Ixdalin.Omneo.Events {
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Events;
+
 	/// <summary>
 	/// Immutable event data describing a neighbor device; the string fields are set only in the
 	/// constructor.

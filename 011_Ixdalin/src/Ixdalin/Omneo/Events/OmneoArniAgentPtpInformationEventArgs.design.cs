@@ -1,8 +1,9 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Ixdalin.Omneo.Events {
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Events;
+
 	/// <summary>
 	/// Immutable event data for clock port status; the fields are set only in the constructor.
 	/// </summary>

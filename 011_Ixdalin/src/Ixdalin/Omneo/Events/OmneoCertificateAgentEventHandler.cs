@@ -1,13 +1,14 @@
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.DataTypes.Framework;
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.ControlClasses.Agents;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.Proxies.Agents.Events;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+
 /// <summary>
 /// A typed OmneoCertificateAgentProxy that an application can derive from so that the application can handle event notifications asynchronously.
 /// </summary>

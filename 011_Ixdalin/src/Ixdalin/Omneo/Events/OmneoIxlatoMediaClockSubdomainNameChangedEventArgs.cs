@@ -5,7 +5,6 @@ namespace Ixdalin.Omneo.Events
     using System.Runtime.CompilerServices;
     using Oca.Occ.DataTypes;
     using Oca.Occ.DataTypes.Framework;
-    using Oca.Occ.ProxyRepository;
     using Oca.Occ.Proxies.Events;
 
     /// <summary>

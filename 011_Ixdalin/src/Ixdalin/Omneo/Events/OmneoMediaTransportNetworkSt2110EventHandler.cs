@@ -2,23 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Oca;
-using Oca.Ocf;
-using Oca.Ocf.Interfaces;
-using Oca.Ocf.Status;
-using Oca.Occ;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.Proxies.Networks;
-using Oca.Occ.Proxies.Networks.Events;
-using HostInterface = Oca.HostInterface.Interfaces.OcfHostInterface;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca;
+    using Oca.Ocf;
+    using Oca.Ocf.Interfaces;
+    using Oca.Ocf.Status;
+    using Oca.Occ;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Occ.Proxies.Networks;
+    using Oca.Occ.Proxies.Networks.Events;
+    using HostInterface = Oca.HostInterface.Interfaces.OcfHostInterface;
+
     public partial class OmneoMediaTransportNetworkSt2110EventHandler : OcaMediaTransportNetworkEventHandler
     {
         /// <summary>
@@ -174,7 +175,7 @@ namespace Ixdalin.Omneo.Events
         /// Entry point for native callbacks; the boolean is marshalled as one byte (U1), so the
         /// native side must pass a single-byte bool.
         /// </summary>
-        internal unsafe void InternalOnSt2110EnabledChanged(ushort sessionID, OcaBlob* context, uint emitterONo, [MarshalAs(UnmanagedType.U1)] bool enabled, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSt2110EnabledChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, [MarshalAs(UnmanagedType.U1)] bool enabled, OcaPropertyChangeType changeType)
         {
             // The context pointer is passed on unchanged; it is only valid for the duration of
             // this callback.
@@ -184,7 +185,7 @@ namespace Ixdalin.Omneo.Events
         /// <summary>
         /// Passes the raw prefix from the native callback on to the overridable handler.
         /// </summary>
-        internal unsafe void InternalOnAddressPrefixChanged(ushort sessionID, OcaBlob* context, uint emitterONo, uint prefix, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnAddressPrefixChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, uint prefix, OcaPropertyChangeType changeType)
         {
             OnAddressPrefixChanged(sessionID, context, emitterONo, prefix, changeType);
         }
@@ -192,7 +193,7 @@ namespace Ixdalin.Omneo.Events
         /// <summary>
         /// Passes the native 16-bit port on unchanged.
         /// </summary>
-        internal unsafe void InternalOnDestinationPortChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort port, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDestinationPortChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort port, OcaPropertyChangeType changeType)
         {
             OnDestinationPortChanged(sessionID, context, emitterONo, port, changeType);
         }
@@ -200,7 +201,7 @@ namespace Ixdalin.Omneo.Events
         /// <summary>
         /// Passes the frame count from the native callback on unchanged.
         /// </summary>
-        internal unsafe void InternalOnTransmitPacketTimeChanged(ushort sessionID, OcaBlob* context, uint emitterONo, ushort framesPerPacket, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnTransmitPacketTimeChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, ushort framesPerPacket, OcaPropertyChangeType changeType)
         {
             OnTransmitPacketTimeChanged(sessionID, context, emitterONo, framesPerPacket, changeType);
         }
@@ -208,7 +209,7 @@ namespace Ixdalin.Omneo.Events
         /// <summary>
         /// Passes the raw latency from the native callback on unchanged.
         /// </summary>
-        internal unsafe void InternalOnReceiveLatencyChanged(ushort sessionID, OcaBlob* context, uint emitterONo, uint latency, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnReceiveLatencyChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, uint latency, OcaPropertyChangeType changeType)
         {
             OnReceiveLatencyChanged(sessionID, context, emitterONo, latency, changeType);
         }

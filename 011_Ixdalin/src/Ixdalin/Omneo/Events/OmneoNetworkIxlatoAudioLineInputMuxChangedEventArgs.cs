@@ -1,11 +1,12 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
-using Ixdalin.Omneo.DataTypes.Network;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
+    using Ixdalin.Omneo.DataTypes.Network;
+
     /// <summary>
     /// Event data for a line-input mux change; only code inside this library creates it.
     /// </summary>

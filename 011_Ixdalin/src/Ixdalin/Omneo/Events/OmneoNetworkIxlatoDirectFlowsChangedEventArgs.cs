@@ -1,12 +1,13 @@
 using System.Collections.Generic;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.Proxies.Events;
-using Ixdalin.Omneo.DataTypes.Network;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.Proxies.Events;
+    using Ixdalin.Omneo.DataTypes.Network;
+
     /// <summary>
     /// Event data holding the direct flows keyed by 16-bit flow id, so each id appears at most
     /// once.

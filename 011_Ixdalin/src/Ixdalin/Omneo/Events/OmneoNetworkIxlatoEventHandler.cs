@@ -3,18 +3,19 @@
 */
 
 using System;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.Proxies.Events;
-using Oca.Ocf.Interfaces;
-using Oca.Ocp1.Ocp1HostInterfaceCustom;
-using Ixdalin.Omneo.DataTypes;
-using Ixdalin.Omneo.DataTypes.Network;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Agents.Events;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Ocf.Interfaces;
+    using Oca.Ocp1.Ocp1HostInterfaceCustom;
+    using Ixdalin.Omneo.DataTypes;
+    using Ixdalin.Omneo.DataTypes.Network;
+
     /// <summary>
     /// The Ixlato manual transmit flow deleted event data. This event occurs when a Ixlato flow has been deleted
     /// on the device.
@@ -375,7 +376,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="flows">The direct flows property.</param>
         /// <param name="changeType">The type of change that occurred.</param>
-        internal unsafe void InternalOnDirectFlowsChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoFlowMap* flows, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDirectFlowsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoFlowMap* flows, OcaPropertyChangeType changeType)
         {
             // Takes raw native pointers that are valid only for the length of this call, so the
             // data must be read during the call and never kept.
@@ -390,7 +391,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="rxFramesPerPacket">The rx frames per packet property.</param>
         /// <param name="changeType">The type of change that occurred.</param>
-        internal unsafe void InternalOnRxFramesPerPacketChanged(ushort sessionID, OcaBlob* context, uint emitterONo, UInt16 rxFramesPerPacket, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnRxFramesPerPacketChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, UInt16 rxFramesPerPacket, OcaPropertyChangeType changeType)
         {
             // The frame count arrives by value, so unlike the pointer arguments it does not depend
             // on native memory lifetime.
@@ -405,7 +406,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="txFramesPerPacket">The tx frames per packet property.</param>
         /// <param name="changeType">The type of change that occurred.</param>
-        internal unsafe void InternalOnTxFramesPerPacketChanged(ushort sessionID, OcaBlob* context, uint emitterONo, UInt16 txFramesPerPacket, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnTxFramesPerPacketChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, UInt16 txFramesPerPacket, OcaPropertyChangeType changeType)
         {
             // Passes the native notification on unchanged; converting it to managed event data
             // happens in the called method.
@@ -420,7 +421,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="txlatency">The tx latency property.</param>
         /// <param name="changeType">The type of change that occurred.</param>
-        internal unsafe void InternalOnTxLatencyChanged(ushort sessionID, OcaBlob* context, uint emitterONo, float txlatency, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnTxLatencyChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, float txlatency, OcaPropertyChangeType changeType)
         {
             // Latency arrives as a plain float; no unit conversion or range check is done here.
             OnTxLatencyChanged(sessionID, context, emitterONo, txlatency, changeType);
@@ -434,7 +435,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="flows">The local flows property.</param>
         /// <param name="changeType">The type of change that occurred.</param>
-        internal unsafe void InternalOnLocalFlowsChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoLocalFlowMap* flows, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnLocalFlowsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoLocalFlowMap* flows, OcaPropertyChangeType changeType)
         {
             // The flows pointer refers to native memory that is valid only during this call.
             OnLocalFlowsChanged(sessionID, context, emitterONo, flows, changeType);
@@ -448,7 +449,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="mux">The audio line input mux property.</param>
         /// <param name="changeType">The type of change that occurred.</param>
-        internal unsafe void InternalOnAudioLineInputMuxChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoAudioLineInputMux mux, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnAudioLineInputMuxChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoAudioLineInputMux mux, OcaPropertyChangeType changeType)
         {
             // Passes the mux value through unchanged.
             OnAudioLineInputMuxChanged(sessionID, context, emitterONo, mux, changeType);
@@ -461,7 +462,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="context">The event context.</param>
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="receiveErrors">The receive errors property.</param>
-        internal unsafe void InternalOnReceiveErrors(ushort sessionID, OcaBlob* context, uint emitterONo, NativeObjectNumberList* receiveErrors)
+        internal unsafe void InternalOnReceiveErrors(ushort sessionID, global::OcaBlob* context, uint emitterONo, NativeObjectNumberList* receiveErrors)
         {
             // The object number list is native and valid only during this call; it must be copied
             // into managed form before the event is raised.
@@ -475,7 +476,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="context">The event context.</param>
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="deletedFlow">The deleted flow.</param>
-        internal unsafe void InternalOnManualTxFlowDeleted(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoFlow* deletedFlow)
+        internal unsafe void InternalOnManualTxFlowDeleted(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoFlow* deletedFlow)
         {
             // The flow arrives by pointer and must be copied out before the event arguments are
             // built.
@@ -489,7 +490,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="context">The event context.</param>
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="addedFlow">The addded flow.</param>
-        internal unsafe void InternalOnManualRxFlowAdded(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoFlow* addedFlow)
+        internal unsafe void InternalOnManualRxFlowAdded(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoFlow* addedFlow)
         {
             // The flow arrives by pointer; the same copy-before-use rule applies as for deleted
             // flows.

@@ -4,14 +4,15 @@
 
 using System;
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
-using Ixdalin.Omneo.DataTypes;
-using Ixdalin.Omneo.DataTypes.Network;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+    using Ixdalin.Omneo.DataTypes;
+    using Ixdalin.Omneo.DataTypes.Network;
+
     /// <summary>
     /// The Ixlato flow receive errors event data. This event occurs when a receive error has occurred on one
     /// or more local Ixlato receive flows.

@@ -1,11 +1,12 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Worker;
-using Oca.Occ.Proxies.Events;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Worker;
+    using Oca.Occ.Proxies.Events;
+
     /// <summary>
     /// Event data for a transmit latency change; the property name keeps the lowercase spelling
     /// Txlatency.

@@ -4,13 +4,14 @@
 
 using System;
 using System.Collections.ObjectModel;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+
     /// <summary>
     /// The Omneo network signal channel http bridge proxy bridge connections changed event data. This event
     /// occurs when the bridge connections property changes on the specified object.

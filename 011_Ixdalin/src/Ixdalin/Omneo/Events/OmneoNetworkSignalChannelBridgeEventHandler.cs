@@ -3,15 +3,15 @@
 */
 
 using System;
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Workers.Networking.Events;
-using Oca.Ocf.Interfaces;
-using Oca.Ocp1.Ocp1HostInterfaceCustom;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.HostInterface.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Workers.Networking.Events;
+    using Oca.Ocf.Interfaces;
+
     /// <summary>
     /// The Omneo network signal channel http bridge event data handler class. This event handler is an implementation
     /// of the OcaNetworkSignalChannelEventHandler class.
@@ -78,7 +78,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="bridgeHosts">The bridge connections property.</param>
         /// <param name="changeType">The type of change that occurred.</param>
-        internal unsafe void InternalOnBridgeConnectionsChanged(ushort sessionID, OcaBlob* context, uint emitterONo, OmneoNetworkSignalChannelBridgeProxyOcaStringList* bridgeHosts, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnBridgeConnectionsChanged(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoNetworkSignalChannelBridgeProxyOcaStringList* bridgeHosts, OcaPropertyChangeType changeType)
         {
             // bridgeHosts is a native list that is valid only for this call, so it must be copied
             // before the event is raised.

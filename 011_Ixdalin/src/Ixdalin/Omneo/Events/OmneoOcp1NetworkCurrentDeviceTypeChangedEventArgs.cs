@@ -3,14 +3,15 @@
 */
 
 using System;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
-using Ixdalin.Omneo.DataTypes;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+    using Ixdalin.Omneo.DataTypes;
+
     /// <summary>
     /// The Omneo ocp1 network proxy current device type changed event data. This event occurs when the current
     /// device type property changes on the specified object.

@@ -1,14 +1,14 @@
 using System;
 using System.Runtime.CompilerServices;
-using Ixdalin.Omneo.DataTypes;
-using Ixdalin.Omneo.Events;
-using Oca.Ocp1.Events;
-using Oca.Ocp1.HostInterface;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Ixdalin.Omneo.DataTypes;
+    using Ixdalin.Omneo.Events;
+    using Oca.Ocp1.Events;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+
     public partial class OmneoOcp1NetworkEventHandler : Ocp1NetworkEventHandler
     {
         /// <summary>
@@ -72,7 +72,7 @@ namespace Ixdalin.Omneo.Events
         /// Entry point for native notifications; the context pointer is passed on unchanged, so it
         /// must stay valid for the whole call.
         /// </summary>
-        internal unsafe void InternalOnCurrentDeviceTypeChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, OmneoDeviceType deviceType, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnCurrentDeviceTypeChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OmneoDeviceType deviceType, OcaPropertyChangeType changeType)
         {
             this.OnCurrentDeviceTypeChanged(sessionID, context, emitterONo, deviceType, changeType);
         }

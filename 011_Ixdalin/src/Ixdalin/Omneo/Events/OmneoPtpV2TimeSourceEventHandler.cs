@@ -4,17 +4,18 @@ using System.Runtime.CompilerServices;
 
 using System.Runtime.InteropServices;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.Proxies.Events;
 
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Agents.Events;
+    using Oca.Occ.Proxies.Events;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+
     public partial class OmneoPtpV2TimeSourceEventHandler : OcaTimeSourceEventHandler
     {
         /// <summary>
@@ -144,7 +145,7 @@ namespace Ixdalin.Omneo.Events
         /// The Internal methods take raw session, pointer and number values and forward them
         /// unchanged to the matching On method, where any wrapping takes place.
         /// </summary>
-        internal unsafe void InternalOnModeChanged(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, Ixdalin.Omneo.OmneoPtpv2Mode mode, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnModeChanged(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, Ixdalin.Omneo.OmneoPtpv2Mode mode, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnModeChanged(sessionID, context, emitterONo, mode, changeType);
         }
@@ -152,37 +153,37 @@ namespace Ixdalin.Omneo.Events
         /// The flag is marshalled as a one-byte value, so the native side must pass a single byte
         /// for it, not a four-byte boolean.
         /// </summary>
-        internal unsafe void InternalOnSlaveOnlyChanged(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, [MarshalAs(UnmanagedType.U1)] System.Boolean slaveOnly, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSlaveOnlyChanged(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, [MarshalAs(UnmanagedType.U1)] System.Boolean slaveOnly, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnSlaveOnlyChanged(sessionID, context, emitterONo, slaveOnly, changeType);
         }
-        internal unsafe void InternalOnPriority1Changed(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, Byte priority, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnPriority1Changed(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, Byte priority, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnPriority1Changed(sessionID, context, emitterONo, priority, changeType);
         }
-        internal unsafe void InternalOnPriority2Changed(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, Byte priority, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnPriority2Changed(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, Byte priority, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnPriority2Changed(sessionID, context, emitterONo, priority, changeType);
         }
-        internal unsafe void InternalOnDomainNumberChanged(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, Byte domainNumber, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnDomainNumberChanged(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, Byte domainNumber, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnDomainNumberChanged(sessionID, context, emitterONo, domainNumber, changeType);
         }
         /// <summary>
         /// The value is passed through as a signed byte with no conversion.
         /// </summary>
-        internal unsafe void InternalOnSyncIntervalChanged(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, SByte syncInterval, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSyncIntervalChanged(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, SByte syncInterval, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnSyncIntervalChanged(sessionID, context, emitterONo, syncInterval, changeType);
         }
-        internal unsafe void InternalOnAnnounceIntervalChanged(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, SByte announceInterval, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnAnnounceIntervalChanged(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, SByte announceInterval, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnAnnounceIntervalChanged(sessionID, context, emitterONo, announceInterval, changeType);
         }
         /// <summary>
         /// The TTL is forwarded as the raw byte it arrived as.
         /// </summary>
-        internal unsafe void InternalOnMulticastPortTtlChanged(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, Byte ttl, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnMulticastPortTtlChanged(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, Byte ttl, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnMulticastPortTtlChanged(sessionID, context, emitterONo, ttl, changeType);
         }

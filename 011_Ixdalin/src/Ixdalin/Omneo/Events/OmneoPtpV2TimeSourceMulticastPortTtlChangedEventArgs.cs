@@ -1,11 +1,12 @@
-using Ixdalin.Omneo.DataTypes;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Ixdalin.Omneo.Events
 {
+	using Ixdalin.Omneo.DataTypes;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.EventSubscription;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Events;
+
     /// <summary>
     /// Declares a property ttl ChangedEvent for an Uint8 property.
     /// </summary>

@@ -1,12 +1,13 @@
 using System;
-using Ixdalin.Omneo.DataTypes;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
 namespace Ixdalin.Omneo.Events
 {
+	using Ixdalin.Omneo.DataTypes;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.EventSubscription;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Events;
+
     /// <summary>
     /// Declares a property slaveOnly ChangedEvent for an Boolean property.
     /// </summary>

@@ -1,11 +1,12 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
-using Ixdalin.Omneo.DataTypes;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+    using Ixdalin.Omneo.DataTypes;
+
 /// <summary>
 /// Event Arguments for the BridgePriorityChanged event.
 /// </summary>

@@ -3,17 +3,18 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.Proxies.Events;
 
-using Oca.HostInterface.Interfaces;
-using Oca.Ocf.Interfaces;
 
 namespace Ixdalin.Omneo.Events
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Agents.Events;
+    using Oca.Occ.Proxies.Events;
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+
     /// <summary>
     /// Carries a changed serial number together with the session, context, emitter and change type
     /// that the base property-change arguments hold.
@@ -96,7 +97,7 @@ namespace Ixdalin.Omneo.Events
         /// Entry point that takes raw pointers for the context and the serial number and forwards
         /// them unchanged to OnSerialNumberChanged, which does the conversion.
         /// </summary>
-        internal unsafe void InternalOnSerialNumberChanged(UInt16 sessionID, OcaBlob* context, System.UInt32 emitterONo, OcaString* serialNumber, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnSerialNumberChanged(UInt16 sessionID, global::OcaBlob* context, System.UInt32 emitterONo, global::OcaString* serialNumber, Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType)
         {
             this.OnSerialNumberChanged(sessionID, context, emitterONo, serialNumber, changeType);
         }

@@ -1,17 +1,17 @@
 using System;
 
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.Proxies.Services.SubscriptionManager;
 using DataTypesSerializationInfo = System.Runtime.Serialization.SerializationInfo;
 using DataTypesStreamingContext = System.Runtime.Serialization.StreamingContext;
-using Oca.Occ.Proxies.Agents.Events;
-using Ixdalin.Omneo.DataTypes;
 
 namespace Ixdalin.Omneo.Events
 {    
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.Proxies.Agents;
+    using Oca.Occ.Proxies.Agents.Events;
+    using Ixdalin.Omneo.DataTypes;
+
     /// <summary>
     /// The receiver for the Command response event
     /// </summary>

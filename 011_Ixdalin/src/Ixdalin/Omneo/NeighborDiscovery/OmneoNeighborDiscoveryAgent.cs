@@ -1,12 +1,13 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Security;
-using Oca.Occ.DataTypes;
-using Oca.Occ.ControlClasses.Agents;
 using static OccHelpers;
 
 namespace Ixdalin.Omneo.NeighborDiscovery
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.ControlClasses.Agents;
+
     /// <summary>
     /// See class declaration.
     /// </summary>

@@ -1,21 +1,22 @@
 using System;
 
-using Ixdalin.Omneo.DataTypes.NeighborDiscovery;
-using Ixdalin.Omneo.NeighborDiscovery.Events;
-using Oca;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Ocf.Interfaces;
-using Oca.Occ.Proxies.Agents;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Occ.DataTypes.EventSubscription;
-using Oca.Occ.DataTypes.Helpers;
-using Oca.Occ.Errors;
-using Oca.Occ.Proxies.Errors;
 
 
 namespace Ixdalin.Omneo.NeighborDiscovery
 {
+	using Ixdalin.Omneo.DataTypes.NeighborDiscovery;
+	using Ixdalin.Omneo.NeighborDiscovery.Events;
+	using Oca;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Ocf.Interfaces;
+	using Oca.Occ.Proxies.Agents;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Occ.DataTypes.EventSubscription;
+	using Oca.Occ.DataTypes.Helpers;
+	using Oca.Occ.Errors;
+	using Oca.Occ.Proxies.Errors;
+
 	public partial class OmneoNeighborDiscoveryAgentProxy : OcaAgentProxy
 	{
 		/// <summary>

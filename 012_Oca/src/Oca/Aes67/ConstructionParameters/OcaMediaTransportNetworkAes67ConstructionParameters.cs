@@ -33,7 +33,7 @@ namespace Oca.Aes67.ConstructionParameters
         /// made, so the pointer is valid only while this wrapper keeps the native object alive.
         /// </summary>
         [SpecialName]
-        public global::OcaMediaTransportNetworkAes67ConstructionParameters* op_Implicit()
+        internal new global::OcaMediaTransportNetworkAes67ConstructionParameters* op_Implicit()
         {
             return (global::OcaMediaTransportNetworkAes67ConstructionParameters*)(base.Native);
         }
@@ -42,9 +42,9 @@ namespace Oca.Aes67.ConstructionParameters
         /// Wraps an existing native pointer in a new managed object on every call, so two
         /// conversions of one pointer give two distinct wrappers.
         /// </summary>
-        public static explicit operator OcaMediaTransportNetworkAes67ConstructionParameters(global::OcaMediaTransportNetworkAes67ConstructionParameters* value)
+        public static explicit operator OcaMediaTransportNetworkAes67ConstructionParameters(void* value)
         {
-            return new OcaMediaTransportNetworkAes67ConstructionParameters(value);
+            return new OcaMediaTransportNetworkAes67ConstructionParameters((global::OcaMediaTransportNetworkAes67ConstructionParameters*)value);
         }
         #endregion
 

@@ -235,17 +235,17 @@ namespace Oca.Aes67.DataTypes
         
         #region Marshalling functions
         [SpecialName]
-        public global::OcaMediaStreamParametersAes67* op_Implicit()
+        internal global::OcaMediaStreamParametersAes67* op_Implicit()
         {
             // Returns the native pointer the base owns, without copying; it is valid only as long
             // as this wrapper is alive.
             return (global::OcaMediaStreamParametersAes67*)(base.Native);
         }
         
-        public static explicit operator OcaMediaStreamParametersAes67(global::OcaMediaStreamParametersAes67* value)
+        public static explicit operator OcaMediaStreamParametersAes67(void* value)
         {
             // Each conversion creates a new wrapper around the same native pointer.
-            return new OcaMediaStreamParametersAes67(value);
+            return new OcaMediaStreamParametersAes67((global::OcaMediaStreamParametersAes67*)value);
         }
         #endregion
 

@@ -59,17 +59,17 @@ namespace Oca.Aes67.DataTypes
         
         #region Marshalling functions
         [SpecialName]
-        public global::OcaMediaTransportNetworkAes67ServiceID* op_Implicit()
+        internal global::OcaMediaTransportNetworkAes67ServiceID* op_Implicit()
         {
             // Returns the base-owned native pointer uncopied; its lifetime is tied to this
             // wrapper.
             return (global::OcaMediaTransportNetworkAes67ServiceID*)(base.Native);
         }
         
-        public static explicit operator OcaMediaTransportNetworkAes67ServiceID(global::OcaMediaTransportNetworkAes67ServiceID* value)
+        public static explicit operator OcaMediaTransportNetworkAes67ServiceID(void* value)
         {
             // Makes a new wrapper for each conversion, even for the same pointer.
-            return new OcaMediaTransportNetworkAes67ServiceID(value);
+            return new OcaMediaTransportNetworkAes67ServiceID((global::OcaMediaTransportNetworkAes67ServiceID*)value);
         }
         #endregion
 

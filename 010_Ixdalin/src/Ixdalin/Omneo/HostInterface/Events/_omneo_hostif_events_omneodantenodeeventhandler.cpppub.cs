@@ -132,7 +132,7 @@ namespace Ixdalin.Omneo.HostInterface.Events
         /// Each callback below resolves the node again on every call rather than caching it, and
         /// does nothing if the node is null.
         /// </summary>
-        internal void InternalOnReceiveStatusChanged(ushort receiveChannel, global::Ixdalin.Omneo.HostInterface.Interfaces.ReceiverStatus status)
+        internal void InternalOnReceiveStatusChanged(ushort receiveChannel, global::ReceiverStatus status)
         {
             global::Ixdalin.Omneo.HostInterface.Interfaces.OmneoIxlatoNode result = NativeMethods.GetOmneoIxlatoNode(m_parent);
             if (global::System.Object.ReferenceEquals(result, null) == false)

@@ -94,7 +94,7 @@ namespace Ixdalin.Omneo.HostInterface.Interfaces
     }
 
     [SpecialName]
-    public unsafe global::OmneoHostInterface* op_Implicit()
+    internal unsafe global::OmneoHostInterface* op_Implicit()
     {
       return m_native;
     }

@@ -48,7 +48,7 @@ namespace Ixdalin.Omneo.HostInterface.Interfaces
     [Obsolete("This event will be removed in a future version")]
     public abstract bool NetworkHealthy { get; }
 
-    protected abstract unsafe global::OmneoHostInterfaceFactory* Native { get; }
+    private protected abstract unsafe global::OmneoHostInterfaceFactory* Native { get; }
 
     protected OmneoHostInterfaceFactory()
     {

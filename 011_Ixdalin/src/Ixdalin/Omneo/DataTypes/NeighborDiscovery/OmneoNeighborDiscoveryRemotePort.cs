@@ -1,5 +1,3 @@
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ConstrainedExecution;
@@ -11,6 +9,9 @@ using static OccHelpers;
 
 namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
 {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Helpers;
+
     /// <summary>
     /// Omneo NDP remote port.
     /// </summary>

@@ -1,12 +1,13 @@
 using System;
 using System.Linq;
 
-using Oca;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 
 namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
 {
+	using Oca;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Helpers;
+
 	[Serializable]
 	public sealed partial class OmneoNeighborsChangedEventData : System.Runtime.Serialization.ISerializable, IEquatable<OmneoNeighborsChangedEventData>
 	{

@@ -1,16 +1,17 @@
 using System;
 using System.Security;
 using System.Security.Permissions;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
-using Oca.Occ.DataTypes.Network.Media;
-using Oca.Occ.DataTypes.Worker;
 using System.Collections.ObjectModel;
 using Boolean = System.Boolean;
 using IntPtr = System.IntPtr;
 
 namespace Ixdalin.Omneo.DataTypes.Network {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
+    using Oca.Occ.DataTypes.Network.Media;
+    using Oca.Occ.DataTypes.Worker;
+
     [Serializable()]
     public sealed partial class OmneoNetworkIxlatoFlow : Oca.Occ.DataTypes.Network.OcaNetworkIxlatoFlow, IEquatable<OmneoNetworkIxlatoFlow> {
         /// <summary>

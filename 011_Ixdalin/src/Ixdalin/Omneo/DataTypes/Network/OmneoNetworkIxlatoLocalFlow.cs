@@ -1,15 +1,16 @@
 using System;
 using System.Security;
 using System.Security.Permissions;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.DataTypes.Helpers;
-using Oca.Occ.DataTypes.Worker;
 using System.Collections.ObjectModel;
 using Boolean = System.Boolean;
 using IntPtr = System.IntPtr;
 
 namespace Ixdalin.Omneo.DataTypes.Network {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.Helpers;
+    using Oca.Occ.DataTypes.Worker;
+
     [Serializable()]
     public sealed partial class OmneoNetworkIxlatoLocalFlow : Oca.Occ.DataTypes.Network.OcaNetworkIxlatoFlow, IEquatable<OmneoNetworkIxlatoLocalFlow> {
         /// <summary>

@@ -1,17 +1,18 @@
 using System;
 
-using Ixdalin.Omneo.Diagnostics.Events;
-using Oca;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Occ.ControlClasses.Agents;
-using Oca.Ocf.Interfaces;
-using Oca.HostInterface.Interfaces;
 
 
 namespace Ixdalin.Omneo.Diagnostics.Events
 {
+	using Ixdalin.Omneo.Diagnostics.Events;
+	using Oca;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Agents.Events;
+	using Oca.Occ.ControlClasses.Agents;
+	using Oca.Ocf.Interfaces;
+	using Oca.HostInterface.Interfaces;
+
 	/// <summary>
 	/// Defines an event handler class for every event defined within this class definition.
 	/// </summary>

@@ -2,20 +2,21 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Oca.HostInterface;
-using Oca.HostInterface.Interfaces;
-using Oca.HostInterface.Proxies;
-using Oca.HostInterface.Proxies.Interfaces;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
 
-using Oca.Utilities.DataAccess;
 
 using m = OmneoNeighborDiscoveryLibraryManaged;
-using Oca.Ocf.Interfaces;
 
 namespace Ixdalin.Omneo.NeighborDiscovery.Events
 {
+    using Oca.HostInterface;
+    using Oca.HostInterface.Interfaces;
+    using Oca.HostInterface.Proxies;
+    using Oca.HostInterface.Proxies.Interfaces;
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.Proxies.Events;
+    using Oca.Utilities.DataAccess;
+    using Oca.Ocf.Interfaces;
+
     public partial class OmneoNeighborDiscoveryAgentEventHandler : Oca.Occ.Proxies.Agents.Events.OcaAgentEventHandler
     {
 #region Member Variables
@@ -150,14 +151,14 @@ namespace Ixdalin.Omneo.NeighborDiscovery.Events
         /// Entry point from the native layer; the pointers are only valid for the duration of this
         /// call, so overrides must copy what they need before returning.
         /// </summary>
-        internal unsafe void InternalOnLocalPortsChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, m.OmneoNeighborDiscoveryAgentProxy.OmneoNeighborDiscoveryLocalPortList* localPorts, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnLocalPortsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, m.OmneoNeighborDiscoveryAgentProxy.OmneoNeighborDiscoveryLocalPortList* localPorts, OcaPropertyChangeType changeType)
         {
             OnLocalPortsChanged(sessionID, context, emitterONo, localPorts, changeType);
         }
         /// <summary>
         /// Neighbor data arrives as a native pointer and must not be kept past this call.
         /// </summary>
-        internal unsafe void InternalOnNeighborsChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, m.OmneoNeighborsChangedEventData* neighbors, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnNeighborsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, m.OmneoNeighborsChangedEventData* neighbors, OcaPropertyChangeType changeType)
         {
             OnNeighborsChanged(sessionID, context, emitterONo, neighbors, changeType);
         }
@@ -165,7 +166,7 @@ namespace Ixdalin.Omneo.NeighborDiscovery.Events
         /// The flag is marshalled as a single byte, so the native side must pass a one-byte
         /// boolean.
         /// </summary>
-        internal unsafe void InternalOnIsOverflowChanged(UInt16 sessionID, OcaBlob* context, UInt32 emitterONo, [MarshalAs(UnmanagedType.U1)] Boolean isOverflow, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnIsOverflowChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, [MarshalAs(UnmanagedType.U1)] Boolean isOverflow, OcaPropertyChangeType changeType)
         {
             OnIsOverflowChanged(sessionID, context, emitterONo, isOverflow, changeType);
         }

@@ -1,11 +1,12 @@
-using Ixdalin.Omneo.DataTypes.NeighborDiscovery;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Events;
-using Oca.Occ.DataTypes.EventSubscription;
 
 namespace Ixdalin.Omneo.NeighborDiscovery.Events
 {
+	using Ixdalin.Omneo.DataTypes.NeighborDiscovery;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Events;
+	using Oca.Occ.DataTypes.EventSubscription;
+
 	/// <summary>
 	/// Reports a change of the neighbour-discovery overflow flag.
 	/// </summary>

@@ -1,7 +1,8 @@
-using Oca.Occ.DataTypes;
 
 namespace Oca.Occ.DataTypes.Helpers
 {
+	using Oca.Occ.DataTypes;
+
 	/// <summary>
 	/// Converts native fixed blobs, always assumed to be exactly 16 bytes.
 	/// </summary>

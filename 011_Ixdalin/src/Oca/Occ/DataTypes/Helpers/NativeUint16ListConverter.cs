@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Security;
 using System.Security.Permissions;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Helpers;
 using System.Collections.ObjectModel;
 
 namespace Oca.Occ.DataTypes.Helpers {
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Helpers;
+
     internal static class NativeUint16ListConverter {
         /// <summary>
         /// Copies every element into a managed list; an empty vector yields an empty collection.

@@ -1,0 +1,11 @@
+using System;
+
+internal unsafe partial struct OcaActuatorProxy
+{
+    internal IntPtr Model;
+}
+
+internal unsafe partial class Module1
+{
+    internal static T* OcaActuatorProxyConstruct<T>(T* block, Oca.Ocf.Interfaces.IOcaCommandHandlerController controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller.op_Implicit(), (ushort)sessionID, (uint)targetONo); }
+}

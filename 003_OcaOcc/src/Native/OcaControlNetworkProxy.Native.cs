@@ -1,0 +1,11 @@
+using System;
+
+internal unsafe partial struct OcaControlNetworkProxy
+{
+    internal IntPtr Model;
+}
+
+internal unsafe partial class Module1
+{
+    internal static T* aijl<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+}

@@ -1,0 +1,15 @@
+namespace Ixdalin.Omneo.Events
+{
+    using Oca.HostInterface.Interfaces;
+    using Oca.Ocf.Interfaces;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+
+    public partial class OmneoAudioValidatorEventHandler
+    {
+        public OmneoAudioValidatorEventHandler(OcfHostInterface ocfHostInterface, IOcaDirector director, OcaONo objectNumber, OcaBoolean lockable, OcaString role)
+            : base(ocfHostInterface, director, objectNumber, lockable, role)
+        {
+        }
+    }
+}

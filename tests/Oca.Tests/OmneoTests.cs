@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using Xunit;
+
+namespace Ixdalin.Omneo.Tests
+{
+    using Ixdalin.Omneo;
+    using Ixdalin.Omneo.DataTypes;
+    using Oca.Occ.DataTypes;
+    using Oca.Occ.DataTypes.Framework;
+
+    /// <summary>The OMNEO proxies against device-side objects hosted by the engine's local-object table, over 127.0.0.1.</summary>
+    public class OmneoTests : IDisposable
+    {
+        private const uint AgentONo = 10001;
+        private readonly OcaDirectorModel m_device = new OcaDirectorModel();
+        private readonly OcaDirectorModel m_controllerModel = new OcaDirectorModel();
+        private Ocp1ControllerEngine m_engine { get { return m_controllerModel.CommandHandlerController; } }
+        private readonly Oca.Ocf.OcaCommandHandlerController m_controller;
+        private readonly OcaSessionID m_session;
+        private readonly List<byte> m_image = new List<byte>();
+        private readonly List<string> m_calls = new List<string>();
+        private volatile bool m_stop;
+
+        public unsafe OmneoTests()
+        {
+            m_device.Objects.Add(3, (ushort s, uint o, ushort l, ushort i, byte c, byte[] p, out byte rc, out byte[] r) =>
+                Answer(OmneoMethodIDs.FirmwareManager, l, i, p, out rc, out r));
+            new Thread(() => { while (!m_stop) m_device.CommandHandlerController.Run(50); }) { IsBackground = true }.Start();
+            new Thread(() => { while (!m_stop) m_engine.Run(50); }) { IsBackground = true }.Start();
+            ushort port = m_device.CommandHandlerController.ListenTcp(IPAddress.Loopback, 0, false);
+            m_session = (OcaSessionID)m_engine.Connect("127.0.0.1", port, false, false, null, null);
+            m_controller = new Oca.Ocf.OcaCommandHandlerController(global::OcaCommandHandlerController.New(m_engine));
+        }
+
+        public void Dispose()
+        {
+            m_stop = true;
+            m_engine.Shutdown();
+            m_device.CommandHandlerController.Shutdown();
+        }
+
+        /// <summary>The device's firmware manager: keeps the image it is sent, checks its CRC-32.</summary>
+        private byte Answer(string cls, ushort level, ushort index, byte[] p, out byte rc, out byte[] r)
+        {
+            string name = OcaMethodIDs.NameOf(cls, level, index);
+            lock (m_calls) m_calls.Add(level + "." + index + " " + name);
+            var b = new List<byte>();
+            int pos = 0;
+            byte status = Ocp1Status.OK;
+            switch (name)
+            {
+                case "BeginActiveImageUpdate": m_image.Clear(); break;
+                case "AddImageData":
+                    Ocp1Codec.ReadUint32(p, ref pos, out uint id);
+                    Ocp1Codec.ReadBlob(p, ref pos, out byte[] data);
+                    m_image.AddRange(data);
+                    break;
+                case "VerifyImage":
+                    Ocp1Codec.ReadBlob(p, ref pos, out byte[] crc);
+                    if (crc.Length != 4 || (uint)(crc[0] << 24 | crc[1] << 16 | crc[2] << 8 | crc[3]) != Crc32(m_image.ToArray()))
+                        status = (byte)OcaStatus.ProcessingFailed;
+                    break;
+                case "EndActiveImageUpdate": break;
+                case "GetOperatingSystemComponentVersion":
+                    Ocp1Codec.ReadString(p, ref pos, out string package);
+                    if (package != "os-base")
+                        status = (byte)OcaStatus.ParameterError;
+                    Ocp1Codec.WriteString(b, "2.4.1");
+                    break;
+                default: status = (byte)OcaStatus.BadMethod; break;
+            }
+            rc = (byte)(b.Count > 0 ? 1 : 0);
+            r = b.ToArray();
+            return status;
+        }
+
+        private static uint Crc32(byte[] data)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte d in data)
+            {
+                crc ^= d;
+                for (int k = 0; k < 8; k++)
+                    crc = (crc & 1) != 0 ? crc >> 1 ^ 0xEDB88320 : crc >> 1;
+            }
+            return ~crc;
+        }
+
+        [Fact]
+        public unsafe void GetSerialNumber_ReadsTheSerialTheAgentHolds()
+        {
+            var model = new OmneoSerialNumberAgentModel { ONo = AgentONo };
+            Assert.True(OcaDeviceObjects.Register(m_device, model));
+            var agent = new OmneoSerialNumberAgentCastHelper(model.New<global::OmneoSerialNumberAgent_Native>());
+            Assert.Equal(OcaStatus.OK, agent.SetSerialNumber(new OcaString("SN-4711")));
+            using (var proxy = new OmneoSerialNumberAgentProxy(m_controller, m_session, (OcaONo)AgentONo))
+            {
+                Assert.Equal(OcaStatus.OK, proxy.GetSerialNumber(out OcaString serial));
+                Assert.Equal("SN-4711", serial.Value);
+            }
+        }
+
+        private static OcaStatus WaitEnd(HashSet<uint> responses, bool sent, OcaUint32 handle, Func<OcaUint32, OcaStatus> end)
+        {
+            Assert.True(sent);
+            for (int t = 0; t < 500; t++)
+            {
+                lock (responses)
+                    if (responses.Contains((uint)handle))
+                        return end(handle);
+                Thread.Sleep(10);
+            }
+            throw new TimeoutException("no response for handle " + (uint)handle);
+        }
+
+        [Fact]
+        public void ActiveImageUpdate_DeliversTheWholeImageAndRefusesAWrongCrc()
+        {
+            byte[] image = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
+            var responses = new HashSet<uint>();
+            using (var proxy = new OmneoFirmwareManagerProxy(m_controller, m_session))
+            {
+                proxy.ResponseReceived += (s, e) => { lock (responses) responses.Add((uint)e.Handle); };
+                Assert.Equal(OcaStatus.OK, proxy.BeginActiveImageUpdate(Oca.Occ.DataTypes.Management.OcaComponent.Firmware));
+                for (int offset = 0, n = 1; offset < image.Length; offset += 2000, n++)
+                {
+                    byte[] packet = image.Skip(offset).Take(2000).ToArray();
+                    OcaUint32 handle;
+                    bool sent = proxy.BeginAddImageData((OcaUint32)(uint)n, new OcaBlob(packet), out handle);
+                    Assert.Equal(OcaStatus.OK, WaitEnd(responses, sent, handle, proxy.EndAddImageData));
+                }
+                Assert.Equal(image, m_image.ToArray());
+                Assert.Equal(OcaStatus.ProcessingFailed, proxy.VerifyImage(new OmneoCrc((OcaUint32)(Crc32(image) ^ 1))));
+                Assert.Equal(OcaStatus.OK, proxy.VerifyImage(new OmneoCrc((OcaUint32)Crc32(image))));
+                OcaUint32 endHandle;
+                bool endSent = proxy.BeginEndActiveImageUpdate(out endHandle);
+                Assert.Equal(OcaStatus.OK, WaitEnd(responses, endSent, endHandle, proxy.EndEndActiveImageUpdate));
+            }
+            Assert.Equal(new[] { "3.3 BeginActiveImageUpdate", "3.4 AddImageData", "3.4 AddImageData", "3.4 AddImageData", "3.5 VerifyImage", "3.5 VerifyImage", "3.6 EndActiveImageUpdate" }, m_calls);
+        }
+
+        private OcaSessionID ConnectSecure(string identity, byte[] psk, out Helpers.OmneoConnectionHelper.PskStatus status)
+        {
+            byte[] key = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16 };
+            m_device.CommandHandlerController.PskLookup = id => id == "tool" ? key : null;
+            ushort port = m_device.CommandHandlerController.ListenTcp(IPAddress.Loopback, 0, true);
+            var ocf = new Oca.HostInterface.Interfaces.OcfHostInterface();
+            Assert.True(ocf.AddPsk("tool", key));
+            status = 0;
+            using (var ocp1 = new Oca.HostInterface.Interfaces.Ocp1HostInterface(ocf))
+            using (var helper = new Helpers.OmneoConnectionHelper(ocf, ocp1, m_controller))
+                return helper.ConnectSecure((OcaONo)0u, new OcaString("127.0.0.1"), (OcaUint16)port, Oca.HostInterface.Interfaces.SocketNetworkProtocolType.Tcp,
+                                            null, new OcaString("dev"), new OcaString(identity), psk, new OcaString(""), ref status);
+        }
+
+        [Fact]
+        public void ConnectSecure_WithTheSelectedIdentitysStoredKey_OpensATlsSession()
+        {
+            OcaSessionID session = ConnectSecure("tool", null, out var status);
+            Assert.NotEqual(OcaSessionID.Invalid, session);
+            Assert.Equal(Helpers.OmneoConnectionHelper.PskStatus.UsedSelectedIdentity, status);
+            using (var proxy = new OmneoFirmwareManagerProxy(m_controller, session))
+                Assert.Equal(OcaStatus.OK, proxy.BeginActiveImageUpdate(Oca.Occ.DataTypes.Management.OcaComponent.Firmware));
+        }
+
+        [Fact]
+        public void ConnectSecure_WithAWrongKey_FailsAndReportsNoKey()
+        {
+            OcaSessionID session = ConnectSecure("tool", new byte[16], out var status);
+            Assert.Equal(OcaSessionID.Invalid, session);
+            Assert.Equal(Helpers.OmneoConnectionHelper.PskStatus.None, status);
+        }
+
+        [Fact]
+        public void GetOperatingSystemComponentVersion_SendsThePackageNameToTheOmneoMethod()
+        {
+            using (var proxy = new OmneoFirmwareManagerProxy(m_controller, m_session))
+            {
+                Assert.Equal(OcaStatus.OK, proxy.GetOperatingSystemComponentVersion(new OcaString("os-base"), out OcaString version));
+                Assert.Equal("2.4.1", version.Value);
+            }
+            Assert.Equal(new[] { "4.1 GetOperatingSystemComponentVersion" }, m_calls);
+        }
+
+        [Fact]
+        public unsafe void SerialNumberChanged_ReachesTheSubscribedEventHandler()
+        {
+            var model = new OmneoSerialNumberAgentModel { ONo = AgentONo };
+            Assert.True(OcaDeviceObjects.Register(m_device, model));
+            var agent = new OmneoSerialNumberAgentCastHelper(model.New<global::OmneoSerialNumberAgent_Native>());
+            var director = (Oca.Ocf.OcaDirector)typeof(Oca.Ocf.OcaDirector).GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(global::OcaDirector*) }, null)
+                .Invoke(new[] { OcaEventReader.Arg((IntPtr)NativeHeap.New(m_controllerModel), typeof(global::OcaDirector*)) });
+            var handler = new Events.OmneoSerialNumberAgentEventHandler(Oca.HostInterface.Interfaces.OcfHostInterface.Instance ?? new Oca.HostInterface.Interfaces.OcfHostInterface(), director, (OcaONo)20000u, (OcaBoolean)false, new OcaString("h"));
+            var received = new List<string>();
+            handler.SerialNumberChanged += (s, e) => { lock (received) received.Add(e.SerialNumber.Value); };
+            using (var subscriptions = new Oca.Occ.Proxies.Managers.OcaSubscriptionManagerProxy(m_controller, m_session))
+                Assert.Equal(OcaStatus.OK, subscriptions.AddSubscription(new Oca.Occ.DataTypes.EventSubscription.OcaEvent((OcaONo)AgentONo, Oca.Occ.Proxies.Events.OcaRootEventHandler.PropertyChangedEventID),
+                    new Oca.Occ.DataTypes.EventSubscription.OcaMethod(handler.ObjectNumber, Oca.Occ.ControlClasses.Agents.OcaEventHandler.OnEventMethodID), new OcaBlob(new byte[] { 7 }),
+                    Oca.Occ.DataTypes.EventSubscription.OcaNotificationDeliveryMode.Reliable, new OcaBlob(new byte[0])));
+            Assert.Equal(OcaStatus.OK, agent.SetSerialNumber(new OcaString("SN-0815")));
+            for (int i = 0; i < 100 && received.Count == 0; i++)
+                Thread.Sleep(50);
+            lock (received)
+                Assert.Equal(new[] { "SN-0815" }, received);
+        }
+    }
+}
