@@ -218,7 +218,10 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
                         // The delegate is kept in a static field so it is not garbage collected
                         // while native code still holds it.
                         m_consoleHandler = new HandlerRoutine(ConsoleCtrlCheck);
-                        NativeMethods.SetConsoleCtrlHandler(m_consoleHandler, true);
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                            NativeMethods.SetConsoleCtrlHandler(m_consoleHandler, true);
+                        else
+                            Console.CancelKeyPress += (s, e) => e.Cancel = m_consoleHandler(CtrlTypes.CTRL_C_EVENT);
 
 						Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Upload started"));
 						// There is no timeout. This returns only when OnUploadInProgress reports

@@ -1,14 +1,19 @@
 using System;
 using System.Diagnostics;
+using System.Collections.ObjectModel;
 using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 
 using Ixdalin.Omneo.FirmwareImageHandling;
 using Ixdalin.Omneo.FirmwareUploadTool.Upload;
 
 using Oca.HostInterface.Interfaces;
 
-using DALRENEX_Library;
+using Ixdalin.Omneo.DataTypes;
 
 namespace Ixdalin.Dalrenex.FirmwareUploadTool
 {
@@ -28,6 +33,45 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
 		private static readonly string HELPTEXT2 = string.Format(CultureInfo.InvariantCulture,
 																"\n\rFor multiple models use (all CAPFW files must be in the same folder):\r\n\t{0} /firmware0 CAPFWFILE /devices0 DEVICENAME1,..,DEVICENAMEn /firmware1 CAPFWFILE2 /devices1 DEVICENAME2,..,DEVICENAME2n /interface INTERFACEID",
 																Process.GetCurrentProcess().MainModule.FileName);
+		private static int Main(string[] args)
+		{
+			ConsoleCommandLineOptions options = ConsoleCommandLineOptions.Parse(args);
+			if (null == options)
+			{
+				PrintUsage();
+				return -1;
+			}
+
+			UserSettingsAccess settings = new UserSettingsAccess(true);
+			settings.Load();
+			settings.NetworkInterfaceIndex = (int)options.InterfaceIndex;
+			settings.UseSecureConnection = options.Secure;
+			settings.UserImageFolder = Path.GetDirectoryName(Path.GetFullPath(options.CapFWFileToDeviceNames.Keys.First()));
+
+			IPAddress localAddress = IPAddress.Any;
+			string dnsSuffix = null;
+			foreach (NetworkInterface netInterface in NetworkInterface.GetAllNetworkInterfaces())
+			{
+				IPInterfaceProperties prop = netInterface.GetIPProperties();
+				if (netInterface.Supports(NetworkInterfaceComponent.IPv4) && prop.GetIPv4Properties()?.Index == options.InterfaceIndex)
+				{
+					localAddress = prop.UnicastAddresses.Select(a => a.Address).FirstOrDefault(a => AddressFamily.InterNetwork == a.AddressFamily) ?? localAddress;
+					dnsSuffix = prop.DnsSuffix;
+				}
+			}
+
+			FirmwareUploadController controller = new FirmwareUploadController(settings.PluginFolders, new Collection<OmneoComponent>
+				{ OmneoComponent.PCB_OmneoCamera, OmneoComponent.PCB_OmneoSafetyCamera, OmneoComponent.PCB_OmneoLidar, OmneoComponent.PCB_OmneoViVi, OmneoComponent.LocalHost }, localAddress);
+			using (FirmwareUploadManager manager = new FirmwareUploadManager(controller, null, settings.FailsafePaths, dnsSuffix))
+			{
+				controller.SetFirmwareUploadManager(manager);
+				using (FirmwareUploaderConsole console = new FirmwareUploaderConsole(settings, manager, options.CapFWFileToDeviceNames))
+				{
+					return console.UploadFirmware();
+				}
+			}
+		}
+
 		private static void PrintUsage()
 		{
 			Console.WriteLine(HELPTEXT);

@@ -17,6 +17,7 @@ namespace Mdns
             public DateTime? ReconfirmDeadline;
         }
 
+        private static readonly Dictionary<string, IPAddress> s_hosts = new Dictionary<string, IPAddress>(StringComparer.OrdinalIgnoreCase);
         private readonly object m_lock = new object();
         private readonly Dictionary<string, Entry> m_entries = new Dictionary<string, Entry>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, IPAddress> m_addresses = new Dictionary<string, IPAddress>(StringComparer.OrdinalIgnoreCase);
@@ -34,6 +35,14 @@ namespace Mdns
 
         /// <summary>Raised when a reported instance says goodbye, expires or fails a reconfirm.</summary>
         public event EventHandler<MdnsServiceEventArgs> ServiceLost;
+
+        /// <summary>The address of a host name (e.g. "dev.local") that a browser resolved, null when none did (Bonjour's name lookup).</summary>
+        public static IPAddress ResolveHost(string hostName)
+        {
+            IPAddress address;
+            lock (s_hosts)
+                return hostName != null && s_hosts.TryGetValue(hostName.TrimEnd('.'), out address) ? address : null;
+        }
 
         /// <summary>Starts browsing for type (e.g. "_oca._tcp") in domain (null: "local") on the interface with index ifIndex.</summary>
         public void Browse(int ifIndex, string type, string domain, bool resolve)
@@ -162,6 +171,8 @@ namespace Mdns
                             entry.Service.Port = r.Port;
                             IPAddress address;
                             entry.Service.Address = m_addresses.TryGetValue(entry.Service.HostName, out address) ? address : from.Address;
+                            lock (s_hosts)
+                                s_hosts[entry.Service.HostName] = entry.Service.Address;
                         }
                         else
                         {

@@ -18,7 +18,7 @@ namespace Ixdalin.Omneo.Tests
         private const uint AgentONo = 10001;
         private readonly OcaDirectorModel m_device = new OcaDirectorModel();
         private readonly OcaDirectorModel m_controllerModel = new OcaDirectorModel();
-        private Ocp1ControllerEngine m_engine { get { return m_controllerModel.CommandHandlerController; } }
+        private readonly Ocp1ControllerEngine m_engine;
         private readonly Oca.Ocf.OcaCommandHandlerController m_controller;
         private readonly OcaSessionID m_session;
         private readonly List<byte> m_image = new List<byte>();
@@ -27,6 +27,7 @@ namespace Ixdalin.Omneo.Tests
 
         public unsafe OmneoTests()
         {
+            m_engine = m_controllerModel.CommandHandlerController;
             m_device.Objects.Add(3, (ushort s, uint o, ushort l, ushort i, byte c, byte[] p, out byte rc, out byte[] r) =>
                 Answer(OmneoMethodIDs.FirmwareManager, l, i, p, out rc, out r));
             new Thread(() => { while (!m_stop) m_device.CommandHandlerController.Run(50); }) { IsBackground = true }.Start();
@@ -206,6 +207,59 @@ namespace Ixdalin.Omneo.Tests
                 Thread.Sleep(50);
             lock (received)
                 Assert.Equal(new[] { "SN-0815" }, received);
+        }
+
+        private sealed class LocalArniAgent : OmneoArniAgent
+        {
+            internal unsafe LocalArniAgent(OcaRootModel model) { Native = model.New<global::OcaRoot>(); }
+        }
+
+        [Fact]
+        public void ArniAgent_KeepsTheLastConfigurationOfEachMethodUntilResetToDefault()
+        {
+            var model = new OmneoArniAgentModel { ONo = (uint)OmneoArniAgent.ObjectNumber };
+            Assert.True(OcaDeviceObjects.Register(m_device, model));
+            Assert.Equal(OcaStatus.OK, new LocalArniAgent(model).ConfigureIgmp((OcaBoolean)true, (OcaUint16)2, (OcaUint16)125));
+            using (var proxy = new OmneoArniAgentProxy(m_controller, m_session))
+            {
+                Assert.Equal(OcaStatus.OK, proxy.ConfigureCarp((OcaBoolean)false, (OcaUint16)7, new OcaString("10.0.0.9")));
+                Assert.Equal(new byte[] { 1, 0, 2, 0, 125 }, model.Settings["ConfigureIgmp"]);
+                Assert.Equal(new byte[] { 0, 0, 7, 0, 8, 0x31, 0x30, 0x2E, 0x30, 0x2E, 0x30, 0x2E, 0x39 }, model.Settings["ConfigureCarp"]);
+                Assert.Equal(OcaStatus.OK, proxy.ResetToDefault());
+            }
+            Assert.Empty(model.Settings);
+        }
+
+        private sealed class LocalSt2110 : OmneoMediaTransportNetworkSt2110
+        {
+            internal unsafe LocalSt2110(OcaRootModel model) : base(model.New<global::OmneoMediaTransportNetworkSt2110>()) { }
+        }
+
+        [Fact]
+        public void St2110_SetMultipleStoresOnlyTheMaskedValuesAndStreamLimitsAreTheConnectorLimits()
+        {
+            var model = new OcaAgentModel();
+            var network = new LocalSt2110(model);
+            Assert.Equal(OcaStatus.OK, network.SetMultiple((OcaParameterMask)0x0A, (OcaUint32)0xEF000000u, (OcaUint16)5004, (OcaUint16)48, (OcaUint32)1000u));
+            network.SetStreamLimits(16, 32);
+            Func<string, string, byte[]> get = (cls, name) => { var id = OcaSetters.Id(cls, name); return model.GetProperty(id.DefLevel, id.Index); };
+            Assert.Null(get(OmneoMethodIDs.MediaTransportNetworkSt2110, "AddressPrefix"));
+            Assert.Equal(new byte[] { 0x13, 0x8C }, get(OmneoMethodIDs.MediaTransportNetworkSt2110, "DestinationPort"));
+            Assert.Null(get(OmneoMethodIDs.MediaTransportNetworkSt2110, "TransmitPacketTime"));
+            Assert.Equal(new byte[] { 0, 0, 3, 0xE8 }, get(OmneoMethodIDs.MediaTransportNetworkSt2110, "ReceiveLatency"));
+            Assert.Equal(new byte[] { 0, 16 }, get("OcaMediaTransportNetwork", "MaxSourceConnectors"));
+            Assert.Equal(new byte[] { 0, 32 }, get("OcaMediaTransportNetwork", "MaxSinkConnectors"));
+        }
+
+        [Fact]
+        public unsafe void OmneoNetworkAddress_IsEqualOnlyForTheSameHostAndPort()
+        {
+            var a = (DataTypes.Network.OmneoNetworkAddress)(void*)global::Ocp1NetworkAddress.New("10.1.2.3", 5004);
+            var b = (DataTypes.Network.OmneoNetworkAddress)(void*)global::Ocp1NetworkAddress.New("10.1.2.3", 5004);
+            var c = (DataTypes.Network.OmneoNetworkAddress)(void*)global::Ocp1NetworkAddress.New("10.1.2.3", 5005);
+            Assert.Equal((ushort)5004, (ushort)a.Port);
+            Assert.True(a == b && a.Equals(b) && a.GetHashCode() == b.GetHashCode());
+            Assert.True(a != c);
         }
     }
 }

@@ -16,6 +16,8 @@ internal static class OmneoMethodIDs
     internal static readonly string IxlatoMediaClock = "OmneoIxlatoMediaClock";
     internal static readonly string RstpAgent = "OmneoRstpAgent";
     internal static readonly string NetworkSignalChannelBridge = "OmneoNetworkSignalChannelBridge";
+    internal static readonly string MediaTransportNetworkSt2110 = "OmneoMediaTransportNetworkSt2110";
+    internal static readonly string ArniAgent = "OmneoArniAgent";
 
     /// <summary>Class IDs: the standard parent's ID, 65535 (proprietary), then the class's own field.</summary>
     internal static readonly ushort[] SerialNumberAgentClassID = { 1, 2, 65535, 1 };
@@ -46,7 +48,11 @@ internal static class OmneoMethodIDs
         OcaMethodIDs.Add(IxlatoMediaClock, "OcaMediaClock|4:SetSubdomainName");
         OcaMethodIDs.Add(RstpAgent, "OcaAgent|3:SetBridgePriority,Configure");
         OcaMethodIDs.Add(NetworkSignalChannelBridge, "OcaNetworkSignalChannel|4:StartSending,StartReceiving,StopSending,StopReceiving");
+        OcaMethodIDs.Add(MediaTransportNetworkSt2110, "OcaMediaTransportNetwork|4:SetSt2110Enabled,SetAddressPrefix,SetDestinationPort,SetTransmitFlowPacketTime,SetReceiveLatency,SetMultiple");
+        OcaMethodIDs.Add(ArniAgent, "OcaAgent|3:ConfigureGeneral,ConfigureDhcp,ConfigureIgmp,ConfigureDns,ConfigureCarp,ResetToDefault,ConfigureDiagnosticsView,ConfigureDiagnosticsViewUpd,ConfigureGeneralEx");
         OcaPropertyIDs.Add(SerialNumberAgent, "OcaAgent|3:SerialNumber");
+        OcaPropertyIDs.Add(ArniAgent, "OcaAgent|3:;3:MemoryUtilization,DnsUtilization,NodeNameInformation,DomainNameInformation,PtpInformation,DnsInformation");
+        OcaPropertyIDs.Add(MediaTransportNetworkSt2110, "OcaMediaTransportNetwork|4:St2110Enabled,AddressPrefix,DestinationPort,TransmitPacketTime,ReceiveLatency");
         OcaPropertyIDs.Add(NetworkSignalChannelBridge, "OcaNetworkSignalChannel|4:BridgeConnections");
         OcaEventReader.Model<OmneoNetworkSignalChannelBridgeProxyOcaStringList>(OcaEventReader.List(c => c.Read<string>(Ocp1Codec.ReadString)));
         OcaPropertyIDs.Add(IxlatoMediaClock, "OcaMediaClock|4:SubdomainName");

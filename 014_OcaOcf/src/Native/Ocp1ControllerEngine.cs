@@ -39,7 +39,7 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
         {
             try { address = Array.Find(Dns.GetHostAddresses(hostOrAddress), a => a.AddressFamily == AddressFamily.InterNetwork); }
             catch (SocketException) { address = null; }
-            if (address == null)
+            if (address == null && (address = Mdns.MdnsBrowser.ResolveHost(hostOrAddress)) == null)
                 return 0;
         }
         Socket socket = new Socket(address.AddressFamily, udp ? SocketType.Dgram : SocketType.Stream, udp ? ProtocolType.Udp : ProtocolType.Tcp);

@@ -8,11 +8,8 @@ namespace Ixdalin.Omneo
 {
     using Oca.HostInterface;
     using Oca.HostInterface.Interfaces;
-    using Oca.HostInterface.Proxies;
-    using Oca.HostInterface.Proxies.Interfaces;
     using Oca.Occ.DataTypes.Framework;
     using Oca.Occ.Proxies.Agents;
-    using Oca.Utilities.DataAccess;
     using Oca.Ocf.Interfaces;
 
     /// <summary>
@@ -77,7 +74,7 @@ namespace Ixdalin.Omneo
             }
             // Each string is passed by pointer, so it must stay reachable until the native call
             // returns.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneral(Native, (global::OmneoArniDeviceType)deviceType, (global::OcaString*)deviceName, (global::OcaString*)ipAddress, (global::OcaString*)subNetMask, (global::OcaString*)defaultGateway, (global::OcaString*)primaryDnsServer, (global::OcaString*)secondaryDnsServer, (global::OcaString*)dnsDomainName);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneral(Native, (global::OmneoArniDeviceType)deviceType, deviceName.op_Implicit(), ipAddress.op_Implicit(), subNetMask.op_Implicit(), defaultGateway.op_Implicit(), primaryDnsServer.op_Implicit(), secondaryDnsServer.op_Implicit(), dnsDomainName.op_Implicit());
             // Keeps the argument objects from being collected while native code still uses their
             // pointers; removing these calls can cause intermittent memory faults.
             GC.KeepAlive(deviceName);
@@ -139,7 +136,7 @@ namespace Ixdalin.Omneo
             }
             // String pointers must stay valid during the native call, which the KeepAlive calls
             // below guarantee.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDhcp(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (global::OcaString*)peerAddress, (global::OcaString*)dhcpSubnet, (global::OcaString*)subNetMask, (global::OcaString*)dnsServer, (global::OcaString*)defaultGateway, (global::OcaString*)rangeStart, (global::OcaString*)rangeEnd);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDhcp(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, peerAddress.op_Implicit(), dhcpSubnet.op_Implicit(), subNetMask.op_Implicit(), dnsServer.op_Implicit(), defaultGateway.op_Implicit(), rangeStart.op_Implicit(), rangeEnd.op_Implicit());
             GC.KeepAlive(peerAddress);
             GC.KeepAlive(dhcpSubnet);
             GC.KeepAlive(subNetMask);
@@ -202,7 +199,7 @@ namespace Ixdalin.Omneo
                 throw new System.ArgumentNullException("parentAddress");
             }
             // Argument lifetimes are extended below for the same reason as in ConfigureGeneral.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDns(Native, (Oca.Occ.DataTypes.OcaBoolean)redundant, (global::OcaString*)dnsDomainName, (global::OcaString*)subnet, (global::OcaString*)netmask, (global::OcaString*)peerAddress, (global::OcaString*)parentAddress);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDns(Native, (Oca.Occ.DataTypes.OcaBoolean)redundant, dnsDomainName.op_Implicit(), subnet.op_Implicit(), netmask.op_Implicit(), peerAddress.op_Implicit(), parentAddress.op_Implicit());
             GC.KeepAlive(dnsDomainName);
             GC.KeepAlive(subnet);
             GC.KeepAlive(netmask);
@@ -229,7 +226,7 @@ namespace Ixdalin.Omneo
             {
                 throw new System.ArgumentNullException("sharedIpAddress");
             }
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureCarp(Native, (Oca.Occ.DataTypes.OcaBoolean)enabled, (UInt16)virtualHostId, (global::OcaString*)sharedIpAddress);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureCarp(Native, (Oca.Occ.DataTypes.OcaBoolean)enabled, (UInt16)virtualHostId, sharedIpAddress.op_Implicit());
             GC.KeepAlive(sharedIpAddress);
             GC.KeepAlive(this);
             return (Oca.Occ.DataTypes.Framework.OcaStatus)result;
@@ -273,7 +270,7 @@ namespace Ixdalin.Omneo
             {
                 throw new System.ArgumentNullException("passwordHash");
             }
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsView(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (global::OcaString*)userName, (global::OcaString*)passwordHash);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsView(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, userName.op_Implicit(), passwordHash.op_Implicit());
             GC.KeepAlive(userName);
             GC.KeepAlive(passwordHash);
             GC.KeepAlive(this);
@@ -301,7 +298,7 @@ namespace Ixdalin.Omneo
             {
                 throw new System.ArgumentNullException("password");
             }
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsViewUpd(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, (global::OcaString*)userName, (global::OcaString*)password);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureDiagnosticsViewUpd(Native, (Oca.Occ.DataTypes.OcaBoolean)enable, userName.op_Implicit(), password.op_Implicit());
             GC.KeepAlive(userName);
             GC.KeepAlive(password);
             GC.KeepAlive(this);
@@ -350,7 +347,7 @@ namespace Ixdalin.Omneo
                 throw new System.ArgumentNullException("dnsDomainName");
             }
             // The device type is cast to the native enum, so both enums must keep matching values.
-            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneralEx(Native, (global::OmneoArniDeviceType)deviceType, (global::OcaString*)deviceName, (global::OcaString*)ipAddress, (global::OcaString*)subNetMask, (global::OcaString*)defaultGateway, (global::OcaString*)primaryDnsServer, (global::OcaString*)secondaryDnsServer, (global::OcaString*)dnsDomainName, (Oca.Occ.DataTypes.OcaBoolean)disablePTPv1);
+            OcaStatus result = OmneoArni.NativeMethods.ConfigureGeneralEx(Native, (global::OmneoArniDeviceType)deviceType, deviceName.op_Implicit(), ipAddress.op_Implicit(), subNetMask.op_Implicit(), defaultGateway.op_Implicit(), primaryDnsServer.op_Implicit(), secondaryDnsServer.op_Implicit(), dnsDomainName.op_Implicit(), (Oca.Occ.DataTypes.OcaBoolean)disablePTPv1);
             GC.KeepAlive(deviceName);
             GC.KeepAlive(ipAddress);
             GC.KeepAlive(subNetMask);

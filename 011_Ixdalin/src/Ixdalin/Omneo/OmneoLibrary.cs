@@ -29,6 +29,11 @@ namespace Ixdalin.Omneo {
 
 
 		/// <summary>
+		/// DNS-SD registration type of the Omneo domain service (without the trailing dot).
+		/// </summary>
+		public const string OmneoDomainServiceType = global::OmneoLibrary.OmneoArniAgentNativeProxy.OmneoDomainServiceType;
+
+		/// <summary>
 		/// Gets the ARNI Device Insecure Listen Port number singleton instance of OmneoArniAgent class.  The object that results from this call must not be disposed.
 		/// </summary>
 		public static Oca.Occ.DataTypes.OcaUint16 ArniDeviceInsecureListenPort
@@ -125,7 +130,7 @@ namespace Ixdalin.Omneo {
 
 			// Booleans go through OcaBoolean.op_Implicit by value, so only the string wrappers and
 			// this need KeepAlive below.
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDhcpMethodProxy((global::OmneoArniAgent*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(enable), (global::OcaString*)peerAddress.op_Implicit(), (global::OcaString*)dhcpSubnet.op_Implicit(), (global::OcaString*)subNetMask.op_Implicit(), (global::OcaString*)dnsServer.op_Implicit(), (global::OcaString*)defaultGateway.op_Implicit(), (global::OcaString*)rangeStart.op_Implicit(), (global::OcaString*)rangeEnd.op_Implicit());
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDhcpMethodProxy((global::OmneoArniAgent*)Native, (bool)enable, (global::OcaString*)peerAddress.op_Implicit(), (global::OcaString*)dhcpSubnet.op_Implicit(), (global::OcaString*)subNetMask.op_Implicit(), (global::OcaString*)dnsServer.op_Implicit(), (global::OcaString*)defaultGateway.op_Implicit(), (global::OcaString*)rangeStart.op_Implicit(), (global::OcaString*)rangeEnd.op_Implicit());
 			// This has the same ordering rule as in ConfigureGeneral: these calls must come after
 			// the native call so the string wrappers outlive their pointers.
 			System.GC.KeepAlive(peerAddress);
@@ -151,7 +156,7 @@ namespace Ixdalin.Omneo {
 
 			// All arguments except the agent are passed by value (a bool and two ushort values),
 			// so this is the only object that has to be kept alive.
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureIgmpMethodProxy((global::OmneoArniAgent*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(state), (ushort)version, (ushort)repetitionRate);
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureIgmpMethodProxy((global::OmneoArniAgent*)Native, (bool)state, (ushort)version, (ushort)repetitionRate);
 			System.GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus)_rtn;
 		}
@@ -178,7 +183,7 @@ namespace Ixdalin.Omneo {
 
 			// The proxy's status is returned unchanged. Callers must inspect the OcaStatus,
 			// because no exception is raised for a device-side failure.
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDnsMethodProxy((global::OmneoArniAgent*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(redundant), (global::OcaString*)dnsDomainName.op_Implicit(), (global::OcaString*)subnet.op_Implicit(), (global::OcaString*)netmask.op_Implicit(), (global::OcaString*)peerAddress.op_Implicit(), (global::OcaString*)parentAddress.op_Implicit());
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDnsMethodProxy((global::OmneoArniAgent*)Native, (bool)redundant, (global::OcaString*)dnsDomainName.op_Implicit(), (global::OcaString*)subnet.op_Implicit(), (global::OcaString*)netmask.op_Implicit(), (global::OcaString*)peerAddress.op_Implicit(), (global::OcaString*)parentAddress.op_Implicit());
 			System.GC.KeepAlive(dnsDomainName);
 			System.GC.KeepAlive(subnet);
 			System.GC.KeepAlive(netmask);
@@ -201,7 +206,7 @@ namespace Ixdalin.Omneo {
 			// value types and cannot be null.
 			if (null == (object)sharedIpAddress) { throw new System.ArgumentNullException("sharedIpAddress"); }
 
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureCarpMethodProxy((global::OmneoArniAgent*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(enabled), (ushort)virtualHostId, (global::OcaString*)sharedIpAddress.op_Implicit());
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureCarpMethodProxy((global::OmneoArniAgent*)Native, (bool)enabled, (ushort)virtualHostId, (global::OcaString*)sharedIpAddress.op_Implicit());
 			System.GC.KeepAlive(sharedIpAddress);
 			System.GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus)_rtn;
@@ -236,7 +241,7 @@ namespace Ixdalin.Omneo {
 
 			// The hash string is passed through as given. This wrapper does no hashing or
 			// validation of its contents.
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDiagnosticsViewMethodProxy((global::OmneoArniAgent*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(enable), (global::OcaString*)userName.op_Implicit(), (global::OcaString*)passwordHash.op_Implicit());
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDiagnosticsViewMethodProxy((global::OmneoArniAgent*)Native, (bool)enable, (global::OcaString*)userName.op_Implicit(), (global::OcaString*)passwordHash.op_Implicit());
 			System.GC.KeepAlive(userName);
 			System.GC.KeepAlive(passwordHash);
 			System.GC.KeepAlive(this);
@@ -257,7 +262,7 @@ namespace Ixdalin.Omneo {
 			if (null == (object)userName) { throw new System.ArgumentNullException("userName"); }
 			if (null == (object)password) { throw new System.ArgumentNullException("password"); }
 
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDiagnosticsViewUpdMethodProxy((global::OmneoArniAgent*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(enable), (global::OcaString*)userName.op_Implicit(), (global::OcaString*)password.op_Implicit());
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureDiagnosticsViewUpdMethodProxy((global::OmneoArniAgent*)Native, (bool)enable, (global::OcaString*)userName.op_Implicit(), (global::OcaString*)password.op_Implicit());
 			System.GC.KeepAlive(userName);
 			System.GC.KeepAlive(password);
 			System.GC.KeepAlive(this);
@@ -289,7 +294,7 @@ namespace Ixdalin.Omneo {
 
 			// This is the same argument order as ConfigureGeneral with disablePTPv1 appended last.
 			// Keep the two parameter lists aligned if either changes.
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureGeneralExMethodProxy((global::OmneoArniAgent*)Native, (global::OmneoArniDeviceType)deviceType, (global::OcaString*)deviceName.op_Implicit(), (global::OcaString*)ipAddress.op_Implicit(), (global::OcaString*)subNetMask.op_Implicit(), (global::OcaString*)defaultGateway.op_Implicit(), (global::OcaString*)primaryDnsServer.op_Implicit(), (global::OcaString*)secondaryDnsServer.op_Implicit(), (global::OcaString*)dnsDomainName.op_Implicit(), Oca.Occ.DataTypes.OcaBoolean.op_Implicit(disablePTPv1));
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoArniAgentNativeProxy.ConfigureGeneralExMethodProxy((global::OmneoArniAgent*)Native, (global::OmneoArniDeviceType)deviceType, (global::OcaString*)deviceName.op_Implicit(), (global::OcaString*)ipAddress.op_Implicit(), (global::OcaString*)subNetMask.op_Implicit(), (global::OcaString*)defaultGateway.op_Implicit(), (global::OcaString*)primaryDnsServer.op_Implicit(), (global::OcaString*)secondaryDnsServer.op_Implicit(), (global::OcaString*)dnsDomainName.op_Implicit(), (bool)disablePTPv1);
 			System.GC.KeepAlive(deviceName);
 			System.GC.KeepAlive(ipAddress);
 			System.GC.KeepAlive(subNetMask);
@@ -345,7 +350,7 @@ namespace Ixdalin.Omneo {
 		
 
 		// The constructor is only called by the native runtime. *This is critical for marshaling of managed object references*.
-		protected unsafe OmneoAudioValidator(global::OmneoAudioValidator* native) : base((global::OcaWorker*)native)
+		private protected unsafe OmneoAudioValidator(global::OmneoAudioValidator* native) : base((global::OcaWorker*)native)
 		{
 		}
 
@@ -475,7 +480,7 @@ namespace Ixdalin.Omneo {
 		
 
 		// The constructor is only called by the native runtime. *This is critical for marshaling of managed object references*.
-		protected unsafe OmneoIxlatoMediaClock(global::OmneoIxlatoMediaClock* native) : base((global::OcaMediaClock*)native)
+		private protected unsafe OmneoIxlatoMediaClock(global::OmneoIxlatoMediaClock* native) : base((global::OcaMediaClock*)native)
 		{
 		}
 
@@ -514,7 +519,7 @@ namespace Ixdalin.Omneo {
 	{
 		
 		// The constructor is only called by the native runtime. *This is critical for marshaling of managed object references*.
-		protected unsafe OmneoFirmwareManager(global::OmneoFirmwareManager* native) : base((global::OcaFirmwareManager*)native)
+		private protected unsafe OmneoFirmwareManager(global::OmneoFirmwareManager* native) : base((global::OcaFirmwareManager*)native)
 		{
 		}
 
@@ -562,7 +567,7 @@ namespace Ixdalin.Omneo {
 		
 
 		// The constructor is only called by the native runtime. *This is critical for marshaling of managed object references*.
-		protected unsafe OmneoMediaTransportNetworkAes67(global::OmneoMediaTransportNetworkAes67* native) : base((global::OcaMediaTransportNetworkAes67*)native)
+		private protected unsafe OmneoMediaTransportNetworkAes67(global::OmneoMediaTransportNetworkAes67* native) : base((global::OcaMediaTransportNetworkAes67*)native)
 		{
 		}
 
@@ -583,7 +588,7 @@ namespace Ixdalin.Omneo {
 		
 
 		// The constructor is only called by the native runtime. *This is critical for marshaling of managed object references*.
-		protected unsafe OmneoMediaTransportNetworkSt2110(global::OmneoMediaTransportNetworkSt2110* native) : base((global::OcaMediaTransportNetwork*)native)
+		private protected unsafe OmneoMediaTransportNetworkSt2110(global::OmneoMediaTransportNetworkSt2110* native) : base((global::OcaMediaTransportNetwork*)native)
 		{
 		}
 
@@ -602,7 +607,7 @@ namespace Ixdalin.Omneo {
 		public unsafe Oca.Occ.DataTypes.Framework.OcaStatus SetSt2110Enabled(Oca.Occ.DataTypes.OcaBoolean enabled)
 		{
 			// The flag is passed by value, so only the network object needs to be kept alive.
-			global::OcaStatus _rtn = global::OmneoLibrary.OmneoMediaTransportNetworkSt2110NativeProxy.SetSt2110EnabledMethodProxy((global::OmneoMediaTransportNetworkSt2110*)Native, Oca.Occ.DataTypes.OcaBoolean.op_Implicit(enabled));
+			global::OcaStatus _rtn = global::OmneoLibrary.OmneoMediaTransportNetworkSt2110NativeProxy.SetSt2110EnabledMethodProxy((global::OmneoMediaTransportNetworkSt2110*)Native, (bool)enabled);
 			System.GC.KeepAlive(this);
 			return (Oca.Occ.DataTypes.Framework.OcaStatus)_rtn;
 		}
@@ -783,7 +788,7 @@ namespace Ixdalin.Omneo.DataTypes.Network {
 		/// </summary>
 		/// <returns>The pointer to native.</returns>
 		[global::System.Runtime.CompilerServices.SpecialName]
-        public unsafe global::OmneoNetworkAddress* op_Implicit()
+        internal unsafe global::OmneoNetworkAddress* op_Implicit()
         {
             // The pointer is only valid while this wrapper stays reachable. Callers that pass it
             // to native code must keep the wrapper alive for the duration of that use.
@@ -794,12 +799,12 @@ namespace Ixdalin.Omneo.DataTypes.Network {
 		/// This operator is overloaded to explicitly convert native OmneoNetworkAddress pointers
 		/// to <see cref="OmneoNetworkAddress"/>.
 		///</Summary>
-		public static unsafe explicit operator OmneoNetworkAddress(global::OmneoNetworkAddress* value)
+		public static unsafe explicit operator OmneoNetworkAddress(void* value)
 		{
 			 // Each conversion creates a new wrapper, even for the same native pointer. Two
 			 // wrappers of one pointer are distinct references, so compare them with Equals rather
 			 // than reference equality.
-			 return new OmneoNetworkAddress(value);
+			 return new OmneoNetworkAddress((global::OmneoNetworkAddress*)value);
 		}
 
         #region Equality Operator overloads

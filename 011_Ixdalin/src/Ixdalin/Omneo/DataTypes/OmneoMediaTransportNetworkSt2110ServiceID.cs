@@ -68,7 +68,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// Native Interface Pointer Accessor
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public global::OmneoMediaTransportNetworkSt2110ServiceID* op_Implicit()
+        internal global::OmneoMediaTransportNetworkSt2110ServiceID* op_Implicit()
         {
             // Returns the base Native pointer reinterpreted as this type, without ownership.
             return (global::OmneoMediaTransportNetworkSt2110ServiceID*)this.Native;
@@ -79,10 +79,10 @@ namespace Ixdalin.Omneo.DataTypes
         /// The user is required to call Dispose on the returned object to prevent memory leaks.
         /// </summary>
         /// <param name="value">Native Interface Pointer</param>
-        public static explicit operator OmneoMediaTransportNetworkSt2110ServiceID(global::OmneoMediaTransportNetworkSt2110ServiceID* value)
+        public static explicit operator OmneoMediaTransportNetworkSt2110ServiceID(void* value)
         {
             // The doc comment requires the caller to dispose of the returned wrapper.
-            return new OmneoMediaTransportNetworkSt2110ServiceID(value);
+            return new OmneoMediaTransportNetworkSt2110ServiceID((global::OmneoMediaTransportNetworkSt2110ServiceID*)value);
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace Oca.Aes67.ControlClasses
         /// <summary>
         /// Initializes a new instance that wraps the given native object.
         /// </summary>
-        protected OcaMediaTransportNetworkAes67(global::OcaMediaTransportNetworkAes67* native) : 
+        private protected OcaMediaTransportNetworkAes67(global::OcaMediaTransportNetworkAes67* native) : 
                 base((global::OcaMediaTransportNetwork*)native)
         {
         }
