@@ -391,7 +391,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                     // A resolved address replaces m_lastKnownIPAddress. If resolution fails, the
                     // last address that resolved is used, so a device that is rebooting and
                     // briefly unresolvable can still be reached.
-                    IPHostEntry host = Dns.GetHostEntry(hostOrIpAddress);
+                    IPAddress mdnsAddress = Mdns.MdnsBrowser.ResolveHost(hostOrIpAddress);
+                    IPHostEntry host = mdnsAddress != null ? new IPHostEntry { AddressList = new[] { mdnsAddress } } : Dns.GetHostEntry(hostOrIpAddress);
                     if (host.AddressList.Length > 0)
                     {
                         // Only the first resolved address is used, whatever its address family.

@@ -1,7 +1,7 @@
 // Stand-in device: the CAP7 bootloader a capsule update reboots the device into. It registers
 // _omneo-updt._udp and answers the bootloader's UDP commands: each message is [length, CRC-8, command,
 // arguments]; Upgrade ("ip:port;bootImage;linuxImage;") pulls both images over TFTP, Status answers
-// [length, CRC-8, 0x85, status, NAND type], Reset and Boot leave the bootloader.
+// [length, CRC-8, 0x85, status, NAND type], Reset restarts the bootloader, Boot leaves it.
 using System;
 using System.IO;
 using System.Net;
@@ -60,8 +60,11 @@ namespace OcaDevice
                             new Thread(() => state = PullCapsule(a)) { IsBackground = true, Name = "BootloaderUpgrade" }.Start();
                             break;
                         case Reset:
+                            Print("bootloader: reset, back in the bootloader");
+                            state = Idle;
+                            break;
                         case Boot:
-                            Print("bootloader: {0}, leaving the bootloader", m[2] == Reset ? "reset" : "boot");
+                            Print("bootloader: boot, leaving the bootloader");
                             return;
                     }
                 }

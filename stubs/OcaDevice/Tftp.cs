@@ -97,6 +97,8 @@ namespace OcaDevice
                     long last = 0;
                     byte[] image = Tftp.Get(server, file, n => { if (n - last >= 1 << 20) Print("  {0} bytes", last = n); });
                     Print("passive update of component {0}: {1} bytes received, CRC {2:X8}", component, image.Length, Crc32(image));
+                    // Programming takes a while; the tool polls the Updating state every half second.
+                    Thread.Sleep(1000);
                     Take(component, image);
                     SetState(Operational);
                 }

@@ -15,14 +15,15 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
 {
     public class ManagerTests
     {
-        private sealed class Settings : IFirmwareUploadToolSettings
+        internal sealed class Settings : IFirmwareUploadToolSettings
         {
             internal string Plugins;
+            internal int Max = 4;
             public ReadOnlyCollection<string> PluginFolders => new ReadOnlyCollection<string>(new[] { Plugins });
             public ReadOnlyCollection<string> ImageFolders => new ReadOnlyCollection<string>(new string[0]);
             public ReadOnlyCollection<string> FailsafePaths => ImageFolders;
             public bool IncludeImageSubDirs => false;
-            public int MaxConcurrentUploads => 4;
+            public int MaxConcurrentUploads => Max;
             public bool UseSecureConnection => false;
             public string SelectedIdentity => string.Empty;
             public int NetworkInterfaceIndex => NetworkInterface.GetAllNetworkInterfaces().First(n => n.Name == "lo").GetIPProperties().GetIPv4Properties().Index;

@@ -211,7 +211,7 @@ namespace Ixdalin.Omneo.Tests
 
         private sealed class LocalArniAgent : OmneoArniAgent
         {
-            internal unsafe LocalArniAgent(OcaRootModel model) { Native = model.New<global::OcaRoot>(); }
+            internal unsafe LocalArniAgent(OcaRootModel model) { Native = model.New<global::OcaRoot>(); ShouldDeleteNative = false; }
         }
 
         [Fact]

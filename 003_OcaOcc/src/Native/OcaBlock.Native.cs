@@ -525,7 +525,7 @@ namespace Oca.Occ.ControlClasses.Workers.BlockMatrix
         public unsafe IOcaRoot GetObject(OcaONo oNo)
         {
             OcaRootModel m = OcaDeviceObjects.Of(BlockModel.Director)?.Get((uint)oNo);
-            return m == null ? null : m.Wrapper ?? new OcaRootGetObject(m.New<global::OcaRoot>());
+            return m == null ? null : new OcaRootGetObject(m.New<global::OcaRoot>());
         }
 
         private static bool Register<T>(List<T> handlers, T handler)

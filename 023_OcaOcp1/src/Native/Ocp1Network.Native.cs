@@ -320,8 +320,8 @@ namespace Oca.Ocp1
         /// <summary>The object as an OCP.1 network (a wrapper that leaves the object), or null when it is none.</summary>
         public static unsafe Ocp1Network TryCast(IOcaRoot root)
         {
-            Ocp1Network network = root as Ocp1Network;
-            return null == network ? null : new Ocp1Network((global::Ocp1Network*)network.Native);
+            OcaRootModel model = (root as Oca.Occ.ControlClasses.OcaRoot)?.Model;
+            return model?.Wrapper is Ocp1Network ? new Ocp1Network(model.New<global::Ocp1Network>()) : null;
         }
 
         /// <summary>Readies the network; maxPduSize (0: keep) limits the PDUs its engine takes. The three limits sized the native pools.</summary>
