@@ -288,6 +288,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                         {
                             bool bStatusChanged = false;
                             bool bConnectionStatusChanged = false;
+                            bool bUploadUnseen = false;
                             FirmwareUploadStatus logicalDeviceStatus = FirmwareUploadStatus.Idle;
                             FirmwareUploadConnectionStatus logicalDeviceConnectionStatus = FirmwareUploadConnectionStatus.Connected;
 
@@ -370,6 +371,18 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                                                     else if (!IsStateUploading(currStatus) && IsStateUploading(prevStatus))
                                                     {
                                                         bUploadFinished = true;
+                                                    }
+                                                    // Wait can reach Finished or Failed within one tick. Such
+                                                    // an upload started and ended since the last tick, and its
+                                                    // logical device counts once as uploading in this tick.
+                                                    else if (currStatus == FirmwareUploadStatus.Finished || currStatus == FirmwareUploadStatus.Failed)
+                                                    {
+                                                        bUploadStarted = bUploadFinished = true;
+                                                        if (!bUploadUnseen && !IsStateUploading(logicalDeviceStatus))
+                                                        {
+                                                            devicesUploading++;
+                                                        }
+                                                        bUploadUnseen = true;
                                                     }
 
                                                     m_physicalDeviceStatus[physicalDeviceId] = currStatus;
