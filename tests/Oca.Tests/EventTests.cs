@@ -110,6 +110,31 @@ namespace Oca.Tests
         }
 
         [Fact]
+        public void IxlatoDirectFlowsChanged_DecodesTheFlowMap()
+        {
+            var handler = new Ixdalin.Omneo.Events.OmneoNetworkIxlatoEventHandler(null, m_director, (OcaONo)4099u, (OcaBoolean)false, new OcaString("Ixlato"));
+            Ixdalin.Omneo.Events.OmneoNetworkIxlatoDirectFlowsChangedEventArgs args = null;
+            handler.DirectFlowsChanged += (s, e) => args = e;
+            var flow = new OmneoNetworkIxlatoFlowModel { FlowID = 3, MediaPorts = new uint[] { 9 }, DestinationAddresses = new[] { new byte[] { 1, 2 } }, NrSlots = 2,
+                                                         MediaPortsPerSlot = new ushort[] { 4, 5 }, Secure = true, SourceOrSink = 2 };
+            flow.SecurityParameters[0] = 0xAB;
+            var p = new List<byte>();
+            Ocp1Codec.WriteBlob(p, new byte[0]);
+            Ocp1Codec.WriteUint32(p, 42);
+            foreach (ushort v in new ushort[] { 1, 1, 5, 1, 1, 3 })
+                Ocp1Codec.WriteUint16(p, v);
+            p.AddRange(flow.Encode());
+            p.Add(1);
+            OcaRootModel.Of(handler.NativeRoot).Execute(2, 4099, 3, 1, 2, p.ToArray(), out byte rc, out byte[] r);
+            Ixdalin.Omneo.DataTypes.Network.OmneoNetworkIxlatoFlow got = args.Flows[(OcaUint16)3];
+            Assert.Equal(new ushort[] { 4, 5 }, got.MediaPortsPerSlot.Select(x => (ushort)x));
+            Assert.Equal(new byte[] { 1, 2 }, got.DestinationAddresses.Single().Value.GetData().Select(x => (byte)x));
+            Assert.Equal(0xAB, (byte)got.SecurityParameters.EncryptionKey.GetValue()[0]);
+            Assert.Equal(Oca.Occ.DataTypes.Network.Media.OcaNetworkMediaSourceOrSink.Sink, got.SourceOrSink);
+            handler.Dispose();
+        }
+
+        [Fact]
         public void Dispose_RemovesTheHandlerFromTheDirectorsLocalObjects()
         {
             var handler = new OcaDeviceManagerEventHandler(null, m_director, (OcaONo)4098u, (OcaBoolean)false, new OcaString("A"));

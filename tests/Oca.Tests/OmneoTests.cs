@@ -188,6 +188,46 @@ namespace Ixdalin.Omneo.Tests
         }
 
         [Fact]
+        public void IxlatoSetTxLatency_SendsTheLatencyToTheOmneoMethod()
+        {
+            float latency = 0;
+            m_device.Objects.Add(10002, (ushort s, uint o, ushort l, ushort i, byte c, byte[] p, out byte rc, out byte[] r) =>
+            {
+                int pos = 0;
+                Ocp1Codec.ReadFloat32(p, ref pos, out latency);
+                lock (m_calls) m_calls.Add(l + "." + i + " " + OcaMethodIDs.NameOf(OmneoMethodIDs.NetworkIxlato, l, i));
+                rc = 0;
+                r = new byte[0];
+                return Ocp1Status.OK;
+            });
+            using (var proxy = new OmneoNetworkIxlatoProxy(m_controller, m_session, (OcaONo)10002u))
+                Assert.Equal(OcaStatus.OK, proxy.SetTxLatency((Oca.Occ.DataTypes.Worker.OcaTimeInterval)0.25f));
+            Assert.Equal(new[] { "5.2 SetTxLatency" }, m_calls);
+            Assert.Equal(0.25f, latency);
+        }
+
+        [Fact]
+        public void IxlatoDeleteDirectFlow_RemovesOnlyAKnownFlow()
+        {
+            var model = new OcaRootModel();
+            var entry = new OmneoNetworkIxlatoDirectFlowModel { FlowID = 3 };
+            var map = new List<byte> { 0, 1 };
+            map.AddRange(entry.Encode());
+            ushort level, index;
+            Assert.True(OcaPropertyIDs.TryGet(OmneoMethodIDs.NetworkIxlato, "DirectFlows", false, out level, out index));
+            model.SetProperty(level, index, map.ToArray());
+            var ixlato = new LocalIxlato(model);
+            Assert.Equal(OcaStatus.ParameterError, ixlato.DeleteDirectFlow((OcaUint16)4));
+            Assert.Equal(OcaStatus.OK, ixlato.DeleteDirectFlow((OcaUint16)3));
+            Assert.Equal(new byte[] { 0, 0 }, model.GetProperty(level, index));
+        }
+
+        private sealed class LocalIxlato : OmneoNetworkIxlato
+        {
+            internal unsafe LocalIxlato(OcaRootModel model) { Native = model.New<global::OcaRoot>(); ShouldDeleteNative = false; }
+        }
+
+        [Fact]
         public unsafe void SerialNumberChanged_ReachesTheSubscribedEventHandler()
         {
             var model = new OmneoSerialNumberAgentModel { ONo = AgentONo };

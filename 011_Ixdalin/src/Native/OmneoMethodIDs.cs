@@ -18,6 +18,7 @@ internal static class OmneoMethodIDs
     internal static readonly string NetworkSignalChannelBridge = "OmneoNetworkSignalChannelBridge";
     internal static readonly string MediaTransportNetworkSt2110 = "OmneoMediaTransportNetworkSt2110";
     internal static readonly string ArniAgent = "OmneoArniAgent";
+    internal static readonly string NetworkIxlato = "OmneoNetworkIxlato";
 
     /// <summary>Class IDs: the standard parent's ID, 65535 (proprietary), then the class's own field.</summary>
     internal static readonly ushort[] SerialNumberAgentClassID = { 1, 2, 65535, 1 };
@@ -50,6 +51,10 @@ internal static class OmneoMethodIDs
         OcaMethodIDs.Add(NetworkSignalChannelBridge, "OcaNetworkSignalChannel|4:StartSending,StartReceiving,StopSending,StopReceiving");
         OcaMethodIDs.Add(MediaTransportNetworkSt2110, "OcaMediaTransportNetwork|4:SetSt2110Enabled,SetAddressPrefix,SetDestinationPort,SetTransmitFlowPacketTime,SetReceiveLatency,SetMultiple");
         OcaMethodIDs.Add(ArniAgent, "OcaAgent|3:ConfigureGeneral,ConfigureDhcp,ConfigureIgmp,ConfigureDns,ConfigureCarp,ResetToDefault,ConfigureDiagnosticsView,ConfigureDiagnosticsViewUpd,ConfigureGeneralEx");
+        OcaMethodIDs.Add(NetworkIxlato, "OcaNetworkIxlato|5:DeleteDirectFlow,SetTxLatency,SetAudioLineInputMux");
+        OcaPropertyIDs.Add(NetworkIxlato, "OcaNetworkIxlato|5:DirectFlows,RxFramesPerPacket,TxFramesPerPacket,TxLatency,LocalFlows,AudioLineInputMux;5:ReceiveErrors,ManualTxFlowDeleted,ManualRxFlowAdded");
+        OcaEventReader.Model<OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoFlowMap>(OcaEventReader.Map(c => c.Read<ushort>(Ocp1Codec.ReadUint16), OcaEventReader.Rec<OmneoNetworkIxlatoFlowModel>));
+        OcaEventReader.Model<OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoLocalFlowMap>(OcaEventReader.Map(c => c.Read<ushort>(Ocp1Codec.ReadUint16), OcaEventReader.Rec<OmneoNetworkIxlatoLocalFlowModel>));
         OcaPropertyIDs.Add(SerialNumberAgent, "OcaAgent|3:SerialNumber");
         OcaPropertyIDs.Add(ArniAgent, "OcaAgent|3:;3:MemoryUtilization,DnsUtilization,NodeNameInformation,DomainNameInformation,PtpInformation,DnsInformation");
         OcaPropertyIDs.Add(MediaTransportNetworkSt2110, "OcaMediaTransportNetwork|4:St2110Enabled,AddressPrefix,DestinationPort,TransmitPacketTime,ReceiveLatency");

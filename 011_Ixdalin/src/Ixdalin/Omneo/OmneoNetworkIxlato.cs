@@ -5,7 +5,6 @@ using System.Security.Permissions;
 namespace Ixdalin.Omneo {
     using Oca;
     using Oca.Ocp1;
-    using Oca.Ocp1.Transport;
     using Oca.Occ.DataTypes;
     using Oca.Occ.DataTypes.Framework;
     using Oca.Occ.DataTypes.Worker;
@@ -18,7 +17,7 @@ namespace Ixdalin.Omneo {
     /// </summary>
     public class OmneoNetworkIxlato : Oca.Occ.ControlClasses.Agents.OcaNetworkIxlato {
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2237:MarkISerializableTypesWithSerializable", Justification = "Serialization shouldn't be used for control classes.")]
-        protected unsafe OmneoNetworkIxlato(global::OmneoNetworkIxlato* native) : base((global::OcaNetworkIxlato*)native) { }
+        private protected unsafe OmneoNetworkIxlato(global::OmneoNetworkIxlato* native) : base((global::OcaNetworkIxlato*)native) { }
         protected OmneoNetworkIxlato() { }
         public unsafe Oca.Occ.DataTypes.Framework.OcaStatus DeleteDirectFlow(OcaUint16 flowId) {global::OcaStatus _ret_val_ = _OmneoNative_OmneoNetworkIxlato.DeleteDirectFlow((global::OmneoNetworkIxlato*)base.Native, (UInt16)flowId); GC.KeepAlive(this); return ((Oca.Occ.DataTypes.Framework.OcaStatus)(Byte)_ret_val_); }
         /// <summary>

@@ -5,7 +5,6 @@ namespace Ixdalin.Omneo
     using Oca;
     using Oca.Ocf;
     using Oca.Ocf.Interfaces;
-    using Oca.Ocf.Status;
     using Oca.Occ;
     using Oca.Occ.DataTypes;
     using Oca.Occ.DataTypes.Framework;

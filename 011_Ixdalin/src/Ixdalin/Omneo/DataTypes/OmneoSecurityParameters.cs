@@ -88,10 +88,10 @@ namespace Ixdalin.Omneo.DataTypes {
         /// <summary>
         /// Wraps a raw native pointer with the constructor that takes a native pointer.
         /// </summary>
-        static public unsafe explicit operator OmneoSecurityParameters(global::OmneoSecurityParameters* value) { return new OmneoSecurityParameters(value); }	    
+        static public unsafe explicit operator OmneoSecurityParameters(void* value) { return new OmneoSecurityParameters((global::OmneoSecurityParameters*)value); }	    
 	    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers", Justification="Type disambiguation")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA2225:OperatorOverloadsHaveNamedAlternates", Justification="Backward compatibilty")]
-        public unsafe global::OmneoSecurityParameters* op_Implicit() { return m_native; }
+        internal unsafe global::OmneoSecurityParameters* op_Implicit() { return m_native; }
         public static unsafe bool operator == (OmneoSecurityParameters lhs, OmneoSecurityParameters rhs) {  bool _ret_val_ = false;
             // Two non-null operands are compared by native content; a single null operand yields
             // false.

@@ -12,7 +12,6 @@ namespace Ixdalin.Omneo.Events
     using Oca.Occ.Proxies.Agents.Events;
     using Oca.Occ.Proxies.Events;
     using Oca.Ocf.Interfaces;
-    using Oca.Ocp1.Ocp1HostInterfaceCustom;
     using Ixdalin.Omneo.DataTypes;
     using Ixdalin.Omneo.DataTypes.Network;
 
@@ -476,7 +475,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="context">The event context.</param>
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="deletedFlow">The deleted flow.</param>
-        internal unsafe void InternalOnManualTxFlowDeleted(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoFlow* deletedFlow)
+        internal unsafe void InternalOnManualTxFlowDeleted(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OmneoNetworkIxlatoFlow* deletedFlow)
         {
             // The flow arrives by pointer and must be copied out before the event arguments are
             // built.
@@ -490,7 +489,7 @@ namespace Ixdalin.Omneo.Events
         /// <param name="context">The event context.</param>
         /// <param name="emitterONo">The emitter object number.</param>
         /// <param name="addedFlow">The addded flow.</param>
-        internal unsafe void InternalOnManualRxFlowAdded(ushort sessionID, global::OcaBlob* context, uint emitterONo, OmneoNetworkIxlatoFlow* addedFlow)
+        internal unsafe void InternalOnManualRxFlowAdded(ushort sessionID, global::OcaBlob* context, uint emitterONo, global::OmneoNetworkIxlatoFlow* addedFlow)
         {
             // The flow arrives by pointer; the same copy-before-use rule applies as for deleted
             // flows.

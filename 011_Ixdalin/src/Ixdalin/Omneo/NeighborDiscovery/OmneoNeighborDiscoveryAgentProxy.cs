@@ -14,8 +14,6 @@ namespace Ixdalin.Omneo.NeighborDiscovery
 	using Oca.Occ.ControlClasses.Agents;
 	using Oca.Occ.DataTypes.EventSubscription;
 	using Oca.Occ.DataTypes.Helpers;
-	using Oca.Occ.Errors;
-	using Oca.Occ.Proxies.Errors;
 
 	public partial class OmneoNeighborDiscoveryAgentProxy : OcaAgentProxy
 	{

@@ -70,7 +70,7 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
             {
                 // Each OcaUint16 is narrowed to ushort and each OcaBoolean converted to a native
                 // bool; argument order maps one to one onto the native fields.
-                instance = (memory == null) ? null : Module1.imd(memory, (ushort) nrSmallBlocksClient, (ushort) highestSmallBlockClient, (ushort) nrMediumBlocksClient, (ushort) highestMediumBlockClient, (ushort) nrLargeBlocksClient, (ushort) highestLargeBlockClient, (ushort) nrBigBlocksClient, (ushort) highestBigBlockClient, OcaBoolean.op_Implicit(bAllocatedDynamicallyClient), (ushort) nrSmallBlocksServer, (ushort) highestSmallBlockServer, (ushort) nrMediumBlocksServer, (ushort) highestMediumBlockServer, (ushort) nrLargeBlocksServer, (ushort) highestLargeBlockServer, (ushort) nrBigBlocksServer, (ushort) highestBigBlockServer, OcaBoolean.op_Implicit(bAllocatedDynamicallyServer));
+                instance = (memory == null) ? null : Module1.imd(memory, (ushort) nrSmallBlocksClient, (ushort) highestSmallBlockClient, (ushort) nrMediumBlocksClient, (ushort) highestMediumBlockClient, (ushort) nrLargeBlocksClient, (ushort) highestLargeBlockClient, (ushort) nrBigBlocksClient, (ushort) highestBigBlockClient, (bool) bAllocatedDynamicallyClient, (ushort) nrSmallBlocksServer, (ushort) highestSmallBlockServer, (ushort) nrMediumBlocksServer, (ushort) highestMediumBlockServer, (ushort) nrLargeBlocksServer, (ushort) highestLargeBlockServer, (ushort) nrBigBlocksServer, (ushort) highestBigBlockServer, (bool) bAllocatedDynamicallyServer);
                 constructed = true;
             }
             finally
@@ -381,17 +381,17 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         }
 
         [SpecialName]
-        public unsafe global::OmneoNeighborDiscoveryProtocolMemoryStatistics* op_Implicit()
+        internal unsafe global::OmneoNeighborDiscoveryProtocolMemoryStatistics* op_Implicit()
         {
             // Returns the owned pointer without copying; it is freed when this wrapper is
             // finalized.
             return this.m_native;
         }
 
-        public static unsafe explicit operator OmneoNeighborDiscoveryProtocolMemoryStatistics(global::OmneoNeighborDiscoveryProtocolMemoryStatistics* value)
+        public static unsafe explicit operator OmneoNeighborDiscoveryProtocolMemoryStatistics(void* value)
         {
             // Wraps the given native pointer through a constructor that takes it.
-            return new OmneoNeighborDiscoveryProtocolMemoryStatistics(value);
+            return new OmneoNeighborDiscoveryProtocolMemoryStatistics((global::OmneoNeighborDiscoveryProtocolMemoryStatistics*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -226,17 +226,17 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         }
 
         [SpecialName]
-        public unsafe global::OmneoNeighborDiscoveryProtocolStatistics* op_Implicit()
+        internal unsafe global::OmneoNeighborDiscoveryProtocolStatistics* op_Implicit()
         {
             // Returns the owned pointer without copying; it is freed when this wrapper is
             // finalized.
             return this.m_native;
         }
 
-        public static unsafe explicit operator OmneoNeighborDiscoveryProtocolStatistics(global::OmneoNeighborDiscoveryProtocolStatistics* value)
+        public static unsafe explicit operator OmneoNeighborDiscoveryProtocolStatistics(void* value)
         {
             // Wraps the given native pointer through a constructor that takes it.
-            return new OmneoNeighborDiscoveryProtocolStatistics(value);
+            return new OmneoNeighborDiscoveryProtocolStatistics((global::OmneoNeighborDiscoveryProtocolStatistics*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

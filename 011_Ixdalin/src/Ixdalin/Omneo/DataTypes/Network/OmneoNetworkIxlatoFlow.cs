@@ -59,10 +59,10 @@ namespace Ixdalin.Omneo.DataTypes.Network {
         /// <summary>
         /// The pointer is handed to the base-class wrapper constructor.
         /// </summary>
-        static public unsafe explicit operator OmneoNetworkIxlatoFlow(global::OmneoNetworkIxlatoFlow* value) { return new OmneoNetworkIxlatoFlow(value); }	    
+        static public unsafe explicit operator OmneoNetworkIxlatoFlow(void* value) { return new OmneoNetworkIxlatoFlow((global::OmneoNetworkIxlatoFlow*)value); }	    
 	    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers", Justification="Type disambiguation")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA2225:OperatorOverloadsHaveNamedAlternates", Justification="Backward compatibilty")]
-        public unsafe global::OmneoNetworkIxlatoFlow* op_Implicit() { return ((global::OmneoNetworkIxlatoFlow*)base.Native); }
+        internal unsafe global::OmneoNetworkIxlatoFlow* op_Implicit() { return ((global::OmneoNetworkIxlatoFlow*)base.Native); }
         /// <summary>
         /// Inequality is defined as the negation of the == operator from the base type.
         /// </summary>

@@ -52,10 +52,10 @@ namespace Ixdalin.Omneo.DataTypes.Network {
             // so hashing fewer fields is still consistent.
             int _ret_val_ = NrSlots.GetHashCode() ^ _ports_hash_ ^ SampleRate.GetHashCode() ^ Secure.GetHashCode() ^ SecurityParameters.GetHashCode() ^ Encoding.GetHashCode(); GC.KeepAlive(this); return _ret_val_;
         }
-        static public unsafe explicit operator OmneoNetworkIxlatoLocalFlow(global::OmneoNetworkIxlatoLocalFlow* value) { return new OmneoNetworkIxlatoLocalFlow(value); }	    
+        static public unsafe explicit operator OmneoNetworkIxlatoLocalFlow(void* value) { return new OmneoNetworkIxlatoLocalFlow((global::OmneoNetworkIxlatoLocalFlow*)value); }	    
 	    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers", Justification="Type disambiguation")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA2225:OperatorOverloadsHaveNamedAlternates", Justification="Backward compatibilty")]
-        public unsafe global::OmneoNetworkIxlatoLocalFlow* op_Implicit() { return ((global::OmneoNetworkIxlatoLocalFlow*)base.Native); }
+        internal unsafe global::OmneoNetworkIxlatoLocalFlow* op_Implicit() { return ((global::OmneoNetworkIxlatoLocalFlow*)base.Native); }
         public static bool operator != (OmneoNetworkIxlatoLocalFlow lhs, OmneoNetworkIxlatoLocalFlow rhs) { return !(lhs == rhs);}
     }
 }
