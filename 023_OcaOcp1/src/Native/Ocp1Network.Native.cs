@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
@@ -234,14 +233,10 @@ internal sealed unsafe class Ocp1NetworkState
         }
     }
 
-    /// <summary>The remote end of a session's transport (a device-side UDP peer, else its socket's remote end).</summary>
+    /// <summary>The remote end of a session's transport.</summary>
     private static IPEndPoint Peer(Ocp1Transport transport)
     {
-        const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-        var remote = transport.GetType().GetField("m_remote", flags)?.GetValue(transport) as IPEndPoint;
-        var socket = transport.GetType().GetField("m_socket", flags)?.GetValue(transport) as Socket;
-        try { return remote ?? (socket == null ? null : socket.RemoteEndPoint as IPEndPoint); }
-        catch (Exception e) when (e is SocketException || e is ObjectDisposedException) { return null; }
+        return transport.RemoteEndPoint;
     }
 }
 
