@@ -86,3 +86,35 @@ internal static unsafe partial class NativeMethods
         return pins.Remove(connector) ? SetPins(n, pins) : (byte)Oca.Occ.DataTypes.Framework.OcaStatus.ParameterError;
     }
 }
+
+internal struct OcaNetworkMediaPortIxlato { internal IntPtr Model; }
+
+/// <summary>The device side of an Ixlato media port (obsolete since AES70-2018): its audio channel, set by the device that creates it.</summary>
+internal sealed class OcaNetworkMediaPortIxlatoModel : OcaWorkerModel
+{
+    internal ushort Channel;
+}
+
+internal static unsafe partial class NativeMethods
+{
+    internal static ushort occ_ocanetworkmediaportdante_get_channel(global::OcaNetworkMediaPortIxlato* n) { var model = OcaRootModel.Of(n) as OcaNetworkMediaPortIxlatoModel; return model != null ? model.Channel : (ushort)0; }
+    internal static byte occ_ocanetworkmediaportdante_setmutestate<E>(global::OcaNetworkMediaPortIxlato* n, E muteState) where E : IConvertible { return (byte)P(n, "OcaNetworkMediaPortIxlato", "MuteState", U8(Convert.ToByte(muteState))); }
+    internal static byte occ_ocanetworkmediaportdante_addlabel(global::OcaNetworkMediaPortIxlato* n, OcaString* label) { return ReplaceLabel(n, null, OcaString.Of(label)); }
+    internal static byte occ_ocanetworkmediaportdante_removelabel(global::OcaNetworkMediaPortIxlato* n, OcaString* label) { return ReplaceLabel(n, OcaString.Of(label), null); }
+    internal static byte occ_ocanetworkmediaportdante_replacelabel(global::OcaNetworkMediaPortIxlato* n, OcaString* oldLabel, OcaString* newLabel) { return ReplaceLabel(n, OcaString.Of(oldLabel), OcaString.Of(newLabel)); }
+
+    /// <summary>Labels (a list of strings): takes out oldLabel (ParameterError when it is not there) and adds newLabel.</summary>
+    private static byte ReplaceLabel(void* n, string oldLabel, string newLabel)
+    {
+        LevelIndexModel id = Id("OcaNetworkMediaPortIxlato", "Labels");
+        int p = 0;
+        List<string> labels;
+        if (!Ocp1Codec.ReadList(OcaRootModel.Of(n).GetProperty(id.DefLevel, id.Index) ?? new byte[] { 0, 0 }, ref p, Ocp1Codec.ReadString, out labels))
+            labels = new List<string>();
+        if (oldLabel != null && !labels.Remove(oldLabel))
+            return (byte)Oca.Occ.DataTypes.Framework.OcaStatus.ParameterError;
+        if (newLabel != null)
+            labels.Add(newLabel);
+        return (byte)P(n, "OcaNetworkMediaPortIxlato", "Labels", d => Ocp1Codec.WriteList(d, labels, (x, s) => Ocp1Codec.WriteString(x, s)));
+    }
+}

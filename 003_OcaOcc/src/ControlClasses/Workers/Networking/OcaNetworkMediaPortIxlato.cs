@@ -50,7 +50,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
             // a managed exception.
             if ( null == label )
                 throw new ArgumentNullException( "label" );
-            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworkmediaportdante_addlabel( (global::OcaNetworkMediaPortIxlato*) Native, (global::OcaString*) label );
+            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworkmediaportdante_addlabel( (global::OcaNetworkMediaPortIxlato*) Native, label.op_Implicit() );
             // Both the label and this wrapper must stay alive until the native call has used their
             // pointers.
             GC.KeepAlive( label );
@@ -68,7 +68,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
             // null managed reference.
             if ( null == label )
                 throw new ArgumentNullException( "label" );
-            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworkmediaportdante_removelabel( (global::OcaNetworkMediaPortIxlato*) Native, (global::OcaString*) label );
+            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworkmediaportdante_removelabel( (global::OcaNetworkMediaPortIxlato*) Native, label.op_Implicit() );
             GC.KeepAlive( label );
             GC.KeepAlive( this );
             return result;
@@ -88,7 +88,7 @@ namespace Oca.Occ.ControlClasses.Workers.Networking
                 throw new ArgumentNullException( "oldLabel" );
             if ( null == newLabel )
                 throw new ArgumentNullException( "newLabel" );
-            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworkmediaportdante_replacelabel( (global::OcaNetworkMediaPortIxlato*) Native, (global::OcaString*) oldLabel, (global::OcaString*) newLabel );
+            OcaStatus result = (OcaStatus) NativeMethods.occ_ocanetworkmediaportdante_replacelabel( (global::OcaNetworkMediaPortIxlato*) Native, oldLabel.op_Implicit(), newLabel.op_Implicit() );
             // All three objects own native memory that the call reads, so each is kept alive past
             // it.
             GC.KeepAlive( oldLabel );
