@@ -19,6 +19,7 @@ internal static class OmneoMethodIDs
     internal static readonly string MediaTransportNetworkSt2110 = "OmneoMediaTransportNetworkSt2110";
     internal static readonly string ArniAgent = "OmneoArniAgent";
     internal static readonly string NetworkIxlato = "OmneoNetworkIxlato";
+    internal static readonly string Diagnostics = "OmneoDiagnostics";
 
     /// <summary>Class IDs: the standard parent's ID, 65535 (proprietary), then the class's own field.</summary>
     internal static readonly ushort[] SerialNumberAgentClassID = { 1, 2, 65535, 1 };
@@ -65,5 +66,7 @@ internal static class OmneoMethodIDs
         OcaPropertyIDs.Add(Ocp1Network, "OcaNetwork|4:CurrentDeviceType");
         OcaPropertyIDs.Add(ServiceAgent, "OcaAgent|3:");
         OcaPropertyIDs.Add(TerminalAgent, "OcaAgent|3:;3:CommandResponse");
+        OcaMethodIDs.Add(Diagnostics, "OcaAgent|3:ClearHeapStatistics,ClearStackStatistics,ClearPerformanceIndicators");
+        OcaPropertyIDs.Add(RstpAgent, "OcaAgent|3:BridgePriority,MaximumAge,HelloTime,ForwardDelay,RootPathCost,TopologyChanges;3:PortStateChanged");
     }
 }

@@ -21,6 +21,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 		public unsafe OcaString Country
 		{
+			get
+			{
+				OcaString result = (OcaString)Module1.kmp(m_native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				// The native setter reads through raw pointers, so the value and this wrapper must
@@ -34,6 +40,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 		public unsafe OcaString State
 		{
+			get
+			{
+				OcaString result = (OcaString)Module1.kmq(m_native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				Module1.kmy(m_native, (global::OcaString*)value.op_Implicit());
@@ -44,6 +56,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 		public unsafe OcaString Locality
 		{
+			get
+			{
+				OcaString result = (OcaString)Module1.kmr(m_native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				Module1.kmz(m_native, (global::OcaString*)value.op_Implicit());
@@ -54,6 +72,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 		public unsafe OcaString Organization
 		{
+			get
+			{
+				OcaString result = (OcaString)Module1.kms(m_native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				Module1.kna(m_native, (global::OcaString*)value.op_Implicit());
@@ -64,6 +88,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 		public unsafe OcaString OrganizationalUnit
 		{
+			get
+			{
+				OcaString result = (OcaString)Module1.kmt(m_native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				Module1.knb(m_native, (global::OcaString*)value.op_Implicit());
@@ -74,6 +104,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 		public unsafe OcaString CommonName
 		{
+			get
+			{
+				OcaString result = (OcaString)Module1.kmu(m_native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				Module1.knc(m_native, (global::OcaString*)value.op_Implicit());
@@ -84,6 +120,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 		public unsafe OcaString Email
 		{
+			get
+			{
+				OcaString result = (OcaString)Module1.kmv(m_native);
+				GC.KeepAlive(this);
+				return result;
+			}
 			set
 			{
 				Module1.knd(m_native, (global::OcaString*)value.op_Implicit());
@@ -223,14 +265,14 @@ namespace Ixdalin.Omneo.DataTypes
 		}
 
 		[SpecialName]
-		public unsafe global::OmneoCertificateCSROptions* op_Implicit()
+		internal unsafe global::OmneoCertificateCSROptions* op_Implicit()
 		{
 			return m_native;
 		}
 
-		public static unsafe explicit operator OmneoCertificateCSROptions(global::OmneoCertificateCSROptions* value)
+		public static unsafe explicit operator OmneoCertificateCSROptions(void* value)
 		{
-			return new OmneoCertificateCSROptions(value);
+			return new OmneoCertificateCSROptions((global::OmneoCertificateCSROptions*)value);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -4,11 +4,6 @@ using System.Runtime.InteropServices;
 
 using Ixdalin.Omneo.DataTypes;
 
-using Oca.HostInterface.Interfaces;
-using Oca.Occ.DataTypes;
-using Oca.Occ.DataTypes.Framework;
-using Oca.Occ.Proxies.Agents.Events;
-using Oca.Ocf.Interfaces;
 
 namespace Ixdalin.Omneo.DataTypes
 {
@@ -64,6 +59,12 @@ namespace Ixdalin.Omneo.DataTypes
 
 namespace Ixdalin.Omneo.Events
 {
+	using Oca.HostInterface.Interfaces;
+	using Oca.Occ.DataTypes;
+	using Oca.Occ.DataTypes.Framework;
+	using Oca.Occ.Proxies.Agents.Events;
+	using Oca.Ocf.Interfaces;
+
 	public partial class OmneoRstpAgentEventHandler : OcaAgentEventHandler
 	{
 		private EventHandler<OmneoRstpAgentBridgePriorityChangedEventArgs> bridgePriorityChanged;
@@ -336,6 +337,9 @@ namespace Ixdalin.Omneo.Events
 	}
 }
 
+// Native layouts of the compiler: the native types are defined once in 011 Native/ (internal, as the stack's convention wants);
+// the rest are leftovers nothing refers to.
+#if false
 [StructLayout(LayoutKind.Sequential, Size = 152)]
 [NativeCppClass]
 internal struct NativeOmneoCertificateAgentEventHandler
@@ -471,3 +475,4 @@ internal struct RstpPortStateInformation
 {
 	private int data;
 }
+#endif

@@ -212,7 +212,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// Native Interface Pointer Accessor
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public global::OmneoMediaStreamParametersSt2110* op_Implicit()
+        internal global::OmneoMediaStreamParametersSt2110* op_Implicit()
         {
             // Returns the base pointer reinterpreted as this type, without ownership.
             return (global::OmneoMediaStreamParametersSt2110*)this.Native;
@@ -223,10 +223,10 @@ namespace Ixdalin.Omneo.DataTypes
         /// The user is required to call Dispose on the returned object to prevent memory leaks.
         /// </summary>
         /// <param name="value">Native Interface Pointer</param>
-        public static explicit operator OmneoMediaStreamParametersSt2110(global::OmneoMediaStreamParametersSt2110* value)
+        public static explicit operator OmneoMediaStreamParametersSt2110(void* value)
         {
             // The doc comment requires the caller to dispose of the returned wrapper.
-            return new OmneoMediaStreamParametersSt2110(value);
+            return new OmneoMediaStreamParametersSt2110((global::OmneoMediaStreamParametersSt2110*)value);
         }
 
         /// <summary>

@@ -208,7 +208,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// Native Interface Pointer Accessor
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public global::OmneoMediaStreamParametersSt2110Redundant* op_Implicit()
+        internal global::OmneoMediaStreamParametersSt2110Redundant* op_Implicit()
         {
             // Returns the base pointer reinterpreted as this type, without ownership.
             return (global::OmneoMediaStreamParametersSt2110Redundant*)this.Native;
@@ -219,10 +219,10 @@ namespace Ixdalin.Omneo.DataTypes
         /// The user is required to call Dispose on the returned object to prevent memory leaks.
         /// </summary>
         /// <param name="value">Native Interface Pointer</param>
-        public static explicit operator OmneoMediaStreamParametersSt2110Redundant(global::OmneoMediaStreamParametersSt2110Redundant* value)
+        public static explicit operator OmneoMediaStreamParametersSt2110Redundant(void* value)
         {
             // The doc comment requires the caller to dispose of the returned wrapper.
-            return new OmneoMediaStreamParametersSt2110Redundant(value);
+            return new OmneoMediaStreamParametersSt2110Redundant((global::OmneoMediaStreamParametersSt2110Redundant*)value);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System;
 
 namespace Ixdalin.Omneo.Diagnostics
 {
-	using Ixdalin.Omneo.DataTypes.Diagnostics;
 	using Oca;
 	using Oca.Occ.DataTypes;
 	using Oca.Occ.DataTypes.Framework;
@@ -13,8 +12,6 @@ namespace Ixdalin.Omneo.Diagnostics
 	using Oca.Occ.ControlClasses.Agents;
 	using Oca.Occ.DataTypes.EventSubscription;
 	using Oca.Occ.DataTypes.Helpers;
-	using Oca.Occ.Errors;
-	using Oca.Occ.Proxies.Errors;
 
 	public partial class OmneoDiagnosticsProxy : OcaAgentProxy
 	{
