@@ -45,13 +45,13 @@ internal unsafe partial class Module1
     internal static OmneoCertificateCSROptions* jck(OmneoCertificateCSROptions* block, OmneoCertificateCSROptions* source) { return NativeRecords.Copy(block, source); }
     internal static void jcl(OmneoCertificateCSROptions* value) { NativeRecords.Destroy(value); }
     internal static bool kmn(OmneoCertificateCSROptions* lhs, OmneoCertificateCSROptions* rhs) { return NativeRecords.Equal(lhs, rhs); }
-    internal static OcaString* kmp(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Country); }
-    internal static OcaString* kmq(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).State); }
-    internal static OcaString* kmr(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Locality); }
-    internal static OcaString* kms(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Organization); }
-    internal static OcaString* kmt(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).OrganizationalUnit); }
-    internal static OcaString* kmu(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).CommonName); }
-    internal static OcaString* kmv(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Email); }
+    internal static OcaString* GetCsrCountry(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Country); }
+    internal static OcaString* GetCsrState(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).State); }
+    internal static OcaString* GetCsrLocality(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Locality); }
+    internal static OcaString* GetCsrOrganization(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Organization); }
+    internal static OcaString* GetCsrOrganizationalUnit(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).OrganizationalUnit); }
+    internal static OcaString* GetCsrCommonName(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).CommonName); }
+    internal static OcaString* GetCsrEmail(OmneoCertificateCSROptions* p) { return OcaString.New(OmneoCertificateCSROptionsModel.Of(p).Email); }
 
     /// <summary>A view of the subject alternative names: one scratch block per thread, valid until the next view.</summary>
     internal static OcaStringList* kmw(OmneoCertificateCSROptions* p)

@@ -23,7 +23,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			get
 			{
-				OcaString result = (OcaString)Module1.kmp(m_native);
+				OcaString result = (OcaString)Module1.GetCsrCountry(m_native);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -42,7 +42,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			get
 			{
-				OcaString result = (OcaString)Module1.kmq(m_native);
+				OcaString result = (OcaString)Module1.GetCsrState(m_native);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -58,7 +58,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			get
 			{
-				OcaString result = (OcaString)Module1.kmr(m_native);
+				OcaString result = (OcaString)Module1.GetCsrLocality(m_native);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -74,7 +74,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			get
 			{
-				OcaString result = (OcaString)Module1.kms(m_native);
+				OcaString result = (OcaString)Module1.GetCsrOrganization(m_native);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -90,7 +90,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			get
 			{
-				OcaString result = (OcaString)Module1.kmt(m_native);
+				OcaString result = (OcaString)Module1.GetCsrOrganizationalUnit(m_native);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -106,7 +106,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			get
 			{
-				OcaString result = (OcaString)Module1.kmu(m_native);
+				OcaString result = (OcaString)Module1.GetCsrCommonName(m_native);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -122,7 +122,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			get
 			{
-				OcaString result = (OcaString)Module1.kmv(m_native);
+				OcaString result = (OcaString)Module1.GetCsrEmail(m_native);
 				GC.KeepAlive(this);
 				return result;
 			}
