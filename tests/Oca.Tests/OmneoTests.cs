@@ -233,20 +233,57 @@ namespace Ixdalin.Omneo.Tests
             var model = new OmneoSerialNumberAgentModel { ONo = AgentONo };
             Assert.True(OcaDeviceObjects.Register(m_device, model));
             var agent = new OmneoSerialNumberAgentCastHelper(model.New<global::OmneoSerialNumberAgent_Native>());
-            var director = (Oca.Ocf.OcaDirector)typeof(Oca.Ocf.OcaDirector).GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(global::OcaDirector*) }, null)
-                .Invoke(new[] { OcaEventReader.Arg((IntPtr)NativeHeap.New(m_controllerModel), typeof(global::OcaDirector*)) });
-            var handler = new Events.OmneoSerialNumberAgentEventHandler(Oca.HostInterface.Interfaces.OcfHostInterface.Instance ?? new Oca.HostInterface.Interfaces.OcfHostInterface(), director, (OcaONo)20000u, (OcaBoolean)false, new OcaString("h"));
+            var handler = new Events.OmneoSerialNumberAgentEventHandler(Host, ControllerDirector(), (OcaONo)20000u, (OcaBoolean)false, new OcaString("h"));
             var received = new List<string>();
             handler.SerialNumberChanged += (s, e) => { lock (received) received.Add(e.SerialNumber.Value); };
-            using (var subscriptions = new Oca.Occ.Proxies.Managers.OcaSubscriptionManagerProxy(m_controller, m_session))
-                Assert.Equal(OcaStatus.OK, subscriptions.AddSubscription(new Oca.Occ.DataTypes.EventSubscription.OcaEvent((OcaONo)AgentONo, Oca.Occ.Proxies.Events.OcaRootEventHandler.PropertyChangedEventID),
-                    new Oca.Occ.DataTypes.EventSubscription.OcaMethod(handler.ObjectNumber, Oca.Occ.ControlClasses.Agents.OcaEventHandler.OnEventMethodID), new OcaBlob(new byte[] { 7 }),
-                    Oca.Occ.DataTypes.EventSubscription.OcaNotificationDeliveryMode.Reliable, new OcaBlob(new byte[0])));
+            SubscribeToPropertyChanges(handler.ObjectNumber);
             Assert.Equal(OcaStatus.OK, agent.SetSerialNumber(new OcaString("SN-0815")));
             for (int i = 0; i < 100 && received.Count == 0; i++)
                 Thread.Sleep(50);
             lock (received)
                 Assert.Equal(new[] { "SN-0815" }, received);
+        }
+
+        private static Oca.HostInterface.Interfaces.OcfHostInterface Host { get { return Oca.HostInterface.Interfaces.OcfHostInterface.Instance ?? new Oca.HostInterface.Interfaces.OcfHostInterface(); } }
+
+        private unsafe Oca.Ocf.OcaDirector ControllerDirector()
+        {
+            return (Oca.Ocf.OcaDirector)typeof(Oca.Ocf.OcaDirector).GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(global::OcaDirector*) }, null)
+                .Invoke(new[] { OcaEventReader.Arg((IntPtr)NativeHeap.New(m_controllerModel), typeof(global::OcaDirector*)) });
+        }
+
+        /// <summary>Subscribes the controller's event handler to the PropertyChanged events of the device's agent.</summary>
+        private void SubscribeToPropertyChanges(OcaONo handler)
+        {
+            using (var subscriptions = new Oca.Occ.Proxies.Managers.OcaSubscriptionManagerProxy(m_controller, m_session))
+                Assert.Equal(OcaStatus.OK, subscriptions.AddSubscription(new Oca.Occ.DataTypes.EventSubscription.OcaEvent((OcaONo)AgentONo, Oca.Occ.Proxies.Events.OcaRootEventHandler.PropertyChangedEventID),
+                    new Oca.Occ.DataTypes.EventSubscription.OcaMethod(handler, Oca.Occ.ControlClasses.Agents.OcaEventHandler.OnEventMethodID), new OcaBlob(new byte[] { 7 }),
+                    Oca.Occ.DataTypes.EventSubscription.OcaNotificationDeliveryMode.Reliable, new OcaBlob(new byte[0])));
+        }
+
+        [Fact]
+        public void NeighborsChanged_ReachesTheNeighborDiscoveryEventHandler()
+        {
+            var model = new OmneoRunnableAgentModel { ONo = AgentONo };
+            Assert.True(OcaDeviceObjects.Register(m_device, model));
+            var handler = new NeighborDiscovery.Events.OmneoNeighborDiscoveryAgentEventHandler(Host, ControllerDirector(), (OcaONo)20001u, (OcaBoolean)false, new OcaString("nd"));
+            var received = new List<DataTypes.NeighborDiscovery.OmneoNeighborsChangedEventData>();
+            handler.NeighborsChanged += (s, e) => { lock (received) received.Add(e.Neighbors); };
+            SubscribeToPropertyChanges(handler.ObjectNumber);
+            var neighbors = new OmneoNeighborsChangedEventDataModel { LocalPort = { PortIndex = 2, PortDescription = "eth1" } };
+            neighbors.RemotePorts = new[] { new OmneoNeighborDiscoveryRemotePortModel { SecondsKnown = 42, RemoteSystemName = "peer" } };
+            Assert.True(OcaPropertyIDs.TryGet(OmneoMethodIDs.NeighborDiscoveryAgent, "Neighbors", false, out ushort level, out ushort index));
+            model.SetProperty(level, index, neighbors.Encode());
+            for (int i = 0; i < 100 && received.Count == 0; i++)
+                Thread.Sleep(50);
+            lock (received)
+            {
+                Assert.Equal(2, (byte)received.Single().LocalPort.PortIndex);
+                Assert.Equal("eth1", received[0].LocalPort.PortDescription.Value);
+                var remote = received[0].RemotePorts.Single();
+                Assert.Equal(42UL, (ulong)remote.SecondsKnown);
+                Assert.Equal("peer", remote.RemoteSystemName.Value);
+            }
         }
 
         private sealed class LocalArniAgent : OmneoArniAgent

@@ -19,6 +19,7 @@ internal static class OmneoMethodIDs
     internal static readonly string MediaTransportNetworkSt2110 = "OmneoMediaTransportNetworkSt2110";
     internal static readonly string ArniAgent = "OmneoArniAgent";
     internal static readonly string NetworkIxlato = "OmneoNetworkIxlato";
+    internal static readonly string NeighborDiscoveryAgent = "OmneoNeighborDiscoveryAgent";
 
     /// <summary>Class IDs: the standard parent's ID, 65535 (proprietary), then the class's own field.</summary>
     internal static readonly ushort[] SerialNumberAgentClassID = { 1, 2, 65535, 1 };
@@ -55,6 +56,9 @@ internal static class OmneoMethodIDs
         OcaPropertyIDs.Add(NetworkIxlato, "OcaNetworkIxlato|5:DirectFlows,RxFramesPerPacket,TxFramesPerPacket,TxLatency,LocalFlows,AudioLineInputMux;5:ReceiveErrors,ManualTxFlowDeleted,ManualRxFlowAdded");
         OcaEventReader.Model<OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoFlowMap>(OcaEventReader.Map(c => c.Read<ushort>(Ocp1Codec.ReadUint16), OcaEventReader.Rec<OmneoNetworkIxlatoFlowModel>));
         OcaEventReader.Model<OmneoNetworkIxlatoProxyOcaUint16_OmneoNetworkIxlatoLocalFlowMap>(OcaEventReader.Map(c => c.Read<ushort>(Ocp1Codec.ReadUint16), OcaEventReader.Rec<OmneoNetworkIxlatoLocalFlowModel>));
+        OcaPropertyIDs.Add(NeighborDiscoveryAgent, "OcaAgent|3:LocalPorts,Neighbors,IsOverflow");
+        OcaEventReader.Model<OmneoNeighborDiscoveryLibraryManaged.OmneoNeighborDiscoveryAgentProxy.OmneoNeighborDiscoveryLocalPortList>(OcaEventReader.List(OcaEventReader.Rec<OmneoNeighborDiscoveryLocalPortModel>));
+        OcaEventReader.Model<OmneoNeighborsChangedEventData_Native>(OcaEventReader.Rec<OmneoNeighborsChangedEventDataModel>);
         OcaPropertyIDs.Add(SerialNumberAgent, "OcaAgent|3:SerialNumber");
         OcaPropertyIDs.Add(ArniAgent, "OcaAgent|3:;3:MemoryUtilization,DnsUtilization,NodeNameInformation,DomainNameInformation,PtpInformation,DnsInformation");
         OcaPropertyIDs.Add(MediaTransportNetworkSt2110, "OcaMediaTransportNetwork|4:St2110Enabled,AddressPrefix,DestinationPort,TransmitPacketTime,ReceiveLatency");

@@ -181,17 +181,17 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         }
 
         [SpecialName]
-        public unsafe global::OmneoNeighborDiscoveryLocalPort* op_Implicit()
+        internal unsafe global::OmneoNeighborDiscoveryLocalPort* op_Implicit()
         {
             // Exposes the owned pointer without copying; it is freed when this wrapper is
             // finalized, so callers must not keep it longer.
             return this.m_native;
         }
 
-        public static unsafe explicit operator OmneoNeighborDiscoveryLocalPort(global::OmneoNeighborDiscoveryLocalPort* value)
+        public static unsafe explicit operator OmneoNeighborDiscoveryLocalPort(void* value)
         {
             // Wraps the given native pointer through a constructor that takes it.
-            return new OmneoNeighborDiscoveryLocalPort(value);
+            return new OmneoNeighborDiscoveryLocalPort((global::OmneoNeighborDiscoveryLocalPort*)value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

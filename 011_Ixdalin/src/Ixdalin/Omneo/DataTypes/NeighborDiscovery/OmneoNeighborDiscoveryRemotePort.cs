@@ -278,7 +278,7 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static implicit operator OmneoNeighborDiscoveryRemotePort_*(OmneoNeighborDiscoveryRemotePort self)
+        unsafe public static implicit operator void*(OmneoNeighborDiscoveryRemotePort self)
         {
             // Returns the raw handle without a null check on self, so converting a null reference
             // throws, and the handle belongs to this instance.
@@ -288,11 +288,11 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         /// <summary>
         /// See class declaration.
         /// </summary>
-        unsafe public static explicit operator OmneoNeighborDiscoveryRemotePort(OmneoNeighborDiscoveryRemotePort_* value)
+        unsafe public static explicit operator OmneoNeighborDiscoveryRemotePort(void* value)
         {
             // Wraps an existing native pointer through a constructor in the rest of the partial
             // class.
-            return new OmneoNeighborDiscoveryRemotePort(value);
+            return new OmneoNeighborDiscoveryRemotePort((OmneoNeighborDiscoveryRemotePort_*)value);
         }
 
         /// <summary>

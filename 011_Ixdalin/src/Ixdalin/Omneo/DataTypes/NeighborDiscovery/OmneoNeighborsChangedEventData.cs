@@ -160,16 +160,16 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
 		/// <summary>
 		///  Explicit converter from an unmanaged native type to a .NET type 
 		/// </summary>
-		static unsafe public explicit operator OmneoNeighborsChangedEventData(OmneoNeighborsChangedEventData_Native* value)
+		static unsafe public explicit operator OmneoNeighborsChangedEventData(void* value)
 		{
-			return new OmneoNeighborsChangedEventData(value);
+			return new OmneoNeighborsChangedEventData((OmneoNeighborsChangedEventData_Native*)value);
 		}
 
 		/// <summary>
 		///  Implicit converter to unmanaged native type from a .NET type. 
 		/// </summary>
 		[System.Runtime.CompilerServices.SpecialName]
-		unsafe public OmneoNeighborsChangedEventData_Native* op_Implicit()
+		unsafe internal OmneoNeighborsChangedEventData_Native* op_Implicit()
 		{
 			return m_native;
 		}

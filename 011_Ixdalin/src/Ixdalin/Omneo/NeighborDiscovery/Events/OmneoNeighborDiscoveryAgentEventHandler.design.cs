@@ -10,11 +10,8 @@ namespace Ixdalin.Omneo.NeighborDiscovery.Events
 {
     using Oca.HostInterface;
     using Oca.HostInterface.Interfaces;
-    using Oca.HostInterface.Proxies;
-    using Oca.HostInterface.Proxies.Interfaces;
     using Oca.Occ.DataTypes.Framework;
     using Oca.Occ.Proxies.Events;
-    using Oca.Utilities.DataAccess;
     using Oca.Ocf.Interfaces;
 
     public partial class OmneoNeighborDiscoveryAgentEventHandler : Oca.Occ.Proxies.Agents.Events.OcaAgentEventHandler
@@ -158,7 +155,7 @@ namespace Ixdalin.Omneo.NeighborDiscovery.Events
         /// <summary>
         /// Neighbor data arrives as a native pointer and must not be kept past this call.
         /// </summary>
-        internal unsafe void InternalOnNeighborsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, m.OmneoNeighborsChangedEventData* neighbors, OcaPropertyChangeType changeType)
+        internal unsafe void InternalOnNeighborsChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OmneoNeighborsChangedEventData_Native* neighbors, OcaPropertyChangeType changeType)
         {
             OnNeighborsChanged(sessionID, context, emitterONo, neighbors, changeType);
         }
