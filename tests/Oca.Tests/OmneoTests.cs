@@ -291,6 +291,30 @@ namespace Ixdalin.Omneo.Tests
             Assert.Equal(new byte[] { 0, 32 }, get("OcaMediaTransportNetwork", "MaxSinkConnectors"));
         }
 
+        private sealed class LocalSignalChannelBridge : OmneoNetworkSignalChannelBridge
+        {
+            internal unsafe LocalSignalChannelBridge(OcaRootModel model) : base(model.New<global::OmneoNetworkSignalChannelBridge>()) { ShouldDeleteNative = false; }
+        }
+
+        [Fact]
+        public void SignalChannelBridge_ConnectionsMadeThroughTheProxyAreTheDeviceSidesConnections()
+        {
+            var model = new OmneoNetworkSignalChannelBridgeModel { ONo = 10003 };
+            Assert.True(OcaDeviceObjects.Register(m_device, model));
+            var bridge = new LocalSignalChannelBridge(model);
+            Func<string, Oca.Ocp1.Ocp1NetworkAddress> at = host => new Oca.Ocp1.Ocp1NetworkAddress(new OcaString(host), (OcaUint16)5004);
+            using (var proxy = new OmneoNetworkSignalChannelBridgeProxy(m_controller, m_session, (OcaONo)10003u))
+            {
+                Assert.Equal(OcaStatus.OK, proxy.StartSending(at("10.0.0.7"), (OcaUint8)1));
+                Assert.Equal(OcaStatus.OK, proxy.StartReceiving(at("10.0.0.8"), (OcaUint16)5004, (OcaUint8)2));
+                Assert.True(bridge.IsConnectedTo(new OcaString("10.0.0.8")));
+                Assert.Equal(OcaStatus.ParameterError, proxy.StopSending(at("10.0.0.8")));
+                Assert.Equal(OcaStatus.OK, bridge.StopSending(at("10.0.0.7")));
+                Assert.Equal(OcaStatus.OK, proxy.StopReceiving());
+            }
+            Assert.False(bridge.IsConnectedTo());
+        }
+
         [Fact]
         public unsafe void OmneoNetworkAddress_IsEqualOnlyForTheSameHostAndPort()
         {

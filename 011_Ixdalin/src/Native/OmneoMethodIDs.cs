@@ -62,6 +62,7 @@ internal static class OmneoMethodIDs
         OcaEventReader.Model<OmneoNetworkSignalChannelBridgeProxyOcaStringList>(OcaEventReader.List(c => c.Read<string>(Ocp1Codec.ReadString)));
         OcaPropertyIDs.Add(IxlatoMediaClock, "OcaMediaClock|4:SubdomainName");
         OcaPropertyIDs.Add(PtpV2TimeSource, "OcaTimeSource|4:Mode,SlaveOnly,Priority1,Priority2,DomainNumber,SyncInterval,AnnounceInterval,MulticastPortTtl");
+        OcaPropertyIDs.Add(RstpAgent, "OcaAgent|3:BridgePriority,MaximumAge,HelloTime,ForwardDelay,RootPathCost,TopologyChanges;3:PortStateChanged");
         OcaPropertyIDs.Add(Ocp1Network, "OcaNetwork|4:CurrentDeviceType");
         OcaPropertyIDs.Add(ServiceAgent, "OcaAgent|3:");
         OcaPropertyIDs.Add(TerminalAgent, "OcaAgent|3:;3:CommandResponse");

@@ -11,7 +11,7 @@ namespace Ixdalin.Omneo {
     /// status.
     /// </summary>
     public class OmneoNetworkSignalChannelBridge : Oca.Occ.ControlClasses.Workers.Networking.OcaNetworkSignalChannel {
-        protected unsafe OmneoNetworkSignalChannelBridge(global::OmneoNetworkSignalChannelBridge* native) : base((global::OcaNetworkSignalChannel*)native) { }
+        private protected unsafe OmneoNetworkSignalChannelBridge(global::OmneoNetworkSignalChannelBridge* native) : base((global::OcaNetworkSignalChannel*)native) { }
         protected OmneoNetworkSignalChannelBridge() { }
         public unsafe Oca.Occ.DataTypes.Framework.OcaStatus StartSending(Oca.Ocp1.Ocp1NetworkAddress host, OcaUint8 pinIndex) {
             if (null == (object)host) throw new System.ArgumentNullException("host");

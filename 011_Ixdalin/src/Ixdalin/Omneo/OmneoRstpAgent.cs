@@ -10,7 +10,7 @@ namespace Ixdalin.Omneo
 /// <summary>
 /// A typed OCA object that represents an OmneoRstpAgent with the Operations interface.
 /// </summary>
-public class OmneoRstpAgent : OcaAgent
+public unsafe class OmneoRstpAgent : OcaAgent
 {
 /// <summary>
 /// Protected so that only derived types or unmarshaling code can create the wrapper; callers do not

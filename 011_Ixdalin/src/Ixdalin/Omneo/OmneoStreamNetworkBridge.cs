@@ -19,8 +19,8 @@ namespace Ixdalin.Omneo
 		/// The bridge pointer is passed to the base as a stream-network pointer, so the native
 		/// bridge must begin with that layout.
 		/// </summary>
-		protected unsafe OmneoStreamNetworkBridge(OmneoStreamNetworkBridge_Native* native)
-			: base((global::OcaStreamNetwork_Native*)native)
+		private protected unsafe OmneoStreamNetworkBridge(OmneoStreamNetworkBridge_Native* native)
+			: base((global::OcaStreamNetwork*)native)
 		{
 		}
 
