@@ -745,8 +745,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                             //look for app component type version
                             foreach(OcaVersion version in primaryPhysicalDevice.Versions )
                             {
-                                if(version.Component == OmneoComponent.Application ||
-                                    version.Component == OmneoComponent.OmneoIP2Application)
+                                if((OmneoComponent)version.Component == OmneoComponent.Application ||
+                                    (OmneoComponent)version.Component == OmneoComponent.OmneoIP2Application)
                                 {
                                     strRevision =
                                         CreateVersionString(version);
@@ -759,7 +759,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                             {
                                 foreach (OcaVersion version in primaryPhysicalDevice.Versions)
                                 {
-                                    if (version.Component == OmneoComponent.All_Fw_and_Config)
+                                    if ((OmneoComponent)version.Component == OmneoComponent.All_Fw_and_Config)
                                     {
                                         strRevision =
                                             string.Format(
@@ -895,8 +895,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                             //look for app component type version
                             foreach (OcaVersion version in primaryPhysicalDevice.Versions)
                             {
-                                if (version.Component == OmneoComponent.Application ||
-                                    version.Component == OmneoComponent.OmneoIP2Application)
+                                if ((OmneoComponent)version.Component == OmneoComponent.Application ||
+                                    (OmneoComponent)version.Component == OmneoComponent.OmneoIP2Application)
                                 {
                                     strRevision =
                                         CreateVersionString(version);
@@ -909,7 +909,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                             {
                                 foreach (OcaVersion version in primaryPhysicalDevice.Versions)
                                 {
-                                    if (version.Component == OmneoComponent.All_Fw_and_Config)
+                                    if ((OmneoComponent)version.Component == OmneoComponent.All_Fw_and_Config)
                                     {
                                         strRevision =
                                             string.Format(
@@ -952,7 +952,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                         {
                             foreach (OcaVersion version in physicalDevice.Versions)
                             {
-                                OmneoComponent agent = version.Component;
+                                OmneoComponent agent = (OmneoComponent)version.Component;
 
                                 if (!discoveredDeviceComponents.Contains(agent))
                                 {
