@@ -74,7 +74,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                 set
                 {
                     m_bSupported = value;
-                    foreach (ListViewItem.ListViewSubItem item in m_listViewItem.SubItems)
+                    foreach (ListViewItem.ListViewSubItem item in m_listViewItem?.SubItems ?? new ListViewItem().SubItems)
                     {
                         // If component can be upgraded, then color item text back to normal color
                         item.ForeColor = value ? Constants.SupportedColor : Constants.UnsupportedColor;

@@ -16,6 +16,8 @@ using Ixdalin.Omneo.FirmwareUploadTool.Upload;
 using Ixdalin.Omneo.Gui;
 using Ixdalin.Omneo.Interfaces;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Ixdalin.Omneo.FirmwareUploadTool.UI.Tests")]
+
 namespace Ixdalin.Omneo.FirmwareUploadTool.UI
 {
     /// <summary>
@@ -60,6 +62,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
 
         /// <summary>The device list (tests select devices through it).</summary>
         internal DeviceUploadControl Devices => m_devices;
+
+        /// <summary>The result lines of the last upload.</summary>
+        internal string Results => m_tbResults.Text;
 
         /// <summary>
         /// Chooses the network interface through the factory and starts the upload manager on it;

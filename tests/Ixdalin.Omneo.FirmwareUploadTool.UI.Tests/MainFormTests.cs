@@ -1,0 +1,125 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Ixdalin.Omneo.FirmwareUploadTool.Helpers;
+using Ixdalin.Omneo.FirmwareUploadTool.Upload;
+using Ixdalin.Omneo.Interfaces;
+using Xunit;
+
+namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
+{
+    public class MainFormTests
+    {
+        /// <summary>The tool's factory with the user's interface choice made: loopback, no fail-safe service.</summary>
+        private sealed class LoopbackFactory : IFirmwareUploadFactory
+        {
+            private readonly FirmwareUploadFactory m_factory = new FirmwareUploadFactory();
+
+            public int GetNetworkInterfaceIndex(IFirmwareUploadToolSettings userSettings, out string selectedIndexName, out string dnsSuffix, out UnicastIPAddressInformationCollection unicastAddresses)
+            {
+                NetworkInterface lo = NetworkInterface.GetAllNetworkInterfaces().First(n => n.Name == "lo");
+                selectedIndexName = lo.Name;
+                dnsSuffix = string.Empty;
+                unicastAddresses = lo.GetIPProperties().UnicastAddresses;
+                return lo.GetIPProperties().GetIPv4Properties().Index;
+            }
+
+            public bool CreateFailsafeUpdater(IPAddress localAddress, string interfaceName, out IFailsafeUpdater updater)
+            {
+                updater = null;
+                return true;
+            }
+
+            public IFirmwareUploadManager CreateFirmwareUploadManager(IFirmwareUploadToolSettings userSettings, IPAddress localAddress, IFailsafeUpdater failsafeUpdater, string dnsSuffix) =>
+                m_factory.CreateFirmwareUploadManager(userSettings, localAddress, failsafeUpdater, dnsSuffix);
+
+            public void DestroyFirmwareUploadManager(IFirmwareUploadManager manager) => m_factory.DestroyFirmwareUploadManager(manager);
+            public void UserNotifyNetworkInterfaceNotOperational(string interfaceName) { }
+            public void UserNotifyNoNetworkInterfaceOperational(string interfaceName) { }
+        }
+
+        private static bool Pump(Func<bool> condition, int milliseconds)
+        {
+            for (var watch = Stopwatch.StartNew(); !condition(); Thread.Sleep(50))
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                    return false;
+                Application.DoEvents();
+            }
+            return true;
+        }
+
+        [Fact]
+        public void MainFormListsTheDeviceAndUploadsTheOpenedFirmware()
+        {
+            string root = Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location);
+            while (!File.Exists(Path.Combine(root, "Ixdalin.sln")))
+                root = Path.GetDirectoryName(root);
+            int pid = Process.GetCurrentProcess().Id;
+            string name = "gui" + pid, file = Path.Combine(Path.GetTempPath(), name + ".capfw");
+            byte[] data = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
+            using (var w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(Encoding.ASCII.GetBytes("CAPFW"));
+                w.Write((short)3);
+                foreach (string s in new[] { "Model 32", "2.0", "test" })
+                {
+                    w.Write((ushort)s.Length);
+                    w.Write(Encoding.UTF8.GetBytes(s));
+                }
+                w.Write(0x20UL);
+                w.Write((ushort)0);
+                w.Write((ushort)1);
+                w.Write((ushort)16);
+                w.Write(0x20UL);
+                w.Write(Crc32(data));
+                w.Write(data.Length);
+                w.Write(data);
+            }
+            Process device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "bin", "stubs", "OcaDevice.exe")}\" --name {name} --model-id 0x20 --serial SN-{name} " +
+                                                                        $"--mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-01-01 --version FirmwareUpdate=1.2.3 --reset-port 0 --version 16=1.0.0 --after 16=2.0.0")
+                                           { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            device.BeginOutputReadLine();
+            try
+            {
+                using (var form = new MainForm(new LoopbackFactory(), new UserGuiSettingsAccess()))
+                {
+                    form.Show();
+                    Assert.True(form.InitializeForm());
+                    Assert.True(Pump(() => form.Devices.Devices > 0, 30000), "device not listed");
+                    Assert.True(form.OpenFirmware(file));
+                    form.Devices.SelectAll();
+                    form.StartUpload();
+                    Assert.True(Pump(() => form.Results.Contains("Finished") || form.Results.Contains("Failed"), 60000), "upload did not end");
+                    Assert.Equal(name + ": Finished", form.Results.Trim());
+                    form.Close();
+                }
+            }
+            finally
+            {
+                device.StandardInput.WriteLine("quit");
+                if (!device.WaitForExit(5000))
+                    device.Kill();
+                File.Delete(file);
+            }
+        }
+
+        private static uint Crc32(byte[] data)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in data)
+            {
+                crc ^= b;
+                for (int k = 0; k < 8; k++)
+                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+            }
+            return ~crc;
+        }
+    }
+}
