@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -37,11 +38,29 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
             }
 
             public IFirmwareUploadManager CreateFirmwareUploadManager(IFirmwareUploadToolSettings userSettings, IPAddress localAddress, IFailsafeUpdater failsafeUpdater, string dnsSuffix) =>
-                m_factory.CreateFirmwareUploadManager(userSettings, localAddress, failsafeUpdater, dnsSuffix);
+                m_factory.CreateFirmwareUploadManager(new PluginSettings { User = userSettings, Plugins = Plugins }, localAddress, failsafeUpdater, dnsSuffix);
+
+            internal string Plugins;
 
             public void DestroyFirmwareUploadManager(IFirmwareUploadManager manager) => m_factory.DestroyFirmwareUploadManager(manager);
             public void UserNotifyNetworkInterfaceNotOperational(string interfaceName) { }
             public void UserNotifyNoNetworkInterfaceOperational(string interfaceName) { }
+        }
+
+        /// <summary>The user's settings, with the plugins of bin/ (the test host starts elsewhere than the tool).</summary>
+        private sealed class PluginSettings : IFirmwareUploadToolSettings
+        {
+            internal IFirmwareUploadToolSettings User;
+            internal string Plugins;
+            public ReadOnlyCollection<string> PluginFolders => new ReadOnlyCollection<string>(new[] { Plugins });
+            public ReadOnlyCollection<string> ImageFolders => User.ImageFolders;
+            public ReadOnlyCollection<string> FailsafePaths => User.FailsafePaths;
+            public bool IncludeImageSubDirs => User.IncludeImageSubDirs;
+            public int MaxConcurrentUploads => User.MaxConcurrentUploads;
+            public bool UseSecureConnection => User.UseSecureConnection;
+            public string SelectedIdentity => User.SelectedIdentity;
+            public int NetworkInterfaceIndex => User.NetworkInterfaceIndex;
+            public string InstallPath => User.InstallPath;
         }
 
         private static bool Pump(Func<bool> condition, int milliseconds)
@@ -88,13 +107,14 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
             device.BeginOutputReadLine();
             try
             {
-                using (var form = new MainForm(new LoopbackFactory(), new UserGuiSettingsAccess()))
+                using (var form = new MainForm(new LoopbackFactory { Plugins = Path.Combine(root, "bin", "UploadPlugins") }, new UserGuiSettingsAccess()))
                 {
                     form.Show();
                     Assert.True(form.InitializeForm());
                     Assert.True(Pump(() => form.Devices.Devices > 0, 30000), "device not listed");
                     Assert.True(form.OpenFirmware(file));
                     form.Devices.SelectAll();
+                    Assert.Single(form.Devices.SelectedDevices);
                     form.StartUpload();
                     Assert.True(Pump(() => form.Results.Contains("Finished") || form.Results.Contains("Failed"), 60000), "upload did not end");
                     Assert.Equal(name + ": Finished", form.Results.Trim());

@@ -355,6 +355,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
             foreach (HostStatus status in m_physicalDevices.Values)
             {
                 status.ChangeSupportedComponents(m_supportedComponents);
+                status.Refresh();
             }
         }
 

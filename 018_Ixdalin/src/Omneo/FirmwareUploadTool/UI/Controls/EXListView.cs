@@ -576,12 +576,26 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
             };
             public static void SelectAllItems(ListView list)
             {                
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    // No list-view messages off Windows: select each row through the list itself.
+                    for (int i = 0; i < (list.VirtualMode ? list.VirtualListSize : list.Items.Count); i++)
+                    {
+                        list.SelectedIndices.Add(i);
+                    }
+                    return;
+                }
                 // Index -1 applies the state change to every item in the list.
                 SetItemState(list, new IntPtr(INDEXSELECTALL), (int)ItemStateMask.Selected, (int)ItemStateMask.Selected);
             }
 
             public static void DeselectAllItems(ListView list)
             {
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    list.SelectedIndices.Clear();
+                    return;
+                }
                 SetItemState(list, new IntPtr(INDEXSELECTALL), (int)ItemStateMask.Selected, (int)ItemStates.UnSelected);
             }
 
