@@ -74,10 +74,13 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                 set
                 {
                     m_bSupported = value;
-                    foreach (ListViewItem.ListViewSubItem item in m_listViewItem?.SubItems ?? new ListViewItem().SubItems)
+                    if (m_bAdvancedMode)
                     {
-                        // If component can be upgraded, then color item text back to normal color
-                        item.ForeColor = value ? Constants.SupportedColor : Constants.UnsupportedColor;
+                        foreach (ListViewItem.ListViewSubItem item in m_listViewItem.SubItems)
+                        {
+                            // If component can be upgraded, then color item text back to normal color
+                            item.ForeColor = value ? Constants.SupportedColor : Constants.UnsupportedColor;
+                        }
                     }
                 }
             }
