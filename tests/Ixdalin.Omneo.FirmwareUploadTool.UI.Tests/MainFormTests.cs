@@ -81,6 +81,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
             while (!File.Exists(Path.Combine(root, "Ixdalin.sln")))
                 root = Path.GetDirectoryName(root);
             int pid = Process.GetCurrentProcess().Id;
+            // A MicroBlaze image (17): no other test's device reports that component, so the list greys theirs out and Select all takes only this one.
             string name = "gui" + pid, file = Path.Combine(Path.GetTempPath(), name + ".capfw");
             byte[] data = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
             using (var w = new BinaryWriter(File.Create(file)))
@@ -95,14 +96,14 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
                 w.Write(0x20UL);
                 w.Write((ushort)0);
                 w.Write((ushort)1);
-                w.Write((ushort)16);
+                w.Write((ushort)17);
                 w.Write(0x20UL);
                 w.Write(Crc32(data));
                 w.Write(data.Length);
                 w.Write(data);
             }
             Process device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "bin", "stubs", "OcaDevice.exe")}\" --name {name} --model-id 0x20 --serial SN-{name} " +
-                                                                        $"--mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-01-01 --version FirmwareUpdate=1.2.3 --reset-port 0 --version 16=1.0.0 --after 16=2.0.0")
+                                                                        $"--mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-01-01 --version FirmwareUpdate=1.2.3 --reset-port 0 --version 17=1.0.0 --after 17=2.0.0")
                                            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             device.BeginOutputReadLine();
             try
