@@ -88,6 +88,13 @@ namespace OcaDevice
             }
         }
 
+        /// <summary>A device in fail-safe mode: no OCA, it only announces itself as _ixlato-safe._udp.</summary>
+        internal void StartFailsafe()
+        {
+            m_registration = m_mdns.Register(m_o.InterfaceIndex, m_o.Name, "_ixlato-safe._udp", m_o.Port, null, null, m_o.Name);
+            Print("{0} up: fail-safe mode (_ixlato-safe._udp on interface {1})", m_o.Name, m_o.Interface);
+        }
+
         /// <summary>Drops every session and withdraws the registration.</summary>
         internal void Stop()
         {

@@ -19,7 +19,7 @@ namespace OcaDevice
         internal ushort Port, ResetPort = 22973, BootloaderPort = 55000;
         internal int InterfaceIndex;
         internal byte[] Mac;
-        internal bool Cap;
+        internal bool Cap, Failsafe;
         internal byte Nand;
         internal readonly SortedDictionary<ushort, uint[]> Versions = new SortedDictionary<ushort, uint[]>();
         internal readonly Dictionary<ushort, uint[]> After = new Dictionary<ushort, uint[]>();
@@ -29,10 +29,11 @@ namespace OcaDevice
             "usage: OcaDevice.exe --name NAME [--model NAME] [--model-id N] [--manufacturer NAME] [--mfr-code N] [--serial S]\n" +
             "         [--role TEXT] [--inventory TEXT] [--version [COMPONENT=]MAJOR.MINOR.BUILD]... [--after COMPONENT=MAJOR.MINOR.BUILD]... \n" +
             "         [--package NAME=VERSION]... [--label TEXT] [--address IP] [--port N] [--if NAME] [--mac AA-BB-CC-DD-EE-FF]\n" +
-            "         [--reset-port N] [--bootloader-port N] [--nand 2k|4k] [--cap]\n" +
+            "         [--reset-port N] [--bootloader-port N] [--nand 2k|4k] [--cap | --failsafe]\n" +
             "  COMPONENT: a number, an OmneoComponent or (CAP) OcpComponent name (default FirmwareUpdate);\n" +
             "  --after: the version a component reports once a new image of it has landed;\n" +
-            "  --package: an installed operating-system package (RPM images replace it); --cap: a CAP device (CAP OCP on _ocp._tcp, no OCA).\n" +
+            "  --package: an installed operating-system package (RPM images replace it); --cap: a CAP device (CAP OCP on _ocp._tcp, no OCA);\n" +
+            "  --failsafe: a device in fail-safe mode (only announced as _ixlato-safe._udp).\n" +
             "  Ctrl-C or a line 'quit' on standard input stops the device.";
 
         internal static Options Parse(string[] args)
@@ -58,6 +59,7 @@ namespace OcaDevice
                     case "--if": o.Interface = next(); break;
                     case "--mac": o.Mac = next().Split('-', ':').Select(x => Convert.ToByte(x, 16)).ToArray(); break;
                     case "--cap": o.Cap = true; break;
+                    case "--failsafe": o.Failsafe = true; break;
                     case "--role": o.Role = next(); break;
                     case "--inventory": o.Inventory = next(); break;
                     case "--nand": o.Nand = next() == "4k" ? (byte)1 : (byte)0; break;
@@ -141,6 +143,8 @@ namespace OcaDevice
             var device = new Device(options);
             if (options.Cap)
                 device.StartCap();
+            else if (options.Failsafe)
+                device.StartFailsafe();
             else
             {
                 device.Start();

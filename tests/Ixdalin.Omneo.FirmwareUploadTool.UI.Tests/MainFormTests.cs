@@ -8,6 +8,7 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs;
 using Ixdalin.Omneo.FirmwareUploadTool.Helpers;
 using Ixdalin.Omneo.FirmwareUploadTool.Upload;
 using Ixdalin.Omneo.Interfaces;
@@ -77,9 +78,6 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
         [Fact]
         public void MainFormListsTheDeviceAndUploadsTheOpenedFirmware()
         {
-            string root = Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location);
-            while (!File.Exists(Path.Combine(root, "Ixdalin.sln")))
-                root = Path.GetDirectoryName(root);
             int pid = Process.GetCurrentProcess().Id;
             // A MicroBlaze image (17): no other test's device reports that component, so the list greys theirs out and Select all takes only this one.
             string name = "gui" + pid, file = Path.Combine(Path.GetTempPath(), name + ".capfw");
@@ -102,20 +100,17 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
                 w.Write(data.Length);
                 w.Write(data);
             }
-            Process device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "bin", "stubs", "OcaDevice.exe")}\" --name {name} --model-id 0x20 --serial SN-{name} " +
-                                                                        $"--mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-01-01 --version FirmwareUpdate=1.2.3 --reset-port 0 --version 17=1.0.0 --after 17=2.0.0")
-                                           { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            device.BeginOutputReadLine();
+            Process device = StartDevice($"--name {name} --model-id 0x20 --serial SN-{name} --mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-01-01 " +
+                                         "--version FirmwareUpdate=1.2.3 --reset-port 0 --version 17=1.0.0 --after 17=2.0.0");
             try
             {
-                using (var form = new MainForm(new LoopbackFactory { Plugins = Path.Combine(root, "bin", "UploadPlugins") }, new UserGuiSettingsAccess()))
+                using (var form = new MainForm(new LoopbackFactory { Plugins = Path.Combine(Root, "bin", "UploadPlugins") }, new UserGuiSettingsAccess()))
                 {
-                    form.Show();
+                    // As the splash-screen start does it: initialized first, shown after.
                     Assert.True(form.InitializeForm());
-                    Assert.True(Pump(() => form.Devices.Devices > 0, 30000), "device not listed");
+                    form.Show();
                     Assert.True(form.OpenFirmware(file));
-                    form.Devices.SelectAll();
-                    Assert.Single(form.Devices.SelectedDevices);
+                    Assert.True(Pump(() => { form.Devices.SelectAll(); return form.Devices.SelectedDevices.Count == 1; }, 30000), "device not listed");
                     form.StartUpload();
                     Assert.True(Pump(() => form.Results.Contains("Finished") || form.Results.Contains("Failed"), 60000), "upload did not end");
                     Assert.Equal(name + ": Finished", form.Results.Trim());
@@ -129,6 +124,52 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
                     device.Kill();
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void MainFormListsADeviceInFailsafeModeInTheFailsafeWindow()
+        {
+            string name = "safe" + Process.GetCurrentProcess().Id;
+            Process device = StartDevice($"--name {name} --failsafe --mac 00-1C-44-00-02-02");
+            try
+            {
+                using (var form = new MainForm(new LoopbackFactory { Plugins = Path.Combine(Root, "bin", "UploadPlugins") }, new UserGuiSettingsAccess()))
+                {
+                    // As the splash-screen start does it: initialized first, shown after the splash screen's time,
+                    // by when the device has been found; its window belongs to this thread all the same.
+                    Assert.True(form.InitializeForm());
+                    Thread.Sleep(3000);
+                    form.Show();
+                    Assert.True(Pump(() => Application.OpenForms.OfType<FailsafeDevicesWindow>().Where(w => !w.InvokeRequired).SelectMany(w => w.Controls.OfType<GroupBox>()).SelectMany(g => g.Controls.OfType<ListView>())
+                                                   .Any(l => l.Items.Cast<ListViewItem>().Any(i => i.Text == name && i.SubItems[1].Text == "Idle")), 30000), "fail-safe device not listed");
+                    form.Close();
+                }
+            }
+            finally
+            {
+                device.StandardInput.WriteLine("quit");
+                if (!device.WaitForExit(5000))
+                    device.Kill();
+            }
+        }
+
+        private static string Root
+        {
+            get
+            {
+                string root = Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location);
+                while (!File.Exists(Path.Combine(root, "Ixdalin.sln")))
+                    root = Path.GetDirectoryName(root);
+                return root;
+            }
+        }
+
+        private static Process StartDevice(string args)
+        {
+            Process device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(Root, "bin", "stubs", "OcaDevice.exe")}\" " + args)
+                                           { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            device.BeginOutputReadLine();
+            return device;
         }
 
         private static uint Crc32(byte[] data)

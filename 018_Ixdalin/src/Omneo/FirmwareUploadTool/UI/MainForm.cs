@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs;
 using Ixdalin.Omneo.DataTypes;
 using Ixdalin.Omneo.FirmwareImageHandling;
 using Ixdalin.Omneo.FirmwareUploadTool.Helpers;
@@ -31,6 +32,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
         private readonly Dictionary<ulong, string> m_deviceNames = new Dictionary<ulong, string>();
         private IFirmwareUploadManager m_manager;
         private string m_firmwareFile;
+        private FailsafeDevicesWindow m_failsafeDevices;
 
         private readonly DeviceUploadControl m_devices;
         private readonly Button m_btnOpen = new Button { Text = "Open firmware...", AutoSize = true };
@@ -83,8 +85,12 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             }
 
             ProgressMessageEvent?.Invoke(this, new ProgressMessageEventArgs("Starting device discovery"));
+            // The manager reports from its own threads, before the window is shown: with the handle made
+            // here, on the thread that runs the window, those reports are posted to that thread.
+            CreateHandle();
             m_manager = m_factory.CreateFirmwareUploadManager(m_settings, localAddress, failsafeUpdater, dnsSuffix);
             m_manager.LogicalDeviceDiscovered += (s, e) => OnUiThread(() => OnLogicalDeviceDiscovered(e));
+            m_manager.FailsafeDeviceDiscovered += (s, e) => OnUiThread(() => OnFailsafeDeviceDiscovered(e));
             m_manager.ComponentUploadStatus += (s, e) => OnUiThread(() => m_devices.OnUploadComponentStatus(e));
             m_manager.ComponentUploadProgress += (s, e) => OnUiThread(() => m_devices.OnUploadComponentProgress(e));
             m_manager.LogicalDeviceUploadStatus += (s, e) => OnUiThread(() => OnLogicalDeviceUploadStatus(e));
@@ -156,6 +162,24 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             else
             {
                 m_devices.RemoveDevice(e);
+            }
+        }
+
+        /// <summary>Lists the devices in fail-safe mode in their own window, opened with the first one.</summary>
+        private void OnFailsafeDeviceDiscovered(DiscoveredDeviceEventArgs e)
+        {
+            if (e.Added)
+            {
+                if (m_failsafeDevices == null || m_failsafeDevices.IsDisposed)
+                {
+                    m_failsafeDevices = new FailsafeDevicesWindow();
+                    m_failsafeDevices.Show(this);
+                }
+                m_failsafeDevices.AddDevice(e.DeviceSpecific, e.Name, FailsafeDeviceStatus.Idle);
+            }
+            else
+            {
+                m_failsafeDevices?.RemoveDevice(e.DeviceSpecific, e.Name);
             }
         }
 
