@@ -79,31 +79,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             // A small RPM package: the device takes it well within the tool's one-second status tick.
             byte[] image = new byte[5000];
             new byte[] { 0xED, 0xAB, 0xEE, 0xDB, 3, 0 }.Concat(Encoding.ASCII.GetBytes("\0\0\0\0mypkg-2.0-1")).ToArray().CopyTo(image, 0);
-            uint crc = 0xFFFFFFFF;
-            foreach (byte b in image)
-            {
-                crc ^= b;
-                for (int k = 0; k < 8; k++)
-                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-            }
-            using (var w = new BinaryWriter(File.Create(file)))
-            {
-                w.Write(Encoding.ASCII.GetBytes("CAPFW"));
-                w.Write((short)3);
-                foreach (string text in new[] { "Model 32", "2.0", "test" })
-                {
-                    w.Write((ushort)text.Length);
-                    w.Write(Encoding.ASCII.GetBytes(text));
-                }
-                w.Write(0x20UL);
-                w.Write((ushort)0);
-                w.Write((ushort)1);
-                w.Write((ushort)20);
-                w.Write(0x20UL);
-                w.Write(~crc);
-                w.Write(image.Length);
-                w.Write(image);
-            }
+            Capfw.Write(file, 20, image);
             var deviceOutput = new StringBuilder();
             Process device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "bin", "stubs", "OcaDevice.exe")}\" --name {name} --model-id 0x20 --serial SN-{name} " +
                 $"--mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-01-00 --reset-port 0 --version 20=1.0.0 --package mypkg=1.0-1") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });

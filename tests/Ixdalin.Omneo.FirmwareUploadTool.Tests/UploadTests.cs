@@ -100,24 +100,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         private FirmwareUploadStatus Upload(string name, ushort component, byte[] data, Action whileUploading = null)
         {
             string file = Path.Combine(m_dir, name + ".capfw");
-            using (var w = new BinaryWriter(File.Create(file)))
-            {
-                w.Write(Encoding.ASCII.GetBytes("CAPFW"));
-                w.Write((short)3);
-                foreach (string s in new[] { "Model 32", "2.0", "test" })
-                {
-                    w.Write((ushort)s.Length);
-                    w.Write(Encoding.UTF8.GetBytes(s));
-                }
-                w.Write(0x20UL);
-                w.Write((ushort)0);
-                w.Write((ushort)1);
-                w.Write(component);
-                w.Write(0x20UL);
-                w.Write(Crc32(data));
-                w.Write(data.Length);
-                w.Write(data);
-            }
+            Capfw.Write(file, component, data);
             ulong id = m_logical[name];
             m_manager.ScheduleUpload(new ReadOnlyCollection<ulong>(new[] { id }), file);
             if (whileUploading != null)
@@ -155,18 +138,6 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
                 OcaVersion v = versions.First(x => (ushort)x.Component == component);
                 return $"{(uint)v.Major}.{(uint)v.Minor}.{(uint)v.Build}";
             });
-        }
-
-        private static uint Crc32(byte[] data)
-        {
-            uint crc = 0xFFFFFFFF;
-            foreach (byte b in data)
-            {
-                crc ^= b;
-                for (int k = 0; k < 8; k++)
-                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-            }
-            return ~crc;
         }
 
         /// <summary>An RPM lead (format 3.0) naming the package, then filler.</summary>

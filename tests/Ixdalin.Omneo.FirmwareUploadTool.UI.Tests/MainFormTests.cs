@@ -82,24 +82,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
             // A MicroBlaze image (17): no other test's device reports that component, so the list greys theirs out and Select all takes only this one.
             string name = "gui" + pid, file = Path.Combine(Path.GetTempPath(), name + ".capfw");
             byte[] data = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
-            using (var w = new BinaryWriter(File.Create(file)))
-            {
-                w.Write(Encoding.ASCII.GetBytes("CAPFW"));
-                w.Write((short)3);
-                foreach (string s in new[] { "Model 32", "2.0", "test" })
-                {
-                    w.Write((ushort)s.Length);
-                    w.Write(Encoding.UTF8.GetBytes(s));
-                }
-                w.Write(0x20UL);
-                w.Write((ushort)0);
-                w.Write((ushort)1);
-                w.Write((ushort)17);
-                w.Write(0x20UL);
-                w.Write(Crc32(data));
-                w.Write(data.Length);
-                w.Write(data);
-            }
+            Ixdalin.Omneo.FirmwareUploadTool.Tests.Capfw.Write(file, 17, data);
             Process device = StartDevice($"--name {name} --model-id 0x20 --serial SN-{name} --mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-01-01 " +
                                          "--version FirmwareUpdate=1.2.3 --reset-port 0 --version 17=1.0.0 --after 17=2.0.0");
             try
@@ -170,18 +153,6 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
                                            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             device.BeginOutputReadLine();
             return device;
-        }
-
-        private static uint Crc32(byte[] data)
-        {
-            uint crc = 0xFFFFFFFF;
-            foreach (byte b in data)
-            {
-                crc ^= b;
-                for (int k = 0; k < 8; k++)
-                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
-            }
-            return ~crc;
         }
     }
 }

@@ -1,0 +1,43 @@
+using System.IO;
+using System.Text;
+
+namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
+{
+    /// <summary>Writes a one-image .capfw for model id 0x20 (README, "Protocol and file notes").</summary>
+    internal static class Capfw
+    {
+        internal static void Write(string file, ushort component, byte[] data)
+        {
+            using (var w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(Encoding.ASCII.GetBytes("CAPFW"));
+                w.Write((short)3);
+                foreach (string s in new[] { "Model 32", "2.0", "test" })
+                {
+                    w.Write((ushort)s.Length);
+                    w.Write(Encoding.UTF8.GetBytes(s));
+                }
+                w.Write(0x20UL);
+                w.Write((ushort)0);
+                w.Write((ushort)1);
+                w.Write(component);
+                w.Write(0x20UL);
+                w.Write(Crc32(data));
+                w.Write(data.Length);
+                w.Write(data);
+            }
+        }
+
+        private static uint Crc32(byte[] data)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in data)
+            {
+                crc ^= b;
+                for (int k = 0; k < 8; k++)
+                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+            }
+            return ~crc;
+        }
+    }
+}
