@@ -42,6 +42,8 @@ namespace OcaDevice
                     // The tool names the images after their module: FPGA... and MB... (MicroBlaze).
                     ushort component = (ushort)(file.StartsWith("MB", StringComparison.OrdinalIgnoreCase) ? OcpComponent.MicroBlaze : OcpComponent.FPGA);
                     Print("CAP module update: {0}: {1} bytes, CRC {2:X8}", file, image.Length, Crc32(image));
+                    // Programming takes a while, as in the OCA passive update; the tool polls the Updating state every half second.
+                    System.Threading.Thread.Sleep(1000);
                     Take(component, image);
                     AddCapVersions();
                     return true;

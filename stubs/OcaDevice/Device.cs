@@ -250,7 +250,8 @@ namespace OcaDevice
             {
                 lock (m_o.Versions)
                     m_o.Versions[component] = after;
-                PublishVersions();
+                if (m_firmwareManager != null)
+                    PublishVersions();
                 Print("component {0} now at version {1}", component, string.Join(".", after));
             }
         }

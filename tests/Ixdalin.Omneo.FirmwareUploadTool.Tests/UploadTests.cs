@@ -7,6 +7,9 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using Ixdalin.CAP.OCP;
+using Ixdalin.CAP.OCP.Data;
+using Ixdalin.CAP.OCP.Proxies;
 using Ixdalin.Omneo;
 using Ixdalin.Omneo.DataTypes;
 using Ixdalin.Omneo.FirmwareUploadTool.Upload;
@@ -162,6 +165,22 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             string name = StartDevice("--reset-port 0 --version 16=1.0.0 --after 16=2.0.0", out _);
             Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, 16, Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray()));
             Assert.Equal("2.0.0", Version(name, 16));
+        }
+
+        [Fact]
+        public void CapModuleImageIsPulledOverTftpAndTakesItsNewVersion()
+        {
+            string name = StartDevice("--cap --version FPGA=1.0.0 --after FPGA=3.0.0", out _), host = name + ".local";
+            Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, 16, Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray()));
+            SessionID session = OcpCommandHandlerController.Instance.Connect(host, m_manager.GetDevicePort(host), false, false, null);
+            Assert.NotEqual(SessionID.INVALID, session);
+            using (var proxy = new OcpFirmwareManagerProxy(session, false))
+            {
+                Assert.Equal(OcpStatus.OK, proxy.GetComponentVersions(out ReadOnlyCollection<OcpVersion> versions));
+                OcpVersion v = versions.First(x => x.Component == OcpComponent.FPGA);
+                Assert.Equal("3.0.0", $"{v.Major}.{v.Minor}.{v.Build}");
+            }
+            OcpCommandHandlerController.Instance.Disconnect(session);
         }
 
         [Fact]
