@@ -39,11 +39,12 @@ namespace Ixdalin.Omneo.Gui.Wizard
         }
         default:
         {
+          // Lets OnFormClosing close without asking for confirmation. Set first: Mono runs
+          // OnFormClosing inside the DialogResult setter.
+          m_bClose = true;
           // A null next control ends the wizard. The result is OK only if the wizard reports
           // success. Setting DialogResult closes a modal form.
           DialogResult = (m_wizard != null && m_wizard.Success) ? DialogResult.OK : DialogResult.Cancel;
-          // Lets OnFormClosing close without asking for confirmation.
-          m_bClose = true;
           break;
         }
       }
