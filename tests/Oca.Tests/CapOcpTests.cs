@@ -21,6 +21,7 @@ namespace CapOcp
     {
         private static readonly object s_lock = new object();
         private static bool s_initialized;
+        private static OcfHostInterface s_ocf;
         private readonly OcpDevice m_device = new OcpDevice { SerialNumber = 0x1C4488A2D1 };
         private readonly ushort m_port;
         private readonly List<SessionID> m_sessions = new List<SessionID>();
@@ -42,8 +43,9 @@ namespace CapOcp
             {
                 if (!s_initialized)
                 {
-                    var ocf = new OcfHostInterface();
-                    Assert.True(OcpCommandHandlerController.Instance.Initialize(ocf, new Ocp1HostInterface(ocf), 65536));
+                    // Kept for the run: the controller holds its PSK store, which a collected host interface frees.
+                    s_ocf = new OcfHostInterface();
+                    Assert.True(OcpCommandHandlerController.Instance.Initialize(s_ocf, new Ocp1HostInterface(s_ocf), 65536));
                     s_initialized = true;
                 }
             }
