@@ -1,13 +1,19 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 
 namespace Ixdalin.Windows.Native
 {
     /// <summary>
     /// Finds IPv4 subnets that no local interface or route uses (the routes reachable through
-    /// .NET are the interfaces' own networks and their gateways).
+    /// .NET are the interfaces' own networks and their gateways), and puts an address on an
+    /// interface and takes it off again.
     /// </summary>
     public static class IPRoutingTableHelper
     {
@@ -68,6 +74,76 @@ namespace Ixdalin.Windows.Native
             subnet = null;
             mask = null;
             return false;
+        }
+
+        /// <summary>
+        /// Puts the address with its mask on the interface with that index (IP helper API
+        /// AddIPAddress); context identifies it for DeleteIPAddress.
+        /// </summary>
+        /// <exception cref="Win32Exception">The IP helper API refused the address</exception>
+        /// <exception cref="IOException">The ip command refused the address</exception>
+        public static void AddIPAddress(IPAddress address, IPAddress mask, int interfaceIndex, out uint context)
+        {
+            context = 0;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                int error = AddIPAddress(BitConverter.ToUInt32(address.GetAddressBytes(), 0), BitConverter.ToUInt32(mask.GetAddressBytes(), 0), interfaceIndex, out context, out _);
+                if (error != 0)
+                {
+                    throw new Win32Exception(error);
+                }
+            }
+            else
+            {
+                Ip("add", address, mask, interfaceIndex);
+            }
+        }
+
+        /// <summary>
+        /// Takes an address that AddIPAddress put on the interface off it again.
+        /// </summary>
+        public static void DeleteIPAddress(IPAddress address, IPAddress mask, int interfaceIndex, uint context)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                DeleteIPAddress(context);
+            }
+            else
+            {
+                Ip("del", address, mask, interfaceIndex);
+            }
+        }
+
+        [DllImport("iphlpapi.dll", EntryPoint = "AddIPAddress"), DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
+        private static extern int AddIPAddress(uint address, uint mask, int interfaceIndex, out uint context, out uint instance);
+
+        [DllImport("iphlpapi.dll", EntryPoint = "DeleteIPAddress"), DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
+        private static extern int DeleteIPAddress(uint context);
+
+        /// <summary>
+        /// Where the IP helper API is absent (Mono on Linux): ip address add/del ADDRESS/PREFIX dev NAME.
+        /// </summary>
+        private static void Ip(string command, IPAddress address, IPAddress mask, int interfaceIndex)
+        {
+            string name = null;
+            foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (nic.Supports(NetworkInterfaceComponent.IPv4) && nic.GetIPProperties().GetIPv4Properties().Index == interfaceIndex)
+                {
+                    name = nic.Name;
+                }
+            }
+            var start = new ProcessStartInfo("ip", string.Format("address {0} {1}/{2} dev {3}", command, address, PrefixLength(mask), name ?? interfaceIndex.ToString()))
+                { UseShellExecute = false, RedirectStandardError = true };
+            using (Process ip = Process.Start(start))
+            {
+                string error = ip.StandardError.ReadToEnd();
+                ip.WaitForExit();
+                if (ip.ExitCode != 0)
+                {
+                    throw new IOException(error.Trim());
+                }
+            }
         }
 
         private static uint ToUInt32(IPAddress address)
