@@ -6,6 +6,8 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 
 namespace Ixdalin.Omneo.Helpers.Bootp
@@ -127,7 +129,7 @@ namespace Ixdalin.Omneo.Helpers.Bootp
                 m_notificationQueue = new BlockingQueue<BootpRequestEventArgs>();
             }
             IPEndPoint endpoint = new IPEndPoint(m_ipAddress, m_serverPort);
-            m_server = new UdpClient(endpoint);
+            m_server = Environment.OSVersion.Platform == PlatformID.Unix ? BindToInterface(endpoint) : new UdpClient(endpoint);
             // The receive timeout equals the lease time, so Receive returns through
             // SocketException at least once per lease period. Expiry then runs even on a quiet
             // network.
@@ -177,6 +179,29 @@ namespace Ixdalin.Omneo.Helpers.Bootp
         #endregion
 
         #region Private method(s)
+        /// <summary>
+        /// Linux hands broadcasts only to sockets bound to the any-address. This one is bound there
+        /// and to the interface that holds the address (SO_BINDTODEVICE), so it hears and answers
+        /// broadcasts on that interface alone, as a socket bound to the address does on Windows.
+        /// An address that no interface holds fails as it does there.
+        /// </summary>
+        private static UdpClient BindToInterface(IPEndPoint endpoint)
+        {
+            NetworkInterface nic = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => n.GetIPProperties().UnicastAddresses.Any(a => a.Address.Equals(endpoint.Address)));
+            if (nic == null)
+            {
+                return new UdpClient(endpoint);
+            }
+            UdpClient client = new UdpClient(AddressFamily.InterNetwork);
+            byte[] name = Encoding.ASCII.GetBytes(nic.Name + "\0");
+            setsockopt(client.Client.Handle, 1, 25, name, name.Length);   // SOL_SOCKET, SO_BINDTODEVICE
+            client.Client.Bind(new IPEndPoint(IPAddress.Any, endpoint.Port));
+            return client;
+        }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int setsockopt(IntPtr socket, int level, int name, byte[] value, int length);
+
         /// <summary>
         /// Runs until Teardown. Each pass handles at most one datagram and then expires old leases.
         /// The expiry step also runs after a receive timeout.
