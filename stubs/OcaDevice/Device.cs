@@ -88,11 +88,12 @@ namespace OcaDevice
             }
         }
 
-        /// <summary>A device in fail-safe mode: no OCA, it only announces itself as _ixlato-safe._udp.</summary>
+        /// <summary>A device in fail-safe mode: no OCA, it announces itself as _ixlato-safe._udp and asks for its boot image (Failsafe.cs).</summary>
         internal void StartFailsafe()
         {
             m_registration = m_mdns.Register(m_o.InterfaceIndex, m_o.Name, "_ixlato-safe._udp", m_o.Port, null, null, m_o.Name);
             Print("{0} up: fail-safe mode (_ixlato-safe._udp on interface {1})", m_o.Name, m_o.Interface);
+            StartBoot();
         }
 
         /// <summary>Drops every session and withdraws the registration.</summary>
@@ -107,6 +108,7 @@ namespace OcaDevice
                     Stack.Call(m_engine, "Shutdown");
                 m_capRegistration?.Dispose();
                 m_cap?.Dispose();
+                StopBoot();
                 Print("{0} down", m_o.Name);
             }
         }

@@ -33,7 +33,7 @@ namespace OcaDevice
             "  COMPONENT: a number, an OmneoComponent or (CAP) OcpComponent name (default FirmwareUpdate);\n" +
             "  --after: the version a component reports once a new image of it has landed;\n" +
             "  --package: an installed operating-system package (RPM images replace it); --cap: a CAP device (CAP OCP on _ocp._tcp, no OCA);\n" +
-            "  --failsafe: a device in fail-safe mode (only announced as _ixlato-safe._udp).\n" +
+            "  --failsafe: a device in fail-safe mode (announced as _ixlato-safe._udp; BOOTP, then its boot file over TFTP).\n" +
             "  Ctrl-C or a line 'quit' on standard input stops the device.";
 
         internal static Options Parse(string[] args)
