@@ -28,7 +28,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             }
         }
 
-        private static uint Crc32(byte[] data)
+        internal static uint Crc32(byte[] data)
         {
             uint crc = 0xFFFFFFFF;
             foreach (byte b in data)

@@ -1,45 +1,115 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Ixdalin.Omneo.FirmwareUploadTool.Helpers;
+using Ixdalin.Omneo.FirmwareUploadTool.Tests;
+using Ixdalin.Omneo.FirmwareUploadTool.Upload;
+using Ixdalin.Omneo.Interfaces;
 using Xunit;
 
 namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
 {
     public class FailsafeUpdaterTests
     {
-        [Fact]
-        public void ServesTheFailsafeDirectorysImagesByTheirPathBelowIt()
+        private sealed class Settings : IFirmwareUploadToolSettings
         {
-            string dir = Path.Combine(Path.GetTempPath(), "failsafe" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            internal string Failsafe;
+            public ReadOnlyCollection<string> PluginFolders => new ReadOnlyCollection<string>(new string[0]);
+            public ReadOnlyCollection<string> ImageFolders => new ReadOnlyCollection<string>(new string[0]);
+            public ReadOnlyCollection<string> FailsafePaths => new ReadOnlyCollection<string>(new[] { Failsafe });
+            public bool IncludeImageSubDirs => false;
+            public int MaxConcurrentUploads => 4;
+            public bool UseSecureConnection => false;
+            public string SelectedIdentity => string.Empty;
+            public int NetworkInterfaceIndex => NetworkInterface.GetAllNetworkInterfaces().First(n => n.Name == "lo").GetIPProperties().GetIPv4Properties().Index;
+            public string InstallPath => Path.GetTempPath();
+        }
+
+        /// <summary>
+        /// The tool's fail-safe service on lo: the updater puts its address on the interface, the device is leased
+        /// an address and reads boot.img; the fail-safe directory's other images are served by their path below it,
+        /// other files not; after teardown the address is gone. Needs root (ip address add); whatever the test
+        /// leaves on lo is taken off at the end.
+        /// </summary>
+        [Fact]
+        public void ADeviceInFailsafeModeIsLeasedAnAddressAndReadsTheBootImage()
+        {
+            int pid = Process.GetCurrentProcess().Id;
+            string dir = Path.Combine(Path.GetTempPath(), "failsafe" + pid);
             Directory.CreateDirectory(Path.Combine(dir, "cap2"));
-            byte[] image = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
-            File.WriteAllBytes(Path.Combine(dir, "cap2", "boot.img"), image);
+            byte[] boot = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray(), other = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
+            File.WriteAllBytes(Path.Combine(dir, "boot.img"), boot);
+            File.WriteAllBytes(Path.Combine(dir, "cap2", "other.img"), other);
             File.WriteAllBytes(Path.Combine(dir, "notes.txt"), new byte[1]);
-            var updater = new FailsafeUpdater(IPAddress.Parse("127.0.0.0"), IPAddress.Parse("255.255.255.0"));
+            string[] before = LoAddresses();
+            var output = new ConcurrentQueue<string>();
+            string root = Path.GetDirectoryName(typeof(FailsafeUpdaterTests).Assembly.Location);
+            while (!File.Exists(Path.Combine(root, "Ixdalin.sln")))
+                root = Path.GetDirectoryName(root);
+            Process device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "bin", "stubs", "OcaDevice.exe")}\" --name safe{pid} --failsafe --mac 00-1C-44-00-03-03")
+                                           { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            device.OutputDataReceived += (s, e) => { if (e.Data != null) output.Enqueue(e.Data); };
+            device.BeginOutputReadLine();
+            var settings = new Settings { Failsafe = dir };
+            var factory = new FirmwareUploadFactory();
+            IFirmwareUploadManager manager = null;
             try
             {
-                Assert.True(updater.Initialize(1, new[] { dir }, false));
-                Assert.Equal(image, Fetch("cap2/boot.img"));
-                Assert.Null(Fetch("notes.txt"));
+                Assert.True(factory.CreateFailsafeUpdater(IPAddress.Loopback, "lo", out IFailsafeUpdater updater));
+                manager = factory.CreateFirmwareUploadManager(settings, IPAddress.Loopback, updater, string.Empty);
+                manager.Initialize(settings, false);
+                // The manager offers the service 10 to 30 s after it starts (when no other tool offers it).
+                for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 60000 && !output.Any(l => l.Contains("boot.img")); )
+                    Thread.Sleep(200);
+                Assert.Contains(output, l => l.EndsWith($"boot.img: {boot.Length} bytes received, CRC {Capfw.Crc32(boot):X8}"));
+                string server = output.Select(l => Regex.Match(l, @"leased \S+ from (\S+),")).First(m => m.Success).Groups[1].Value;
+                Assert.Equal(other, Fetch(server, "cap2/other.img"));
+                Assert.Null(Fetch(server, "notes.txt"));
+                manager.Teardown(true, true);
+                factory.DestroyFirmwareUploadManager(manager);
+                manager = null;
+                Assert.DoesNotContain(LoAddresses(), a => a.StartsWith(server + "/"));
             }
             finally
             {
-                updater.Shutdown();
+                if (manager != null)
+                {
+                    manager.Teardown(true, true);
+                    factory.DestroyFirmwareUploadManager(manager);
+                }
+                device.StandardInput.WriteLine("quit");
+                if (!device.WaitForExit(5000))
+                    device.Kill();
+                foreach (string address in LoAddresses().Except(before))
+                    Process.Start(new ProcessStartInfo("ip", $"address del {address} dev lo") { UseShellExecute = false }).WaitForExit();
                 Directory.Delete(dir, true);
             }
         }
 
-        /// <summary>A TFTP read of one block from the server on 127.0.0.1 (null on an error packet).</summary>
-        private static byte[] Fetch(string fileName)
+        /// <summary>lo's IPv4 addresses with their prefix length.</summary>
+        private static string[] LoAddresses()
         {
-            using (var client = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (Process ip = Process.Start(new ProcessStartInfo("ip", "-4 -o address show dev lo") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return Regex.Matches(ip.StandardOutput.ReadToEnd(), @"inet (\S+)").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+        }
+
+        /// <summary>A TFTP read of one block from the server (null on an error packet).</summary>
+        private static byte[] Fetch(string server, string fileName)
+        {
+            using (var client = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
             {
                 client.Client.ReceiveTimeout = 5000;
                 byte[] rrq = new byte[] { 0, 1 }.Concat(Encoding.ASCII.GetBytes(fileName + "\0octet\0")).ToArray();
-                client.Send(rrq, rrq.Length, new IPEndPoint(IPAddress.Loopback, 69));
+                client.Send(rrq, rrq.Length, new IPEndPoint(IPAddress.Parse(server), 69));
                 IPEndPoint from = null;
                 byte[] packet = client.Receive(ref from);
                 if (packet[1] != 3)
