@@ -68,7 +68,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
                 manager = factory.CreateFirmwareUploadManager(settings, IPAddress.Loopback, updater, string.Empty);
                 manager.Initialize(settings, false);
                 // The manager offers the service 10 to 30 s after it starts (when no other tool offers it).
-                for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 60000 && !output.Any(l => l.Contains("boot.img")); )
+                for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 60000 && !output.Any(l => l.Contains("received")); )
                     Thread.Sleep(200);
                 Assert.Contains(output, l => l.EndsWith($"boot.img: {boot.Length} bytes received, CRC {Capfw.Crc32(boot):X8}"));
                 string server = output.Select(l => Regex.Match(l, @"leased \S+ from (\S+),")).First(m => m.Success).Groups[1].Value;
