@@ -60,8 +60,8 @@ namespace Ixdalin.Omneo.Gui.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Deleting the security key will invalidate all inventory and system information.
-        ///If you only want to invalidate certain data containers you can use the &quot;Delete Key&quot; function in the BUS Manager or System Monitor..
+        ///   Looks up a localized string similar to Deleting the security key removes the identity and its passphrase from this computer when this list is confirmed with OK. The tool can then no longer connect securely to devices with this identity.
+        ///Delete the key?.
         /// </summary>
         internal static string ConfirmKeyDeletion {
             get {
