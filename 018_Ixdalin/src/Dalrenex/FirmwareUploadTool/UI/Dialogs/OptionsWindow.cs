@@ -6,8 +6,8 @@ using System.IO;
 using System.Windows.Forms;
 
 using Ixdalin.Dalrenex.Cryptography;
-using Ixdalin.Dalrenex.FirmwareUploadTool.UI.Properties;
-using Ixdalin.Dalrenex.Gui;
+using Ixdalin.Omneo.FirmwareUploadTool.UI.Properties;
+using Ixdalin.Omneo.Gui;
 
 using Oca.HostInterface.Interfaces;
 
@@ -320,7 +320,7 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs
         private CheckBox m_cbImageSubFolders;
         private Button m_btnImageFolder;
         private Label label2;
-        private Controls.EXTextBox m_tbImageFolder;
+        private Ixdalin.Omneo.FirmwareUploadTool.UI.Controls.EXTextBox m_tbImageFolder;
         private CheckBox m_cbUseSecureConnection;
         private NumericUpDown m_numMaxUploads;
         private Label label3;
@@ -336,7 +336,7 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs
             this.m_cbImageSubFolders = new System.Windows.Forms.CheckBox();
             this.m_btnImageFolder = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
-            this.m_tbImageFolder = new Ixdalin.Dalrenex.FirmwareUploadTool.UI.Controls.EXTextBox();
+            this.m_tbImageFolder = new Ixdalin.Omneo.FirmwareUploadTool.UI.Controls.EXTextBox();
             this.gbUploading = new System.Windows.Forms.GroupBox();
             this.m_btnManageKeys = new System.Windows.Forms.Button();
             this.m_cbSelectedIdentity = new System.Windows.Forms.ComboBox();
