@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Net;
@@ -30,12 +31,14 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
         private readonly IFirmwareUploadFactory m_factory;
         private readonly UserGuiSettingsAccess m_settings;
         private readonly Dictionary<ulong, string> m_deviceNames = new Dictionary<ulong, string>();
+        private readonly Dictionary<ulong, LogicalDeviceDiscoveryEventArgs> m_listedDevices = new Dictionary<ulong, LogicalDeviceDiscoveryEventArgs>();
         private IFirmwareUploadManager m_manager;
         private string m_firmwareFile;
         private FailsafeDevicesWindow m_failsafeDevices;
 
         private readonly DeviceUploadControl m_devices;
         private readonly Button m_btnOpen = new Button { Text = "Open firmware...", AutoSize = true };
+        private readonly Button m_btnOptions = new Button { Text = "Options...", AutoSize = true };
         private readonly Button m_btnUpload = new Button { Text = "Upload", AutoSize = true, Enabled = false };
         private readonly Label m_lblFile = new Label { AutoSize = true, Padding = new Padding(0, 6, 0, 0) };
         private readonly TextBox m_tbResults = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Bottom, Height = 100 };
@@ -49,16 +52,23 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             m_settings.Load();
 
             Text = Resources.ToolName;
+            StartPosition = FormStartPosition.Manual;
+            Location = m_settings.WindowLocation;
             Size = m_settings.WindowSize;
+            WindowState = m_settings.WindowState;
             m_devices = new DeviceUploadControl(new ReadOnlyCollection<OmneoComponent>(new List<OmneoComponent>()), m_settings.ColumnWidths, m_settings.ColumnsVisible,
                                                 false, false, m_settings.ColumnSort, m_settings.SortOrder) { Dock = DockStyle.Fill };
             var top = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            top.Controls.AddRange(new Control[] { m_btnOpen, m_btnUpload, m_lblFile });
+            top.Controls.AddRange(new Control[] { m_btnOpen, m_btnOptions, m_btnUpload, m_lblFile });
             Controls.Add(m_devices);
             Controls.Add(m_tbResults);
             Controls.Add(top);
 
             m_btnOpen.Click += OnOpenClicked;
+            m_btnOptions.Click += (s, e) => ShowOptions();
+            // The list's layout is kept in the settings (the width array is the settings' own).
+            m_devices.ColumnSizeChanged += (s, e) => m_settings.ColumnWidths[e.ColumnIndex] = e.Size;
+            m_devices.ColumnHeaderClicked += (s, e) => { m_settings.ColumnSort = e.Column; m_settings.SortOrder = e.Order; };
             m_btnUpload.Click += (s, e) => StartUpload();
         }
 
@@ -140,6 +150,44 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             m_manager.ScheduleUpload(devices, m_firmwareFile);
         }
 
+        /// <summary>
+        /// Opens the options with the stored settings; OK stores the new ones and restarts the manager
+        /// with them (the security keys the dialog changed are already in the manager's key store).
+        /// </summary>
+        public void ShowOptions()
+        {
+            using (var options = new OptionsWindow(m_manager.OcfHostInterface, UserSettings.DEFAULT_PSK_ID_EXTERNAL, UserSettings.DEFAULT_PSK_ID_INTERNAL))
+            {
+                options.ImageFolder = m_settings.UserImageFolder;
+                options.IncludeImageSubDirs = m_settings.IncludeImageSubDirs;
+                options.MaxConcurrentUploads = m_settings.MaxConcurrentUploads;
+                options.UseSecureConnection = m_settings.UseSecureConnection;
+                options.Identities = new ReadOnlyCollection<string>(m_settings.Identities ?? new List<string>());
+                options.SelectedIdentity = m_settings.SelectedIdentityUI;
+                if (options.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+
+                m_settings.UserImageFolder = options.ImageFolder;
+                m_settings.IncludeImageSubDirs = options.IncludeImageSubDirs;
+                m_settings.MaxConcurrentUploads = options.MaxConcurrentUploads;
+                m_settings.UseSecureConnection = options.UseSecureConnection;
+                m_settings.Identities = new List<string>(options.Identities);
+                m_settings.SelectedIdentityUI = options.Identities.Count > 0 ? options.SelectedIdentity : string.Empty;
+                m_settings.Store();
+            }
+
+            // The restarted manager finds the devices again; until then the list is empty.
+            m_manager.Teardown(false, false);
+            foreach (LogicalDeviceDiscoveryEventArgs listed in m_listedDevices.Values.ToList())
+            {
+                m_devices.RemoveDevice(listed);
+            }
+            m_listedDevices.Clear();
+            m_manager.Initialize(m_settings, false);
+        }
+
         private void OnOpenClicked(object sender, EventArgs e)
         {
             using (var dialog = new OpenFileDialog { Filter = Resources.FirmwareFileFilter })
@@ -157,10 +205,12 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             {
                 m_deviceNames[e.DiscoveredDevice.LogicalDeviceId] = e.DiscoveredDevice.PhysicalDevices.Values
                     .Where(d => d.ModelId == e.DiscoveredDevice.LeadingModelId).Select(d => d.DeviceName).FirstOrDefault();
+                m_listedDevices[e.DiscoveredDevice.LogicalDeviceId] = e;
                 m_devices.SetDevice(e);
             }
             else
             {
+                m_listedDevices.Remove(e.DiscoveredDevice.LogicalDeviceId);
                 m_devices.RemoveDevice(e);
             }
         }
@@ -213,7 +263,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
             }
         }
 
-        /// <summary>Stops the manager and keeps the window's size for the next start.</summary>
+        /// <summary>Stops the manager and keeps the window's place, size and state for the next start.</summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             if (m_manager != null)
@@ -222,7 +272,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                 m_factory.DestroyFirmwareUploadManager(m_manager);
                 m_manager = null;
             }
-            m_settings.WindowSize = Size;
+            // A minimized window comes back in its normal state; a maximized one keeps its normal bounds.
+            m_settings.WindowState = WindowState == FormWindowState.Minimized ? FormWindowState.Normal : WindowState;
+            Rectangle bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+            m_settings.WindowLocation = bounds.Location;
+            m_settings.WindowSize = bounds.Size;
             m_settings.Store();
             base.OnFormClosed(e);
         }
