@@ -8,10 +8,13 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Ixdalin.Dalrenex.Cryptography;
 using Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs;
 using Ixdalin.Omneo.FirmwareUploadTool.Helpers;
 using Ixdalin.Omneo.FirmwareUploadTool.Upload;
+using Ixdalin.Omneo.Gui;
 using Ixdalin.Omneo.Interfaces;
+using Oca.HostInterface.Interfaces;
 using Xunit;
 
 namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
@@ -63,6 +66,18 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
             public int NetworkInterfaceIndex => User.NetworkInterfaceIndex;
             public string InstallPath => User.InstallPath;
         }
+
+        /// <summary>The user's settings, kept in memory only (the test leaves the stored ones as they are).</summary>
+        private sealed class UnstoredSettings : UserGuiSettingsAccess
+        {
+            internal int Stored;
+            public override void Store() => Stored++;
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        /// <summary>Clicks a button once the caller has returned (a dialog it opens runs its own loop).</summary>
+        private static void Click(Form form, string name) => form.BeginInvoke((MethodInvoker)Find<Button>(form, name).PerformClick);
 
         private static bool Pump(Func<bool> condition, int milliseconds)
         {
@@ -133,6 +148,66 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
                 device.StandardInput.WriteLine("quit");
                 if (!device.WaitForExit(5000))
                     device.Kill();
+            }
+        }
+
+        [Fact]
+        public void OptionsAddAKeyAndTurnOnSecureConnectionAndTheManagerRestartsWithThem()
+        {
+            string identity = "opt" + Process.GetCurrentProcess().Id, passphrase = "pass " + identity;
+            var settings = new UnstoredSettings();
+            using (var form = new MainForm(new LoopbackFactory { Plugins = Path.Combine(Root, "bin", "UploadPlugins") }, settings))
+            {
+                Assert.True(form.InitializeForm());
+                form.Show();
+                OcfHostInterface before = form.Manager.OcfHostInterface;
+                // Each tick answers the innermost open dialog: a new key, the key list, then the options.
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                int ticks = 0;
+                timer.Tick += (s, e) =>
+                {
+                    Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+                    if (++ticks > 150)
+                        Array.ForEach(open.Where(f => f != form).ToArray(), f => f.Close());
+                    else if (open.OfType<PSKEditForm>().FirstOrDefault() is PSKEditForm key)
+                    {
+                        Find<TextBox>(key, "m_tbName").Text = identity;
+                        Find<TextBox>(key, "m_tbPassword").Text = passphrase;
+                        Find<TextBox>(key, "m_tbConfirmPW").Text = passphrase;
+                        Click(key, "m_btnOK");
+                    }
+                    else if (open.OfType<ManageSecurityKeysForm>().FirstOrDefault() is ManageSecurityKeysForm keys)
+                        Click(keys, Find<ListBox>(keys, "m_lbIdentities").Items.Contains(identity) ? "m_btnOK" : "m_btnAdd");
+                    else if (open.OfType<OptionsWindow>().FirstOrDefault() is OptionsWindow options)
+                    {
+                        Find<TextBox>(options, "m_tbImageFolder").Text = Path.GetTempPath();
+                        Find<CheckBox>(options, "m_cbUseSecureConnection").Checked = true;
+                        var selected = Find<ComboBox>(options, "m_cbSelectedIdentity");
+                        if (selected.Items.Contains(identity))
+                        {
+                            selected.SelectedItem = identity;
+                            Click(options, "btnOk");
+                        }
+                        else
+                            Click(options, "m_btnManageKeys");
+                    }
+                };
+                timer.Start();
+                form.ShowOptions();
+                timer.Stop();
+                byte[] key = form.Manager.OcfHostInterface.GetPsk(identity);
+                if (key != null)
+                    form.Manager.OcfHostInterface.RemovePsk(identity, key);
+
+                Assert.Equal(1, settings.Stored);
+                Assert.True(settings.UseSecureConnection);
+                Assert.Contains(identity, settings.Identities);
+                Assert.Equal(identity, settings.SelectedIdentityUI);
+                Assert.Equal(Path.GetTempPath(), settings.UserImageFolder);
+                // The restarted manager has a new key store, read back from where the dialog stored the key.
+                Assert.NotSame(before, form.Manager.OcfHostInterface);
+                Assert.Equal(CryptoUtilities.DerivePskFromPassword(passphrase, OcfHostInterface.MaximumPskLength), key);
+                form.Close();
             }
         }
 

@@ -78,6 +78,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
         /// <summary>The result lines of the last upload.</summary>
         internal string Results => m_tbResults.Text;
 
+        /// <summary>The upload manager (tests read its key store through it).</summary>
+        internal IFirmwareUploadManager Manager => m_manager;
+
         /// <summary>
         /// Chooses the network interface through the factory and starts the upload manager on it;
         /// false ends the start-up.
