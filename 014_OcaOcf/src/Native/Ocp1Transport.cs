@@ -102,9 +102,10 @@ internal sealed class Ocp1StreamTransport : Ocp1Transport
             return null;
         }
 
+        /// <summary>A copy of the looked-up key: the handshake wipes the array it gets, and the lookup hands out its stored key.</summary>
         public byte[] GetPsk(byte[] identity)
         {
-            return m_lookup(Encoding.UTF8.GetString(identity));
+            return (byte[])m_lookup(Encoding.UTF8.GetString(identity))?.Clone();
         }
     }
 }
