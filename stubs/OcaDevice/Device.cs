@@ -1,5 +1,6 @@
 // Stand-in device: an OMNEO device hosted with the stack's own device-side classes (director, root block,
-// device/firmware/network managers, network, serial-number agent), announced as _oca._tcp over mDNS.
+// device/firmware/network managers, network, serial-number agent), announced as _oca._tcp over mDNS
+// (_ocasec._tcp with --psk, when it speaks TLS-PSK only).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,13 +79,16 @@ namespace OcaDevice
                 Stack.Call(m_engine, "Initialize", 0u);
                 Stack.On(m_engine, "ConnectionEstablished", (Action<ushort>)(s => Print("session {0} opened", s)));
                 Stack.On(m_engine, "ConnectionLost", (Action<ushort>)(s => Print("session {0} closed", s)));
-                m_port = (ushort)Stack.Call(m_engine, "ListenTcp", m_o.Address, m_port, false);
-                Stack.Call(m_engine, "ListenUdp", m_o.Address, m_port);
+                Stack.Set(m_engine, "PskLookup", m_o.PskLookup);
+                m_port = (ushort)Stack.Call(m_engine, "ListenTcp", m_o.Address, m_port, m_o.PskLookup != null);
+                if (m_o.PskLookup == null)
+                    Stack.Call(m_engine, "ListenUdp", m_o.Address, m_port);
                 m_running = true;
                 object engine = m_engine;
                 new Thread(() => { while (m_running && engine == m_engine) Stack.Call(engine, "Run", 50); }) { IsBackground = true, Name = "DeviceRun" }.Start();
-                m_registration = m_mdns.Register(m_o.InterfaceIndex, m_o.Name, "_oca._tcp", m_port, null, null, m_o.Name);
-                Print("{0} up: OCA on {1}:{2}, tcp and udp (_oca._tcp on interface {3})", m_o.Name, m_o.Address, m_port, m_o.Interface);
+                string type = m_o.PskLookup != null ? Oca.Ocp1.Ocp1Network.SecureRegistrationType : Oca.Ocp1.Ocp1Network.InsecureRegistrationType;
+                m_registration = m_mdns.Register(m_o.InterfaceIndex, m_o.Name, type, m_port, null, null, m_o.Name);
+                Print("{0} up: OCA on {1}:{2}, {3} ({4} on interface {5})", m_o.Name, m_o.Address, m_port, m_o.PskLookup != null ? "tcp with TLS-PSK" : "tcp and udp", type, m_o.Interface);
             }
         }
 

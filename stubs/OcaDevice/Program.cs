@@ -24,16 +24,19 @@ namespace OcaDevice
         internal readonly SortedDictionary<ushort, uint[]> Versions = new SortedDictionary<ushort, uint[]>();
         internal readonly Dictionary<ushort, uint[]> After = new Dictionary<ushort, uint[]>();
         internal readonly Dictionary<string, string> Packages = new Dictionary<string, string>();
+        /// <summary>With --psk: the key of a TLS identity (null for others); the device then speaks TLS-PSK only.</summary>
+        internal Func<string, byte[]> PskLookup;
 
         internal const string Usage =
             "usage: OcaDevice.exe --name NAME [--model NAME] [--model-id N] [--manufacturer NAME] [--mfr-code N] [--serial S]\n" +
             "         [--role TEXT] [--inventory TEXT] [--version [COMPONENT=]MAJOR.MINOR.BUILD]... [--after COMPONENT=MAJOR.MINOR.BUILD]... \n" +
             "         [--package NAME=VERSION]... [--label TEXT] [--address IP] [--port N] [--if NAME] [--mac AA-BB-CC-DD-EE-FF]\n" +
-            "         [--reset-port N] [--bootloader-port N] [--nand 2k|4k] [--cap | --failsafe]\n" +
+            "         [--reset-port N] [--bootloader-port N] [--nand 2k|4k] [--psk IDENTITY=PASSPHRASE] [--cap | --failsafe]\n" +
             "  COMPONENT: a number, an OmneoComponent or (CAP) OcpComponent name (default FirmwareUpdate);\n" +
             "  --after: the version a component reports once a new image of it has landed;\n" +
             "  --package: an installed operating-system package (RPM images replace it); --cap: a CAP device (CAP OCP on _ocp._tcp, no OCA);\n" +
-            "  --failsafe: a device in fail-safe mode (only announced as _ixlato-safe._udp).\n" +
+            "  --failsafe: a device in fail-safe mode (only announced as _ixlato-safe._udp);\n" +
+            "  --psk: OCA only over TLS-PSK (_ocasec._tcp), the key derived from the passphrase as the tool derives it.\n" +
             "  Ctrl-C or a line 'quit' on standard input stops the device.";
 
         internal static Options Parse(string[] args)
@@ -65,6 +68,11 @@ namespace OcaDevice
                     case "--nand": o.Nand = next() == "4k" ? (byte)1 : (byte)0; break;
                     case "--version": Version(next(), o.Versions); break;
                     case "--after": Version(next(), o.After); break;
+                    case "--psk":
+                        string[] psk = next().Split(new[] { '=' }, 2);
+                        byte[] key = Ixdalin.Dalrenex.Cryptography.CryptoUtilities.DerivePskFromPassword(psk.Length > 1 ? psk[1] : string.Empty, Oca.HostInterface.Interfaces.OcfHostInterface.MaximumPskLength);
+                        o.PskLookup = id => id == psk[0] ? key : null;
+                        break;
                     case "--package":
                         string[] kv = next().Split(new[] { '=' }, 2);
                         o.Packages[kv[0]] = kv.Length > 1 ? kv[1] : string.Empty;
