@@ -42,7 +42,7 @@ namespace Oca.HostInterface.Interfaces
             NativeHeap.Delete(native);
         }
 
-        /// <summary>Takes the factory's settings and loads the PSK store of its application; false when already initialized.</summary>
+        /// <summary>Takes the factory's settings and loads the PSK store of its instance or model; false when already initialized.</summary>
         internal static bool InitializeHostInterface(global::NativeOcfHostInterface* native, global::OcfHostInterfaceFactory* factory)
         {
             OcfHostInterfaceModel model = NativeHeap.Get<OcfHostInterfaceModel>(native);
@@ -54,7 +54,9 @@ namespace Oca.HostInterface.Interfaces
                     return false;
                 }
                 model.Factory = settings;
-                string name = settings.InstanceName ?? (settings.ExecutableAssembly != null ? settings.ExecutableAssembly.GetName().Name : "Oca");
+                // The store belongs to the OCA model, so the executables of one model (the upload tool's GUI and console) share their keys.
+                string name = settings.InstanceName ?? (settings.ModelGuid != 0 ? Path.Combine("Oca", settings.ModelGuid.ToString("X16"))
+                                                        : settings.ExecutableAssembly != null ? settings.ExecutableAssembly.GetName().Name : "Oca");
                 model.PskStorePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), name, "PskStore.txt");
                 if (File.Exists(model.PskStorePath))
                 {
