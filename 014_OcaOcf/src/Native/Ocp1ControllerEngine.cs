@@ -54,8 +54,11 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
             else
                 transport = Ocp1StreamTransport.Tcp(socket);
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            // A device that refuses the handshake (it knows no such identity, or its key differs) is told apart from one that is not there.
+            if (e is Org.BouncyCastle.Tls.TlsException)
+                Oca.HostInterface.Interfaces.OcfHostInterface.LogWarning("TLS-PSK handshake with {0}:{1} as identity '{2}' failed: {3}", hostOrAddress, port, pskIdentity, e.Message);
             socket.Close();
             return 0;
         }
