@@ -46,7 +46,10 @@ internal sealed class Ocp1StreamTransport : Ocp1Transport
     internal static Ocp1StreamTransport TlsPskClient(Socket socket, string identity, byte[] psk)
     {
         var protocol = new TlsClientProtocol(new NetworkStream(socket, false));
+        // A peer that does not answer the handshake (no TLS on that port) fails the connect instead of holding it.
+        socket.ReceiveTimeout = 10000;
         protocol.Connect(new PskTlsClient(new BcTlsCrypto(new SecureRandom()), new BasicTlsPskIdentity(identity, psk)));
+        socket.ReceiveTimeout = 0;
         return new Ocp1StreamTransport(socket, protocol.Stream);
     }
 
