@@ -19,13 +19,15 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         {
             internal string Plugins;
             internal int Max = 4;
+            internal bool Secure;
+            internal string Identity = string.Empty;
             public ReadOnlyCollection<string> PluginFolders => new ReadOnlyCollection<string>(new[] { Plugins });
             public ReadOnlyCollection<string> ImageFolders => new ReadOnlyCollection<string>(new string[0]);
             public ReadOnlyCollection<string> FailsafePaths => ImageFolders;
             public bool IncludeImageSubDirs => false;
             public int MaxConcurrentUploads => Max;
-            public bool UseSecureConnection => false;
-            public string SelectedIdentity => string.Empty;
+            public bool UseSecureConnection => Secure;
+            public string SelectedIdentity => Identity;
             public int NetworkInterfaceIndex => NetworkInterface.GetAllNetworkInterfaces().First(n => n.Name == "lo").GetIPProperties().GetIPv4Properties().Index;
             public string InstallPath => Path.GetTempPath();
         }

@@ -26,6 +26,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         private static int s_count;
         private readonly string m_root, m_dir = Path.Combine(Path.GetTempPath(), "fwut-upload" + Process.GetCurrentProcess().Id);
         private readonly FirmwareUploadManager m_manager;
+        private readonly ManagerTests.Settings m_settings;
+        private bool m_started;
         private readonly List<Process> m_devices = new List<Process>();
         private readonly Dictionary<string, ulong> m_logical = new Dictionary<string, ulong>();
         private readonly Dictionary<ulong, FirmwareUploadStatus> m_status = new Dictionary<ulong, FirmwareUploadStatus>();
@@ -37,9 +39,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
                 m_root = Path.GetDirectoryName(m_root);
             Directory.CreateDirectory(m_dir);
             // One upload at a time, so a second upload only starts once the first has freed its slot.
-            var settings = new ManagerTests.Settings { Plugins = Path.Combine(m_root, "bin", "UploadPlugins"), Max = 1 };
-            var controller = new FirmwareUploadController(settings.PluginFolders, new Collection<OmneoComponent> { OmneoComponent.LocalHost }, IPAddress.Loopback);
-            m_manager = new FirmwareUploadManager(controller, null, settings.FailsafePaths, string.Empty);
+            m_settings = new ManagerTests.Settings { Plugins = Path.Combine(m_root, "bin", "UploadPlugins"), Max = 1 };
+            var controller = new FirmwareUploadController(m_settings.PluginFolders, new Collection<OmneoComponent> { OmneoComponent.LocalHost }, IPAddress.Loopback);
+            m_manager = new FirmwareUploadManager(controller, null, m_settings.FailsafePaths, string.Empty);
             controller.SetFirmwareUploadManager(m_manager);
             m_manager.LogicalDeviceDiscovered += (s, e) =>
             {
@@ -59,7 +61,13 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
                         Monitor.PulseAll(m_logical);
                     }
             };
-            m_manager.Initialize(settings, false);
+        }
+
+        /// <summary>Initializes the manager with the test's settings (the first device does it).</summary>
+        private void Start()
+        {
+            m_manager.Initialize(m_settings, false);
+            m_started = true;
         }
 
         public void Dispose()
@@ -90,6 +98,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         {
             int n = Interlocked.Increment(ref s_count), pid = Process.GetCurrentProcess().Id;
             string name = $"up{pid}x{n}";
+            if (!m_started)
+                Start();
             device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(m_root, "bin", "stubs", "OcaDevice.exe")}\" --name {name} --model-id 0x20 --serial SN-{name} " +
                                                                 $"--mac 00-1C-{pid >> 8 & 255:X2}-{pid & 255:X2}-00-{n:X2} --version FirmwareUpdate=1.2.3 " + args)
                                    { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
@@ -120,7 +130,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         private T Read<T>(string name, Func<OmneoFirmwareManagerProxy, T> read)
         {
             string host = name + ".local";
-            OcaSessionID session = m_manager.Connect(host, m_manager.GetDevicePort(host), SocketNetworkProtocolType.OneWay, null, host, false, string.Empty);
+            OcaSessionID session = m_manager.Connect(host, m_manager.GetDevicePort(host), SocketNetworkProtocolType.OneWay, null, host, m_settings.UseSecureConnection, m_settings.SelectedIdentity);
             Assert.NotEqual(OcaSessionID.Invalid, session);
             try
             {
@@ -165,6 +175,28 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             string name = StartDevice("--reset-port 0 --version 16=1.0.0 --after 16=2.0.0", out _);
             Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, 16, Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray()));
             Assert.Equal("2.0.0", Version(name, 16));
+        }
+
+        [Fact]
+        public void SecureUploadGoesOverTlsPskWithTheSelectedIdentitysStoredKey()
+        {
+            // The tool's key is derived from the passphrase as its options dialog derives it; the device derives its own from --psk.
+            string identity = "fwut" + Process.GetCurrentProcess().Id;
+            m_settings.Secure = true;
+            m_settings.Identity = identity;
+            Start();
+            byte[] key = Ixdalin.Dalrenex.Cryptography.CryptoUtilities.DerivePskFromPassword("secret", OcfHostInterface.MaximumPskLength);
+            Assert.True(m_manager.OcfHostInterface.AddPsk(identity, key));
+            try
+            {
+                string name = StartDevice($"--reset-port 0 --version 16=1.0.0 --after 16=2.0.0 --psk {identity}=secret", out _);
+                Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, 16, Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray()));
+                Assert.Equal("2.0.0", Version(name, 16));
+            }
+            finally
+            {
+                m_manager.OcfHostInterface.RemovePsk(identity, key);
+            }
         }
 
         [Fact]
