@@ -50,9 +50,11 @@ namespace OcaDevice
                 }
             };
             AddCapVersions();
-            ushort port = m_cap.Listen(m_o.Address, m_o.Port, false, null);
+            // With --psk only TLS-PSK, on the port above the announced one: there the tool makes a secure CAP connection.
+            ushort port = m_o.PskLookup == null ? m_cap.Listen(m_o.Address, m_o.Port, false, null)
+                                                : (ushort)(m_cap.Listen(m_o.Address, m_o.Port == 0 ? (ushort)0 : (ushort)(m_o.Port + 1), true, m_o.PskLookup) - 1);
             m_capRegistration = m_mdns.Register(m_o.InterfaceIndex, m_o.Name, "_ocp._tcp", port, null, null, m_o.Name);
-            Print("{0} up: CAP OCP on {1}:{2} (_ocp._tcp)", m_o.Name, m_o.Address, port);
+            Print("{0} up: CAP OCP on {1}:{2}{3} (_ocp._tcp)", m_o.Name, m_o.Address, port, m_o.PskLookup != null ? " announced, TLS-PSK on " + (port + 1) : string.Empty);
         }
 
         /// <summary>The CAP firmware manager reports the CAP components (16 and up) of the device's versions.</summary>
