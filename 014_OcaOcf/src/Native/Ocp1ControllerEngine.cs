@@ -44,9 +44,11 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
         }
         Socket socket = new Socket(address.AddressFamily, udp ? SocketType.Dgram : SocketType.Stream, udp ? ProtocolType.Udp : ProtocolType.Tcp);
         Ocp1Transport transport;
+        bool handshake = false;
         try
         {
             socket.Connect(new IPEndPoint(address, port));
+            handshake = secure && !udp;
             if (udp)
                 transport = new Ocp1UdpTransport(socket);
             else if (secure)
@@ -57,7 +59,7 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
         catch (Exception e)
         {
             // A device that refuses the handshake (it knows no such identity, or its key differs) is told apart from one that is not there.
-            if (e is Org.BouncyCastle.Tls.TlsException)
+            if (handshake)
                 Oca.HostInterface.Interfaces.OcfHostInterface.LogWarning("TLS-PSK handshake with {0}:{1} as identity '{2}' failed: {3}", hostOrAddress, port, pskIdentity, e.Message);
             socket.Close();
             return 0;
