@@ -36,7 +36,8 @@ namespace OcaDevice
             "  --after: the version a component reports once a new image of it has landed;\n" +
             "  --package: an installed operating-system package (RPM images replace it); --cap: a CAP device (CAP OCP on _ocp._tcp, no OCA);\n" +
             "  --failsafe: a device in fail-safe mode (only announced as _ixlato-safe._udp);\n" +
-            "  --psk: OCA only over TLS-PSK (_ocasec._tcp), the key derived from the passphrase as the tool derives it.\n" +
+            "  --psk: OCA only over TLS-PSK (_ocasec._tcp), the key derived from the passphrase as the tool derives it;\n" +
+            "         with --cap, CAP OCP only over TLS-PSK on the port above the announced one.\n" +
             "  Ctrl-C or a line 'quit' on standard input stops the device.";
 
         internal static Options Parse(string[] args)
