@@ -155,6 +155,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
         public void OptionsAddAKeyAndTurnOnSecureConnectionAndTheManagerRestartsWithThem()
         {
             string identity = "opt" + Process.GetCurrentProcess().Id, passphrase = "pass " + identity;
+            // The restarted manager reads the key store back from the user's folder, which the upload tests beside this
+            // process write too: this process keeps its own (Mono takes the folder from XDG_CONFIG_HOME).
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "fwut-config" + Process.GetCurrentProcess().Id));
             var settings = new UnstoredSettings();
             using (var form = new MainForm(new LoopbackFactory { Plugins = Path.Combine(Root, "bin", "UploadPlugins") }, settings))
             {

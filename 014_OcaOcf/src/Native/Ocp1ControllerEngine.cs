@@ -44,9 +44,11 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
         }
         Socket socket = new Socket(address.AddressFamily, udp ? SocketType.Dgram : SocketType.Stream, udp ? ProtocolType.Udp : ProtocolType.Tcp);
         Ocp1Transport transport;
+        bool handshake = false;
         try
         {
             socket.Connect(new IPEndPoint(address, port));
+            handshake = secure && !udp;
             if (udp)
                 transport = new Ocp1UdpTransport(socket);
             else if (secure)
@@ -54,8 +56,11 @@ internal sealed class Ocp1ControllerEngine : Ocp1Engine
             else
                 transport = Ocp1StreamTransport.Tcp(socket);
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            // A device that refuses the handshake (it knows no such identity, or its key differs) is told apart from one that is not there.
+            if (handshake)
+                Oca.HostInterface.Interfaces.OcfHostInterface.LogWarning("TLS-PSK handshake with {0}:{1} as identity '{2}' failed: {3}", hostOrAddress, port, pskIdentity, e.Message);
             socket.Close();
             return 0;
         }
