@@ -5,12 +5,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using Ixdalin.Omneo.Helpers.Bootp;
 
 namespace OcaDevice
 {
@@ -37,18 +38,11 @@ namespace OcaDevice
 
         private void RequestBootImage()
         {
-            // BOOTREQUEST, Ethernet, 6-byte hardware address, transaction id, broadcast flag, chaddr, magic cookie, end.
-            var request = new byte[300];
-            request[0] = 1;
-            request[1] = 1;
-            request[2] = 6;
-            var xid = new byte[4];
-            new Random().NextBytes(xid);
-            Buffer.BlockCopy(xid, 0, request, 4, 4);
-            request[10] = 0x80;
-            Buffer.BlockCopy(m_o.Mac, 0, request, 28, 6);
-            Buffer.BlockCopy(new byte[] { 99, 130, 83, 99, 255 }, 0, request, 236, 5);
-            byte[] reply = null;
+            // The request and reply are the project's own BOOTP messages (020), as the tool's server reads and writes them.
+            long xid = new Random().Next();
+            byte[] request = new BootpRequestMessage(BootpMessage.HardwareType.Ethernet, xid, BootpMessage.MessageFlags.Broadcast, new PhysicalAddress(m_o.Mac), 0, 0, IPAddress.Any)
+                .GetMarshalledData();
+            BootpMessage reply = null;
             try
             {
                 while (reply == null)
@@ -60,8 +54,9 @@ namespace OcaDevice
                         byte[] r;
                         try { r = m_bootp.Receive(ref from); }
                         catch (SocketException) { break; }
-                        if (r.Length >= 236 && r[0] == 2 && r.Skip(4).Take(4).SequenceEqual(xid))
-                            reply = r;
+                        BootpMessage message = BootpMessage.Create(r);
+                        if (message is BootpReplyMessage && message.TransactionId == xid)
+                            reply = message;
                     }
                 }
             }
@@ -69,9 +64,8 @@ namespace OcaDevice
             {
                 return;
             }
-            var leased = new IPAddress(reply.Skip(16).Take(4).ToArray());
-            var server = new IPAddress(reply.Skip(20).Take(4).ToArray());
-            string file = Encoding.ASCII.GetString(reply, 108, 128).TrimEnd('\0');
+            IPAddress leased = reply.AssignedClientAddress, server = reply.ServerAddress;
+            string file = reply.BootFileName;
             Print("leased {0} from {1}, boot file {2}", leased, server, file);
             try
             {

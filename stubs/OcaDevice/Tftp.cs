@@ -4,24 +4,23 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
+using Ixdalin.Omneo.Helpers.Tftp;
 using Oca.Occ.DataTypes.Framework;
 
 namespace OcaDevice
 {
     internal static class Tftp
     {
-        private const ushort Rrq = 1, Data = 3, Ack = 4, Error = 5;
-
-        /// <summary>Reads file from server (RRQ, then DATA/ACK until a block shorter than 512 bytes); retries each step 5 times.</summary>
+        /// <summary>Reads file from server (RRQ, then DATA/ACK until a block shorter than 512 bytes); retries each step 5 times.
+        /// The packets are the project's own TFTP messages (020), as the tool's server reads and writes them.</summary>
         internal static byte[] Get(IPEndPoint server, string file, Action<long> progress)
         {
             using (var socket = new UdpClient(new IPEndPoint(server.Address.AddressFamily == AddressFamily.InterNetwork ? IPAddress.Any : IPAddress.IPv6Any, 0)))
             {
                 socket.Client.ReceiveTimeout = 1000;
                 var image = new MemoryStream();
-                byte[] request = Packet(Rrq, Encoding.ASCII.GetBytes(file + "\0octet\0"));
+                byte[] request = new TftpRRQMessage(file, "octet").GetMarshalledData();
                 IPEndPoint peer = server;
                 ushort expected = 1;
                 for (int tries = 0; ; )
@@ -36,37 +35,29 @@ namespace OcaDevice
                             throw new IOException("TFTP: no answer from " + peer);
                         continue;
                     }
-                    if (!from.Address.Equals(server.Address) || reply.Length < 4 || (expected > 1 && from.Port != peer.Port))
+                    if (!from.Address.Equals(server.Address) || (expected > 1 && from.Port != peer.Port))
                         continue;
-                    ushort op = (ushort)(reply[0] << 8 | reply[1]), block = (ushort)(reply[2] << 8 | reply[3]);
-                    if (op == Error)
-                        throw new IOException("TFTP error " + block + ": " + Encoding.ASCII.GetString(reply, 4, reply.Length - 4).TrimEnd('\0'));
-                    if (op != Data)
+                    TftpMessage message = TftpMessage.Create(reply);
+                    if (message is TftpErrorMessage error)
+                        throw new IOException("TFTP error " + (int)error.Error + ": " + error.ErrorMessage);
+                    if (!(message is TftpDataMessage data))
                         continue;
                     peer = from;
-                    request = Packet(Ack, new[] { reply[2], reply[3] });
-                    if (block != expected)
+                    request = new TftpAckMessage(data.BlockId).GetMarshalledData();
+                    if (data.BlockId != expected)
                         continue;
                     tries = 0;
-                    image.Write(reply, 4, reply.Length - 4);
+                    byte[] block = data.GetData();
+                    image.Write(block, 0, block.Length);
                     progress?.Invoke(image.Length);
                     expected++;
-                    if (reply.Length - 4 < 512)
+                    if (block.Length < 512)
                     {
                         socket.Send(request, request.Length, peer);
                         return image.ToArray();
                     }
                 }
             }
-        }
-
-        private static byte[] Packet(ushort op, byte[] body)
-        {
-            var p = new byte[body.Length + 2];
-            p[0] = (byte)(op >> 8);
-            p[1] = (byte)op;
-            Buffer.BlockCopy(body, 0, p, 2, body.Length);
-            return p;
         }
     }
 
