@@ -41,19 +41,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             string folder = Path.Combine(Path.GetTempPath(), "ConsoleToolTests" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "Test.capfw");
-            using (var writer = new BinaryWriter(File.Create(file)))
-            {
-                writer.Write(Encoding.ASCII.GetBytes("CAPFW"));
-                writer.Write((short)2);
-                foreach (string text in new[] { "TestModel", "1.0.0", "test" })
-                {
-                    writer.Write((ushort)text.Length);
-                    writer.Write(Encoding.ASCII.GetBytes(text));
-                }
-                writer.Write(1UL);
-                writer.Write((ushort)0);
-                writer.Write((ushort)0);
-            }
+            Capfw.Write(file, 16, new byte[] { 1 });
             int lo = NetworkInterface.GetAllNetworkInterfaces().First(n => n.NetworkInterfaceType == NetworkInterfaceType.Loopback).GetIPProperties().GetIPv4Properties().Index;
             var watch = Stopwatch.StartNew();
             try
