@@ -13,6 +13,8 @@ using Xunit;
 
 namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
 {
+    // One manager at a time: they share the CAP OCP controller singleton, whose Initialize is not made for two callers at once.
+    [Collection("Manager")]
     public class ManagerTests
     {
         internal sealed class Settings : IFirmwareUploadToolSettings

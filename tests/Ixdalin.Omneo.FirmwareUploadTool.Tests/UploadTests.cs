@@ -21,6 +21,8 @@ using Xunit;
 namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
 {
     /// <summary>Uploads through the manager to the stand-in device, one device at a time (fixed reset and bootloader ports).</summary>
+    // One manager at a time: they share the CAP OCP controller singleton, whose Initialize is not made for two callers at once.
+    [Collection("Manager")]
     public class UploadTests : IDisposable
     {
         private static int s_count;

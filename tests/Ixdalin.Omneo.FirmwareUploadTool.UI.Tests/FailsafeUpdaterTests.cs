@@ -18,6 +18,8 @@ using Xunit;
 
 namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
 {
+    // One manager at a time: they share the CAP OCP controller singleton, whose Initialize is not made for two callers at once.
+    [Collection("Manager")]
     public class FailsafeUpdaterTests
     {
         private sealed class Settings : IFirmwareUploadToolSettings

@@ -19,6 +19,8 @@ using Xunit;
 
 namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
 {
+    // One manager at a time: they share the CAP OCP controller singleton, whose Initialize is not made for two callers at once.
+    [Collection("Manager")]
     public class MainFormTests
     {
         /// <summary>The tool's factory with the user's interface choice made: loopback, no fail-safe service.</summary>
