@@ -61,6 +61,8 @@ namespace OcaDevice
                 Stack.Set(m_firmwareManager, "VerifyImage", (Func<ushort, byte[], byte[], byte>)VerifyImage);
                 Stack.Set(m_firmwareManager, "PassiveUpdate", (Func<ushort, byte[], string, byte>)PassiveUpdate);
                 Stack.Set(m_firmwareManager, "UpdateProcess", (Func<bool, byte>)UpdateProcess);
+                // While it takes an active image the device is Updating; after it, Operational again (as after a passive one).
+                Stack.Set(m_firmwareManager, "ActiveUpdate", (Action<bool>)(begun => SetState(begun ? (ushort)(Operational | Updating) : Operational)));
                 Host(rootBlock, m_firmwareManager);
                 PublishVersions();
                 // The OMNEO firmware manager adds GetOperatingSystemComponentVersion to OcaFirmwareManager.

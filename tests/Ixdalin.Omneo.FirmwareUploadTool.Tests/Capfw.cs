@@ -3,10 +3,15 @@ using System.Text;
 
 namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
 {
-    /// <summary>Writes a one-image .capfw for model id 0x20 (README, "Protocol and file notes").</summary>
+    /// <summary>Writes a .capfw for model id 0x20 (README, "Protocol and file notes").</summary>
     internal static class Capfw
     {
         internal static void Write(string file, ushort component, byte[] data)
+        {
+            Write(file, (component, data));
+        }
+
+        internal static void Write(string file, params (ushort Component, byte[] Data)[] images)
         {
             using (var w = new BinaryWriter(File.Create(file)))
             {
@@ -19,12 +24,15 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
                 }
                 w.Write(0x20UL);
                 w.Write((ushort)0);
-                w.Write((ushort)1);
-                w.Write(component);
-                w.Write(0x20UL);
-                w.Write(Crc32(data));
-                w.Write(data.Length);
-                w.Write(data);
+                w.Write((ushort)images.Length);
+                foreach ((ushort component, byte[] data) in images)
+                {
+                    w.Write(component);
+                    w.Write(0x20UL);
+                    w.Write(Crc32(data));
+                    w.Write(data.Length);
+                    w.Write(data);
+                }
             }
         }
 

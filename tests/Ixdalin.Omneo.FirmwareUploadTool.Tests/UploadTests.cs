@@ -111,11 +111,16 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             return name;
         }
 
-        /// <summary>Schedules a one-image .capfw (README, "Protocol and file notes") and waits for the device's final status.</summary>
         private FirmwareUploadStatus Upload(string name, ushort component, byte[] data, Action whileUploading = null)
         {
+            return Upload(name, whileUploading, (component, data));
+        }
+
+        /// <summary>Schedules a .capfw (README, "Protocol and file notes") with the images and waits for the device's final status.</summary>
+        private FirmwareUploadStatus Upload(string name, Action whileUploading, params (ushort, byte[])[] images)
+        {
             string file = Path.Combine(m_dir, name + ".capfw");
-            Capfw.Write(file, component, data);
+            Capfw.Write(file, images);
             ulong id = m_logical[name];
             m_manager.ScheduleUpload(new ReadOnlyCollection<ulong>(new[] { id }), file);
             if (whileUploading != null)
@@ -222,6 +227,20 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         {
             string name = StartDevice("--reset-port 0 --version 20=1.0.0 --package mypkg=1.0-1", out _);
             Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, 20, Rpm("mypkg-2.0-1", 5000)));
+            Assert.Equal("2.0-1", Read(name, p =>
+            {
+                Assert.Equal(OcaStatus.OK, p.GetOperatingSystemComponentVersion(new OcaString("mypkg"), out OcaString version));
+                return version.Value;
+            }));
+        }
+
+        [Fact]
+        public void OperatingSystemPackageAfterAnFpgaImageInOneFileBothLand()
+        {
+            string name = StartDevice("--reset-port 0 --version 16=1.0.0 --after 16=2.0.0 --version 20=1.0.0 --package mypkg=1.0-1", out _);
+            byte[] fpga = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
+            Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, null, (16, fpga), (20, Rpm("mypkg-2.0-1", 5000))));
+            Assert.Equal("2.0.0", Version(name, 16));
             Assert.Equal("2.0-1", Read(name, p =>
             {
                 Assert.Equal(OcaStatus.OK, p.GetOperatingSystemComponentVersion(new OcaString("mypkg"), out OcaString version));

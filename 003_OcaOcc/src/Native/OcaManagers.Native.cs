@@ -101,6 +101,8 @@ internal sealed class OcaFirmwareManagerModel : OcaManagerModel
     internal Func<ushort, byte[], byte[], byte> VerifyImage;
     internal Func<ushort, byte[], string, byte> PassiveUpdate;
     internal Func<bool, byte> UpdateProcess;
+    /// <summary>The device's side of an active image: begun (true), ended (false).</summary>
+    internal Action<bool> ActiveUpdate;
 
     internal static readonly OcaMethodTable Table = new OcaMethodTable("OcaFirmwareManager", RootMethods)
         .Get("GetComponentVersions", "ComponentVersions")
@@ -127,11 +129,12 @@ internal sealed class OcaFirmwareManagerModel : OcaManagerModel
 
     private byte StartUpdate()
     {
+        // A start while a process is open begins a new one: the tool ends a process only through a device reset.
         lock (m_image)
         {
-            if (Updating)
-                return InvalidRequestStatus;
             Updating = true;
+            ActiveComponent = null;
+            m_image.Clear();
         }
         return UpdateProcess == null ? Ocp1Status.OK : UpdateProcess(true);
     }
@@ -148,6 +151,7 @@ internal sealed class OcaFirmwareManagerModel : OcaManagerModel
             m_image.Clear();
             m_nextID = 1;
         }
+        ActiveUpdate?.Invoke(true);
         return Ocp1Status.OK;
     }
 
@@ -189,6 +193,7 @@ internal sealed class OcaFirmwareManagerModel : OcaManagerModel
             ActiveComponent = null;
             m_image.Clear();
         }
+        ActiveUpdate?.Invoke(false);
         return Ocp1Status.OK;
     }
 
