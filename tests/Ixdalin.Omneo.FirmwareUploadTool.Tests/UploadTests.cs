@@ -160,6 +160,15 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             });
         }
 
+        private string Package(string name)
+        {
+            return Read(name, p =>
+            {
+                Assert.Equal(OcaStatus.OK, p.GetOperatingSystemComponentVersion(new OcaString("mypkg"), out OcaString version));
+                return version.Value;
+            });
+        }
+
         /// <summary>An RPM lead (format 3.0) naming the package, then filler.</summary>
         private static byte[] Rpm(string nameVersion, int size)
         {
@@ -227,11 +236,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         {
             string name = StartDevice("--reset-port 0 --version 20=1.0.0 --package mypkg=1.0-1", out _);
             Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, 20, Rpm("mypkg-2.0-1", 5000)));
-            Assert.Equal("2.0-1", Read(name, p =>
-            {
-                Assert.Equal(OcaStatus.OK, p.GetOperatingSystemComponentVersion(new OcaString("mypkg"), out OcaString version));
-                return version.Value;
-            }));
+            Assert.Equal("2.0-1", Package(name));
         }
 
         [Fact]
@@ -241,11 +246,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
             byte[] fpga = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
             Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, null, (16, fpga), (20, Rpm("mypkg-2.0-1", 5000))));
             Assert.Equal("2.0.0", Version(name, 16));
-            Assert.Equal("2.0-1", Read(name, p =>
-            {
-                Assert.Equal(OcaStatus.OK, p.GetOperatingSystemComponentVersion(new OcaString("mypkg"), out OcaString version));
-                return version.Value;
-            }));
+            Assert.Equal("2.0-1", Package(name));
         }
 
         [Fact]
