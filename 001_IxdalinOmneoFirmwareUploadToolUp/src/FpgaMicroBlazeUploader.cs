@@ -919,6 +919,13 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
                             rootBlock.AddObject(m_ocaDeviceManagerEventHandler);
                         }
                     }
+                    if (m_ocaDeviceManagerEventHandler == null)
+                    {
+                        OcfHostInterface.LogError("Uploading could not be started for {0} on {1}:{2}. No root block available.", (OmneoComponent)((ushort)ComponentType), HostOrIpAddress, Port);
+                        m_bFailed = true;
+                        m_uploadState = UploadState.Finished;
+                        return;
+                    }
                     m_ocaDeviceManagerEventHandler.StateChanged += OnOcaDeviceManagerStateChanged;
 
                     m_ocaSubscriptionManagerProxy = new OcaSubscriptionManagerProxy(m_firmwareUploadManager.CommandHandlerController, sessionID);
