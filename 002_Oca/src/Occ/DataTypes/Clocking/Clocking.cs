@@ -123,21 +123,38 @@ namespace Oca.Occ.DataTypes.Clocking
 		public void Add(OcaUint64 value)
 		{
 			OcaPTPSeconds ocaPTPSeconds = this + value;
+			this.TakeNative(ocaPTPSeconds);
 		}
 
 		public void Add(OcaPTPSeconds value)
 		{
 			OcaPTPSeconds ocaPTPSeconds = this + value;
+			this.TakeNative(ocaPTPSeconds);
 		}
 
 		public void Subtract(OcaUint64 value)
 		{
 			OcaPTPSeconds ocaPTPSeconds = this - value;
+			this.TakeNative(ocaPTPSeconds);
 		}
 
 		public void Subtract(OcaPTPSeconds value)
 		{
 			OcaPTPSeconds ocaPTPSeconds = this - value;
+			this.TakeNative(ocaPTPSeconds);
+		}
+
+		/// <summary>
+		/// Takes over the native value of other and releases this instance's previous native value.
+		/// </summary>
+		private unsafe void TakeNative(OcaPTPSeconds other)
+		{
+			global::OcaPTPSeconds* native = this.m_native;
+			this.m_native = other.m_native;
+			other.m_native = native;
+			other.ReleaseNative();
+			GC.KeepAlive(other);
+			GC.KeepAlive(this);
 		}
 
 		public string ToString(IFormatProvider formatProvider)
@@ -513,10 +530,7 @@ namespace Oca.Occ.DataTypes.Clocking
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (!disposing)
-			{
-				this.ReleaseNative();
-			}
+			this.ReleaseNative();
 		}
 
 		[SecurityCritical]
