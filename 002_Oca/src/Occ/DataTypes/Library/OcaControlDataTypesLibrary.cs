@@ -78,9 +78,11 @@ namespace Oca.Occ.DataTypes.Library
 
         public sealed override int GetHashCode()
         {
-            var _result = 0
-                ^ Assignments.GetHashCode()
-                ;
+            var _result = 0;
+            foreach (var _item in Assignments)
+            {
+                _result = unchecked(_result * 31 + (null == (object)_item ? 0 : _item.GetHashCode()));
+            }
             
             global::System.GC.KeepAlive(this);
             return _result;
