@@ -154,12 +154,22 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector {
             global::Oca.Occ.DataTypes.Worker.OcaDBfs alignmentLevel = AlignmentLevel;
             global::Oca.Occ.DataTypes.Worker.OcaDB alignmentGain = AlignmentGain;
             // Every field feeds the hash through XOR; the collection properties are rebuilt on
-            // each get, so their GetHashCode results may differ between calls that return equal
-            // contents.
+            // each get, so their contents rather than their references are hashed.
             global::System.Int32 hash = IDExternal.GetHashCode() ^ Connection.GetHashCode();
-            hash = AvailableCodings.GetHashCode() ^ hash;
+            foreach (global::Oca.Occ.DataTypes.Network.MediaCoding.OcaMediaCoding coding in AvailableCodings)
+            {
+                hash = unchecked(hash * 31 + coding.GetHashCode());
+            }
             hash = CurrentCoding.GetHashCode() ^ hash;
-            hash = ChannelPinMap.GetHashCode() ^ hash;
+            foreach (global::System.Collections.Generic.KeyValuePair<OcaUint16, global::System.Collections.Generic.HashSet<global::Oca.Occ.DataTypes.BlockMatrix.OcaPortID>> entry in ChannelPinMap)
+            {
+                global::System.Int32 setHash = 0;
+                foreach (global::Oca.Occ.DataTypes.BlockMatrix.OcaPortID port in entry.Value)
+                {
+                    setHash ^= port.GetHashCode();
+                }
+                hash ^= unchecked(entry.Key.GetHashCode() * 31 + setHash);
+            }
             hash = alignmentGain.GetHashCode() ^ hash;
             hash = alignmentLevel.GetHashCode() ^ hash;
             hash = pinCount.GetHashCode() ^ hash;
