@@ -160,11 +160,11 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector
             var pinCount = this.PinCount;
             var alignmentLevel = this.AlignmentLevel;
             var hash = (this.IDExternal.GetHashCode() ^ this.Connection.GetHashCode());
-            // AvailableCodings and ChannelPinMap are new collections on every read, so their
-            // default hashes can differ between calls on the same object.
-            hash = (this.AvailableCodings.GetHashCode() ^ hash);
+            // AvailableCodings and ChannelPinMap are new collections on every read, so only their
+            // element counts are hashed, which stay stable between calls on the same object.
+            hash = (this.AvailableCodings.Count.GetHashCode() ^ hash);
             hash = (this.CurrentCoding.GetHashCode() ^ hash);
-            hash = (this.ChannelPinMap.GetHashCode() ^ hash);
+            hash = (this.ChannelPinMap.Count.GetHashCode() ^ hash);
             hash = (alignmentLevel.GetHashCode() ^ hash);
             hash = (pinCount.GetHashCode() ^ hash);
             var result = (idInternal.GetHashCode() ^ hash);
