@@ -162,9 +162,9 @@ namespace Oca.Occ.DataTypes.Network
         {
             OcaUint16 flowId = this.FlowID;
             // Combines both properties with XOR, so two flows whose ports and ID hash the same
-            // give the same code whatever the order. The MediaPorts part comes from the collection
-            // object's own GetHashCode.
-            int num = this.MediaPorts.GetHashCode() ^ flowId.GetHashCode();
+            // give the same code whatever the order. The MediaPorts part is built from the hash
+            // codes of the ports, in sequence.
+            int num = this.MediaPorts.Aggregate(0, (h, port) => unchecked(h * 31 + port.GetHashCode())) ^ flowId.GetHashCode();
             GC.KeepAlive((object)this);
             return num;
         }
