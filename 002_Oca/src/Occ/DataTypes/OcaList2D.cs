@@ -213,11 +213,10 @@ namespace Oca.Occ.DataTypes
 
         private static void CheckConstructorArguments(OcaUint16 nX, OcaUint16 nY, TDataType[] items)
         {
-            // The product is cast to ushort, so it wraps: for 256 x 256 it becomes 0, and an empty
-            // array passes the check.
-            if (items.Length != (ushort)(nX * nY))
+            // The product is computed as int, so it does not wrap for large dimensions.
+            if (items.Length != (ushort)nX * (ushort)nY)
             {
-                throw new ArgumentOutOfRangeException("items", string.Format(CultureInfo.InvariantCulture, "The length of the array should be {0},", new object[] { nX * nY }));
+                throw new ArgumentOutOfRangeException("items", string.Format(CultureInfo.InvariantCulture, "The length of the array should be {0},", new object[] { (ushort)nX * (ushort)nY }));
             }
         }
     }
