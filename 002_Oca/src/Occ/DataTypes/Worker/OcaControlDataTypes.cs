@@ -96,9 +96,15 @@ namespace Oca.Occ.DataTypes.Worker
         {
             OcaFloat32 value = (OcaFloat32)0;
 
-            // success is taken from OcaFloat32.TryParse and returned unchanged. result is assigned
-            // on every path, as an out parameter requires.
+            // success is taken from OcaFloat32.TryParse and cleared for a value below the minimum.
+            // result is assigned on every path, as an out parameter requires.
             bool success = OcaFloat32.TryParse(s, formatProvider, out value);
+
+            if (success && value < -273.15F)
+            {
+                value = (OcaFloat32)0;
+                success = false;
+            }
 
             result = new OcaTemperature(value);
 
