@@ -166,12 +166,11 @@ namespace Oca.Occ.DataTypes.Worker
 		
 
 		/// <summary>
-		/// Combines the hashes of freshly built collection objects; ReadOnlyCollection does not
-		/// override GetHashCode, so equal instances need not hash alike.
+		/// Combines the element counts of the three lists, so equal instances hash alike.
 		/// </summary>
 		public sealed override int GetHashCode()
 		{
-			int __hash_code = (((Frequency.GetHashCode() ^ Amplitude.GetHashCode())) ^ Phase.GetHashCode());
+			int __hash_code = (((Frequency.Count ^ Amplitude.Count)) ^ Phase.Count);
 			GC.KeepAlive(this);
 			return __hash_code;
 		}
