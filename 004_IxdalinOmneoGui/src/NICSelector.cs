@@ -130,7 +130,7 @@ namespace Ixdalin.Omneo.Gui
             {
                 // If the value is not in the current list, the combo box has no selection
                 // afterwards. The first entry is then used instead.
-                cbAdapter.SelectedValue = value;
+                if (value.HasValue) { cbAdapter.SelectedValue = value; } else { cbAdapter.SelectedIndex = -1; }
 
                 // Default to the first item.
                 if (cbAdapter.SelectedIndex < 0)
@@ -393,7 +393,7 @@ namespace Ixdalin.Omneo.Gui
                 using (NICSelectionDialog dialog = new NICSelectionDialog(title, userHint, ipv4List, ipv6List))
                 {
                     // Set the form with the current selection.
-                    dialog.UseIPv6      = isIPv6NIC;
+                    dialog.UseIPv6      = (isIPv6NIC && listIPv6 && (0 < ipv6List.Count)) || !(listIPv4 && (0 < ipv4List.Count));
                     // This must follow UseIPv6, because switching the protocol rebinds the list
                     // and resets the selection.
                     dialog.SelectedIndex = selectedIndex;
@@ -456,6 +456,7 @@ namespace Ixdalin.Omneo.Gui
                 // key. IPv4 wins when both versions have a single adapter.
                 foreach (int index in ipv4List.Keys) { selectedIndex = index; }
                 dnsSuffix              = ipv4List[selectedIndex.Value].DNSSuffix;
+                selectedIndexName      = ipv4List[selectedIndex.Value].InterfaceName;
                 isIPv6NIC              = false;
                 unicastAddresses       = ipv4availableNICs[selectedIndex.Value].GetIPProperties().UnicastAddresses;
             }
@@ -464,6 +465,7 @@ namespace Ixdalin.Omneo.Gui
                 // At this point the IPv6 list holds exactly one adapter.
                 foreach (int index in ipv6List.Keys) { selectedIndex = index; }
                 dnsSuffix              = ipv6List[selectedIndex.Value].DNSSuffix;
+                selectedIndexName      = ipv6List[selectedIndex.Value].InterfaceName;
                 isIPv6NIC              = true;
                 unicastAddresses       = ipv6availableNICs[selectedIndex.Value].GetIPProperties().UnicastAddresses;
             }
