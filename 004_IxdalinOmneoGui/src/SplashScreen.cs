@@ -120,13 +120,14 @@ namespace Ixdalin.Omneo.Gui
       {
         // The lock is released while forms close, because CloseForm waits for the UI thread, which
         // itself takes s_mutex. Holding it here could deadlock.
+        SplashScreenApplication runningApplication = SplashScreen.s_runningApplication;
         Monitor.Exit(SplashScreen.s_mutex);
         // Copied with ToList because closing forms changes the OpenForms collection during the
         // loop.
-        foreach (Form form in SplashScreen.s_runningApplication.OpenForms.OfType<Form>().ToList<Form>())
+        foreach (Form form in runningApplication.OpenForms.OfType<Form>().ToList<Form>())
           SplashScreen.CloseForm(form);
         Monitor.Enter(SplashScreen.s_mutex);
-        Form mainWindow = SplashScreen.s_runningApplication.MainWindow;
+        Form mainWindow = runningApplication.MainWindow;
         Monitor.Exit(SplashScreen.s_mutex);
         // The main form is closed explicitly as well. CloseForm ignores a form that is already
         // disposed.
