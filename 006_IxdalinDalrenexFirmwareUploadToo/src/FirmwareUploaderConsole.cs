@@ -325,14 +325,16 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
 				if (m_allDevices.Contains(devName)
 					&& false == m_deviceList.ContainsKey(e.DiscoveredDevice.LogicalDeviceId))
 				{
+					bool bNewName = false == m_deviceList.ContainsValue(devName);
+
 					// Populate the Available Devices List
 					m_deviceList.Add(e.DiscoveredDevice.LogicalDeviceId, devName);
 					m_devUploadStatus.Add(e.DiscoveredDevice.LogicalDeviceId, FirmwareUploadStatus.Idle);
 
 
-					// Equal counts means every distinct requested name was found, because each
-					// name enters m_deviceList at most once per ID.
-					if (m_allDevices.Count == m_deviceList.Count)
+					// Discovery is complete once every requested name has at least one discovered
+					// logical device; a name seen before cannot complete it again.
+					if (bNewName && m_allDevices.TrueForAll(name => m_deviceList.ContainsValue(name)))
 					{
 						// all nodes should be discovered
 						Console.WriteLine("All devices have been discovered");
