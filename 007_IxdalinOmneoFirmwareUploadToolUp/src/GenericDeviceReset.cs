@@ -456,8 +456,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.DeviceReset
             if (status == OcaStatus.OK)
             {
                 // The root block is disposed when this block ends. If it is null, or the network
-                // object cannot be cast, the state stays SendingReset and the whole reset sequence
-                // runs again on the next step.
+                // object cannot be cast, the step fails and the state moves to Finished.
                 using (var rootBlock = m_firmwareUploadManager.RootBlock)
                 {
                     if (rootBlock != null)
@@ -492,6 +491,12 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.DeviceReset
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        m_bFailed = true;
+                        m_uploadState = UploadState.Finished;
+                        OcfHostInterface.LogError("No root block available to reset {0}:{1}.", HostOrIpAddress, Port);
                     }
                 }
             }
