@@ -549,6 +549,10 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                             {
                                 // No update is needed, so this ends as success without any data
                                 // being sent.
+                                m_omneoFirmwareManagerProxy.Dispose();
+                                m_omneoFirmwareManagerProxy = null;
+                                m_firmwareUploadManager.CommandHandlerController?.Disconnect(m_ocaSessionID);
+                                m_ocaSessionID = Oca.Occ.DataTypes.Framework.OcaSessionID.Invalid;
                                 m_uploadState = UploadState.Finished;
                             }
                         }
@@ -665,7 +669,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                 else
                 {
                     m_bFailed = true;
-                    m_uploadState = UploadState.Finished;
+                    m_uploadState = UploadState.Ending;
                     OcfHostInterface.LogError("Device not in updating state to upload {0} on {1}:{2}", (OmneoComponent)ComponentType, HostOrIpAddress, Port);
                 }
             }
@@ -1227,12 +1231,12 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                         {
                             if (bPieceIsDigit)
                             {
-                                // Repeated leading zeros are reduced to one before lengths are
-                                // compared. For example, "007" becomes "07", so it compares with
-                                // "10" by length and then ordinally.
+                                // Leading zeros before a digit are removed before lengths are
+                                // compared. For example, "007" becomes "7", so it compares with
+                                // "10" by length.
                                 while ((installedPiece.Length > 1) && ('0' == installedPiece[0]))
                                 {
-                                    if ('0' == installedPiece[1])
+                                    if (char.IsDigit(installedPiece[1]))
                                     {
                                         installedPiece = installedPiece.Remove(0, 1);
                                         continue;
@@ -1240,7 +1244,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
                                     break;
                                 }
 
-                                while ((newPiece.Length > 1) && ('0' == newPiece[0]) && ('0' == newPiece[1]))
+                                while ((newPiece.Length > 1) && ('0' == newPiece[0]) && char.IsDigit(newPiece[1]))
                                 {
                                     newPiece = newPiece.Remove(0, 1);
                                 }
