@@ -235,7 +235,11 @@ namespace Ixdalin.Omneo.DataTypes
 			country = Email;
 			int num6 = num5 ^ country.GetHashCode();
 			System.Collections.ObjectModel.ReadOnlyCollection<OcaString> subjectAltNames = SubjectAltNames;
-			int num7 = num6 ^ subjectAltNames.GetHashCode();
+			int num7 = num6;
+			foreach (OcaString subjectAltName in subjectAltNames)
+			{
+				num7 = unchecked(num7 * 31 + subjectAltName.GetHashCode());
+			}
 			GC.KeepAlive(this);
 			return num7;
 		}
