@@ -19,8 +19,7 @@ namespace Oca.Ocf
         #region Constructors and destructors
 
 		/// <summary>
-		/// Only marks the builder disposed. The native builder is released only on the finalizer
-		/// path, through Free.
+		/// Only marks the builder disposed. The native builder is released separately, through Free.
 		/// </summary>
 		private void Destruct()
 		{
@@ -63,6 +62,7 @@ namespace Oca.Ocf
 		{
 			if (disposing)
 			{
+				Free();
 				Destruct();
 			}
 			else
