@@ -316,6 +316,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                         nandType = NandType.None;
                         OcfHostInterface.LogError("Status response timeout {0}.", hostOrIpAddress);
                         result = false;
+                        if (m_bSocketFailure)
+                        {
+                            OcfHostInterface.LogError("Reinitialize due to socket error for {0}.", hostOrIpAddress);
+                            Reinitialize();
+                        }
                     }
                 }
 
@@ -395,8 +400,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                     IPHostEntry host = mdnsAddress != null ? new IPHostEntry { AddressList = new[] { mdnsAddress } } : Dns.GetHostEntry(hostOrIpAddress);
                     if (host.AddressList.Length > 0)
                     {
-                        // Only the first resolved address is used, whatever its address family.
-                        string newAddress = host.AddressList[0].ToString();
+                        // Only the first resolved IPv4 address is used, since the socket is IPv4.
+                        IPAddress ipv4Address = Array.Find(host.AddressList, a => a.AddressFamily == AddressFamily.InterNetwork);
+                        string newAddress = ipv4Address?.ToString();
 
                         if(!string.IsNullOrEmpty(newAddress) && newAddress != m_lastKnownIPAddress)
                         {
