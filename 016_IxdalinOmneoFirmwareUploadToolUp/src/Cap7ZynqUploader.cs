@@ -911,9 +911,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                 {
                     m_startTransferTime = m_timer.ElapsedMilliseconds;
                 }
-                // The 300000 ms transfer window restarts each time the upgrade is reissued after
-                // expiry, because m_startTransferTime is set back to 0. The overall duration
-                // therefore has no bound from this state.
+                // The 300000 ms transfer window restarts once when the upgrade is reissued after
+                // expiry, because m_startTransferTime is set back to 0. A second expiry ends the
+                // upload as failed.
                 if (m_timer.ElapsedMilliseconds - m_startTransferTime <= 300000)
                 {
                     // Waits up to 10 s per step for OnSessionFinished to signal that the Linux
@@ -968,9 +968,16 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                         }
                     }
                 }
+                else if (m_bTransferRetried)
+                {
+                    m_bFailed = true;
+                    m_uploadState = UploadState.Finished;
+                    OcfHostInterface.LogError(string.Format("TFTP transfer time has expired again for {0}, upload failed.", HostOrIpAddress));
+                }
                 else
                 {
                     OcfHostInterface.LogInfo(string.Format("TFTP transfer time has expired for {0}, retry until timeout.", HostOrIpAddress));
+                    m_bTransferRetried = true;
                     if ((m_bootloaderAdapter != null) && m_bootloaderAdapter.Connect(HostOrIpAddress))
                     {
                         Cap7ZynqBootloaderProtocol.UpgradeStatus uStatus = Cap7ZynqBootloaderProtocol.UpgradeStatus.ProgUnknown;
@@ -1728,6 +1735,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
         /// The start time of the data transfer
         /// </summary>
         private long m_startTransferTime = 0;
+
+        /// <summary>
+        /// True once the transfer window has expired and the upgrade has been retried.
+        /// </summary>
+        private bool m_bTransferRetried = false;
 
         /// <summary>
         /// Boot binary index
