@@ -112,7 +112,11 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs
                     {
                         if ((viewItem.SubItems.Count > 0) && !string.IsNullOrEmpty(viewItem.SubItems[0].Text) && viewItem.SubItems[0].Text.Equals(deviceName, StringComparison.Ordinal))
                         {
-                            if (!viewItem.SubItems[1].Text.Equals(status.ToString(), StringComparison.Ordinal))
+                            if (viewItem.SubItems.Count < 2)
+                            {
+                                viewItem.SubItems.Add(status.ToString());
+                            }
+                            else if (!viewItem.SubItems[1].Text.Equals(status.ToString(), StringComparison.Ordinal))
                             {
                                 viewItem.SubItems[1].Text = status.ToString();
                             }
@@ -277,11 +281,16 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs
         }
 
         /// <summary>
-        /// Closing is cancelled and the window is only hidden, so the instance and its rows outlive
-        /// every close. Callers can keep calling AddDevice and show the window again.
+        /// Closing by the user is cancelled and the window is only hidden, so the instance and its rows
+        /// outlive every such close. Callers can keep calling AddDevice and show the window again.
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing)
+            {
+                return;
+            }
+
             this.Hide();
             e.Cancel = true;
         }
