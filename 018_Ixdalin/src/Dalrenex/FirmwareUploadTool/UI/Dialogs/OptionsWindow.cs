@@ -88,9 +88,9 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool.UI.Dialogs
 
         public string SelectedIdentity
         {
-            // This needs a selected item. Identities and the setter below select the first one
+            // With no selected item this returns null. Identities and the setter below select the first one
             // whenever the list is not empty.
-            get { return m_cbSelectedIdentity.SelectedItem.ToString(); }
+            get { return m_cbSelectedIdentity.SelectedItem?.ToString(); }
             set
             {
                 // An unknown value falls back to the first identity instead of clearing the
