@@ -877,8 +877,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                 {
                     List<ListViewItem> clearSelectedItems = new List<ListViewItem>();
 
-                    // The range runs from StartIndex up to but not including EndIndex.
-                    for (int i = e.StartIndex; i < e.EndIndex; i++)
+                    // The range runs from StartIndex up to and including EndIndex.
+                    for (int i = e.StartIndex; i <= e.EndIndex; i++)
                     {
                         ListViewItem lvi = lv.Items[i];
                         if (lvi.ForeColor == Constants.UnsupportedColor)
