@@ -100,9 +100,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                             compareResult = m_objectCompare.Compare(itemx.SubItems[8].Text, itemy.SubItems[8].Text);
                         }
 
-                        // The result is negated for Ascending, so Ascending puts larger values
+                        // The result is negated for Descending, so Descending puts larger values
                         // first with this comparer.
-                        if (SortOrder.Ascending == m_order)
+                        if (SortOrder.Descending == m_order)
                         {
                             compareResult = -compareResult;
                         }
