@@ -40,6 +40,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
 
                 e.Handled = !result;
             }
+
+            base.OnKeyPress(e);
         }
 
         protected override void OnTextChanged(EventArgs e)
