@@ -60,9 +60,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
         /// </summary>
         private void CancelEdit()
         {
-            m_editBox.Hide();
             m_selectedSubitemIndex = INVALIDSELECTION;
             m_editedItem = null;
+            m_editBox.Hide();
         }
         /// <summary>
         /// hides edit box end edit mode
@@ -130,8 +130,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                         }
                     }
 
-                    // Only column 1 is editable; clicks elsewhere leave the index set and the
-                    // edited item recorded, but EndEdit still writes only after the box was shown.
+                    // Only column 1 is editable; clicks elsewhere clear the index and the
+                    // edited item, so EndEdit writes only after the box was shown.
                     if (EDITABLECOLUMNINDEX == m_selectedSubitemIndex)
                     {
                         //now edit column at the position
@@ -144,6 +144,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                         m_editBox.Text = m_subItemText;
                         m_editBox.SelectAll();
                         m_editBox.Focus();
+                    }
+                    else
+                    {
+                        m_selectedSubitemIndex = INVALIDSELECTION;
+                        m_editedItem = null;
                     }
                 }
             }
