@@ -127,8 +127,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                     {
                         m_uploadStatus = value;
                         // This runs only in advanced mode, because the item and bar exist only
-                        // there. Setting Status in non-advanced mode fails on the null bar unless
-                        // the value is still None.
+                        // there. In non-advanced mode the status is only stored.
+                        if (m_bAdvancedMode)
                         switch (m_uploadStatus)
                         {
                             case FirmwareUploadStatus.Wait:
