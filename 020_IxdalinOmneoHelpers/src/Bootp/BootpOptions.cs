@@ -36,7 +36,7 @@ namespace Ixdalin.Omneo.Helpers.Bootp
         {
             get
             {
-                return MagicCookie == 0 && m_options.Count > 0;
+                return MagicCookie == 0 && m_options.Count == 0;
             }
         }
         public long MagicCookie { get; private set; }
