@@ -122,6 +122,7 @@ namespace Ixdalin.Omneo.Helpers.Bootp
         /// </summary>
         public void Initialize()
         {
+            m_done = false;
             m_timer = new Stopwatch();
             m_timer.Start();
             if (m_server == null)
@@ -482,7 +483,7 @@ namespace Ixdalin.Omneo.Helpers.Bootp
             int stopAddress = m_currentClientAddressOffset - 1;
             if (stopAddress < 0)
             {
-                stopAddress = m_maximumClientAddressOffset;
+                stopAddress = m_maximumClientAddressOffset - 1;
             }
             while (freeAddress == null && (m_currentClientAddressOffset < m_maximumClientAddressOffset && m_currentClientAddressOffset != stopAddress))
             {
@@ -521,7 +522,7 @@ namespace Ixdalin.Omneo.Helpers.Bootp
                 // Advancing even on success means the next call starts just after the address
                 // handed out.
                 m_currentClientAddressOffset++;
-                if (m_currentClientAddressOffset > m_maximumClientAddressOffset)
+                if (m_currentClientAddressOffset >= m_maximumClientAddressOffset)
                 {
                     // reset next available IP address offset
                     m_currentClientAddressOffset = 0;
