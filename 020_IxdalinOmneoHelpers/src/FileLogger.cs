@@ -36,6 +36,11 @@ namespace Ixdalin.Omneo.Helpers
         /// </summary>
         private TextWriter m_textWriter;
 
+        /// <summary>
+        /// Guards access to the text writer.
+        /// </summary>
+        private readonly object m_writerLock = new object();
+
         #endregion // Member Variables
 
         /// <summary>
@@ -73,18 +78,21 @@ namespace Ixdalin.Omneo.Helpers
         {
             // A null writer means the file could not be opened or Shutdown was called, and
             // messages are then silently discarded.
-            if (m_textWriter != null)
+            lock (m_writerLock)
             {
-                m_textWriter.WriteLine(message);
-
-                // if the file is getting to big then shut it down, add one and start up the new one
-                if (((StreamWriter)m_textWriter).BaseStream.Length > MAX_LOGFILE_SIZE)
+                if (m_textWriter != null)
                 {
-                    // The size is checked after the write, so a file can exceed the
-                    // 104,857,600-byte limit by one message. BaseStream.Length includes the last
-                    // line only because AutoFlush pushes each line to the stream.
-                    m_textWriter.Close();
-                    m_textWriter = CreateTextWriter();
+                    m_textWriter.WriteLine(message);
+
+                    // if the file is getting to big then shut it down, add one and start up the new one
+                    if (((StreamWriter)m_textWriter).BaseStream.Length > MAX_LOGFILE_SIZE)
+                    {
+                        // The size is checked after the write, so a file can exceed the
+                        // 104,857,600-byte limit by one message. BaseStream.Length includes the last
+                        // line only because AutoFlush pushes each line to the stream.
+                        m_textWriter.Close();
+                        m_textWriter = CreateTextWriter();
+                    }
                 }
             }
         }
@@ -94,10 +102,13 @@ namespace Ixdalin.Omneo.Helpers
         /// </summary>
         public void Shutdown()
         {
-            if (m_textWriter != null)
+            lock (m_writerLock)
             {
-                m_textWriter.Close();
-                m_textWriter = null;
+                if (m_textWriter != null)
+                {
+                    m_textWriter.Close();
+                    m_textWriter = null;
+                }
             }
         }
 
@@ -188,7 +199,10 @@ namespace Ixdalin.Omneo.Helpers
                     string name = System.IO.Path.GetFileNameWithoutExtension(file);
                     // A file is skipped when the text left after removing the prefix is not an
                     // unsigned number.
-                    name = name.Replace(prefix, string.Empty);
+                    if (!string.IsNullOrEmpty(prefix))
+                    {
+                        name = name.Replace(prefix, string.Empty);
+                    }
                     try
                     {
                         ulong time = System.Convert.ToUInt64(name, CultureInfo.InvariantCulture);
