@@ -256,8 +256,8 @@ namespace Ixdalin.Omneo.Helpers
 	            {
 	                result = false;
 	            }
-	            if (result && (start[0] <= 169) && (start[1] < 254)
-	                && (end[0] >= 169) && (end[1] > 254))
+	            if (result && (start < new Ip4Address(169, 254, 0, 0))
+	                && (end > new Ip4Address(169, 254, 255, 255)))
 	            {
 	                result = false;
 	            }
