@@ -281,6 +281,11 @@ namespace Ixdalin.Omneo.Helpers
                     // continue to loop.
                     run.Start(mm);
                 }
+                else
+                {
+                    // No worker was started, so give the slot back.
+                    m_methodsSemaphore.Release();
+                }
             }
         }
 
@@ -296,7 +301,14 @@ namespace Ixdalin.Omneo.Helpers
                 // The argument is always the MethodMessage passed in by RunMethods.
                 var mm = argument as MethodMessage;
                 // perform the operation.
-                mm.Method(mm.Arguments);
+                try
+                {
+                    mm.Method(mm.Arguments);
+                }
+                catch (Exception)
+                {
+                    // An exception from the method must not end the worker thread.
+                }
 
                 // Once the closed flag is set, Terminate owns the list and clears it itself.
                 if (!m_bClosed)
