@@ -136,7 +136,7 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                             // derives its payload size from it.
                             tftpMessage.ExpectedLength = data.Length;
                             // A short packet raises EndOfStreamException here. The catch then
-                            // returns null, since the reassignment below never happens.
+                            // discards the partly filled message and returns null.
                             tftpMessage.Unmarshal(reader);
                         }
                 }
@@ -144,6 +144,7 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                 {
                     // The received message was incomplete.
                     OmneoHelpersLogger.LogError("Incomplete message received");
+                    tftpMessage = null;
                 }
                 finally
                 {
