@@ -133,10 +133,10 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                 m_connection.ReceiveTimeout = r.TimeOut * 1000;
                                 IPEndPoint endpoint = r.EndPoint;
                                 // Block numbers are 16 bits, so without option negotiation at most
-                                // 65535 blocks fit, 65535 * 512 bytes at the default size; a tsize
-                                // request is let through because the block size can still be
-                                // raised during negotiation.
-                                if (r.Data.Length < (ushort.MaxValue * r.BlockSize) || r.Options.ContainsKey("tsize"))
+                                // 65535 blocks fit, 65535 * 512 bytes at the default size; a request
+                                // with both tsize and blksize options is let through because the
+                                // block size can still be raised during negotiation.
+                                if (r.Data.Length < (ushort.MaxValue * r.BlockSize) || (r.Options.ContainsKey("tsize") && r.Options.ContainsKey("blksize")))
                                 {
                                     //Now, TFTP size is limited to 65535 blocks.
                                     //If option negotiation for file size. then oack will be send first.
@@ -177,7 +177,17 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                             //in r.Options and in filename as usual
                                             TftpOAckMessage oAckMessage = new TftpOAckMessage(r.Options);
                                             byte[] dataToSend = oAckMessage.GetMarshalledData();
-                                            if (m_connection.SendTo(dataToSend, endpoint) == dataToSend.Length)
+                                            int sentBytes = 0;
+                                            try
+                                            {
+                                                sentBytes = m_connection.SendTo(dataToSend, endpoint);
+                                            }
+                                            catch (SocketException ex)
+                                            {
+                                                OmneoHelpersLogger.LogError(
+                                                    string.Format(CultureInfo.InvariantCulture, "TftpRequestHandler option ack SocketException {0} for {1}: {2}", ex.ErrorCode, endpoint, ex));
+                                            }
+                                            if (sentBytes == dataToSend.Length)
                                             {
                                                 nextBlockNumber = 0;
                                                 isDataSent = true;
