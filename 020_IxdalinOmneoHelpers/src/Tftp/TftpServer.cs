@@ -292,11 +292,12 @@ namespace Ixdalin.Omneo.Helpers.Tftp
             {
                 try
                 {
-                    if (null != m_server)
+                    UdpClient server = m_server;
+                    if (null != server)
                     {
                         IPEndPoint sender = null;
                         //Wait for client requests
-                        TftpMessage msg = TftpMessage.Create(m_server.Receive(ref sender));
+                        TftpMessage msg = TftpMessage.Create(server.Receive(ref sender));
                         if (null != msg)
                         {
                             switch (msg.Type)
@@ -326,7 +327,7 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                             TftpErrorMessage error = new TftpErrorMessage(TftpErrorMessage.ErrorCode.FileNotFound,
                                                 string.Format(CultureInfo.InvariantCulture, "File {0} not available", rrq.FileName));
                                             byte[] errorData = error.GetMarshalledData();
-                                            m_server.Send(errorData, errorData.Length, sender);
+                                            server.Send(errorData, errorData.Length, sender);
                                             OmneoHelpersLogger.LogWarning(
                                                 string.Format(CultureInfo.InvariantCulture, "Requested file {0} not available on TFTP server.", rrq.FileName));
                                             // A progress value of -1 reports a request for a file
@@ -348,7 +349,7 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                     {
                                         TftpErrorMessage error = new TftpErrorMessage(TftpErrorMessage.ErrorCode.IllegalOperation, "Unexpected ACK");
                                         byte[] errorData = error.GetMarshalledData();
-                                        m_server.Send(errorData, errorData.Length, sender);
+                                        server.Send(errorData, errorData.Length, sender);
                                         OmneoHelpersLogger.LogWarning(
                                             string.Format(CultureInfo.InvariantCulture, "Unexpected acknowledge message from {0}", sender));
                                     }
@@ -357,7 +358,7 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                     {
                                         TftpErrorMessage error = new TftpErrorMessage(TftpErrorMessage.ErrorCode.IllegalOperation, "Unsupported request");
                                         byte[] errorData = error.GetMarshalledData();
-                                        m_server.Send(errorData, errorData.Length, sender);
+                                        server.Send(errorData, errorData.Length, sender);
                                         OmneoHelpersLogger.LogWarning(
                                             string.Format(CultureInfo.InvariantCulture, "Unsupported message request {0} from {1}", msg.Type, sender));
                                     }
@@ -369,11 +370,16 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                             TftpErrorMessage error = new TftpErrorMessage(TftpErrorMessage.ErrorCode.Undefined,"Bad message");
                             byte[] errorData = error.GetMarshalledData();
                             // Undecodable datagrams still get an error reply sent to their source.
-                            m_server.Send(errorData, errorData.Length, sender);
+                            server.Send(errorData, errorData.Length, sender);
                         }
                     }
                 }
                 catch (SocketException)
+                {
+                    //Happens on Close.
+                    OmneoHelpersLogger.LogWarning("Socket connection closed");
+                }
+                catch (ObjectDisposedException)
                 {
                     //Happens on Close.
                     OmneoHelpersLogger.LogWarning("Socket connection closed");
