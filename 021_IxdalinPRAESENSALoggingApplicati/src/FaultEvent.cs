@@ -48,10 +48,10 @@ namespace Ixdalin.PRAESENSA.LoggingApplication.Server
       group = EventGroup.Fault;
 
       status = TranslateEventItem.Status(diagEvent.EventState);
-      // These checks depend on EventState ordering. Acknowledge data is read for Active and later
-      // states, resolve data from Normal on, and reset data only for Reset. Fields that are not
+      // These checks depend on EventState ordering. Acknowledge data is read for states after
+      // Active, resolve data from Normal on, and reset data only for Reset. Fields that are not
       // read keep new DateTime(), which is DateTime.MinValue, or "".
-      if (EventState.Active <= status)
+      if (EventState.Active < status)
       {
         acknowledgeTime = TranslateEventItem.EventDateTime(diagEvent.AcknowledgeTimeStamp);
         // A null originator leaves the empty string rather than failing.
