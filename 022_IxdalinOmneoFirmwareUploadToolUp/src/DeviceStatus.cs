@@ -168,9 +168,10 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                     {
                         foreach (var physicalDeviceId in deviceStatus.ComponentStatus.Keys)
                         {
-                            m_physicalDeviceStatus.ContainsKey(physicalDeviceId);
+                            m_physicalDeviceStatus.Remove(physicalDeviceId);
                         }
                     }
+                    m_logicalDeviceStatus.Remove(logicalDeviceId);
                 }
             }
         }
