@@ -2222,6 +2222,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 
                                                 // Retrieve host name of baseboard to use first, this will determine all other physical devices that are in bootloader
                                                 bool logicalDeviceInBootloader = false;
+                                                bool unsupportedComponent = false;
 
                                                 foreach (var mac in logicalDevice.PhysicalDevices.Keys)
                                                 {
@@ -2260,6 +2261,10 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 
                                                 foreach (var mac in logicalDevice.PhysicalDevices.Keys)
                                                 {
+                                                    if (unsupportedComponent)
+                                                    {
+                                                        break;
+                                                    }
                                                     PhysicalDevice physicalDevice = logicalDevice.PhysicalDevices[mac];
                                                     if (physicalDevice != null)
                                                     {
@@ -2351,8 +2356,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                                                                     // An image with an unsupported component makes the
                                                                     // whole logical device be skipped, so a partial
                                                                     // upload is never started. The break leaves the
-                                                                    // image loop for this physical device only.
+                                                                    // image loop and the flag ends the physical device loop.
                                                                     logicalDeviceImageData.Clear();
+                                                                    unsupportedComponent = true;
                                                                     break;
                                                                 }
                                                             }
