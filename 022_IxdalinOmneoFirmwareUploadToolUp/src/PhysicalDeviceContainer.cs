@@ -24,6 +24,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 
         private readonly Dictionary<UInt64, PhysicalDevice> m_physicalDevices;
         private readonly List<ulong> m_undiscoveredModelIds;
+        private readonly List<ulong> m_expectedModelIds;
 
         private bool m_bComplete;
         private bool m_disposed;
@@ -55,6 +56,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                     m_undiscoveredModelIds.Add(modelId);
                 }
             }
+
+            m_expectedModelIds = new List<ulong>(m_undiscoveredModelIds);
 
             // The timer starts only for two or more expected units; with zero or one expected
             // model id no partial-discovery report is ever raised.
@@ -142,9 +145,13 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                 UInt64 modelId = device.ModelId;
 
                 m_physicalDevices.Remove(physicalDeviceId);
-                // The model id becomes expected again, but the timer is not restarted, so no later
-                // partial-discovery event follows a removal after it has stopped.
-                m_undiscoveredModelIds.Add(modelId);
+                // The model id becomes expected again when too few units of it remain, but the timer is
+                // not restarted, so no later partial-discovery event follows a removal after it has stopped.
+                if (m_physicalDevices.Values.Count(d => d.ModelId == modelId) + m_undiscoveredModelIds.Count(id => id == modelId)
+                    < m_expectedModelIds.Count(id => id == modelId))
+                {
+                    m_undiscoveredModelIds.Add(modelId);
+                }
             }
 
             m_bComplete = m_undiscoveredModelIds.Count == 0;
