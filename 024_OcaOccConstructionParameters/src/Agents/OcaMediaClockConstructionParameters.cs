@@ -103,9 +103,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public override int GetHashCode()
 		{
-			// RatesSupported returns a new collection on each read, so its reference hash varies
-			// and the combined hash is not repeatable for one object.
-			var __ret = base.GetHashCode() ^ DomainID.GetHashCode() ^ Type.GetHashCode() ^ RatesSupported.GetHashCode();
+			// RatesSupported returns a new collection on each read, so only its element count
+			// is combined to keep the hash repeatable for one object.
+			var __ret = base.GetHashCode() ^ DomainID.GetHashCode() ^ Type.GetHashCode() ^ RatesSupported.Count.GetHashCode();
 			global::System.GC.KeepAlive(this);
 			return __ret;
 		}
