@@ -28,12 +28,15 @@ namespace Oca.Occ.ConstructionParameters.Workers
         #region Methods
 
         /// <summary>
-        /// Ports.GetHashCode is taken on a fresh collection from each read, so this hash depends on
-        /// how that collection hashes, not on the port values.
+        /// Ports is a fresh collection on each read, so this hash combines the port values
+        /// rather than the collection itself.
         /// </summary>
         public override int GetHashCode()
         {
-            var __h = Ports.GetHashCode() ^ base.GetHashCode();
+            int __ph = 0;
+            foreach (var __p in Ports)
+                __ph = unchecked(__ph * 31 + global::System.Collections.Generic.EqualityComparer<global::Oca.Occ.DataTypes.BlockMatrix.OcaPort>.Default.GetHashCode(__p));
+            var __h = __ph ^ base.GetHashCode();
             global::System.GC.KeepAlive(this);
             return __h;
         }
