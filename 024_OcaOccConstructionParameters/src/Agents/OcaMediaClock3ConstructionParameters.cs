@@ -140,9 +140,9 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public override int GetHashCode()
 		{
-			// SupportedRates yields a new dictionary on every read, so its default reference hash
-			// differs per call and this hash is not stable between calls on an unchanged object.
-			var __ret = base.GetHashCode() ^ Availability.GetHashCode() ^ CurrentRate.GetHashCode() ^ SupportedRates.GetHashCode() ^ Offset.GetHashCode() ^ TimeSourceONo.GetHashCode();
+			// SupportedRates yields a new dictionary on every read, so only its entry count is hashed,
+			// which keeps this hash stable between calls on an unchanged object.
+			var __ret = base.GetHashCode() ^ Availability.GetHashCode() ^ CurrentRate.GetHashCode() ^ SupportedRates.Count.GetHashCode() ^ Offset.GetHashCode() ^ TimeSourceONo.GetHashCode();
 			global::System.GC.KeepAlive(this);
 			return __ret;
 		}

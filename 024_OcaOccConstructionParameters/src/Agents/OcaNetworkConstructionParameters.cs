@@ -73,8 +73,8 @@ namespace Oca.Occ.ConstructionParameters.Agents
 
 		public override int GetHashCode()
 		{
-			// SystemInterfaces is a new collection on every read, so its reference hash changes from call to call.
-			var __ret = base.GetHashCode() ^ IDAdvertised.GetHashCode() ^ LinkType.GetHashCode() ^ MediaProtocol.GetHashCode() ^ ControlProtocol.GetHashCode() ^ SystemInterfaces.GetHashCode();
+			// SystemInterfaces is a new collection on every read, so only its element count is hashed.
+			var __ret = base.GetHashCode() ^ IDAdvertised.GetHashCode() ^ LinkType.GetHashCode() ^ MediaProtocol.GetHashCode() ^ ControlProtocol.GetHashCode() ^ SystemInterfaces.Count.GetHashCode();
 			global::System.GC.KeepAlive(this);
 			return __ret;
 		}

@@ -146,7 +146,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		/// </summary>
 		public override int GetHashCode()
 		{
-			var result = ((ObservedProperties.GetHashCode() ^ base.GetHashCode()) ^ ((global::Oca.Occ.DataTypes.OcaBoolean)TwoWay).GetHashCode());
+			var result = ((ObservedProperties.Count.GetHashCode() ^ base.GetHashCode()) ^ ((global::Oca.Occ.DataTypes.OcaBoolean)TwoWay).GetHashCode());
 			GC.KeepAlive(this);
 			return result;
 		}

@@ -82,7 +82,7 @@ namespace Oca.Occ.ConstructionParameters.Agents
 		{
 			// Also folds in SystemInterfaces, which is declared in another part of this partial
 			// class. XOR makes the order of the operands irrelevant.
-			var result = (((((((global::Oca.Occ.DataTypes.Network.OcaNetworkMediaProtocol)MediaProtocol).GetHashCode() ^ ((global::Oca.Occ.DataTypes.Network.OcaNetworkControlProtocol)ControlProtocol).GetHashCode()) ^ ((global::Oca.Occ.DataTypes.Network.OcaNetworkLinkType)LinkType).GetHashCode()) ^ SystemInterfaces.GetHashCode()) ^ IDAdvertised.GetHashCode()) ^ base.GetHashCode());
+			var result = (((((((global::Oca.Occ.DataTypes.Network.OcaNetworkMediaProtocol)MediaProtocol).GetHashCode() ^ ((global::Oca.Occ.DataTypes.Network.OcaNetworkControlProtocol)ControlProtocol).GetHashCode()) ^ ((global::Oca.Occ.DataTypes.Network.OcaNetworkLinkType)LinkType).GetHashCode()) ^ SystemInterfaces.Count.GetHashCode()) ^ IDAdvertised.GetHashCode()) ^ base.GetHashCode());
 			GC.KeepAlive(this);
 			return result;
 		}

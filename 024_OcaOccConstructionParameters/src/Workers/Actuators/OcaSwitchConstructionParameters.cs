@@ -143,9 +143,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
         
         public override int GetHashCode()
         {
-            // The two collections are new objects on each call, so their hash codes are not stable
-            // between calls and this value can change for unchanged parameters.
-            var __hash = MinPosition.GetHashCode() ^ MaxPosition.GetHashCode() ^ PositionNames.GetHashCode() ^ PositionEnable.GetHashCode() ^ base.GetHashCode();
+            // The two collections are new objects on each call, so only their element counts are
+            // hashed, which stay the same for unchanged parameters.
+            var __hash = MinPosition.GetHashCode() ^ MaxPosition.GetHashCode() ^ PositionNames.Count.GetHashCode() ^ PositionEnable.Count.GetHashCode() ^ base.GetHashCode();
             GC.KeepAlive(this);
             return __hash;
         }

@@ -113,16 +113,15 @@ namespace Oca.Occ.ConstructionParameters.Workers.Networking
         }
 
         /// <summary>
-        /// Map.GetHashCode is taken from the dictionary produced for this call. If that dictionary
-        /// keeps the default reference hash, two calls give different results for the same
-        /// settings.
+        /// Map is a new dictionary on each read, so only its entry count is hashed, which stays
+        /// the same between calls for the same settings.
         /// </summary>
         public override int GetHashCode()
         {
             int hash = Network.GetHashCode()
                 ^ SourceOrSink.GetHashCode()
                 ^ IDAdvertised.GetHashCode()
-                ^ Map.GetHashCode()
+                ^ Map.Count.GetHashCode()
                 ^ base.GetHashCode();
             GC.KeepAlive(this);
             return hash;
