@@ -240,6 +240,15 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Tests
         }
 
         [Fact]
+        public void OperatingSystemPackageIsSentOverAnInstalledOneWhosePieceHasALeadingZero()
+        {
+            // 1.6-1 is newer than 1.05-1: the installed piece 05 is 5, not a longer and so larger number.
+            string name = StartDevice("--reset-port 0 --version 20=1.0.0 --package mypkg=1.05-1", out _);
+            Assert.Equal(FirmwareUploadStatus.Finished, Upload(name, 20, Rpm("mypkg-1.6-1", 5000)));
+            Assert.Equal("1.6-1", Package(name));
+        }
+
+        [Fact]
         public void OperatingSystemPackageAfterAnFpgaImageInOneFileBothLand()
         {
             string name = StartDevice("--reset-port 0 --version 16=1.0.0 --after 16=2.0.0 --version 20=1.0.0 --package mypkg=1.0-1", out _);
