@@ -318,8 +318,8 @@ namespace Ixdalin.Omneo.Gui
                 #region Fill IPv4 list
                 if (listIPv4 && nic.Supports(NetworkInterfaceComponent.IPv4))
                 {
-                    IPInterfaceProperties  prop4 = nic.GetIPProperties();
-                    IPv4InterfaceProperties prop = prop4.GetIPv4Properties();
+                    IPInterfaceProperties  ipProperties = nic.GetIPProperties();
+                    IPv4InterfaceProperties prop = ipProperties.GetIPv4Properties();
 
                     // Search for IPv4 capable interfaces.
                     UnicastIPAddressInformationCollection unipTest = nic.GetIPProperties().UnicastAddresses;
@@ -344,7 +344,7 @@ namespace Ixdalin.Omneo.Gui
                             // The entry is keyed by the protocol-specific interface index. The
                             // name shows the description followed by that index, for example "LAN
                             // (12)".
-                            ipv4List?.Add(prop.Index, new InterfaceData(prop.Index, string.Format(CultureInfo.InvariantCulture, "{0} ({1})", nic.Description, prop.Index), prop4.DnsSuffix));
+                            ipv4List?.Add(prop.Index, new InterfaceData(prop.Index, string.Format(CultureInfo.InvariantCulture, "{0} ({1})", nic.Description, prop.Index), ipProperties.DnsSuffix));
                             // The NetworkInterface object is kept so its addresses can be read
                             // again after the choice is made.
                             ipv4availableNICs.Add(prop.Index, nic);
@@ -356,8 +356,8 @@ namespace Ixdalin.Omneo.Gui
                 #region Fill IPv6 list
                 if (listIPv6 && nic.Supports(NetworkInterfaceComponent.IPv6))
                 {
-                    IPInterfaceProperties  prop4 = nic.GetIPProperties();
-                    IPv6InterfaceProperties prop = prop4.GetIPv6Properties();
+                    IPInterfaceProperties  ipProperties = nic.GetIPProperties();
+                    IPv6InterfaceProperties prop = ipProperties.GetIPv6Properties();
 
                     // Search for IPv6 capable interfaces.
                     UnicastIPAddressInformationCollection unipTest = nic.GetIPProperties().UnicastAddresses;
@@ -376,7 +376,7 @@ namespace Ixdalin.Omneo.Gui
                         // IPv6 NIC is found - add it to the list.
                         if (hasIPv6)
                         {
-                            ipv6List?.Add(prop.Index, new InterfaceData(prop.Index, string.Format(CultureInfo.InvariantCulture, "{0} ({1})", nic.Description, prop.Index), prop4.DnsSuffix));
+                            ipv6List?.Add(prop.Index, new InterfaceData(prop.Index, string.Format(CultureInfo.InvariantCulture, "{0} ({1})", nic.Description, prop.Index), ipProperties.DnsSuffix));
                             ipv6availableNICs.Add(prop.Index, nic);
                         }
                     }
