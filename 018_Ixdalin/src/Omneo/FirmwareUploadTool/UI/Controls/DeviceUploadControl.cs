@@ -624,16 +624,16 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
 
             if (e != null)
             { // connect the events back to the GUI objects that displays the component progress
-                foreach (ulong logicalDeviceId in e.Status.Keys)
+                foreach (ulong physicalDeviceId in e.Status.Keys)
                 {
-                    ulong macAddr;
+                    ulong logicalDeviceId;
                     HostStatus status;
                     // Both lookups must succeed, otherwise the update for that id is ignored.
-                    if (m_logicalDeviceIds.TryGetValue(logicalDeviceId, out macAddr) && m_physicalDevices.TryGetValue(macAddr, out status))
+                    if (m_logicalDeviceIds.TryGetValue(physicalDeviceId, out logicalDeviceId) && m_physicalDevices.TryGetValue(logicalDeviceId, out status))
                     {
-                        foreach (OmneoComponent component in e.Status[logicalDeviceId].Keys)
+                        foreach (OmneoComponent component in e.Status[physicalDeviceId].Keys)
                         {
-                            status.SetComponentStatus(logicalDeviceId, component, e.Status[logicalDeviceId][component]);
+                            status.SetComponentStatus(physicalDeviceId, component, e.Status[physicalDeviceId][component]);
                         }
                     }
                 }
@@ -649,15 +649,15 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
         {
             if (e != null)
             { // connect the events back to the GUI objects that displays the component progress
-                foreach (ulong logicalDeviceId in e.Progress.Keys)
+                foreach (ulong physicalDeviceId in e.Progress.Keys)
                 {
-                    ulong macAddr;
+                    ulong logicalDeviceId;
                     HostStatus status;
-                    if (m_logicalDeviceIds.TryGetValue(logicalDeviceId, out macAddr) && m_physicalDevices.TryGetValue(macAddr, out status))
+                    if (m_logicalDeviceIds.TryGetValue(physicalDeviceId, out logicalDeviceId) && m_physicalDevices.TryGetValue(logicalDeviceId, out status))
                     {
-                        foreach (OmneoComponent component in e.Progress[logicalDeviceId].Keys)
+                        foreach (OmneoComponent component in e.Progress[physicalDeviceId].Keys)
                         {
-                            status.SetComponentProgress(logicalDeviceId, component, e.Progress[logicalDeviceId][component]);
+                            status.SetComponentProgress(physicalDeviceId, component, e.Progress[physicalDeviceId][component]);
                         }
                     }
                 }
@@ -981,11 +981,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
             m_selectedLogicalDevices.Clear();
             foreach (int index in m_lvCollapsed.SelectedIndices)
             {
-                ulong macAddr = (ulong)m_lvCollapsed.Items[index].Tag;
+                ulong logicalDeviceId = (ulong)m_lvCollapsed.Items[index].Tag;
 
-                if (!m_selectedLogicalDevices.Contains(macAddr))
+                if (!m_selectedLogicalDevices.Contains(logicalDeviceId))
                 {
-                    m_selectedLogicalDevices.Add(macAddr);
+                    m_selectedLogicalDevices.Add(logicalDeviceId);
                 }
             }
 
