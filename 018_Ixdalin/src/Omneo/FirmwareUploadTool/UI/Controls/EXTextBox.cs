@@ -49,8 +49,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
             // Stores the caret's distance from the end, so the caret keeps its place after
             // characters before it are removed.
             int selectionStart = this.Text.Length - this.SelectionStart;
-            var invalidChars = m_ignoredCharacters;
-            foreach (var invalidChar in invalidChars)
+            foreach (var invalidChar in m_ignoredCharacters)
             {
                 // Setting Text re-enters this handler; the nested call finds nothing left to
                 // remove and stops.
