@@ -48,7 +48,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
         {
             // Stores the caret's distance from the end, so the caret keeps its place after
             // characters before it are removed.
-            int selectionStart = this.Text.Length - this.SelectionStart;
+            int caretFromEnd = this.Text.Length - this.SelectionStart;
             foreach (var invalidChar in m_ignoredCharacters)
             {
                 // Setting Text re-enters this handler; the nested call finds nothing left to
@@ -58,9 +58,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
 
             // Guards against a negative caret position when more text was removed than followed
             // the caret.
-            if (this.Text.Length - selectionStart >= 0)
+            if (this.Text.Length - caretFromEnd >= 0)
             {
-                this.SelectionStart = this.Text.Length - selectionStart;
+                this.SelectionStart = this.Text.Length - caretFromEnd;
             }
 
             base.OnTextChanged(e);
