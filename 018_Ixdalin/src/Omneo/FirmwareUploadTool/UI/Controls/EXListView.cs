@@ -606,7 +606,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                 // states stay as they are.
                 lvItem.stateMask = mask;
                 lvItem.state = value;
-                SendMessageLVItem(list.Handle, (int)LVM_SETITEMSTATE, itemIndex, ref lvItem);
+                SendMessageLVItem(list.Handle, LVM_SETITEMSTATE, itemIndex, ref lvItem);
             }
         }
     }
