@@ -386,7 +386,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
         /// <summary>
         /// Index of the Component column for the components section
         /// </summary>
-        private const int COMPONENTVALUESINDEX_COMPONENT = 8;
+        internal const int COMPONENTVALUESINDEX_COMPONENT = 8;
 
         /// <summary>
         /// Index of the Running App Version column for the components section
@@ -402,7 +402,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
         /// <summary>
         /// Index of the Componenet Progress Bar column
         /// </summary>
-        private const int COMPONENTVALUESINDEX_PROGRESSBAR = 11;
+        internal const int COMPONENTVALUESINDEX_PROGRESSBAR = 11;
         #endregion
 
         /// <summary>

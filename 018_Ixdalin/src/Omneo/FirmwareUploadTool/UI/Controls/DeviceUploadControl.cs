@@ -293,7 +293,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
 
                     // Column 8 is the component column. It stays at width 0 in the collapsed
                     // listview even when it is visible in the component view.
-                    if (8 != i)
+                    if (HostStatus.COMPONENTVALUESINDEX_COMPONENT != i)
                     {
                         m_lvCollapsed.Columns[i].Width = colWidths[i];
                     }
@@ -537,7 +537,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
             m_lvAllComponents.Columns[index].Width = width;
 
             // the component column stays hidden in the collapsed listview
-            if (8 != index)
+            if (HostStatus.COMPONENTVALUESINDEX_COMPONENT != index)
             {
                 m_lvCollapsed.Columns[index].Width = width;
             }
@@ -583,7 +583,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                             m_lvAllComponents.Columns[i].Width = 100;
 
                             // the component column stays hidden in the collapsed listview
-                            if (8 != i)
+                            if (HostStatus.COMPONENTVALUESINDEX_COMPONENT != i)
                             {
                                 m_lvCollapsed.Columns[i].Width = 100;
                             }
@@ -593,7 +593,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                             m_lvAllComponents.Columns[i].Width = columnWidths[i];
 
                             // the component column stays hidden in the collapsed listview
-                            if (8 != i)
+                            if (HostStatus.COMPONENTVALUESINDEX_COMPONENT != i)
                             {
                                 m_lvCollapsed.Columns[i].Width = columnWidths[i];
                             }

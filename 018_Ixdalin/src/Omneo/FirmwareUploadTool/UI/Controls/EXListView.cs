@@ -75,7 +75,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                     {
                         // Column 11 holds the progress bar, so it is compared by bar value instead
                         // of sub-item text.
-                        if (11 != this.m_column)
+                        if (HostStatus.COMPONENTVALUESINDEX_PROGRESSBAR != this.m_column)
                         {
                             compareResult = m_objectCompare.Compare(itemx.SubItems[m_column].Text, itemy.SubItems[m_column].Text);
                         }
@@ -95,9 +95,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Controls
                             compareResult = m_objectCompare.Compare(itemx.SubItems[0].Text, itemy.SubItems[0].Text);
                         }
 
-                        if (0 == compareResult && 8 != m_column)
+                        if (0 == compareResult && HostStatus.COMPONENTVALUESINDEX_COMPONENT != m_column)
                         {
-                            compareResult = m_objectCompare.Compare(itemx.SubItems[8].Text, itemy.SubItems[8].Text);
+                            compareResult = m_objectCompare.Compare(itemx.SubItems[HostStatus.COMPONENTVALUESINDEX_COMPONENT].Text, itemy.SubItems[HostStatus.COMPONENTVALUESINDEX_COMPONENT].Text);
                         }
 
                         // The result is negated for Descending, so Descending puts larger values
