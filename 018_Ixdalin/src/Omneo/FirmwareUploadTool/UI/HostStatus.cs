@@ -955,11 +955,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                         {
                             foreach (OcaVersion version in physicalDevice.Versions)
                             {
-                                OmneoComponent agent = (OmneoComponent)version.Component;
+                                OmneoComponent component = (OmneoComponent)version.Component;
 
-                                if (!discoveredDeviceComponents.Contains(agent))
+                                if (!discoveredDeviceComponents.Contains(component))
                                 {
-                                    discoveredDeviceComponents.Add(agent);
+                                    discoveredDeviceComponents.Add(component);
                                 }
 
                                 ComponentStatus cs;
@@ -974,7 +974,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                                 // Each component is keyed by physical device and component type. A
                                 // repeated type in one version list updates the existing row
                                 // rather than adding a second one.
-                                if (m_components[physicalDevice.PhysicalDeviceId].TryGetValue(agent, out cs))
+                                if (m_components[physicalDevice.PhysicalDeviceId].TryGetValue(component, out cs))
                                 {
                                     // Component already exists so just update the version
                                     cs.Version = CreateVersionString(version);
@@ -989,7 +989,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                                     // All_Fw_and_Config counts as supported whenever either
                                     // application component is supported, because uploading goes
                                     // through the application.
-                                    if (agent == OmneoComponent.All_Fw_and_Config &&
+                                    if (component == OmneoComponent.All_Fw_and_Config &&
                                         (m_supportedComponents.Contains(OmneoComponent.Application) ||
                                         m_supportedComponents.Contains(OmneoComponent.OmneoIP2Application)))
                                     {
@@ -998,9 +998,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI
                                     }
                                     else
                                     {
-                                        supported = m_supportedComponents.Contains(agent);
+                                        supported = m_supportedComponents.Contains(component);
                                     }
-                                    m_components[physicalDevice.PhysicalDeviceId].Add(agent,
+                                    m_components[physicalDevice.PhysicalDeviceId].Add(component,
                                         new ComponentStatus(
                                         physicalDevice,
                                         version, m_lvComplete, supported, m_useAdvancedMode));
