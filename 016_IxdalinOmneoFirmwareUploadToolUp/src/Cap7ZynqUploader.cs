@@ -732,7 +732,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                                 // sets m_bTftpServerInUse, and Finish uses that flag to decide
                                 // whether to unsubscribe and call StopUsingServer. This keeps the
                                 // start and stop calls paired.
-                                bool bSuccess = TftpServerHelper.StartUsingServer(m_localIPAddress, 5);
+                                bool bSuccess = TftpServerHelper.StartUsingServer(m_localIPAddress, PROGRESS_INTERVAL_PERCENTAGE);
                                 if (bSuccess)
                                 {
                                     TftpServerHelper.SessionProgress += OnSessionProgress;
@@ -1334,7 +1334,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
                     // After 2 s in the bootloader registration, the type is cleared and the
                     // service is reconfirmed. This lets discovery report the application's OCA
                     // registration once the device has booted.
-                    if (bootTime > 2000)
+                    if (bootTime > RESET_RECONFIRM_DELAY)
                     {
                         OcfHostInterface.LogInfo(string.Format("Reconfirm {0} {1} during WaitForResetFinished", HostOrIpAddress, FirmwareUploadManagerHelpers.REG_TYPE_OMNEO_UPDT));
                         m_registrationType = string.Empty;
