@@ -808,7 +808,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
                     // StartUsingServer is paired with StopUsingServer in Finish, which runs only
                     // when m_bTftpServerInUse is set. The flag is therefore set only after a
                     // successful start.
-                    Boolean bStart = TftpServerHelper.StartUsingServer(m_localIPAddress, 5);
+                    Boolean bStart = TftpServerHelper.StartUsingServer(m_localIPAddress, PROGRESS_INTERVAL_PERCENTAGE);
 
                     if (bStart)
                     {
@@ -936,7 +936,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
                     m_ocaSubscriptionManagerProxy.AddSubscription(m_ocaEvent, m_method, null, OcaNotificationDeliveryMode.Reliable, null);
 
                     m_ocaFirmwareManagerProxy = new OcaFirmwareManagerProxy(m_firmwareUploadManager.CommandHandlerController, sessionID);
-                    Boolean bStart = TftpServerHelper.StartUsingServer(m_localIPAddress, 5);
+                    Boolean bStart = TftpServerHelper.StartUsingServer(m_localIPAddress, PROGRESS_INTERVAL_PERCENTAGE);
 
                     if (bStart)
                     {
@@ -1980,10 +1980,10 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.FpgaMicroBlaze
                         // 9471, so the port is mapped here before it is compared with the current
                         // one. Otherwise every discovery event would switch a secure upload back
                         // to the insecure port.
-                        if (9470 == port && m_secure)
+                        if (OcpConstants.INSECURE_CONNECTION_PORT == port && m_secure)
                         {
                             // We need to work with the secure port when using a secure connection!
-                            port = 9471;
+                            port = OcpConstants.SECURE_CONNECTION_PORT;
                         }
                         if (port != Port)
                         {
