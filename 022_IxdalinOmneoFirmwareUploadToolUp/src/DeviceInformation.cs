@@ -339,7 +339,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                         // Any other port is taken as the clear port, with the secure port directly
                         // above it. A discovered port of 9470 is dialed as 9471 when secure and as
                         // 9470 when clear.
-                        usePort = bSecure ? (ushort)(port + 1) : (ushort)(port); // e.g. CSA-30 share this same capPort of 9471 for both Clear and Secure
+                        usePort = bSecure ? (ushort)(port + 1) : port; // e.g. CSA-30 share this same capPort of 9471 for both Clear and Secure
                     }
 
                     // With the default PSK identity the attempts alternate. An odd retry count
@@ -796,7 +796,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                                             // read leaves protocol at its default value, and the
                                             // network is then passed over.
                                             networkProxy.GetControlProtocol(out protocol);
-                                            if (OcaNetworkControlProtocol.Ocp == (OcaNetworkControlProtocol)protocol)
+                                            if (OcaNetworkControlProtocol.Ocp == protocol)
                                             {
                                                 ReadOnlyCollection<OcaNetworkSystemInterfaceID> ocpNetworks;
 
