@@ -284,8 +284,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.OperatingSystemComponent
             if (!Disposed)
             {
                 m_data = data;
-			    uint uiCrc = (uint)crc;
-                m_crc = uiCrc;
+                m_crc = (uint)crc;
             }
             else
             {
