@@ -523,7 +523,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload.Cap7Zynq
 
                             using (OcaDeviceManagerProxy deviceManager = new OcaDeviceManagerProxy(m_firmwareUploadManager.CommandHandlerController, sessionId))
                             {
-                                result = deviceManager.GetState(out OcaDeviceState globalDependency);
+                                result = deviceManager.GetState(out OcaDeviceState deviceState);
                             }
 
                             if (OcaStatus.OK == result)
