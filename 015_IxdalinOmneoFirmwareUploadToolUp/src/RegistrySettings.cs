@@ -146,24 +146,23 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                 var firmwarePath = new List<string>(m_firmwarePaths);
                 if (!string.IsNullOrEmpty(m_userFirmwarePath))
                 {
-                    var inList = true;
+                    var addUserPath = true;
                     // GetFullPath throws if the stored path is invalid, for example if it contains
                     // illegal characters.
                     var userPath = System.IO.Path.GetFullPath(m_userFirmwarePath);
-                    foreach (var pluginPath in firmwarePath)
+                    foreach (var listedPath in firmwarePath)
                     {
                         // Paths are compared after full resolution and without case, so "C:\fw\"
                         // and "c:\FW\..\fw\" count as the same folder.
-                        if (System.IO.Path.GetFullPath(pluginPath).Equals(userPath, StringComparison.OrdinalIgnoreCase))
+                        if (System.IO.Path.GetFullPath(listedPath).Equals(userPath, StringComparison.OrdinalIgnoreCase))
                         {
-                            // Despite its name, inList set to false means the path was already
-                            // found, so it is not added again.
-                            inList = false;
+                            // The path was already found, so it is not added again.
+                            addUserPath = false;
                             break;
                         }
                     }
 
-                    if (inList)
+                    if (addUserPath)
                     {
                         firmwarePath.Add(userPath);
                     }
