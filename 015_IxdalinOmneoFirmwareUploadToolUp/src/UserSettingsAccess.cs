@@ -310,11 +310,11 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 					StringComparison.OrdinalIgnoreCase) )
 				{
 					// initialize the firmware upload tool settings with the default image folder
-					UserSettings condition = new UserSettings();
+					UserSettings defaultSettings = new UserSettings();
 					// An image folder under Program Files is replaced with the default that a new
 					// UserSettings instance provides. The prefix check ignores case, so
 					// "c:\program files\x" also matches.
-					m_userSettings.ImageFolder = condition.ImageFolder;
+					m_userSettings.ImageFolder = defaultSettings.ImageFolder;
 				}
             }
             catch (FileNotFoundException)
