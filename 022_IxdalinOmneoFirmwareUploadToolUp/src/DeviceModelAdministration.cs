@@ -72,13 +72,13 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
           {
             // A repeated name only succeeds when the same number of identifiers all already map to
             // that exact name, ordinal compare; nothing is changed either way.
-            if (m_leadingModelIds.ContainsKey(modelName) && m_modelIdsByName.TryGetValue(modelName, out var modelIds1))
+            if (m_leadingModelIds.ContainsKey(modelName) && m_modelIdsByName.TryGetValue(modelName, out var knownModelIds))
             {
-              if (modelIds.Count == modelIds1.Count)
+              if (modelIds.Count == knownModelIds.Count)
               {
                 foreach (var modelId in modelIds)
-                  if (!m_modelNamesById.TryGetValue(modelId, out var modelName2) ||
-                      !modelName2.Equals(modelName, StringComparison.Ordinal))
+                  if (!m_modelNamesById.TryGetValue(modelId, out var knownModelName) ||
+                      !knownModelName.Equals(modelName, StringComparison.Ordinal))
                   {
                     result = false;
                     break;
