@@ -541,14 +541,14 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                 if (null != m_firmwareUploadManager)
                 {
                     Ocp1.Ocp1ServiceBrowser sb = m_firmwareUploadManager.GetServiceBrowser(registrationType, domainName) as Ocp1.Ocp1ServiceBrowser;
-                    ushort puseport = port;
+                    ushort usePort = port;
 
                     while ((OcaSessionID.Invalid == sid) && (retries > 0) && !m_bTerminating)
                     {
                         // Only the first label of a dotted host name goes to the connection, so
                         // "dev-1.local." is passed as "dev-1". A name without a dot is passed
                         // unchanged.
-                        sid = m_firmwareUploadManager.Connect(hostName, puseport,
+                        sid = m_firmwareUploadManager.Connect(hostName, usePort,
                                                               Ocp1.SocketNetworkProtocolType.Tcp,
                                                               sb,
                                                               hostName.Contains('.') ? hostName.Split('.')[0] : hostName, bSecure, pskIdentity);
@@ -560,10 +560,10 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                             // A device that restarts in bootloader mode can advertise a new port.
                             // Every later retry uses the port the browser last reported, and a
                             // port of 0 means nothing is known.
-                            if (0 != detectedPort && puseport != detectedPort)
+                            if (0 != detectedPort && usePort != detectedPort)
                             {
                                 OcfHostInterface.LogInfo("[{0}] Port change detected for device {1}:{2} to port {3}.", deviceSpecific, hostName, port, detectedPort);
-                                puseport = detectedPort;
+                                usePort = detectedPort;
                             }
 
                             // Check also for a registration type change
@@ -574,13 +574,13 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                             {
                                 if (!registrationType.Equals(detectedRegType, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    OcfHostInterface.LogInfo("[{0}] Registration type change detected for device {1}:{2} from {3} to {4}. Continue anyway", deviceSpecific, hostName, puseport, registrationType, detectedRegType);
+                                    OcfHostInterface.LogInfo("[{0}] Registration type change detected for device {1}:{2} from {3} to {4}. Continue anyway", deviceSpecific, hostName, usePort, registrationType, detectedRegType);
                                 }
                             }
 
                             retries--;
 
-                            OcfHostInterface.LogWarning("[{0}] Unable to connect to {1}:{2}, {3} retries left.", deviceSpecific, hostName, puseport, retries);
+                            OcfHostInterface.LogWarning("[{0}] Unable to connect to {1}:{2}, {3} retries left.", deviceSpecific, hostName, usePort, retries);
 
                             // There is no wait after the last failed attempt, so a call with 3
                             // retries blocks for at most about 10 seconds of sleep plus the
@@ -628,7 +628,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 
             UInt64 u64MacAddr, u64SerialNo;
             List<OcaVersion> listCompoVersion;
-            OcaVersion oc;
+            OcaVersion fixedVersion;
 
             if (!string.IsNullOrEmpty(hostName))
             {
@@ -676,8 +676,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
             listCompoVersion = new List<OcaVersion>();
             // No version is read from these devices. Every record gets the fixed version 9.99.9999
             // for component 0.
-            oc = new OcaVersion((OcaUint32)9u, (OcaUint32)99u, (OcaUint32)9999u, 0);
-            listCompoVersion.Add(oc);
+            fixedVersion = new OcaVersion((OcaUint32)9u, (OcaUint32)99u, (OcaUint32)9999u, 0);
+            listCompoVersion.Add(fixedVersion);
 
             var firmwarelabel = string.Empty;
             // Exact, case-sensitive match here, unlike the case-insensitive dispatch in
@@ -955,16 +955,16 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                 // the whole walk.
                 if (objectId.ClassIdentification.ClassID.StartsWith(OcaBlock.ClassID))
                 {
-                    using (OcaBlockProxy rootBlockProxy = new OcaBlockProxy(m_firmwareUploadManager.CommandHandlerController, sessionId, objectId.ONo))
+                    using (OcaBlockProxy blockProxy = new OcaBlockProxy(m_firmwareUploadManager.CommandHandlerController, sessionId, objectId.ONo))
                     {
                         OcaStatus rc;
-                        ReadOnlyCollection<OcaObjectIdentification> newObjects2;
-                        rc = rootBlockProxy.GetMembers(out newObjects2);
+                        ReadOnlyCollection<OcaObjectIdentification> childObjects;
+                        rc = blockProxy.GetMembers(out childObjects);
                         // A block whose members cannot be read is skipped, and the search goes on
                         // with its siblings.
                         if (rc == OcaStatus.OK)
                         {
-                            foundSerialNbAgent = FindSerialNumberAgentRecursive(newObjects2, sessionId);
+                            foundSerialNbAgent = FindSerialNumberAgentRecursive(childObjects, sessionId);
                             if (foundSerialNbAgent != OcaONo.Invalid)
                             {
                                 break;
