@@ -435,15 +435,15 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
 
                                     foreach (var physicalDeviceId in new List<ulong>(logicalDeviceEntry.ComponentStatus.Keys))
                                     {
-                                        if (!modifiedLogicalDeviceComponentProgress.TryGetValue(physicalDeviceId, out var component))
+                                        if (!modifiedLogicalDeviceComponentProgress.TryGetValue(physicalDeviceId, out var progressByComponent))
                                         {
-                                            component = new Dictionary<OmneoComponent, double>();
-                                            modifiedLogicalDeviceComponentProgress.Add(physicalDeviceId, component);
+                                            progressByComponent = new Dictionary<OmneoComponent, double>();
+                                            modifiedLogicalDeviceComponentProgress.Add(physicalDeviceId, progressByComponent);
                                         }
 
                                         foreach (var sourceComponent in new List<OmneoComponent>(logicalDeviceEntry.ComponentProgress[physicalDeviceId].Keys))
                                         {
-                                            if (!component.ContainsKey(sourceComponent))
+                                            if (!progressByComponent.ContainsKey(sourceComponent))
                                             {
                                                 modifiedLogicalDeviceComponentProgress[physicalDeviceId].Add(sourceComponent, logicalDeviceEntry.ComponentProgress[physicalDeviceId][sourceComponent]);
                                             }
