@@ -2397,7 +2397,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                                     // Collect the OCA physical devices of this upload and
                                     // start the update process on each of them before the
                                     // components are uploaded.
-                                    var deviceIds = new List<PhysicalDevice>();
+                                    var ocaDevices = new List<PhysicalDevice>();
                                     foreach (var fw in uploadData)
                                     {
                                         PhysicalDevice pd = m_deviceAdministration?.GetPhysicalDevice(fw.PhysicalDeviceId);
@@ -2409,28 +2409,28 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                                             if (FirmwareUploadManagerHelpers.REG_TYPE_OCA.Equals(pd.RegistrationType, StringComparison.OrdinalIgnoreCase) ||
                                                 FirmwareUploadManagerHelpers.REG_TYPE_OCA_SEC.Equals(pd.RegistrationType, StringComparison.OrdinalIgnoreCase))
                                             {
-                                                if(!deviceIds.Contains(pd))
-                                                    deviceIds.Add(pd);
+                                                if(!ocaDevices.Contains(pd))
+                                                    ocaDevices.Add(pd);
                                             }
                                         }
                                     }
 
-                                    foreach (var deviceId in deviceIds)
+                                    foreach (var ocaDevice in ocaDevices)
                                     {
                                         if (m_deviceInformation != null)
                                         {
                                             // Store transport type related information to NV memory of _ocp._tcp. devices
                                             // to allow reconfirming
                                             if (!m_deviceInformation.SendOcaUpdateProcess(true,
-                                                deviceId.DeviceSpecific,
-                                                deviceId.Hostname,
-                                                deviceId.Port,
-                                                deviceId.RegistrationType, deviceId.DomainName,
+                                                ocaDevice.DeviceSpecific,
+                                                ocaDevice.Hostname,
+                                                ocaDevice.Port,
+                                                ocaDevice.RegistrationType, ocaDevice.DomainName,
                                                 m_userSettings?.UseSecureConnection ?? false,
                                                 m_userSettings?.SelectedIdentity ?? String.Empty))
                                             {
                                                 OcfHostInterface.LogWarning("[{0}] StartUpdateProcess failed for OCA device {1}:{2}",
-                                                                            deviceId.DeviceSpecific, deviceId.Hostname, deviceId.Port);
+                                                                            ocaDevice.DeviceSpecific, ocaDevice.Hostname, ocaDevice.Port);
                                             }
                                         }
 
