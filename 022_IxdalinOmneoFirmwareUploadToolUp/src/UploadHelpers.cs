@@ -293,8 +293,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
             string deviceName;
             if (hostName.Contains("."))
             {
-                var enpoints = hostName.Split('.');
-                deviceName = enpoints[0];
+                var labels = hostName.Split('.');
+                deviceName = labels[0];
             }
             else
             {
@@ -328,8 +328,8 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Upload
                         {
                             macAddressBytes = new byte[] { 0x00, 0x1D, 0xC1, 0x00, 0x00, 0x00 };
                         }
-                        var hostNameEndpoints = deviceName.Split('-');
-                        var udpMacTail = hostNameEndpoints[1];
+                        var deviceNameParts = deviceName.Split('-');
+                        var udpMacTail = deviceNameParts[1];
                         if (udpMacTail.Length == 6)
                         {
                             var udpMacTailByte = HexStringToByteArray(udpMacTail);
