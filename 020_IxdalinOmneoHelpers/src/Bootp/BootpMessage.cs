@@ -295,9 +295,9 @@ namespace Ixdalin.Omneo.Helpers.Bootp
             w.Write(hardwareAddress);
             // Pads chaddr to 16 bytes. A hardware address longer than 16 bytes gives a negative
             // size here and throws.
-            byte[] clientHardwareAddress = new byte[CLIENT_HARDWARE_ADDRESS_LENGTH - hardwareAddress.Length];
-            Array.Clear(clientHardwareAddress, 0, clientHardwareAddress.Length);
-            w.Write(clientHardwareAddress);
+            byte[] clientHardwareAddressPadding = new byte[CLIENT_HARDWARE_ADDRESS_LENGTH - hardwareAddress.Length];
+            Array.Clear(clientHardwareAddressPadding, 0, clientHardwareAddressPadding.Length);
+            w.Write(clientHardwareAddressPadding);
             w.Write(ServerHostName ?? string.Empty, SERVER_HOST_NAME_LENGTH);
             w.Write(BootFileName ?? string.Empty, BOOT_FILE_NAME_LENGTH);
             if (VendorOptions == null)

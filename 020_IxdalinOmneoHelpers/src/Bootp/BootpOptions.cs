@@ -88,9 +88,9 @@ namespace Ixdalin.Omneo.Helpers.Bootp
                 endOption.Marshal(w);
                 optionsSize += endOption.Size;
                 // Write zeroes until the end of the VendorBytes
-                byte[] clientHardwareAddress = new byte[VENDOR_BYTES_LENGTH - optionsSize];
-                Array.Clear(clientHardwareAddress, 0, clientHardwareAddress.Length);                
-                w.Write(clientHardwareAddress);
+                byte[] padding = new byte[VENDOR_BYTES_LENGTH - optionsSize];
+                Array.Clear(padding, 0, padding.Length);                
+                w.Write(padding);
             }
         }
         internal virtual void Unmarshal(BinaryReader r)
