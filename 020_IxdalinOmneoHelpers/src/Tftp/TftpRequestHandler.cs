@@ -136,7 +136,7 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                 // 65535 blocks fit, 65535 * 512 bytes at the default size; a request
                                 // with both tsize and blksize options is let through because the
                                 // block size can still be raised during negotiation.
-                                if (r.Data.Length < (ushort.MaxValue * r.BlockSize) || (r.Options.ContainsKey("tsize") && r.Options.ContainsKey("blksize")))
+                                if (r.Data.Length < (ushort.MaxValue * r.BlockSize) || (r.Options.ContainsKey(TftpMessage.TransferSizeId) && r.Options.ContainsKey(TftpMessage.BlockSizeId)))
                                 {
                                     //Now, TFTP size is limited to 65535 blocks.
                                     //If option negotiation for file size. then oack will be send first.
@@ -154,10 +154,10 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                         if (r.Options.Count > 0 && 0 == nextBlockNumber)
                                         {
                                             //Start transmit with TFTP oack
-                                            if (r.Options.ContainsKey("tsize"))
+                                            if (r.Options.ContainsKey(TftpMessage.TransferSizeId))
                                             {
-                                                r.Options["tsize"] = r.Data.Length.ToString(CultureInfo.InvariantCulture);
-                                                if (r.Options.ContainsKey("blksize"))
+                                                r.Options[TftpMessage.TransferSizeId] = r.Data.Length.ToString(CultureInfo.InvariantCulture);
+                                                if (r.Options.ContainsKey(TftpMessage.BlockSizeId))
                                                 {
                                                     if (r.Data.Length >= (ushort.MaxValue * r.BlockSize))
                                                     {
@@ -167,7 +167,7 @@ namespace Ixdalin.Omneo.Helpers.Tftp
                                                         // The enlarged block size is echoed in the OACK so
                                                         // the client splits the data the same way the server
                                                         // does.
-                                                        r.Options["blksize"] = blockSize.ToString(CultureInfo.InvariantCulture);
+                                                        r.Options[TftpMessage.BlockSizeId] = blockSize.ToString(CultureInfo.InvariantCulture);
                                                     }
                                                     //else that's ok, just respond with whatever the client requested
                                                     //i.e no need to change blocksize for option negotiation
