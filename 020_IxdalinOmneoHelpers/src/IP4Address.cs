@@ -126,7 +126,7 @@ namespace Ixdalin.Omneo.Helpers
 				}
 
 				// Clear current byte value
-				uint mask = (uint)(((uint)255) << ((3 - i) * 8));
+				uint mask = ((uint)255) << ((3 - i) * 8);
 				// Set new byte value
 				uint valueMask = (((uint)value) << ((3 - i) * 8));
 

@@ -105,9 +105,9 @@ namespace Ixdalin.Omneo.Helpers
                             // message.
                             try
                             {
-                                // The cast to object makes the recursive call bind T to object,
-                                // which meets the class constraint for any value.
-                                sb.Append(GetObjectDump((object) value, indentIndex + 2, visited));
+                                // value is typed object, so the recursive call binds T to
+                                // object, which meets the class constraint for any value.
+                                sb.Append(GetObjectDump(value, indentIndex + 2, visited));
                             }
                             catch (Exception ex)
                             {
@@ -153,7 +153,7 @@ namespace Ixdalin.Omneo.Helpers
 
                                 try
                                 {
-                                    sb.Append(GetObjectDump((object) childEnumerator.Current,
+                                    sb.Append(GetObjectDump(childEnumerator.Current,
                                                             indentIndex + 2, visited));
                                 
                             } 
