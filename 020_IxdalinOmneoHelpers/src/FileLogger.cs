@@ -156,15 +156,15 @@ namespace Ixdalin.Omneo.Helpers
         /// </summary>
         private void FlushLogHistory()
         {
-            var Log = GetSortedLogFiles(LogLocation, LogPrefix);
+            var logFiles = GetSortedLogFiles(LogLocation, LogPrefix);
 
-            while (Log.Count > MAX_LOGS)
+            while (logFiles.Count > MAX_LOGS)
             {
-                if (File.Exists(Log[0]))
+                if (File.Exists(logFiles[0]))
                 {
                     try
                     {
-                        File.Delete(Log[0]);
+                        File.Delete(logFiles[0]);
                     }
                     catch
                     {
@@ -174,7 +174,7 @@ namespace Ixdalin.Omneo.Helpers
 
                 // The entry is removed from the list even when deletion fails, so the loop always
                 // ends.
-                Log.RemoveAt(0);
+                logFiles.RemoveAt(0);
             }
         }
 
