@@ -36,7 +36,7 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.Helpers
             }
 
 			// Check if Adapter is still the same
-			int? nic = (int)userSettings.NetworkInterfaceIndex;
+			int? nic = userSettings.NetworkInterfaceIndex;
 		    // cancelReset is required by the selector's ref signature; its value after the call is
 		    // not read here.
 		    bool cancelReset = false;
