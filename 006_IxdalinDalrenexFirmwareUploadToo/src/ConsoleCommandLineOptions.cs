@@ -231,11 +231,9 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
 					else
 					{
 						// And also validate if the CAPFW can be loaded at all
-						KeyValuePair<string, List<string>> capFDevice = capFAllFwDevice.Value;
-
 						// The image is loaded only to check that it can be loaded; it is disposed
 						// at once.
-						using (FirmwareImageFile st = FirmwareImageFile.Load(capFDevice.Key, true))
+						using (FirmwareImageFile st = FirmwareImageFile.Load(capFAllFwDevice.Value.Key, true))
 						{
 							if (null == st)
 							{
@@ -343,7 +341,6 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
 				// empty.
 				if (false == capFwPair.Value.Contains(device))
 				{
-					capFwPair = capFwToDevices[index];
 					capFwPair.Value.Add(device);
 					allDevices.Add(device);
 				}
