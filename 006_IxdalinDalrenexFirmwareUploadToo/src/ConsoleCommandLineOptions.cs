@@ -233,9 +233,9 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
 						// And also validate if the CAPFW can be loaded at all
 						// The image is loaded only to check that it can be loaded; it is disposed
 						// at once.
-						using (FirmwareImageFile st = FirmwareImageFile.Load(capFAllFwDevice.Value.Key, true))
+						using (FirmwareImageFile firmwareImage = FirmwareImageFile.Load(capFAllFwDevice.Value.Key, true))
 						{
-							if (null == st)
+							if (null == firmwareImage)
 							{
 								Console.WriteLine("Firmware file {0} cannot be loaded, please specify a proper firmware file (index={1})", capFAllFwDevice.Value.Key, capFAllFwDevice.Key);
 								bSuccess = false;
