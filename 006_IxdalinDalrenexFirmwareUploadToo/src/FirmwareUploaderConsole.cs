@@ -270,14 +270,14 @@ namespace Ixdalin.Dalrenex.FirmwareUploadTool
                     }
 
                     var deviceStringBuilder = new StringBuilder();
-                    foreach (var foundDevName in devicesList)
+                    foreach (var missingDevName in devicesList)
                     {
                         if (deviceStringBuilder.Length != 0)
                         {
                             deviceStringBuilder.Append(',');
                         }
 
-                        deviceStringBuilder.Append(foundDevName);
+                        deviceStringBuilder.Append(missingDevName);
                     }
 
                     Console.WriteLine("Not all devices ({0}) have been discovered in time, the upload process cannot be started", deviceStringBuilder.ToString());
