@@ -1,315 +1,170 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 namespace Oca.Occ.Proxies.Agents.Events
 {
-    using Oca.Occ.DataTypes;
-    using Oca.Occ.DataTypes.Framework;
-    using Oca.Occ.DataTypes.Agent;
-    using Oca.Occ.DataTypes.Worker;
-    using Oca.Occ.DataTypes.EventSubscription;
     using Oca.Occ.Proxies.Events;
-    /// <summary>
-    ///    ClassGroup OcaRamperStateChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperStateChangedEventArgs : Oca.Occ.Proxies.Events.PropertyChangedEventArgs
+    using Oca.Occ.DataTypes.Framework;
+    using Oca.Occ.DataTypes.EventSubscription;
+    using Oca.Occ.DataTypes;
+    public partial class OcaRamperEventHandler : OcaAgentEventHandler
     {
         /// <summary>
-        /// Value of the argument State
+        /// Parameterless constructor for subclasses only; it sets up no host interface, director,
+        /// object number or role.
         /// </summary>
-		private OcaRamperState m_state;
-
-        #region Public Properties
+        protected OcaRamperEventHandler()
+        {
+        }
         
         /// <summary>
-        /// Gets the value of the argument State
+        /// Forwards to the main constructor using the process-wide OCF host interface and director,
+        /// so every instance built this way shares those two.
         /// </summary>
-        public OcaRamperState State
+        [Obsolete("Use the constructor version that accepts an OCF host interface and director instance.")]
+        public OcaRamperEventHandler(OcaONo objectNumber, OcaBoolean lockable, OcaString role):this(HostInterface.Interfaces.OcfHostInterface.Instance, Ocf.Interfaces.DirectorInstance.Director,
+              objectNumber,
+              lockable,
+              role)
         {
-            get
-            {
-                return m_state;
-            }
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperStateChangedEventArgs.
-        /// </summary>
-        internal OcaRamperStateChangedEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                OcaRamperState state,
-                Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType) :
-            base(sessionID, context, emitterONo, changeType)
-        {
-            // Fixed at construction; the class has no setter.
-            m_state = state;
-        }
-    }
-    /// <summary>
-    ///    ClassGroup OcaRamperRampedPropertyChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperRampedPropertyChangedEventArgs : Oca.Occ.Proxies.Events.PropertyChangedEventArgs
-    {
-        /// <summary>
-        /// Value of the argument RampedProperty
-        /// </summary>
-		private Oca.Occ.DataTypes.Framework.OcaProperty m_rampedProperty;
 
-        #region Public Properties
-        
         /// <summary>
-        /// Gets the value of the argument RampedProperty
+        /// Raised by the protected raise_ methods below, one event for each ramper property or
+        /// notification.
         /// </summary>
-        public Oca.Occ.DataTypes.Framework.OcaProperty RampedProperty
+        public event EventHandler<OcaRamperStateChangedEventArgs> StateChanged;
+        protected void raise_StateChanged(Object param0, OcaRamperStateChangedEventArgs param1)
         {
-            get
+            // Copy the delegate to a local first, so a handler that unsubscribes on another thread
+            // between the null check and the call cannot cause a NullReferenceException.
+            EventHandler<OcaRamperStateChangedEventArgs> handler = StateChanged;
+            if (handler != null)
             {
-                return m_rampedProperty;
+                // Handlers run synchronously on the caller's thread, and an exception from one
+                // stops the rest of the invocation list.
+                handler(param0, param1);
             }
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperRampedPropertyChangedEventArgs.
-        /// </summary>
-        internal OcaRamperRampedPropertyChangedEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                Oca.Occ.DataTypes.Framework.OcaProperty rampedProperty,
-                Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType) :
-            base(sessionID, context, emitterONo, changeType)
+        public event EventHandler<OcaRamperRampedPropertyChangedEventArgs> RampedPropertyChanged;
+        protected void raise_RampedPropertyChanged(Object param0, OcaRamperRampedPropertyChangedEventArgs param1)
         {
-            // Keeps a reference to the property object passed in rather than a copy made here, so
-            // a later change to that object would show through this event.
-            m_rampedProperty = rampedProperty;
+            EventHandler<OcaRamperRampedPropertyChangedEventArgs> handler = RampedPropertyChanged;
+            if (handler != null)
+            {
+                handler(param0, param1);
+            }
         }
-    }
-    /// <summary>
-    ///    ClassGroup OcaRamperTimeModeChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperTimeModeChangedEventArgs : Oca.Occ.Proxies.Events.PropertyChangedEventArgs
-    {
+        public event EventHandler<OcaRamperTimeModeChangedEventArgs> TimeModeChanged;
+        protected void raise_TimeModeChanged(Object param0, OcaRamperTimeModeChangedEventArgs param1)
+        {
+            EventHandler<OcaRamperTimeModeChangedEventArgs> handler = TimeModeChanged;
+            if (handler != null)
+            {
+                handler(param0, param1);
+            }
+        }
+        public event EventHandler<OcaRamperStartTimeChangedEventArgs> StartTimeChanged;
+        protected void raise_StartTimeChanged(Object param0, OcaRamperStartTimeChangedEventArgs param1)
+        {
+            EventHandler<OcaRamperStartTimeChangedEventArgs> handler = StartTimeChanged;
+            if (handler != null)
+            {
+                handler(param0, param1);
+            }
+        }
+        public event EventHandler<OcaRamperDurationChangedEventArgs> DurationChanged;
+        protected void raise_DurationChanged(Object param0, OcaRamperDurationChangedEventArgs param1)
+        {
+            EventHandler<OcaRamperDurationChangedEventArgs> handler = DurationChanged;
+            if (handler != null)
+            {
+                handler(param0, param1);
+            }
+        }
+        public event EventHandler<OcaRamperInterpolationLawChangedEventArgs> InterpolationLawChanged;
+        protected void raise_InterpolationLawChanged(Object param0, OcaRamperInterpolationLawChangedEventArgs param1)
+        {
+            EventHandler<OcaRamperInterpolationLawChangedEventArgs> handler = InterpolationLawChanged;
+            if (handler != null)
+            {
+                handler(param0, param1);
+            }
+        }
+        public event EventHandler<OcaRamperGoalChangedEventArgs> GoalChanged;
+        protected void raise_GoalChanged(Object param0, OcaRamperGoalChangedEventArgs param1)
+        {
+            EventHandler<OcaRamperGoalChangedEventArgs> handler = GoalChanged;
+            if (handler != null)
+            {
+                handler(param0, param1);
+            }
+        }
         /// <summary>
-        /// Value of the argument TimeMode
+        /// Unlike the other events, this one reports that a ramp finished rather than a property
+        /// change.
         /// </summary>
-		private OcaTimeMode m_timeMode;
+        public event EventHandler<OcaRamperRampEndEventArgs> RampEnd;
+        protected void raise_RampEnd(Object param0, OcaRamperRampEndEventArgs param1)
+        {
+            EventHandler<OcaRamperRampEndEventArgs> handler = RampEnd;
+            if (handler != null)
+            {
+                handler(param0, param1);
+            }
+        }
 
-        #region Public Properties
-        
         /// <summary>
-        /// Gets the value of the argument TimeMode
+        /// Internal entry points that take raw native pointers. Each forwards unchanged to the
+        /// matching On method, which owns any conversion to managed types.
         /// </summary>
-        public OcaTimeMode TimeMode
+        internal unsafe void InternalOnStateChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaRamperState state, OcaPropertyChangeType changeType)
         {
-            get
-            {
-                return m_timeMode;
-            }
+            this.OnStateChanged(sessionID, context, emitterONo, state, changeType);
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperTimeModeChangedEventArgs.
-        /// </summary>
-        internal OcaRamperTimeModeChangedEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                OcaTimeMode timeMode,
-                Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType) :
-            base(sessionID, context, emitterONo, changeType)
-        {
-            // Holds the time mode the emitter reported.
-            m_timeMode = timeMode;
-        }
-    }
-    /// <summary>
-    ///    ClassGroup OcaRamperStartTimeChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperStartTimeChangedEventArgs : Oca.Occ.Proxies.Events.PropertyChangedEventArgs
-    {
-        /// <summary>
-        /// Value of the argument StartTime
-        /// </summary>
-		private OcaTimeNTP m_startTime;
 
-        #region Public Properties
-        
         /// <summary>
-        /// Gets the value of the argument StartTime
+        /// rampedProperty and context are unmanaged pointers and are only valid for the length of
+        /// the call.
         /// </summary>
-        public OcaTimeNTP StartTime
+        internal unsafe void InternalOnRampedPropertyChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, global::OcaProperty* rampedProperty, OcaPropertyChangeType changeType)
         {
-            get
-            {
-                return m_startTime;
-            }
+            this.OnRampedPropertyChanged(sessionID, context, emitterONo, rampedProperty, changeType);
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperStartTimeChangedEventArgs.
-        /// </summary>
-        internal OcaRamperStartTimeChangedEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                OcaTimeNTP startTime,
-                Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType) :
-            base(sessionID, context, emitterONo, changeType)
-        {
-            // Holds the start time in the emitter's NTP format, unconverted.
-            m_startTime = startTime;
-        }
-    }
-    /// <summary>
-    ///    ClassGroup OcaRamperDurationChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperDurationChangedEventArgs : Oca.Occ.Proxies.Events.PropertyChangedEventArgs
-    {
-        /// <summary>
-        /// Value of the argument Duration
-        /// </summary>
-		private OcaTimeInterval m_duration;
 
-        #region Public Properties
-        
-        /// <summary>
-        /// Gets the value of the argument Duration
-        /// </summary>
-        public OcaTimeInterval Duration
+        internal unsafe void InternalOnTimeModeChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaTimeMode timeMode, OcaPropertyChangeType changeType)
         {
-            get
-            {
-                return m_duration;
-            }
+            this.OnTimeModeChanged(sessionID, context, emitterONo, timeMode, changeType);
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperDurationChangedEventArgs.
-        /// </summary>
-        internal OcaRamperDurationChangedEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                OcaTimeInterval duration,
-                Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType) :
-            base(sessionID, context, emitterONo, changeType)
-        {
-            // Holds the duration interval as reported.
-            m_duration = duration;
-        }
-    }
-    /// <summary>
-    ///    ClassGroup OcaRamperInterpolationLawChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperInterpolationLawChangedEventArgs : Oca.Occ.Proxies.Events.PropertyChangedEventArgs
-    {
-        /// <summary>
-        /// Value of the argument InterpolationLaw
-        /// </summary>
-		private OcaRamperInterpolationLaw m_interpolationLaw;
 
-        #region Public Properties
-        
-        /// <summary>
-        /// Gets the value of the argument InterpolationLaw
-        /// </summary>
-        public OcaRamperInterpolationLaw InterpolationLaw
+        internal unsafe void InternalOnStartTimeChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, UInt64 startTime, OcaPropertyChangeType changeType)
         {
-            get
-            {
-                return m_interpolationLaw;
-            }
+            this.OnStartTimeChanged(sessionID, context, emitterONo, startTime, changeType);
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperInterpolationLawChangedEventArgs.
-        /// </summary>
-        internal OcaRamperInterpolationLawChangedEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                OcaRamperInterpolationLaw interpolationLaw,
-                Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType) :
-            base(sessionID, context, emitterONo, changeType)
-        {
-            // Holds the interpolation law as reported.
-            m_interpolationLaw = interpolationLaw;
-        }
-    }
-    /// <summary>
-    ///    ClassGroup OcaRamperGoalChangedEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperGoalChangedEventArgs : Oca.Occ.Proxies.Events.PropertyChangedEventArgs
-    {
-        /// <summary>
-        /// Value of the argument Goal
-        /// </summary>
-		private OcaFloat64 m_goal;
 
-        #region Public Properties
-        
-        /// <summary>
-        /// Gets the value of the argument Goal
-        /// </summary>
-        public OcaFloat64 Goal
+        internal unsafe void InternalOnDurationChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, Single duration, OcaPropertyChangeType changeType)
         {
-            get
-            {
-                return m_goal;
-            }
+            this.OnDurationChanged(sessionID, context, emitterONo, duration, changeType);
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperGoalChangedEventArgs.
-        /// </summary>
-        internal OcaRamperGoalChangedEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                OcaFloat64 goal,
-                Oca.Occ.DataTypes.EventSubscription.OcaPropertyChangeType changeType) :
-            base(sessionID, context, emitterONo, changeType)
-        {
-            // Holds the goal as a 64-bit value, matching SetGoal.
-            m_goal = goal;
-        }
-    }
-    /// <summary>
-    ///    ClassGroup OcaRamperRampEndEventArgs contains event arguments for the OCA class OcaRamperEventHandler
-    /// </summary>
-	public sealed class OcaRamperRampEndEventArgs : Oca.Occ.Proxies.Events.OcaEventArgs
-    {
-        /// <summary>
-        /// Value of the argument Complete
-        /// </summary>
-		private OcaBoolean m_complete;
 
-        #region Public Properties
-        
-        /// <summary>
-        /// Gets the value of the argument Complete
-        /// </summary>
-        public OcaBoolean Complete
+        internal unsafe void InternalOnInterpolationLawChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, OcaRamperInterpolationLaw interpolationLaw, OcaPropertyChangeType changeType)
         {
-            get
-            {
-                return m_complete;
-            }
+            this.OnInterpolationLawChanged(sessionID, context, emitterONo, interpolationLaw, changeType);
         }
-        #endregion
-        /// <summary>
-        /// Instantiates a new object OcaRamperRampEndEventArgs.
-        /// </summary>
-        internal OcaRamperRampEndEventArgs(
-                OcaSessionID sessionID,
-                Oca.Occ.DataTypes.OcaBlob context,
-                OcaONo emitterONo,
-                OcaBoolean complete) :
-            base(sessionID, context, emitterONo)
+
+        internal unsafe void InternalOnGoalChanged(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, Double goal, OcaPropertyChangeType changeType)
         {
-            // This event derives from OcaEventArgs rather than PropertyChangedEventArgs, so it
-            // carries no change type, only whether the ramp completed.
-            m_complete = complete;
+            this.OnGoalChanged(sessionID, context, emitterONo, goal, changeType);
+        }
+
+        /// <summary>
+        /// complete arrives as a single byte from native code; U1 marshaling maps zero to false and
+        /// any other value to true.
+        /// </summary>
+        internal unsafe void InternalOnRampEnd(UInt16 sessionID, global::OcaBlob* context, UInt32 emitterONo, [MarshalAs(UnmanagedType.U1)] bool complete)
+        {
+            this.OnRampEnd(sessionID, context, emitterONo, complete);
         }
     }
 }
