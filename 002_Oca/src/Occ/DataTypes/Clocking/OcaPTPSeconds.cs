@@ -519,7 +519,6 @@ namespace Oca.Occ.DataTypes.Clocking
 			OcaUint64 ocaUint = (OcaUint64)281474976710655UL;
 			if (seconds > ocaUint)
 			{
-				ocaUint = (OcaUint64)281474976710655UL;
 				throw new ArgumentOutOfRangeException("seconds", string.Format(CultureInfo.InvariantCulture, "The maximum value is {0}", new object[]
 				{
 					ocaUint
