@@ -516,12 +516,12 @@ namespace Oca.Occ.DataTypes.Clocking
 		/// </summary>
 		private static void CheckConstructorArguments(OcaUint64 seconds)
 		{
-			OcaUint64 ocaUint = (OcaUint64)281474976710655UL;
-			if (seconds > ocaUint)
+			OcaUint64 maximum = (OcaUint64)281474976710655UL;
+			if (seconds > maximum)
 			{
 				throw new ArgumentOutOfRangeException("seconds", string.Format(CultureInfo.InvariantCulture, "The maximum value is {0}", new object[]
 				{
-					ocaUint
+					maximum
 				}));
 			}
 		}
