@@ -110,9 +110,9 @@ namespace Oca.Occ.DataTypes.Library
         {
             int __ret;
             Oca.Occ.DataTypes.Framework.OcaONo __0 = this.TargetBlockONo;
-            OcaLibVolIdentifier __1v3 = this.ParamSetIdentifier;
+            OcaLibVolIdentifier paramSetIdentifier = this.ParamSetIdentifier;
             // Combines the nested identifier's hash with the target number using XOR.
-            __ret = __1v3.GetHashCode() ^ __0.GetHashCode();
+            __ret = paramSetIdentifier.GetHashCode() ^ __0.GetHashCode();
             global::System.GC.KeepAlive(this);
             return __ret;
         }

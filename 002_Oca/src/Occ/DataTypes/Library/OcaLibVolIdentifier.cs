@@ -107,9 +107,9 @@ namespace Oca.Occ.DataTypes.Library
             int __1;
             {
                 Oca.Occ.DataTypes.Framework.OcaONo __0 = this.Library;
-                OcaLibVolID __1v4 = this.ID;
+                OcaLibVolID id = this.ID;
                 // XOR of ID and library hashes, so swapped numeric values may collide.
-                __1 = __1v4.GetHashCode() ^ __0.GetHashCode();
+                __1 = id.GetHashCode() ^ __0.GetHashCode();
             }
             __ret = __1;
             global::System.GC.KeepAlive(this);
