@@ -75,11 +75,11 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaSwitchConstructionParameters*)Native)->MinPosition;
-                var ____result = (OcaUint16)__ret;
+                var result = (OcaUint16)__ret;
                 // Keeps this object alive until the native read is done, so the block is not freed
                 // while the field is read.
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set
@@ -98,9 +98,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaSwitchConstructionParameters*)Native)->MaxPosition;
-                var ____result = (OcaUint16)__ret;
+                var result = (OcaUint16)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set
@@ -120,9 +120,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaSwitchConstructionParameters*)Native)->PositionNames;
-                var ____result = OcaStringListMarshaler.ConvertNativeToManaged(__ret);
+                var result = OcaStringListMarshaler.ConvertNativeToManaged(__ret);
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
         }
         
@@ -135,9 +135,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaSwitchConstructionParameters*)Native)->PositionEnable;
-                var ____result = OcaBooleanListMarshaler.ConvertNativeToManaged(__ret);
+                var result = OcaBooleanListMarshaler.ConvertNativeToManaged(__ret);
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
         }
         

@@ -66,9 +66,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaTemperatureActuatorConstructionParameters*)Native)->MinTemperature;
-                var ____result = (OcaTemperature)__ret;
+                var result = (OcaTemperature)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set
@@ -87,9 +87,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaTemperatureActuatorConstructionParameters*)Native)->MaxTemperature;
-                var ____result = (OcaTemperature)__ret;
+                var result = (OcaTemperature)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set

@@ -66,9 +66,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaUint16ActuatorConstructionParameters*)Native)->MinSetting;
-                var ____result = (OcaUint16)__ret;
+                var result = (OcaUint16)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set
@@ -87,9 +87,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaUint16ActuatorConstructionParameters*)Native)->MaxSetting;
-                var ____result = (OcaUint16)__ret;
+                var result = (OcaUint16)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set

@@ -65,9 +65,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaUint64ActuatorConstructionParameters*)Native)->MinSetting;
-                var ____result = (OcaUint64)__ret;
+                var result = (OcaUint64)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set
@@ -86,9 +86,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaUint64ActuatorConstructionParameters*)Native)->MaxSetting;
-                var ____result = (OcaUint64)__ret;
+                var result = (OcaUint64)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set

@@ -66,9 +66,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaUint8ActuatorConstructionParameters*)Native)->MinSetting;
-                var ____result = (OcaUint8)__ret;
+                var result = (OcaUint8)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set
@@ -87,9 +87,9 @@ namespace Oca.Occ.ConstructionParameters.Workers.Actuators
             get
             {
                 var __ret = ((global::OcaUint8ActuatorConstructionParameters*)Native)->MaxSetting;
-                var ____result = (OcaUint8)__ret;
+                var result = (OcaUint8)__ret;
                 GC.KeepAlive(this);
-                return ____result;
+                return result;
             }
             
             set
