@@ -24,7 +24,7 @@ using Oca.Ocf.Interfaces;
 		{
 			// Stays false until the native proxy is attached, so any throw before that point makes
 			// the finally block release the base state.
-			bool ____ocfCtorComplete = false;
+			bool constructed = false;
 			try {
 				if (null == (object) controller) {
 					throw new ArgumentNullException ("controller");
@@ -61,9 +61,9 @@ using Oca.Ocf.Interfaces;
 				// finished using them.
 				GC.KeepAlive (controller);
 				GC.KeepAlive (this);
-				____ocfCtorComplete = true;
+				constructed = true;
 			} finally {
-				if (!____ocfCtorComplete) {
+				if (!constructed) {
 					base.Dispose (true);
 				}
 			}

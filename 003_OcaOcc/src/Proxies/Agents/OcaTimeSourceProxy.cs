@@ -22,7 +22,7 @@ using Oca.Ocf.Interfaces;
 
 		public unsafe OcaTimeSourceProxy(IOcaCommandHandlerController controller, OcaSessionID sessionID, OcaONo targetONo) : base(controller)
 		{
-			bool ____ocfCtorComplete = false;
+			bool constructed = false;
 			try {
 				if (null == (object) controller) {
 					throw new ArgumentNullException ("controller");
@@ -55,9 +55,9 @@ using Oca.Ocf.Interfaces;
 				Native = (global::OcaRootProxy*) nativeProxy;
 				GC.KeepAlive (controller);
 				GC.KeepAlive (this);
-				____ocfCtorComplete = true;
+				constructed = true;
 			} finally {
-				if (!____ocfCtorComplete) {
+				if (!constructed) {
 					// Undoes the base setup when validation or native construction fails, so no
 					// half-built proxy keeps native state.
 					base.Dispose (true);
