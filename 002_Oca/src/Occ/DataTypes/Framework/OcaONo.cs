@@ -18,14 +18,14 @@ public struct OcaONo : IFormattable, IComparable<OcaONo>, IEquatable<OcaONo>
 		get
 		{
 			OcaONo result = new OcaONo(0u);
-			return (OcaONo)result;
+			return result;
 		}
 	}
 
 	public static explicit operator OcaONo(uint value)
 	{
 		OcaONo result = new OcaONo(value);
-		return (OcaONo)result;
+		return result;
 	}
 
 	public static implicit operator uint(OcaONo value)
