@@ -17,15 +17,13 @@ public struct OcaONo : IFormattable, IComparable<OcaONo>, IEquatable<OcaONo>
 		[return: MarshalAs(UnmanagedType.Struct)]
 		get
 		{
-			OcaONo result = new OcaONo(0u);
-			return result;
+			return new OcaONo(0u);
 		}
 	}
 
 	public static explicit operator OcaONo(uint value)
 	{
-		OcaONo result = new OcaONo(value);
-		return result;
+		return new OcaONo(value);
 	}
 
 	public static implicit operator uint(OcaONo value)
