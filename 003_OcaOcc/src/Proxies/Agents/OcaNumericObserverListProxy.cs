@@ -185,7 +185,7 @@ using Oca.Occ.Proxies.Agents;
             // reads Native, after the last managed use of this.
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ using Oca.Occ.Proxies.Agents;
             // the other calls.
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -376,7 +376,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ using Oca.Occ.Proxies.Agents;
 
             GC.KeepAlive(this);
 
-            return (OcaStatus)ret;
+            return ret;
         }
 
 #endregion Proxy methods

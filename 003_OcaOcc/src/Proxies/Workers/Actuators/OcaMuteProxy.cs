@@ -69,7 +69,7 @@ using OcaMuteState_Native = Oca.Occ.DataTypes.Worker.OcaMuteState;
 			__retVal = ((OcaMuteProxy_Native*)Native)->SetState((OcaMuteState_Native)state);
 			// Stops the proxy from being finalized while the native call is still running.
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 
 		/// <summary>
@@ -80,7 +80,7 @@ using OcaMuteState_Native = Oca.Occ.DataTypes.Worker.OcaMuteState;
 			OcaStatus __retVal;
 			__retVal = ((OcaMuteProxy_Native*)Native)->EndSetState((uint)handle);
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 
 	}

@@ -66,7 +66,7 @@ using IOcaCommandHandlerController_Native = global::IOcaCommandHandlerController
 			__retVal = ((OcaPanBalanceProxy_Native*)Native)->SetPosition((float)position);
 			// Stops the proxy from being finalized while the native call is still running.
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 
 		/// <summary>
@@ -77,7 +77,7 @@ using IOcaCommandHandlerController_Native = global::IOcaCommandHandlerController
 			OcaStatus __retVal;
 			__retVal = ((OcaPanBalanceProxy_Native*)Native)->EndSetPosition((uint)handle);
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 
 		public unsafe OcaStatus SetMidpointGain(Oca.Occ.DataTypes.Worker.OcaDB midpointGain)
@@ -86,7 +86,7 @@ using IOcaCommandHandlerController_Native = global::IOcaCommandHandlerController
 			// The gain in dB is passed as a plain float, and no range check happens on this side.
 			__retVal = ((OcaPanBalanceProxy_Native*)Native)->SetMidpointGain((float)midpointGain);
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 
 		/// <summary>
@@ -97,7 +97,7 @@ using IOcaCommandHandlerController_Native = global::IOcaCommandHandlerController
 			OcaStatus __retVal;
 			__retVal = ((OcaPanBalanceProxy_Native*)Native)->EndSetMidpointGain((uint)handle);
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 	}
 }

@@ -67,7 +67,7 @@ using OcaPolarityState_Native = Oca.Occ.DataTypes.Worker.OcaPolarityState;
 			// values.
 			__retVal = ((OcaPolarityProxy_Native*)Native)->SetState((OcaPolarityState_Native)state);
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 
 		/// <summary>
@@ -78,7 +78,7 @@ using OcaPolarityState_Native = Oca.Occ.DataTypes.Worker.OcaPolarityState;
 			OcaStatus __retVal;
 			__retVal = ((OcaPolarityProxy_Native*)Native)->EndSetState((uint)handle);
 			System.GC.KeepAlive(this);
-			return (OcaStatus)__retVal;
+			return __retVal;
 		}
 
 	}
