@@ -73,7 +73,7 @@ public OcaStatus GenerateKeyPair(OcaString alias, OmneoCertificateKeyPairOptions
     System.GC.KeepAlive(alias);
     System.GC.KeepAlive(options);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -86,7 +86,7 @@ public OcaStatus EndGenerateKeyPair(OcaUint32 handle)
     // is that command's result.
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndGenerateKeyPair(this, handle);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -118,7 +118,7 @@ public OcaStatus ImportKeyPair(OcaString alias, OcaString keyData, OcaString key
     System.GC.KeepAlive(keyData);
     System.GC.KeepAlive(key);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -131,7 +131,7 @@ public OcaStatus EndImportKeyPair(OcaUint32 handle)
     // belongs to a different command.
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndImportKeyPair(this, handle);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -150,7 +150,7 @@ public OcaStatus DeleteKeyPair(OcaString alias)
     // returns.
     System.GC.KeepAlive(alias);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -161,7 +161,7 @@ public OcaStatus EndDeleteKeyPair(OcaUint32 handle)
 {
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndDeleteKeyPair(this, handle);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -186,7 +186,7 @@ public OcaStatus ImportCertificate(OcaString alias, OcaString certData)
     System.GC.KeepAlive(alias);
     System.GC.KeepAlive(certData);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -197,7 +197,7 @@ public OcaStatus EndImportCertificate(OcaUint32 handle)
 {
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndImportCertificate(this, handle);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -214,7 +214,7 @@ public OcaStatus DeleteCertificate(OcaString alias)
         this, alias);
     System.GC.KeepAlive(alias);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -226,7 +226,7 @@ public OcaStatus EndDeleteCertificate(OcaUint32 handle)
     // Pass the handle from the matching DeleteCertificate invoke.
     OcaStatus result = NativeMethods.OmneoCertificateAgentProxy_EndDeleteCertificate(this, handle);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 #endregion
 } // End of class OmneoCertificateAgentProxy

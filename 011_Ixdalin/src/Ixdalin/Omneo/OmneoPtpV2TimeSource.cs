@@ -26,7 +26,7 @@ namespace Ixdalin.Omneo
 			// Keeps this wrapper reachable until the native call returns, so finalization cannot
 			// free the object behind Native mid-call.
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		public unsafe OcaStatus SetSlaveOnly(OcaBoolean slaveOnly)
@@ -34,7 +34,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_slave_only(Native, slaveOnly);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		public unsafe OcaStatus SetPriority1(OcaUint8 priority)
@@ -42,7 +42,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_priority1(Native, priority);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		public unsafe OcaStatus SetPriority2(OcaUint8 priority)
@@ -50,7 +50,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_priority2(Native, priority);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		public unsafe OcaStatus SetDomainNumber(OcaUint8 domainNumber)
@@ -58,7 +58,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_domain_number(Native, domainNumber);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		public unsafe OcaStatus SetSyncInterval(OcaInt8 syncInterval)
@@ -66,7 +66,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_sync_interval(Native, syncInterval);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		public unsafe OcaStatus SetAnnounceInterval(OcaInt8 announceInterval)
@@ -74,7 +74,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_announce_interval(Native, announceInterval);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		public unsafe OcaStatus SetMulticastPortTtl(OcaUint8 ttl)
@@ -82,7 +82,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_multicast_port_ttl(Native, ttl);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -96,7 +96,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_ptp_v2_time_source_agent_set_multiple(Native, mask, (uint)mode, slaveOnly, priority1, priority2, domainNumber, syncInterval, announceInterval, ttl);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>

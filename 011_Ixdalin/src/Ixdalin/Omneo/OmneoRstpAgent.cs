@@ -35,7 +35,7 @@ public OcaStatus SetBridgePriority(OmneoRstpBridgePriority bridgePriority)
     // Keeps this object reachable until the native call returns, so a finalizer cannot release
     // Native while the call still uses it.
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -48,7 +48,7 @@ public OcaStatus Configure(OcaUint16 maximumAge, OcaUint16 helloTime, OcaUint16 
     OcaStatus result = NativeMethods.OmneoRstpAgent_Configure(
         Native, (ushort)maximumAge, (ushort)helloTime, (ushort)forwardDelay);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>

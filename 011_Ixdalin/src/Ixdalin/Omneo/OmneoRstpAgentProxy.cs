@@ -60,7 +60,7 @@ public OcaStatus SetBridgePriority(OmneoRstpBridgePriority bridgePriority)
         this, bridgePriority);
     // Stops the proxy from being finalized while the native call still uses its Native handle.
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -73,7 +73,7 @@ public OcaStatus EndSetBridgePriority(OcaUint32 handle)
     // result.
     OcaStatus result = NativeMethods.OmneoRstpAgentProxy_EndSetBridgePriority(this, handle);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -86,7 +86,7 @@ public OcaStatus Configure(OcaUint16 maximumAge, OcaUint16 helloTime, OcaUint16 
     OcaStatus result = NativeMethods.OmneoRstpAgentProxy_Configure(
         this, (ushort)maximumAge, (ushort)helloTime, (ushort)forwardDelay);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 /// <summary>
@@ -98,7 +98,7 @@ public OcaStatus EndConfigure(OcaUint32 handle)
     // Pass the handle from the matching Configure invoke.
     OcaStatus result = NativeMethods.OmneoRstpAgentProxy_EndConfigure(this, handle);
     System.GC.KeepAlive(this);
-    return (OcaStatus)result;
+    return result;
 }
 
 #endregion

@@ -28,7 +28,7 @@ namespace Ixdalin.Omneo
 			// reading them.
 			GC.KeepAlive(serialNumber);
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		#endregion

@@ -44,7 +44,7 @@ namespace Ixdalin.Omneo
 
 			GC.KeepAlive(receiverAddress);
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -61,7 +61,7 @@ namespace Ixdalin.Omneo
 
 			GC.KeepAlive(receiverAddress);
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -73,7 +73,7 @@ namespace Ixdalin.Omneo
 			OcaStatus result = NativeMethods.omneo_stream_network_bridge_stop_receiving(Native, channel);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 	}
 }

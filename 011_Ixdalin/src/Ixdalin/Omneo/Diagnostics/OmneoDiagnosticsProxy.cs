@@ -46,7 +46,7 @@ namespace Ixdalin.Omneo.Diagnostics
 			OcaStatus result = NativeMethods.omneo_diagnostics_agent_clear_heap_statistics(Native);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -58,7 +58,7 @@ namespace Ixdalin.Omneo.Diagnostics
 			OcaStatus result = NativeMethods.omneo_diagnostics_agent_end_clear_heap_statistics(Native, handle);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace Ixdalin.Omneo.Diagnostics
 			OcaStatus result = NativeMethods.omneo_diagnostics_agent_clear_stack_statistics(Native);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -82,7 +82,7 @@ namespace Ixdalin.Omneo.Diagnostics
 			OcaStatus result = NativeMethods.omneo_diagnostics_agent_end_clear_stack_statistics(Native, handle);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -94,7 +94,7 @@ namespace Ixdalin.Omneo.Diagnostics
 			OcaStatus result = NativeMethods.omneo_diagnostics_agent_clear_performance_indicators(Native);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace Ixdalin.Omneo.Diagnostics
 			OcaStatus result = NativeMethods.omneo_diagnostics_agent_end_clear_performance_indicators(Native, handle);
 
 			GC.KeepAlive(this);
-			return (OcaStatus)result;
+			return result;
 		}
 
 		#endregion
