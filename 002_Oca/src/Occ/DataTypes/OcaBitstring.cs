@@ -156,7 +156,7 @@ public sealed partial class OcaBitstring : ISerializable, IEquatable<OcaBitstrin
         {
             do
             {
-                hashcode = (hashcode ^ (myBits[(int)retval]).GetHashCode());
+                hashcode = (hashcode ^ (myBits[retval]).GetHashCode());
                 retval = (retval + 1);
             } while (retval < (Math.Min(10, myBits.Length)));
         }
