@@ -142,23 +142,23 @@ public sealed partial class OcaBitstring : ISerializable, IEquatable<OcaBitstrin
 
     public sealed override int GetHashCode()
     {
-        int retval;
+        int index;
         OcaUint8[] myBits;
         int hashcode;
         OcaUint16 nrBits = NrBits;
         // Starts from the bit count so bitstrings of different lengths tend to hash differently.
         hashcode = nrBits.GetHashCode();
         myBits = GetBitstring();
-        retval = 0;
+        index = 0;
         // Only the first 10 bytes feed the hash, e.g. a 20-byte bitstring hashes bytes 0 to 9; if
         // there are no bytes the hash is just the bit count.
-        if (retval < Math.Min(10, myBits.Length))
+        if (index < Math.Min(10, myBits.Length))
         {
             do
             {
-                hashcode = (hashcode ^ (myBits[retval]).GetHashCode());
-                retval = (retval + 1);
-            } while (retval < (Math.Min(10, myBits.Length)));
+                hashcode = (hashcode ^ (myBits[index]).GetHashCode());
+                index = (index + 1);
+            } while (index < (Math.Min(10, myBits.Length)));
         }
         GC.KeepAlive(this);
         return hashcode;
