@@ -7,5 +7,5 @@ internal unsafe partial struct OcaActuatorProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* OcaActuatorProxyConstruct<T>(T* block, Oca.Ocf.Interfaces.IOcaCommandHandlerController controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller.op_Implicit(), (ushort)sessionID, (uint)targetONo); }
+    internal static T* OcaActuatorProxyConstruct<T>(T* block, Oca.Ocf.Interfaces.IOcaCommandHandlerController controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller.op_Implicit(), sessionID, targetONo); }
 }

@@ -3,7 +3,7 @@ using System;
 internal unsafe partial struct OcaAgentProxy
 {
     internal IntPtr Model;
-    internal static global::OcaAgentProxy* new_(void* controller, ushort sessionID, uint targetONo) { return OcaProxyNative.New<global::OcaAgentProxy>(controller, (ushort)sessionID, (uint)targetONo); }
+    internal static global::OcaAgentProxy* new_(void* controller, ushort sessionID, uint targetONo) { return OcaProxyNative.New<global::OcaAgentProxy>(controller, sessionID, targetONo); }
 }
 
 namespace Oca.Occ.Proxies

@@ -7,7 +7,7 @@ internal unsafe partial struct OcaApplicationNetworkProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* aiid<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* aiid<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus aiih(void* p, void* a1) { return OcaProxyNative.Call(p, "OcaApplicationNetwork", "SetLabel", (IntPtr)a1); }
     internal static OcaProxyStatus aiij(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus aiiq(void* p, void* a1) { return OcaProxyNative.Call(p, "OcaApplicationNetwork", "SetServiceID", (IntPtr)a1); }

@@ -7,7 +7,7 @@ internal unsafe partial struct OcaBlockProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* OcaBlockProxy_OcaBlockProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* OcaBlockProxy_OcaBlockProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus OcaBlockProxy_DeleteMember(void* p, uint a1) { return OcaProxyNative.Call(p, "OcaBlock", "DeleteMember", a1); }
     internal static OcaProxyStatus OcaBlockProxy_EndDeleteMember(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus OcaBlockProxy_DeleteSignalPath(void* p, ushort a1) { return OcaProxyNative.Call(p, "OcaBlock", "DeleteSignalPath", a1); }

@@ -9,7 +9,7 @@ namespace Oca.Occ.Proxies.Workers.Actuators
 {
     public unsafe partial class OcaDynamicsCurveProxy
     {
-        private static global::OcaRootProxy* new_OcaDynamicsCurveProxy(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaDynamicsCurveProxy>(controller, (ushort)sessionID, (uint)targetONo); }
+        private static global::OcaRootProxy* new_OcaDynamicsCurveProxy(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaDynamicsCurveProxy>(controller, sessionID, targetONo); }
         private static OcaProxyStatus new_OcaDynamicsCurveProxy_SetNSegments(void* p, byte a1) { return OcaProxyNative.Call(p, "OcaDynamicsCurve", "SetNSegments", a1); }
         private static OcaProxyStatus new_OcaDynamicsCurveProxy_EndSetNSegments(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
         private static OcaProxyStatus new_OcaDynamicsCurveProxy_EndSetThreshold(void* p, uint handle) { return OcaProxyNative.End(p, handle); }

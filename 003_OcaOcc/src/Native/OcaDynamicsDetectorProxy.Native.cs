@@ -7,7 +7,7 @@ internal unsafe partial struct OcaDynamicsDetectorProxy
 
 internal static unsafe partial class NativeModule
 {
-    internal static T* ConstructDynamicsDetectorProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* ConstructDynamicsDetectorProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus DynamicsDetectorProxySetLaw<T1>(void* p, T1 a1) { return OcaProxyNative.Call(p, "OcaDynamicsDetector", "SetLaw", a1); }
     internal static OcaProxyStatus DynamicsDetectorProxyEndSetLaw(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus DynamicsDetectorProxySetAttackTime(void* p, float a1) { return OcaProxyNative.Call(p, "OcaDynamicsDetector", "SetAttackTime", a1); }

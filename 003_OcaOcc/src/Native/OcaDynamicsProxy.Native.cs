@@ -7,7 +7,7 @@ internal unsafe partial struct OcaDynamicsProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* aisz<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* aisz<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus aitj<T1>(void* p, T1 a1) { return OcaProxyNative.Call(p, "OcaDynamics", "SetFunction", a1); }
     internal static OcaProxyStatus aitl(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus aitp(void* p, float a1) { return OcaProxyNative.Call(p, "OcaDynamics", "SetRatio", a1); }

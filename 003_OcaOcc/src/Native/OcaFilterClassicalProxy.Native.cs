@@ -7,7 +7,7 @@ internal unsafe partial struct OcaFilterClassicalProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* aixa<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* aixa<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus aixe(void* p, float a1) { return OcaProxyNative.Call(p, "OcaFilterClassical", "SetFrequency", a1); }
     internal static OcaProxyStatus aixg(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus aixk<T1>(void* p, T1 a1) { return OcaProxyNative.Call(p, "OcaFilterClassical", "SetPassband", a1); }

@@ -9,7 +9,7 @@ namespace Oca.Native2Managed
 {
     internal unsafe partial class Module1
     {
-        internal static T* aizd<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+        internal static T* aizd<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
         internal static OcaProxyStatus aizh(void* p, float a1) { return OcaProxyNative.Call(p, "OcaFilterParametric", "SetFrequency", a1); }
         internal static OcaProxyStatus aizj(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
         internal static OcaProxyStatus aizn<T1>(void* p, T1 a1) { return OcaProxyNative.Call(p, "OcaFilterParametric", "SetShape", a1); }

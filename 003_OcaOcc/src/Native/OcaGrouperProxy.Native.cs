@@ -3,7 +3,7 @@ using System;
 internal unsafe partial struct OcaGrouperProxy
 {
     internal IntPtr Model;
-    internal static global::OcaRootProxy* new_(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaGrouperProxy>(controller, (ushort)sessionID, (uint)targetONo); }
+    internal static global::OcaRootProxy* new_(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaGrouperProxy>(controller, sessionID, targetONo); }
 }
 
 namespace Oca.Occ.Proxies

@@ -7,5 +7,5 @@ internal unsafe partial struct OcaInt64SensorProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* ConstructOcaInt64SensorProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* ConstructOcaInt64SensorProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
 }

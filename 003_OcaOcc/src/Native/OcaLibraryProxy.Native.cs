@@ -7,7 +7,7 @@ internal unsafe partial struct OcaLibraryProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* Ocp1ConstructOcaLibraryProxyProxyControllerSessionNo32ONo32<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* Ocp1ConstructOcaLibraryProxyProxyControllerSessionNo32ONo32<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus Ocp1CommandOcaLibraryProxyEndReplaceVolume(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus Ocp1CommandOcaLibraryProxyDeleteVolume(void* p, uint a1) { return OcaProxyNative.Call(p, "OcaLibrary", "DeleteVolume", a1); }
     internal static OcaProxyStatus Ocp1CommandOcaLibraryProxyEndDeleteVolume(void* p, uint handle) { return OcaProxyNative.End(p, handle); }

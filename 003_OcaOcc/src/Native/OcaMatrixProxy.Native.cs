@@ -7,7 +7,7 @@ internal unsafe partial struct OcaMatrixProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* MatrixProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* MatrixProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus MatrixProxySetCurrentXY(void* p, ushort a1, ushort a2) { return OcaProxyNative.Call(p, "OcaMatrix", "SetCurrentXY", a1, a2); }
     internal static OcaProxyStatus MatrixProxyEndSetCurrentXY(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus MatrixProxySetSize(void* p, ushort a1, ushort a2) { return OcaProxyNative.Call(p, "OcaMatrix", "SetSize", a1, a2); }

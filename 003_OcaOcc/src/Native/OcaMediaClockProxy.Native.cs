@@ -7,7 +7,7 @@ internal unsafe partial struct OcaMediaClockProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* MediaClockProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* MediaClockProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus MediaClockProxySetType<T1>(void* p, T1 a1) { return OcaProxyNative.Call(p, "OcaMediaClock", "SetType", a1); }
     internal static OcaProxyStatus MediaClockProxyEndSetType(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus MediaClockProxySetDomainID(void* p, ushort a1) { return OcaProxyNative.Call(p, "OcaMediaClock", "SetDomainID", a1); }

@@ -7,7 +7,7 @@ internal unsafe partial struct OcaMediaTransportNetworkProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* MediaTransportNetworkProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* MediaTransportNetworkProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus MediaTransportNetworkProxySetPortName(void* p, void* a1, void* a2) { return OcaProxyNative.Call(p, "OcaMediaTransportNetwork", "SetPortName", (IntPtr)a1, (IntPtr)a2); }
     internal static OcaProxyStatus MediaTransportNetworkProxyEndSetPortName(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus MediaTransportNetworkProxyControlConnector<T2>(void* p, ushort a1, T2 a2) { return OcaProxyNative.Call(p, "OcaMediaTransportNetwork", "ControlConnector", a1, a2); }

@@ -5,5 +5,5 @@ internal unsafe partial struct OcaMuteProxy
     internal IntPtr Model;
     internal OcaProxyStatus SetState<T0>(T0 a0) { return OcaProxyNative.Call(Model, "OcaMute", "SetState", a0); }
     internal OcaProxyStatus EndSetState(uint handle) { return OcaProxyNative.End(Model, handle); }
-    internal static global::OcaRootProxy* New(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaMuteProxy>(controller, (ushort)sessionID, (uint)targetONo); }
+    internal static global::OcaRootProxy* New(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaMuteProxy>(controller, sessionID, targetONo); }
 }

@@ -7,7 +7,7 @@ internal unsafe partial struct OcaNetworkMediaPortProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* OcaNetworkMediaPortProxy_instance_constructor_33AB62A9<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* OcaNetworkMediaPortProxy_instance_constructor_33AB62A9<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus OcaNetworkMediaPortProxy_OcaNetworkMediaPort_SetNetwork_20B853E9(void* p, uint a1) { return OcaProxyNative.Call(p, "OcaNetworkMediaPort", "SetNetwork", a1); }
     internal static OcaProxyStatus OcaNetworkMediaPortProxy_OcaNetworkMediaPort_EndSetNetwork_FBE18276(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus OcaNetworkMediaPortProxy_OcaNetworkMediaPort_SetIDAdvertised_4BDFE252(void* p, void* a1) { return OcaProxyNative.Call(p, "OcaNetworkMediaPort", "SetIDAdvertised", (IntPtr)a1); }

@@ -7,7 +7,7 @@ internal unsafe partial struct OcaNetworkSignalChannelProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* OcaNetworkSignalChannelProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* OcaNetworkSignalChannelProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus OcaNetworkSignalChannelProxySetIDAdvertised(void* p, void* a1) { return OcaProxyNative.Call(p, "OcaNetworkSignalChannel", "SetIDAdvertised", (IntPtr)a1); }
     internal static OcaProxyStatus OcaNetworkSignalChannelProxyEndSetIDAdvertised(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus OcaNetworkSignalChannelProxySetNetwork(void* p, uint a1) { return OcaProxyNative.Call(p, "OcaNetworkSignalChannel", "SetNetwork", a1); }

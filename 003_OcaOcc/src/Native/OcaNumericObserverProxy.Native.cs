@@ -7,7 +7,7 @@ internal unsafe partial struct OcaNumericObserverProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* ConstructNumericObserverProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* ConstructNumericObserverProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus NumericObserverSetObservedProperty(void* p, void* a1) { return OcaProxyNative.Call(p, "OcaNumericObserver", "SetObservedProperty", (IntPtr)a1); }
     internal static OcaProxyStatus NumericObserverEndSetObservedProperty(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus NumericObserverSetThreshold(void* p, double a1) { return OcaProxyNative.Call(p, "OcaNumericObserver", "SetThreshold", a1); }

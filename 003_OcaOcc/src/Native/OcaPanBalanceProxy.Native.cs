@@ -7,5 +7,5 @@ internal unsafe partial struct OcaPanBalanceProxy
     internal OcaProxyStatus EndSetPosition(uint handle) { return OcaProxyNative.End(Model, handle); }
     internal OcaProxyStatus SetMidpointGain(float a0) { return OcaProxyNative.Call(Model, "OcaPanBalance", "SetMidpointGain", a0); }
     internal OcaProxyStatus EndSetMidpointGain(uint handle) { return OcaProxyNative.End(Model, handle); }
-    internal static global::OcaRootProxy* New(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaPanBalanceProxy>(controller, (ushort)sessionID, (uint)targetONo); }
+    internal static global::OcaRootProxy* New(void* controller, ushort sessionID, uint targetONo) { return (global::OcaRootProxy*)OcaProxyNative.New<global::OcaPanBalanceProxy>(controller, sessionID, targetONo); }
 }

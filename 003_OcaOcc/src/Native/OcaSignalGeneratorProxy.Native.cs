@@ -7,7 +7,7 @@ internal unsafe partial struct OcaSignalGeneratorProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* SignalGeneratorProxy_Construct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* SignalGeneratorProxy_Construct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus SignalGeneratorProxy_SetFrequency1(void* p, float a1) { return OcaProxyNative.Call(p, "OcaSignalGenerator", "SetFrequency1", a1); }
     internal static OcaProxyStatus SignalGeneratorProxy_EndSetFrequency1(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus SignalGeneratorProxy_SetFrequency2(void* p, float a1) { return OcaProxyNative.Call(p, "OcaSignalGenerator", "SetFrequency2", a1); }

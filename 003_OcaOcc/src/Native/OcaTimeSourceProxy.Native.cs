@@ -7,7 +7,7 @@ internal unsafe partial struct OcaTimeSourceProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* OcaTimeSourceProxy_Construct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* OcaTimeSourceProxy_Construct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus OcaTimeSourceProxy_SetProtocol<T1>(void* p, T1 a1) { return OcaProxyNative.Call(p, "OcaTimeSource", "SetProtocol", a1); }
     internal static OcaProxyStatus OcaTimeSourceProxy_EndSetProtocol(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus OcaTimeSourceProxy_SetParameters(void* p, void* a1) { return OcaProxyNative.Call(p, "OcaTimeSource", "SetParameters", (IntPtr)a1); }

@@ -7,5 +7,5 @@ internal unsafe partial struct OcaUint8SensorProxy
 
 internal static unsafe partial class NativeModule
 {
-    internal static T* ConstructOcaUint8SensorProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* ConstructOcaUint8SensorProxy<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
 }

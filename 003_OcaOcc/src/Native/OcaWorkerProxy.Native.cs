@@ -7,7 +7,7 @@ internal unsafe partial struct OcaWorkerProxy
 
 internal unsafe partial class Module1
 {
-    internal static T* WorkerProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, (ushort)sessionID, (uint)targetONo); }
+    internal static T* WorkerProxyConstruct<T>(T* block, void* controller, ushort sessionID, uint targetONo) where T : unmanaged { return OcaProxyNative.Construct<T>(block, controller, sessionID, targetONo); }
     internal static OcaProxyStatus WorkerProxySetEnabled<T1>(void* p, T1 a1) { return OcaProxyNative.Call(p, "OcaWorker", "SetEnabled", a1); }
     internal static OcaProxyStatus WorkerProxyEndSetEnabled(void* p, uint handle) { return OcaProxyNative.End(p, handle); }
     internal static OcaProxyStatus WorkerProxyDeletePort(void* p, void* a1) { return OcaProxyNative.Call(p, "OcaWorker", "DeletePort", (IntPtr)a1); }
