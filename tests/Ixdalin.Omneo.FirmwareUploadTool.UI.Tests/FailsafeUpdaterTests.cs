@@ -13,6 +13,7 @@ using System.Threading;
 using Ixdalin.Omneo.FirmwareUploadTool.Helpers;
 using Ixdalin.Omneo.FirmwareUploadTool.Tests;
 using Ixdalin.Omneo.FirmwareUploadTool.Upload;
+using Ixdalin.Omneo.Helpers.Bootp;
 using Ixdalin.Omneo.Interfaces;
 using Xunit;
 
@@ -76,6 +77,9 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
                 string server = output.Select(l => Regex.Match(l, @"leased \S+ from (\S+),")).First(m => m.Success).Groups[1].Value;
                 Assert.Equal(other, Fetch(server, "cap2/other.img"));
                 Assert.Null(Fetch(server, "notes.txt"));
+                // A DHCP client is offered an address for its discover, and acknowledged for its request.
+                Assert.Equal(BootpDHCPMessageTypeOption.MessageType.DhcpOffer, DhcpReplyType(server, BootpDHCPMessageTypeOption.MessageType.DhcpDiscover));
+                Assert.Equal(BootpDHCPMessageTypeOption.MessageType.DhcpAck, DhcpReplyType(server, BootpDHCPMessageTypeOption.MessageType.DhcpRequest));
                 manager.Teardown(true, true);
                 factory.DestroyFirmwareUploadManager(manager);
                 manager = null;
@@ -102,6 +106,30 @@ namespace Ixdalin.Omneo.FirmwareUploadTool.UI.Tests
         {
             using (Process ip = Process.Start(new ProcessStartInfo("ip", "-4 -o address show dev lo") { UseShellExecute = false, RedirectStandardOutput = true }))
                 return Regex.Matches(ip.StandardOutput.ReadToEnd(), @"inet (\S+)").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+        }
+
+        /// <summary>The DHCP message type of the server's reply to a DHCP message of the given type, sent from port 68.</summary>
+        private static BootpDHCPMessageTypeOption.MessageType DhcpReplyType(string server, BootpDHCPMessageTypeOption.MessageType type)
+        {
+            using (var client = new UdpClient(AddressFamily.InterNetwork))
+            {
+                // The device's socket holds port 68 too; both hear the broadcast reply.
+                client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                client.Client.Bind(new IPEndPoint(IPAddress.Any, 68));
+                client.Client.ReceiveTimeout = 5000;
+                var request = new BootpRequestMessage(BootpMessage.HardwareType.Ethernet, 0x2131, BootpMessage.MessageFlags.Broadcast, PhysicalAddress.Parse("00-1C-44-00-03-04"), 0, 0, IPAddress.Any);
+                request.VendorOptions = new BootpVendorOptions(0x63825363);
+                request.VendorOptions.AddOption(new BootpDHCPMessageTypeOption(type));
+                byte[] data = request.GetMarshalledData();
+                client.Send(data, data.Length, new IPEndPoint(IPAddress.Parse(server), 67));
+                while (true)
+                {
+                    IPEndPoint from = null;
+                    BootpMessage reply = BootpMessage.Create(client.Receive(ref from));
+                    if (reply is BootpReplyMessage && reply.TransactionId == 0x2131)
+                        return reply.VendorOptions.Options.OfType<BootpDHCPMessageTypeOption>().Single().Type;
+                }
+            }
         }
 
         /// <summary>A TFTP read of one block from the server (null on an error packet).</summary>

@@ -299,8 +299,8 @@ namespace Ixdalin.Omneo.Helpers.Bootp
                                             BootpVendorOptions replyVendorOptions = new BootpVendorOptions(vendorOptions.MagicCookie);
                                             if(optionDhcpMessageType != null)
                                             {
-                                                // send ACK
-                                                replyVendorOptions.AddOption(new BootpDHCPMessageTypeOption(BootpDHCPMessageTypeOption.MessageType.DhcpAck));
+                                                // send OFFER to a DISCOVER, else ACK
+                                                replyVendorOptions.AddOption(new BootpDHCPMessageTypeOption(optionDhcpMessageType.Type == BootpDHCPMessageTypeOption.MessageType.DhcpDiscover ? BootpDHCPMessageTypeOption.MessageType.DhcpOffer : BootpDHCPMessageTypeOption.MessageType.DhcpAck));
                                             }
                                             if(optionParameterRequestList != null && optionParameterRequestList.Parameters.Contains(BootpOption.OptionId.HostName))
                                             {
