@@ -270,12 +270,8 @@ namespace Oca.Occ.DataTypes.BlockMatrix
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose(bool disposing)
 		{
-			// Native memory is released only when disposing is false.
-			if (!( disposing))
-			{
-				// Releases the enclosed native object.
-				ReleaseNative();
-			}
+			// Releases the enclosed native object.
+			ReleaseNative();
 		}
 		#endregion
     }

@@ -238,16 +238,10 @@ namespace Oca.Occ.DataTypes.Framework
             this.m_native = null;
         }
 
-        /// <summary>
-        /// Releases native memory only when disposing is false.
-        /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing)
-            {
-                this.ReleaseNative();
-            }
+            this.ReleaseNative();
         }
     }
 }

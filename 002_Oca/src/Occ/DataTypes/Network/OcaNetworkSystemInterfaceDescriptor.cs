@@ -286,12 +286,8 @@ protected OcaNetworkSystemInterfaceDescriptor()
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
-		// ReleaseNative runs only when disposing is false.
-		if (!( disposing)) 
-		{
-			// Releases the enclosed native object.
-			ReleaseNative();
-		}
+		// Releases the enclosed native object.
+		ReleaseNative();
 		}
 		#endregion
     }

@@ -309,11 +309,7 @@ namespace Oca.Occ.DataTypes.Network.Media
 	  [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	  {
-	    // Releases the native object only when disposing is false.
-	    if (!disposing)
-	    {
-	      DeleteNative();
-	    }
+	    DeleteNative();
 	  }
 	}
 

@@ -187,12 +187,7 @@ namespace Oca.Occ.DataTypes.Network.MediaConnection {
         }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing) {
-            // Native memory is freed only when disposing is false; a call with true leaves the
-            // block in place.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }
