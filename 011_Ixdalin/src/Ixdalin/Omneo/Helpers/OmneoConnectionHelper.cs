@@ -139,6 +139,7 @@ namespace Ixdalin.Omneo.Helpers
                 // as the encoded key.
                 Marshal.Copy(privateKey, privateKeyCli, 0, result);
             }
+            Marshal.FreeHGlobal(privateKey);
             return privateKeyCli;
         }
 
