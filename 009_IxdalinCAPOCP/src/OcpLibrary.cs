@@ -527,12 +527,7 @@ namespace Ixdalin.CAP.OCP.Data
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose(bool disposing)
         {
-            // Native memory is freed here only on the finalizer path. An explicit Dispose(true)
-            // does not free it in this method.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }
@@ -552,10 +547,7 @@ namespace Ixdalin.CAP.OCP.Data
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }
@@ -575,10 +567,7 @@ namespace Ixdalin.CAP.OCP.Data
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 
@@ -595,10 +584,7 @@ namespace Ixdalin.CAP.OCP.Data
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }
@@ -612,10 +598,7 @@ namespace Ixdalin.CAP.OCP.Data
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }
@@ -635,10 +618,7 @@ namespace Ixdalin.CAP.OCP.Data
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }
@@ -712,10 +692,7 @@ namespace Ixdalin.CAP.OCP.Data
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

@@ -252,11 +252,7 @@ public sealed partial class OcaBitstring : ISerializable, IEquatable<OcaBitstrin
     protected void
         Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        // Only the finalizer path frees native memory.
-        if (!disposing)
-        {
-            ReleaseNative();
-        }
+        ReleaseNative();
     }
 
     unsafe private void

@@ -196,12 +196,7 @@ namespace Oca.Occ.DataTypes
             [HandleProcessCorruptedStateExceptions]
             protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
-                // Native memory is released only on the finalizer path, where disposing is false.
-                if (!disposing)
-                {
-                    // finalizer logic
-                    DestructNative();
-                }
+                DestructNative();
             }
 
         }// OcaOPath

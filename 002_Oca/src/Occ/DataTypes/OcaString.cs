@@ -272,11 +272,6 @@ public sealed partial class OcaString : ISerializable, IComparable<OcaString>, I
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		// Only the finalizer path releases the native string.
-		if (disposing)
-		{
-			return;
-		}
 		ReleaseNative();
 	}
 }

@@ -222,11 +222,7 @@ namespace Oca.Occ.DataTypes.Agent
 		[HandleProcessCorruptedStateExceptionsAttribute]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// Native memory is released only on the non-disposing path.
-			if (!disposing)
-			{
-				Dispose_native();
-			}
+			Dispose_native();
 		}
 	}
 }

@@ -207,11 +207,7 @@ namespace Oca.Occ.DataTypes.Agent
 		[HandleProcessCorruptedStateExceptionsAttribute]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// Native cleanup runs only when disposing is false.
-			if (!disposing)
-			{
-				Dispose_native();
-			}
+			Dispose_native();
 		}
 	}
 }

@@ -217,12 +217,7 @@ namespace Oca.Occ.DataTypes.Agent
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is freed only when disposing is false; a true argument leaves the
-            // native value allocated.
-            if (!disposing)
-            {
-                FreeNative();
-            }
+            FreeNative();
         }
 
         /// <summary>

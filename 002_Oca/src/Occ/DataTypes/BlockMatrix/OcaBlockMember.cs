@@ -233,16 +233,10 @@ namespace Oca.Occ.DataTypes.BlockMatrix
             this.m_native = null;
         }
 
-        /// <summary>
-        /// Frees native memory only on the non-disposing path.
-        /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing)
-            {
-                this.ReleaseNative();
-            }
+            this.ReleaseNative();
         }
     }
 }

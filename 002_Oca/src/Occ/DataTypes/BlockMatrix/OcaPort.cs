@@ -224,8 +224,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix {
 
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
-			if (!disposing)
-				cleanup();
+			cleanup();
 		}
 	}
 }

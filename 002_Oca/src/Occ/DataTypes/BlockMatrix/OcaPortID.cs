@@ -230,11 +230,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix {
         }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing) {
-            // Native release happens only when disposing is false.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

@@ -200,9 +200,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing) {
-                __nativeFinalizer();
-            }
+            __nativeFinalizer();
         }
     }
 }

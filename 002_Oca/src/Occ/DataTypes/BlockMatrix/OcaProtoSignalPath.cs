@@ -204,8 +204,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix
 
         ~OcaProtoSignalPath()
         {
-            // Finalization is the only path that frees the native object, because only
-            // Dispose(false) releases it.
+            // Finalization frees the native object through Dispose(false).
             Dispose(false);
         }
 
@@ -224,12 +223,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is freed only on the finalizer path (disposing == false); a call with
-            // true releases nothing.
-            if (!disposing)
-            {
-                NativeDispose();
-            }
+            NativeDispose();
         }
 
         #endregion

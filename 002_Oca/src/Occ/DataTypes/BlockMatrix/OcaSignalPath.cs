@@ -196,8 +196,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix
 
         ~OcaSignalPath()
         {
-            // Finalization is what frees the native memory; Dispose(false) is the only branch that
-            // does it.
+            // Finalization is what frees the native memory, through Dispose(false).
             Dispose(false);
         }
 
@@ -215,11 +214,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Only the finalizer path (disposing == false) frees native memory.
-            if (!disposing)
-            {
-                NativeDispose();
-            }
+            NativeDispose();
         }
 
         #endregion

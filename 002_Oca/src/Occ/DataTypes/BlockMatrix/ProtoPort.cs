@@ -196,9 +196,7 @@ namespace Oca.Occ.DataTypes.BlockMatrix
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing) {
-                __nativeFinalizer();
-            }
+            __nativeFinalizer();
         }
     }
 
@@ -415,15 +413,10 @@ namespace Oca.Occ.DataTypes.BlockMatrix
             m_native = null;
         }
 
-        /// <summary>
-        /// Native memory is released only when disposing is false.
-        /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing) {
-                __nativeFinalizer();
-            }
+            __nativeFinalizer();
         }
     }
 }

@@ -191,10 +191,7 @@ namespace Oca.Occ.DataTypes.Clocking
         [HandleProcessCorruptedStateExceptions()]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if(!disposing)
-            {
-                Dispose();
-            }
+            Dispose();
         }
     }
 

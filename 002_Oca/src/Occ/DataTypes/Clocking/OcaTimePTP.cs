@@ -336,10 +336,7 @@ namespace Oca.Occ.DataTypes.Clocking
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (!disposing)
-			{
-				this.ReleaseNative();
-			}
+			this.ReleaseNative();
 		}
 
 		[SecurityCritical]

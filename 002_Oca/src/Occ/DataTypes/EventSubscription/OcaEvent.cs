@@ -203,10 +203,7 @@ namespace Oca.Occ.DataTypes.EventSubscription
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (!disposing)
-			{
-				Release();
-			}
+			Release();
 		}
 	}
 }

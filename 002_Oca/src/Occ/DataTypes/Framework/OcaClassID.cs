@@ -375,11 +375,6 @@ public sealed partial class OcaClassID : ISerializable, IComparable<OcaClassID>,
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		// Only the finalizer path (disposing false) releases the native object here.
-		if (disposing)
-		{
-			return;
-		}
 		ReleaseNative();
 	}
 }

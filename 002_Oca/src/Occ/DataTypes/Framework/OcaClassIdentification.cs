@@ -173,10 +173,7 @@ public static bool operator!=(OcaClassIdentification lhs, OcaClassIdentification
 protected void
     Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 {
-    if (!disposing)
-    {
-        ReleaseNative();
-    }
+    ReleaseNative();
 }
 
 unsafe private void

@@ -188,11 +188,7 @@ namespace Oca.Occ.DataTypes.Framework
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Releases only on the finalizer path, when disposing is false.
-            if (false == disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }
@@ -379,10 +375,7 @@ namespace Oca.Occ.DataTypes.EventSubscription
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (false == disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

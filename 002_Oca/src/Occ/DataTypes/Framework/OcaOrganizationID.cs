@@ -189,8 +189,6 @@ namespace Oca.Occ.DataTypes.Framework {
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
 
-			if (!A_0) {
-
-				DestroyNative();}}
+			DestroyNative();}
 	}
 }

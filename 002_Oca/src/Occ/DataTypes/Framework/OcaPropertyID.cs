@@ -144,8 +144,7 @@ namespace Oca.Occ.DataTypes.Framework {
 
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
-			if (!disposing)
-				cleanup();
+			cleanup();
 		}
 	}
 }

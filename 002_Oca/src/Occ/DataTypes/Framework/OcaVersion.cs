@@ -401,16 +401,10 @@ namespace Oca.Occ.DataTypes.Framework
 			m_native = unchecked((global::OcaVersion*)0u);
 		}
 		
-		/// <summary>
-		/// Only the finalizer path, disposing false, frees native memory.
-		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose(bool disposing)
 		{
-			if (!disposing)
-			{
-				ReleaseNative();
-			}
+			ReleaseNative();
 		}
 	}
 }

@@ -271,15 +271,10 @@ namespace Oca.Occ.DataTypes.Framework
             m_native = null;
         }
 
-        /// <summary>
-        /// Native memory is released only on the finalizer path, when disposing is false.
-        /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing) {
-                __nativeFinalizer();
-            }
+            __nativeFinalizer();
         }
     }
 
@@ -473,15 +468,10 @@ namespace Oca.Occ.DataTypes.Framework
             m_native = null;
         }
 
-        /// <summary>
-        /// Frees native memory only when disposing is false.
-        /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing) {
-                __nativeFinalizer();
-            }
+            __nativeFinalizer();
         }
     }
 }

@@ -211,9 +211,7 @@ namespace Oca.Occ.DataTypes.Library {
         
         [HandleProcessCorruptedStateExceptions()]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
-            if ((disposing == false)) {
-                this.ReleaseNative();
-            }
+            this.ReleaseNative();
         }
     }
     
@@ -448,9 +446,7 @@ namespace Oca.Occ.DataTypes.Library {
         
         [HandleProcessCorruptedStateExceptions()]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
-            if ((disposing == false)) {
-                this.ReleaseNative();
-            }
+            this.ReleaseNative();
         }
     }
     
@@ -769,9 +765,7 @@ namespace Oca.Occ.DataTypes.Library {
         
         [HandleProcessCorruptedStateExceptions()]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
-            if ((disposing == false)) {
-                this.ReleaseNative();
-            }
+            this.ReleaseNative();
         }
     }
 }

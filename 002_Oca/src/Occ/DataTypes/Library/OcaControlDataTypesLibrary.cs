@@ -171,12 +171,7 @@ namespace Oca.Occ.DataTypes.Library
         [HandleProcessCorruptedStateExceptions()]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is released only when disposing is false. A true argument leaves it in
-            // place.
-            if(!disposing)
-            {
-                Dispose();
-            }
+            Dispose();
         }
     }
 
@@ -322,10 +317,7 @@ namespace Oca.Occ.DataTypes.Library
         [HandleProcessCorruptedStateExceptions()]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if(!disposing)
-            {
-                Dispose();
-            }
+            Dispose();
         }
     }
 

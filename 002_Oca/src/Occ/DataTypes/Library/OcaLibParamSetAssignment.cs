@@ -189,11 +189,7 @@ namespace Oca.Occ.DataTypes.Library
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is released only on the non-disposing path.
-            if (!disposing)
-            {
-                FreeNative();
-            }
+            FreeNative();
         }
 
         private OcaLibParamSetAssignment(global::OcaLibParamSetAssignment* x) { m_native = x; }

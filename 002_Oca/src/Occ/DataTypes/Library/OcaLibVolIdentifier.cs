@@ -188,11 +188,7 @@ namespace Oca.Occ.DataTypes.Library
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Frees native memory only when disposing is false.
-            if (!disposing)
-            {
-                FreeNative();
-            }
+            FreeNative();
         }
 
         private OcaLibVolIdentifier(global::OcaLibVolIdentifier* x) { m_native = x; }

@@ -247,11 +247,7 @@ public sealed partial class OcaLibVolType : System.Runtime.Serialization.ISerial
 	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
 	{
-		// Native memory is released only on the finalizer path, where disposing is false.
-		if (!disposing)
-		{
-			Dtor();
-		}
+		Dtor();
 	}
 
 	#endregion

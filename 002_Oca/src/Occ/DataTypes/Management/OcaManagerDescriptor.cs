@@ -197,11 +197,7 @@ namespace Oca.Occ.DataTypes.Management
         [HandleProcessCorruptedStateExceptions()]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Frees native memory only on the false path.
-            if(!disposing)
-            {
-                Dispose();
-            }
+            Dispose();
         }
     }
 

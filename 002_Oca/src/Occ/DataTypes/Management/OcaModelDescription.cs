@@ -199,11 +199,7 @@ namespace Oca.Occ.DataTypes.Management
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is freed only when disposing is false, as in the other wrappers.
-            if (false == disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

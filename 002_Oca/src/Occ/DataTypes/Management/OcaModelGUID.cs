@@ -359,7 +359,5 @@ namespace Oca.Occ.DataTypes.Management {
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
 
-			if (!A_0) {
-
-				DestroyNative();}}}
+			DestroyNative();}}
 }

@@ -13,7 +13,7 @@ namespace Oca.Occ.DataTypes.Network
 public partial class OcaApplicationNetworkServiceID : ISerializable, IEquatable<OcaApplicationNetworkServiceID>
 {
     /// <summary>
-    /// Owned native copy; null until a constructor succeeds, and only Dispose(false) releases it.
+    /// Owned native copy; null until a constructor succeeds, and Dispose releases it.
     /// </summary>
     [SecurityCritical]
     unsafe private global::OcaApplicationNetworkServiceID* m_native;
@@ -166,11 +166,7 @@ public partial class OcaApplicationNetworkServiceID : ISerializable, IEquatable<
     protected virtual void
         Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        // Native memory is released only on the finalizer path (disposing false).
-        if (!disposing)
-        {
-            ReleaseNative();
-        }
+        ReleaseNative();
     }
 
 

@@ -154,11 +154,7 @@ namespace Oca.Occ.DataTypes.Network
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]
         protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Releases native memory only on the finalizer path, when disposing is false.
-            if (false == disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

@@ -224,10 +224,6 @@ namespace Oca.Occ.DataTypes.Network
         [HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // This path does nothing when called with true; destruction work runs only on the
-            // false path.
-            if (disposing)
-                return;
             this.TakenCareOfDestruction();
         }
     }

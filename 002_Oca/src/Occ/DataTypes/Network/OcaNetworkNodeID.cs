@@ -252,9 +252,6 @@ namespace Oca.Occ.DataTypes.Network
         [HandleProcessCorruptedStateExceptions()]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Does nothing when called with true; destruction work runs only on the false path.
-            if (disposing)
-                return;
             this.TakenCareOfDestruction();
         }
     }

@@ -282,12 +282,8 @@ namespace Oca.Occ.DataTypes.Network
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose(bool disposing)
 		{
-			// Native memory is released only when disposing is false.
-			if (!( disposing))
-			{
-				// Releases the enclosed native object.
-				ReleaseNative();
-			}
+			// Releases the enclosed native object.
+			ReleaseNative();
 		}
 		#endregion
     }

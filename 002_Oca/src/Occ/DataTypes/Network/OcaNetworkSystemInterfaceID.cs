@@ -146,9 +146,7 @@ namespace Oca.Occ.DataTypes.Network {
 
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
-			// Native memory is released only on the finalizer path (disposing false).
-			if (!disposing)
-				cleanup();
+			cleanup();
 		}
 	}
 }

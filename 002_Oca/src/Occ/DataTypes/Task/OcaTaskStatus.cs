@@ -104,8 +104,8 @@ namespace Oca.Occ.DataTypes.Task
 		
 
 		/// <summary>
-		/// Only the finalizer releases the native object; Dispose(true) does nothing, so native
-		/// memory is freed only by garbage collection.
+		/// The finalizer releases the native object via Dispose(false); Dispose frees it on either
+		/// path.
 		/// </summary>
 		~OcaTaskStatus()
 		{
@@ -269,10 +269,7 @@ namespace Oca.Occ.DataTypes.Task
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose(bool disposing)
 		{
-			if (!disposing)
-			{
-				ReleaseNative();
-			}
+			ReleaseNative();
 		}
 	}
 }

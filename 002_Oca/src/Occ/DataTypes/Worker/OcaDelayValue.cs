@@ -200,10 +200,7 @@ namespace Oca.Occ.DataTypes.Worker
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (!disposing)
-			{
-				Release();
-			}
+			Release();
 		}
 	}
 }

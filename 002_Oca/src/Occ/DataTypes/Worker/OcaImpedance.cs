@@ -277,11 +277,7 @@ namespace Oca.Occ.DataTypes.Worker
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Frees native memory only on the non-disposing path.
-            if (!disposing)
-            {
-                FreeNative();
-            }
+            FreeNative();
         }
 
         private OcaImpedance(global::OcaImpedance* x) { m_native = x; }

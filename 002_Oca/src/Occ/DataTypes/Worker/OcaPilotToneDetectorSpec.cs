@@ -159,10 +159,7 @@ namespace Oca.Occ.DataTypes.Worker {
 
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
-			// Frees native memory only when called from the finalizer, not from an explicit
-			// dispose.
-			if (!disposing)
-				cleanup();
+			cleanup();
 		}
 	}
 }

@@ -255,10 +255,7 @@ namespace Oca.Occ.DataTypes.Worker
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose(bool disposing)
 		{
-			if (!disposing)
-			{
-				ReleaseNative();
-			}
+			ReleaseNative();
 		}
 	}
 }

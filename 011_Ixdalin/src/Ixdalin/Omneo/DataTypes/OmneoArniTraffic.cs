@@ -56,7 +56,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// </summary>
         ~OmneoArniTraffic()
         {
-            // Native memory is freed only on the finalizer path.
+            // Native memory is freed on the finalizer path.
             Dispose(false);
         }
 
@@ -192,12 +192,7 @@ namespace Ixdalin.Omneo.DataTypes
         [HandleProcessCorruptedStateExceptions]
         unsafe protected void Dispose([In, MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // A call with disposing true releases nothing; native cleanup happens only from the
-            // finalizer.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
 
         unsafe private void ReleaseNative()

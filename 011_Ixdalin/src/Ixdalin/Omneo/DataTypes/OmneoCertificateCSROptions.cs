@@ -334,10 +334,7 @@ namespace Ixdalin.Omneo.DataTypes
 		{
 			// The native object is released only when the argument is false; a true argument
 			// leaves it allocated.
-			if (!A_0)
-			{
-				lpt();
-			}
+			lpt();
 		}
 	}
 }

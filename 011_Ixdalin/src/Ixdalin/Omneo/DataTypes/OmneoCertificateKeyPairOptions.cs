@@ -227,10 +227,7 @@ namespace Ixdalin.Omneo.DataTypes
 		protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
 		{
 			// Frees only when the argument is false.
-			if (!A_0)
-			{
-				lpu();
-			}
+			lpu();
 		}
 	}
 }

@@ -292,11 +292,7 @@ namespace Ixdalin.Omneo.DataTypes
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Only the finalizer path, with disposing false, releases the native object here. A
-            // call with disposing true frees nothing in this method.
-            if (!disposing) {
-                this.DestroyNative();
-            }
+            this.DestroyNative();
         }
     }
 }

@@ -62,7 +62,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// </summary>
         ~OmneoDnsSubdomain()
         {
-            // Releases the native object, since no path with disposing true frees it.
+            // Releases the native object.
             Dispose(false);
         }
 
@@ -140,11 +140,7 @@ namespace Ixdalin.Omneo.DataTypes
         [HandleProcessCorruptedStateExceptions]
         unsafe protected void Dispose([In, MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Only the finalizer path frees native memory.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
 
         unsafe private void ReleaseNative()

@@ -69,7 +69,7 @@ namespace Ixdalin.Omneo.DataTypes
         /// </summary>
         ~OmneoRedundantUnicastDevice()
         {
-            // The finalizer is the only path that frees the native object.
+            // The finalizer frees the native object.
             Dispose(false);
         }
 
@@ -149,11 +149,7 @@ namespace Ixdalin.Omneo.DataTypes
         [HandleProcessCorruptedStateExceptions]
         unsafe protected void Dispose([In, MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // A call with disposing true is a no-op; cleanup runs from the finalizer.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
 
         unsafe private void ReleaseNative()

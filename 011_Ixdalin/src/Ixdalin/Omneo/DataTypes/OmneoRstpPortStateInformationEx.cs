@@ -302,10 +302,7 @@ namespace Ixdalin.Omneo.DataTypes
 		protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
 		{
 			// The native object is released only for a false argument.
-			if (!A_0)
-			{
-				lxz();
-			}
+			lxz();
 		}
 	}
 }

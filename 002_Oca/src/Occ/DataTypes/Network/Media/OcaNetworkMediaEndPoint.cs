@@ -275,11 +275,7 @@ namespace Oca.Occ.DataTypes.Network.Media
 	  [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	  {
-	    // The native object is released only on the false path.
-	    if (!disposing)
-	    {
-	      DeleteNative();
-	    }
+	    DeleteNative();
 	  }
 	}
 

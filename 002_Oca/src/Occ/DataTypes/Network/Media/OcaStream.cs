@@ -170,11 +170,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is freed only when disposing is false, that is, from the finalizer.
-            if (!disposing)
-            {
-                NativeDispose();
-            }
+            NativeDispose();
         }
 
         #endregion
@@ -344,11 +340,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is freed only on the finalizer path.
-            if (!disposing)
-            {
-                NativeDispose();
-            }
+            NativeDispose();
         }
 
         #endregion
@@ -668,11 +660,7 @@ namespace Oca.Occ.DataTypes.Network.Media
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is freed only on the finalizer path.
-            if (!disposing)
-            {
-                NativeDispose();
-            }
+            NativeDispose();
         }
 
         #endregion

@@ -180,10 +180,7 @@ namespace Oca.Occ.DataTypes.Network.Media
 	  [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	  protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	  {
-	    if (!disposing)
-	    {
-	      DeleteNative();
-	    }
+	    DeleteNative();
 	  }
 
 	}

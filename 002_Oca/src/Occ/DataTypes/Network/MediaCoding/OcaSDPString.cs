@@ -288,12 +288,8 @@ namespace Oca.Occ.DataTypes.Network.MediaCoding
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose(bool disposing)
 		{
-			// Release happens only on the false path.
-			if (!( disposing))
-			{
-				// Releases the enclosed native object.
-				ReleaseNative();
-			}
+			// Releases the enclosed native object.
+			ReleaseNative();
 		}
 		#endregion
     }

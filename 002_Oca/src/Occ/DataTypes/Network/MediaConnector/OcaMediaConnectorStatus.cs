@@ -159,11 +159,7 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector {
         }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing) {
-            // Native memory is freed only on the path where disposing is false.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

@@ -234,11 +234,7 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector {
         }
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]global::System.Boolean disposing) {
-            // The native block is freed only when disposing is false.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

@@ -248,11 +248,7 @@ namespace Oca.Occ.DataTypes.Network.MediaConnector
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]
         protected void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            // Native memory is released only on the finalizer path (disposing false).
-            if (false == disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
     }
 }

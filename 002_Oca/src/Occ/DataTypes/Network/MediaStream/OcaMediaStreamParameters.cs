@@ -13,11 +13,7 @@ namespace Oca.Occ.DataTypes.Network.MediaStream
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool A_0)
         {
 
-            // Runs gws only on the non-disposing path, so it is called only when A_0 is false.
-            if (!A_0) // if (A_0 == false)
-            {
-                this.gws();
-            }
+            this.gws();
         }
 
         // Null constructor to support untouched native objects

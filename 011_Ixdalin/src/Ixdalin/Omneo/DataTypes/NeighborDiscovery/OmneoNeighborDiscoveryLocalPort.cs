@@ -94,8 +94,7 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
 
         ~OmneoNeighborDiscoveryLocalPort()
         {
-            // Finalization is the only path that frees the native record, since Dispose ignores a
-            // true argument.
+            // Finalization frees the native record.
             this.Dispose(false);
         }
 
@@ -248,12 +247,7 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Only the finalizer path (disposing false) releases the native record; a call with
-            // true does nothing.
-            if (!disposing)
-            {
-                this.ReleaseNative();
-            }
+            this.ReleaseNative();
         }
     }
 }

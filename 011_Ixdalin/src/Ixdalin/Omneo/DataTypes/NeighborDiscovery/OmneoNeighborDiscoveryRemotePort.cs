@@ -97,8 +97,7 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         /// </summary>
         ~OmneoNeighborDiscoveryRemotePort()
         {
-            // Only the finalizer path frees the native object, because Dispose releases only when
-            // disposing is false.
+            // The finalizer path frees the native object.
             Dispose(false);
         }
 
@@ -255,12 +254,7 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
         [HandleProcessCorruptedStateExceptions]
         unsafe protected void Dispose([In, MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Only the finalizer call releases native memory; a call with disposing true does
-            // nothing.
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
 
         unsafe private void ReleaseNative()

@@ -148,11 +148,7 @@ namespace Ixdalin.Omneo.DataTypes.NeighborDiscovery
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{
-			// Native memory is freed only on the finalizer path (disposing false).
-			if (disposing == false)
-			{
-				Release();
-			}
+			Release();
 		}
 
 		#endregion
